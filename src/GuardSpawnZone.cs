@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// Editor marker; its gizmo pass pushes its own position and radius into the linked centre.
+/// </summary>
+public class GuardSpawnZone : MonoBehaviour
+{
+    //경호원홀더 null 아님
+    //풀 생성후 사용..
+    public int Guard_Index;
+
+    //경호원 스폰 위치
+    public Vector3 SpawnPos;
+    //스폰할 몬스터 수량
+    public int SpawnCount;
+    //몬스터 스폰 센터?
+    public GuardEnterZone GuardSpawnCenter;
+    //메모리 풀링에서 사용됨...
+    //제거했다가 지정 시간후 재생성 되는 수단...
+    public float ReSpawnTime;
+    //센터를 기준으로 스폰할 거리...
+    //랜덤함수에서 참조해서 객체 재배치.
+    public float SpawnRadius = 1;
+
+    ///영역그리기..
+    private void OnDrawGizmos()
+    {
+        //영역 중앙을 기준으로..
+        //영역 설정 후 몬스터 배치할 랜덤 범위 기준은 센터점..
+        //센터 + SpawnRadius * rand();
+        if (null != GuardSpawnCenter)
+        {
+            SpawnPos = transform.position;
+            // Overwrites any radius set on the centre by hand.
+            GuardSpawnCenter.SpawnRadius = SpawnRadius;
+        }
+    }
+}

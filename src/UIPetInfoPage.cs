@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Page component with empty Unity lifecycle methods.
+/// </summary>
+public class UIPetInfoPage : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

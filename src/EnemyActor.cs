@@ -737,8 +737,8 @@ public class EnemyActor : MonoBehaviour
 			return;
 		}
 		
-		float tTime = mObject.GetComponent<Animation>().GetClip(MotionToString(MonsterInfo.mG_ACTION_INFO.mIndex)).length;
-		if(TimeForMotion < tTime)
+		float tClipTime = mObject.GetComponent<Animation>().GetClip(MotionToString(MonsterInfo.mG_ACTION_INFO.mIndex)).length;
+		if(TimeForMotion < tClipTime)
 		{
 			return;
 		}

@@ -33,7 +33,7 @@ public partial class PlayerActor : MonoBehaviour
 			// Hit processing here runs only where ClientIndex is 0; other instances only turn.
 			if (ClientIndex == 0)
 			{
-				PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex);
+				PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex, false, false);
 			}
 		}
 		else
@@ -62,7 +62,7 @@ public partial class PlayerActor : MonoBehaviour
 			// mIndex is set before PLAY_MOTION is called, so from now on GetModelAnimLen at the
 			// top of this method measures the standing clip instead of the skill.
 			AvatarInfo.mG_ACTION_INFO.mIndex = 3 + (AvatarInfo.mWeapon - 1);
-			PLAY_MOTION();
+			PLAY_MOTION(true, false, false, false, false);
 		}
 	}
 
@@ -78,7 +78,7 @@ public partial class PlayerActor : MonoBehaviour
 			AvatarInfo.mG_ACTION_INFO.mFront = GET_FRONT_ANGLE(AvatarInfo.mG_ACTION_INFO.mFront, AvatarInfo.mG_ACTION_INFO.mTargetObjectSort, AvatarInfo.mG_ACTION_INFO.mTargetObjectServerIndex, AvatarInfo.mG_ACTION_INFO.mTargetObjectUniqueNumber);
 			if (ClientIndex == 0)
 			{
-				PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex);
+				PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex, false, false);
 			}
 		}
 		else
@@ -97,7 +97,7 @@ public partial class PlayerActor : MonoBehaviour
 				AvatarInfo.mG_ACTION_INFO.mSkillIndex = 0;
 			}
 			AvatarInfo.mG_ACTION_INFO.mIndex = 3 + (AvatarInfo.mWeapon - 1);
-			PLAY_MOTION();
+			PLAY_MOTION(true, false, false, false, false);
 		}
 	}
 
@@ -112,7 +112,7 @@ public partial class PlayerActor : MonoBehaviour
 			AvatarInfo.mG_ACTION_INFO.mFront = GET_FRONT_ANGLE(AvatarInfo.mG_ACTION_INFO.mFront, AvatarInfo.mG_ACTION_INFO.mTargetObjectSort, AvatarInfo.mG_ACTION_INFO.mTargetObjectServerIndex, AvatarInfo.mG_ACTION_INFO.mTargetObjectUniqueNumber);
 			if (ClientIndex == 0)
 			{
-				PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex);
+				PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex, false, false);
 			}
 		}
 		else
@@ -129,7 +129,7 @@ public partial class PlayerActor : MonoBehaviour
 				AvatarInfo.mG_ACTION_INFO.mSkillIndex = 0;
 			}
 			AvatarInfo.mG_ACTION_INFO.mIndex = 3 + (AvatarInfo.mWeapon - 1);
-			PLAY_MOTION();
+			PLAY_MOTION(true, false, false, false, false);
 		}
 	}
 
@@ -144,7 +144,7 @@ public partial class PlayerActor : MonoBehaviour
 			AvatarInfo.mG_ACTION_INFO.mFront = GET_FRONT_ANGLE(AvatarInfo.mG_ACTION_INFO.mFront, AvatarInfo.mG_ACTION_INFO.mTargetObjectSort, AvatarInfo.mG_ACTION_INFO.mTargetObjectServerIndex, AvatarInfo.mG_ACTION_INFO.mTargetObjectUniqueNumber);
 			if (ClientIndex == 0)
 			{
-				PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex);
+				PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex, false, false);
 			}
 		}
 		else
@@ -161,7 +161,7 @@ public partial class PlayerActor : MonoBehaviour
 				AvatarInfo.mG_ACTION_INFO.mSkillIndex = 0;
 			}
 			AvatarInfo.mG_ACTION_INFO.mIndex = 3 + (AvatarInfo.mWeapon - 1);
-			PLAY_MOTION();
+			PLAY_MOTION(true, false, false, false, false);
 		}
 	}
 
@@ -196,7 +196,7 @@ public partial class PlayerActor : MonoBehaviour
 				AvatarInfo.mG_ACTION_INFO.mSkillIndex = 0;
 			}
 			AvatarInfo.mG_ACTION_INFO.mIndex = 3 + (AvatarInfo.mWeapon - 1);
-			PLAY_MOTION();
+			PLAY_MOTION(true, false, false, false, false);
 		}
 	}
 
@@ -211,7 +211,7 @@ public partial class PlayerActor : MonoBehaviour
 			AvatarInfo.mG_ACTION_INFO.mFront = GET_FRONT_ANGLE(AvatarInfo.mG_ACTION_INFO.mFront, AvatarInfo.mG_ACTION_INFO.mTargetObjectSort, AvatarInfo.mG_ACTION_INFO.mTargetObjectServerIndex, AvatarInfo.mG_ACTION_INFO.mTargetObjectUniqueNumber);
 			if (ClientIndex == 0)
 			{
-				PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex);
+				PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex, false, false);
 			}
 		}
 		else
@@ -228,7 +228,7 @@ public partial class PlayerActor : MonoBehaviour
 				AvatarInfo.mG_ACTION_INFO.mSkillIndex = 0;
 			}
 			AvatarInfo.mG_ACTION_INFO.mIndex = 3 + (AvatarInfo.mWeapon - 1);
-			PLAY_MOTION();
+			PLAY_MOTION(true, false, false, false, false);
 		}
 	}
 
@@ -243,7 +243,7 @@ public partial class PlayerActor : MonoBehaviour
 			AvatarInfo.mG_ACTION_INFO.mFront = GET_FRONT_ANGLE(AvatarInfo.mG_ACTION_INFO.mFront, AvatarInfo.mG_ACTION_INFO.mTargetObjectSort, AvatarInfo.mG_ACTION_INFO.mTargetObjectServerIndex, AvatarInfo.mG_ACTION_INFO.mTargetObjectUniqueNumber);
 			if (ClientIndex == 0)
 			{
-				PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex);
+				PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex, false, false);
 			}
 		}
 		else
@@ -260,7 +260,7 @@ public partial class PlayerActor : MonoBehaviour
 				AvatarInfo.mG_ACTION_INFO.mSkillIndex = 0;
 			}
 			AvatarInfo.mG_ACTION_INFO.mIndex = 3 + (AvatarInfo.mWeapon - 1);
-			PLAY_MOTION();
+			PLAY_MOTION(true, false, false, false, false);
 		}
 	}
 
@@ -279,7 +279,7 @@ public partial class PlayerActor : MonoBehaviour
 			AvatarInfo.mG_ACTION_INFO.mFront = GET_FRONT_ANGLE(AvatarInfo.mG_ACTION_INFO.mFront, AvatarInfo.mG_ACTION_INFO.mTargetObjectSort, AvatarInfo.mG_ACTION_INFO.mTargetObjectServerIndex, AvatarInfo.mG_ACTION_INFO.mTargetObjectUniqueNumber);
 			// Passes true as the second argument, and the call is not gated by ClientIndex, so
 			// every instance runs it.
-			PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex, true);
+			PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex, true, false);
 		}
 		else
 		{
@@ -320,7 +320,7 @@ public partial class PlayerActor : MonoBehaviour
 			// Reached only when no bullet matches and, where ClientIndex is 0, the send has
 			// succeeded.
 			AvatarInfo.mG_ACTION_INFO.mIndex = 3 + (AvatarInfo.mWeapon - 1);
-			PLAY_MOTION();
+			PLAY_MOTION(true, false, false, false, false);
 		}
 	}
 
@@ -334,7 +334,7 @@ public partial class PlayerActor : MonoBehaviour
 		if (TimeForMotion < modelAnimLen)
 		{
 			AvatarInfo.mG_ACTION_INFO.mFront = GET_FRONT_ANGLE(AvatarInfo.mG_ACTION_INFO.mFront, AvatarInfo.mG_ACTION_INFO.mTargetObjectSort, AvatarInfo.mG_ACTION_INFO.mTargetObjectServerIndex, AvatarInfo.mG_ACTION_INFO.mTargetObjectUniqueNumber);
-			PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex, true);
+			PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex, true, false);
 		}
 		else
 		{
@@ -364,7 +364,7 @@ public partial class PlayerActor : MonoBehaviour
 				AvatarInfo.mG_ACTION_INFO.mSkillIndex = 0;
 			}
 			AvatarInfo.mG_ACTION_INFO.mIndex = 3 + (AvatarInfo.mWeapon - 1);
-			PLAY_MOTION();
+			PLAY_MOTION(true, false, false, false, false);
 		}
 	}
 
@@ -399,7 +399,7 @@ public partial class PlayerActor : MonoBehaviour
 				AvatarInfo.mG_ACTION_INFO.mSkillIndex = 0;
 			}
 			AvatarInfo.mG_ACTION_INFO.mIndex = 3 + (AvatarInfo.mWeapon - 1);
-			PLAY_MOTION();
+			PLAY_MOTION(true, false, false, false, false);
 		}
 	}
 
@@ -412,7 +412,7 @@ public partial class PlayerActor : MonoBehaviour
 		if (TimeForMotion < modelAnimLen)
 		{
 			AvatarInfo.mG_ACTION_INFO.mFront = GET_FRONT_ANGLE(AvatarInfo.mG_ACTION_INFO.mFront, AvatarInfo.mG_ACTION_INFO.mTargetObjectSort, AvatarInfo.mG_ACTION_INFO.mTargetObjectServerIndex, AvatarInfo.mG_ACTION_INFO.mTargetObjectUniqueNumber);
-			PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex, true);
+			PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex, true, false);
 		}
 		else
 		{
@@ -442,7 +442,7 @@ public partial class PlayerActor : MonoBehaviour
 				AvatarInfo.mG_ACTION_INFO.mSkillIndex = 0;
 			}
 			AvatarInfo.mG_ACTION_INFO.mIndex = 3 + (AvatarInfo.mWeapon - 1);
-			PLAY_MOTION();
+			PLAY_MOTION(true, false, false, false, false);
 		}
 	}
 
@@ -455,7 +455,7 @@ public partial class PlayerActor : MonoBehaviour
 		if (TimeForMotion < modelAnimLen)
 		{
 			AvatarInfo.mG_ACTION_INFO.mFront = GET_FRONT_ANGLE(AvatarInfo.mG_ACTION_INFO.mFront, AvatarInfo.mG_ACTION_INFO.mTargetObjectSort, AvatarInfo.mG_ACTION_INFO.mTargetObjectServerIndex, AvatarInfo.mG_ACTION_INFO.mTargetObjectUniqueNumber);
-			PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex, true);
+			PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex, true, false);
 		}
 		else
 		{
@@ -485,7 +485,7 @@ public partial class PlayerActor : MonoBehaviour
 				AvatarInfo.mG_ACTION_INFO.mSkillIndex = 0;
 			}
 			AvatarInfo.mG_ACTION_INFO.mIndex = 3 + (AvatarInfo.mWeapon - 1);
-			PLAY_MOTION();
+			PLAY_MOTION(true, false, false, false, false);
 		}
 	}
 
@@ -498,7 +498,7 @@ public partial class PlayerActor : MonoBehaviour
 		if (TimeForMotion < modelAnimLen)
 		{
 			AvatarInfo.mG_ACTION_INFO.mFront = GET_FRONT_ANGLE(AvatarInfo.mG_ACTION_INFO.mFront, AvatarInfo.mG_ACTION_INFO.mTargetObjectSort, AvatarInfo.mG_ACTION_INFO.mTargetObjectServerIndex, AvatarInfo.mG_ACTION_INFO.mTargetObjectUniqueNumber);
-			PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex, true);
+			PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex, true, false);
 		}
 		else
 		{
@@ -526,7 +526,7 @@ public partial class PlayerActor : MonoBehaviour
 				AvatarInfo.mG_ACTION_INFO.mSkillIndex = 0;
 			}
 			AvatarInfo.mG_ACTION_INFO.mIndex = 3 + (AvatarInfo.mWeapon - 1);
-			PLAY_MOTION();
+			PLAY_MOTION(true, false, false, false, false);
 		}
 	}
 
@@ -539,7 +539,7 @@ public partial class PlayerActor : MonoBehaviour
 		if (TimeForMotion < modelAnimLen)
 		{
 			AvatarInfo.mG_ACTION_INFO.mFront = GET_FRONT_ANGLE(AvatarInfo.mG_ACTION_INFO.mFront, AvatarInfo.mG_ACTION_INFO.mTargetObjectSort, AvatarInfo.mG_ACTION_INFO.mTargetObjectServerIndex, AvatarInfo.mG_ACTION_INFO.mTargetObjectUniqueNumber);
-			PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex, true);
+			PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex, true, false);
 		}
 		else
 		{
@@ -567,7 +567,7 @@ public partial class PlayerActor : MonoBehaviour
 				AvatarInfo.mG_ACTION_INFO.mSkillIndex = 0;
 			}
 			AvatarInfo.mG_ACTION_INFO.mIndex = 3 + (AvatarInfo.mWeapon - 1);
-			PLAY_MOTION();
+			PLAY_MOTION(true, false, false, false, false);
 		}
 	}
 
@@ -600,7 +600,7 @@ public partial class PlayerActor : MonoBehaviour
 				AvatarInfo.mG_ACTION_INFO.mSkillIndex = 0;
 			}
 			AvatarInfo.mG_ACTION_INFO.mIndex = 3 + (AvatarInfo.mWeapon - 1);
-			PLAY_MOTION();
+			PLAY_MOTION(true, false, false, false, false);
 		}
 	}
 
@@ -614,7 +614,7 @@ public partial class PlayerActor : MonoBehaviour
 		if (TimeForMotion < modelAnimLen)
 		{
 			AvatarInfo.mG_ACTION_INFO.mFront = GET_FRONT_ANGLE(AvatarInfo.mG_ACTION_INFO.mFront, AvatarInfo.mG_ACTION_INFO.mTargetObjectSort, AvatarInfo.mG_ACTION_INFO.mTargetObjectServerIndex, AvatarInfo.mG_ACTION_INFO.mTargetObjectUniqueNumber);
-			PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex, true);
+			PROCESS_FOR_SKILL_ATTACK_HIT(AvatarInfo.mG_ACTION_INFO.mSkillIndex, true, false);
 		}
 		else
 		{
@@ -645,7 +645,7 @@ public partial class PlayerActor : MonoBehaviour
 			}
 			// Same index as the one sent above: with mWeapon 3, the standing motion is 5.
 			AvatarInfo.mG_ACTION_INFO.mIndex = 3 + (AvatarInfo.mWeapon - 1);
-			PLAY_MOTION();
+			PLAY_MOTION(true, false, false, false, false);
 		}
 	}
 }

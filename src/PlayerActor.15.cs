@@ -770,4 +770,11 @@ public partial class PlayerActor : MonoBehaviour
 	private void A_111()
 	{
 	}
+
+	/// <summary>
+	/// Motion 112 is dispatched like 111; the code holds nothing more for it, so it also does nothing.
+	/// </summary>
+	private void A_112()
+	{
+	}
 }

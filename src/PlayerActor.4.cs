@@ -13,7 +13,7 @@
 using UnityEngine;
 using System;
 
-public class PlayerActor : MonoBehaviour
+public partial class PlayerActor : MonoBehaviour
 {
 
     // ###############################################################

@@ -94,7 +94,7 @@ public partial class PlayerActor : MonoBehaviour
 		if (CHECK_MOVE_ACTION_STATE())
 		{
 			AvatarInfo.mG_ACTION_INFO.mIndex = 3 + (AvatarInfo.mWeapon - 1);
-			PLAY_MOTION(bIsAttack: false, bIsLoop: false, bIsBlend: false, bIsLogPass: false, bIsLifePose: false);
+			PLAY_MOTION(false, false, false, false, false);
 		}
 		return true;
 	}
@@ -212,7 +212,7 @@ public partial class PlayerActor : MonoBehaviour
 				return false;
 			}
 			AvatarInfo.mG_ACTION_INFO.Assign(g_ACTION_INFO);
-			PLAY_MOTION(bIsAttack: false, bIsLoop: false, bIsBlend: true, bIsLogPass: false, bIsLifePose: false);
+			PLAY_MOTION(false, false, true, false, false);
 			if (ClientIndex == 0)
 			{
 				s01GlobalObj.mAUTO_MOVE_STATE = false;
@@ -256,7 +256,7 @@ public partial class PlayerActor : MonoBehaviour
 				return false;
 			}
 			AvatarInfo.mG_ACTION_INFO.Assign(g_ACTION_INFO);
-			PLAY_MOTION(bIsAttack: false, bIsLoop: false, bIsBlend: true, bIsLogPass: false, bIsLifePose: false);
+			PLAY_MOTION(false, false, true, false, false);
 			if (ClientIndex == 0)
 			{
 				s01GlobalObj.mAUTO_MOVE_STATE = false;
@@ -902,11 +902,11 @@ public partial class PlayerActor : MonoBehaviour
 			if (position.z >= 0f)
 			{
 				uiInfo.UIObj.transform.position = new Vector3(position.x - 0.15f, position.y - 0.25f, 0f);
-				UtilitySetting.SET_ACTIVE_GAMEOBJECT(isActive: true, uiInfo.UIObj);
+				UtilitySetting.SET_ACTIVE_GAMEOBJECT(isactive: true, uiInfo.UIObj);
 			}
 			else
 			{
-				UtilitySetting.SET_ACTIVE_GAMEOBJECT(isActive: false, uiInfo.UIObj);
+				UtilitySetting.SET_ACTIVE_GAMEOBJECT(isactive: false, uiInfo.UIObj);
 			}
 		}
 		else
@@ -919,11 +919,11 @@ public partial class PlayerActor : MonoBehaviour
 			if (position2.z >= 0f)
 			{
 				uiInfo.UIObj.transform.position = new Vector3(position2.x - 0.15f, position2.y - 0.3f, 0f);
-				UtilitySetting.SET_ACTIVE_GAMEOBJECT(isActive: true, uiInfo.UIObj);
+				UtilitySetting.SET_ACTIVE_GAMEOBJECT(isactive: true, uiInfo.UIObj);
 			}
 			else
 			{
-				UtilitySetting.SET_ACTIVE_GAMEOBJECT(isActive: false, uiInfo.UIObj);
+				UtilitySetting.SET_ACTIVE_GAMEOBJECT(isactive: false, uiInfo.UIObj);
 			}
 		}
 	}

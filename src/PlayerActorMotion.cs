@@ -293,11 +293,11 @@ public partial class PlayerActor : MonoBehaviour
 		AvatarInfo.mG_ACTION_INFO.mIndex = (int)EAniTable.A_003 + (AvatarInfo.mWeapon-1);
 		PLAY_MOTION
 		(
-			mSituation_IsWalking:false,
-			mSituation_IsRunning:false,
-			mCheckInterpolation:false,
-			mCheckMotionPlay:false,
-			mSitDown:false
+			false,
+			false,
+			false,
+			false,
+			false
 		);
 		//===================================================
 	}
@@ -363,11 +363,11 @@ public partial class PlayerActor : MonoBehaviour
 		AvatarInfo.mG_ACTION_INFO.mIndex = (int)EAniTable.A_003 + (AvatarInfo.mWeapon-1);
 		PLAY_MOTION
 		(
-			mSituation_IsWalking:false,
-			mSituation_IsRunning:false,
-			mCheckInterpolation:false,
-			mCheckMotionPlay:false,
-			mSitDown:false
+			false,
+			false,
+			false,
+			false,
+			false
 		);
 		//===================================================		
 	}		
@@ -433,11 +433,11 @@ public partial class PlayerActor : MonoBehaviour
 		AvatarInfo.mG_ACTION_INFO.mIndex = (int)EAniTable.A_003 + (AvatarInfo.mWeapon-1);
 		PLAY_MOTION
 		(
-			mSituation_IsWalking:false,
-			mSituation_IsRunning:false,
-			mCheckInterpolation:false,
-			mCheckMotionPlay:false,
-			mSitDown:false
+			false,
+			false,
+			false,
+			false,
+			false
 		);
 		//===================================================		
 	}
@@ -503,11 +503,11 @@ public partial class PlayerActor : MonoBehaviour
 		AvatarInfo.mG_ACTION_INFO.mIndex = (int)EAniTable.A_003 + (AvatarInfo.mWeapon-1);
 		PLAY_MOTION
 		(
-			mSituation_IsWalking:false,
-			mSituation_IsRunning:false,
-			mCheckInterpolation:false,
-			mCheckMotionPlay:false,
-			mSitDown:false
+			false,
+			false,
+			false,
+			false,
+			false
 		);
 		//===================================================		
 	}
@@ -573,11 +573,11 @@ public partial class PlayerActor : MonoBehaviour
 		AvatarInfo.mG_ACTION_INFO.mIndex = (int)EAniTable.A_003 + (AvatarInfo.mWeapon-1);
 		PLAY_MOTION
 		(
-			mSituation_IsWalking:false,
-			mSituation_IsRunning:false,
-			mCheckInterpolation:false,
-			mCheckMotionPlay:false,
-			mSitDown:false
+			false,
+			false,
+			false,
+			false,
+			false
 		);
 		//===================================================		
 	}		
@@ -642,11 +642,11 @@ public partial class PlayerActor : MonoBehaviour
 		AvatarInfo.mG_ACTION_INFO.mIndex = (int)EAniTable.A_003 + (AvatarInfo.mWeapon-1);
 		PLAY_MOTION
 		(
-			mSituation_IsWalking:false,
-			mSituation_IsRunning:false,
-			mCheckInterpolation:false,
-			mCheckMotionPlay:false,
-			mSitDown:false
+			false,
+			false,
+			false,
+			false,
+			false
 		);
 		//===================================================		
 	}

@@ -2,8 +2,9 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using GlobalEnumList;
 
-public class S01_GLOBAL_OBJECT : MonoBehaviour
+public partial class S01_GLOBAL_OBJECT : MonoBehaviour
 {
     public const float          POST_3D_EFFECT_LENGTH               = 30.0f;                //--- 3D Effect 거리 
     public const int            MAX_3D_SOUND_NUM                    = 10;                   //--- 3D SOUND Object 최대 개수 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using GlobalEnumList;
 
 public partial class S02_NETWORK_OBJECT : MonoBehaviour
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using System.Text;
 
-public class S02_NETWORK_OBJECT : MonoBehaviour
+public partial class S02_NETWORK_OBJECT : MonoBehaviour
 {
     private static S02_NETWORK_OBJECT mInstance = null;
 
@@ -10,6 +10,9 @@ public class S02_NETWORK_OBJECT : MonoBehaviour
     {
         get
         {
+            // Awake, run inside AddComponent, sets mInstance.
+            if (mInstance == null)
+                new GameObject("NETWORK_OBJECT").AddComponent(typeof(S02_NETWORK_OBJECT));
             return mInstance;
         }
     }

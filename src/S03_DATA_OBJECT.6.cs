@@ -2,10 +2,9 @@ using UnityEngine;
 
 
 
-public class S03_DATA_OBJECT : MonoBehaviour{
+public partial class S03_DATA_OBJECT : MonoBehaviour{
     //----------------------------------------------------------------------------------------
 
-    public const int CHARACTER_MOTION_DATA_NUM = 120;
 
     //----------------------------------------------------------------------------------------
     public int GET_CHARACTER_FIGHTING_POWER( G_AVATAR_INFO tG_AVATAR_INFO, G_OBJECT_FOR_AVATAR tG_OBJECT_FOR_AVATAR )

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class S03_DATA_OBJECT : MonoBehaviour
+public partial class S03_DATA_OBJECT : MonoBehaviour
 {
 
 

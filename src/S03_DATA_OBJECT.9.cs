@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 public partial class S03_DATA_OBJECT : MonoBehaviour
 {
-    private static S03_DATA_OBJECT mInstance = null;
 
     /////////////////////////////////////////////////////////
     // ¹æ¾î·Â

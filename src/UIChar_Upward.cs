@@ -36,7 +36,7 @@ public class UIChar_Upward : UIObjContents
     public GameObject BlockObj;
 
     bool currIsEquip = false;
-    ITEM_FACTOR tempEquipInfo = null;
+    ITEM_FACTOR tempEquipInfo = default;
     UIAtlas equipIconAtlas = null;
     UIAtlas materialIconAtlas = null;
 

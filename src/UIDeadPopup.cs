@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using GlobalEnumList;
 
 public class UIDeadPopup : MonoBehaviour {
 	//DB_ITEM_ATLAS

@@ -169,7 +169,7 @@ public class UIEquiment_new : UIObjContents
 			this.MainEquipButton.gameObject.SetActive(false);
 			this.SubEquipButton.gameObject.SetActive(false);
 			this.SellButton.gameObject.SetActive(false);
-			this.StatMinimum.Reset(0);
+			this.StatMinimum.Reset();
 			// Later refreshes and the enhance, upgrade and melt handlers use this flag to pick
 			// equip data over inventory data.
 			this.isEquipItem = true;
@@ -325,10 +325,10 @@ public class UIEquiment_new : UIObjContents
 		}
 		this.SetInvenTypeButton(num);
 		this.SetInvenTypeScrollList(num);
-		this.StatMinimum.Reset(0);
+		this.StatMinimum.Reset();
 		if (this.ItemThrowAwayInfo.gameObject.activeSelf)
 		{
-			this.ItemThrowAwayInfo.Reset(0);
+			this.ItemThrowAwayInfo.Reset();
 		}
 	}
 
@@ -664,11 +664,11 @@ public class UIEquiment_new : UIObjContents
 		}
 		if (null != this.equipmentItemInfo)
 		{
-			this.equipmentItemInfo.Reset(0);
+			this.equipmentItemInfo.Reset();
 		}
 		if (null != this.StatMinimum)
 		{
-			this.StatMinimum.Reset(0);
+			this.StatMinimum.Reset();
 		}
 		this.Grp_ActiveBuff.gameObject.SetActive(UtilitySetting.IsActiveSuperPower());
 		this.SetInvenTypeScrollList(this.currInvenTypeButtonIndex);
@@ -682,11 +682,11 @@ public class UIEquiment_new : UIObjContents
 	{
 		if (null != this.ItemScrollView)
 		{
-			this.ItemScrollView.Reset(0);
+			this.ItemScrollView.Reset();
 		}
 		if (null != this.StatMinimum)
 		{
-			this.StatMinimum.Reset(0);
+			this.StatMinimum.Reset();
 		}
 		if (type == 0)
 		{

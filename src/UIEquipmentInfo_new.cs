@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class UIEquipmentInfo_new : MonoBehaviour
+public partial class UIEquipmentInfo_new : MonoBehaviour
 {
     // 설명창에서 사용할 레이블
     public UILabel EquipMentingLabel;

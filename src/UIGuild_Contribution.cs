@@ -33,7 +33,7 @@ public class UIGuild_Contribution : MonoBehaviour
             return;
         }
         // A true result means the request was sent; the error message appears only on false.
-        if (S02_NETWORK_OBJECT.Instance.T_GUILD_SAFE_MONEY((long)NETWORK_ENUM_2.GUILD_2, value) == true)
+        if (S02_NETWORK_OBJECT.Instance.T_GUILD_SAFE_MONEY((int)NETWORK_ENUM_2.GUILD_2, value) == true)
             return;
 
         S01_GLOBAL_OBJECT.Instance.SHOW_MESSAGE_2("네트워크 통신 중 에러가 발생했습니다. 다시 시도해주세요.", Color.red);

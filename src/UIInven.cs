@@ -137,7 +137,7 @@ public class UIInven : UIObj
 
 	public override void ActivateUI()
 	{
-		setactivate(isActive: true);
+		setactivate(isActivate: true);
 		resetInvenItemLists();
 		if (null != tradeContents)
 		{
@@ -151,7 +151,7 @@ public class UIInven : UIObj
 
 	public override void DeActivateUI()
 	{
-		setactivate(isActive: false);
+		setactivate(isActivate: false);
 		base.DeActivateUI();
 	}
 
@@ -487,6 +487,6 @@ public class UIInven : UIObj
 				}
 			}
 		}
-		setactivate(isActive: false);
+		setactivate(isActivate: false);
 	}
 }

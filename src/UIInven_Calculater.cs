@@ -5,7 +5,7 @@ using UnityEngine;
 /// Number pad and slider for choosing a quantity of an item or of silver. One instance serves
 /// trading, discarding and shop buying; currActivatedType picks the mode and the max amount.
 /// </summary>
-public class UIInven_Calculater : MonoBehaviour
+public partial class UIInven_Calculater : MonoBehaviour
 {
     public UILabel CalculaterDescLabel;
 

@@ -126,7 +126,7 @@ public class UIInven_Trade : UIObjContents
 
         if (null != Calculater)
         {
-            Calculater.SetActivate((int)UIInven_Calculater.CalcType.TradeSilverToInven, true);
+            Calculater.SetActivate((int)UIInven_Calculater.CalcType.TradeSilverToInven, true, -1, -1, 0);
         }
     }
 

@@ -5,7 +5,7 @@ using Distorted;
 /// Options window with tabs. Each tab step is an index into both SelectMenuTabSpr and the contents
 /// handled by ActiveUIObjContentsOnlyOne.
 /// </summary>
-public class UIOption : UIObj
+public partial class UIOption : UIObj
 {
     public UISprite[] SelectMenuTabSpr;
 	public UILabel[] MenuLabel;

@@ -9,7 +9,7 @@ using UnityEngine;
 /// S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[CURR_AVATAR_INDEX], so they depend on a character
 /// already being selected and loaded.
 /// </summary>
-public static class UtilitySetting
+public static partial class UtilitySetting
 {
     public static float GLOBAL_DELTA_T = 1f;
     public static int RECOMMAND_SERVER_USER_CNT = 1000;
@@ -141,7 +141,16 @@ public static class UtilitySetting
         eRaidCombine,
         eRaidAuction,
         eCombineCostume,
-        _MAX
+        _MAX,
+        eMission,
+        eSchedule,
+        CHARACTER_INFO = eCharacter,
+        INVENTORY = eInven,
+        SKILL = eSkill,
+        PREMIUM_SHOP = eShop,
+        QUEST = eQuestList,
+        MINI_MAP = eMiniMap,
+        TRADE_REGIST = eTradeInven
     }
     #endregion
     
@@ -249,6 +258,12 @@ public static class UtilitySetting
 
             go.SetActive(isactive);
         }
+    }
+
+    public static void SET_ACTIVE_GAMEOBJECT(bool isactive, UnityEngine.GameObject[] gos)
+    {
+        foreach (UnityEngine.GameObject go in gos)
+            SET_ACTIVE_GAMEOBJECT(isactive, go);
     }
     #endregion
 

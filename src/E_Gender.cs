@@ -1,0 +1,9 @@
+/// <summary>
+/// Gender chosen on the character creation screen; MAX is the count.
+/// </summary>
+public enum E_Gender
+{
+    Male = 0,
+    Female,
+    MAX
+}

@@ -1,0 +1,7 @@
+// Namespace that some files import (UITradeScrollView.cs UISkillScrollView.cs UIShopScrollView_New.cs UIShopScrollView.2.cs) and none of them takes a type from.
+namespace GlobalDefine
+{
+    internal class Marker
+    {
+    }
+}

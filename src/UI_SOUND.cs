@@ -1,0 +1,7 @@
+/// <summary>
+/// Extra sound numbers of the in-game buttons.
+/// </summary>
+public enum UI_SOUND
+{
+    SELECT = 3,
+}

@@ -97,6 +97,11 @@ public class TITLEPanelUI : UIObj
                                 S02_NETWORK_OBJECT.Instance.T_LOAD(S02_NETWORK_OBJECT.Instance.mVERSION_VALUE, 1, S01_GLOBAL_OBJECT.Instance.UserEmailAdress, S01_GLOBAL_OBJECT.Instance.GoogleID, "1234");
                             }
                         }
+                        else if (string.IsNullOrEmpty(PlayerPrefs.GetString("mI_ID")))
+                        {
+                            // No account yet: the ID/PASSWORD screen first, as for a missing platform account.
+                            TitleController.Instance.ChangeTitleStep(UtilitySetting.E_TITLESCENE_UI_TYPE.LOGIN);
+                        }
                         else
                         {
                             S02_NETWORK_OBJECT.Instance.T_LOAD(S02_NETWORK_OBJECT.Instance.mVERSION_VALUE, 0, PlayerPrefs.GetString("mI_ID"), string.Empty, PlayerPrefs.GetString("mI_PASSWORDID"));

@@ -82,6 +82,8 @@ namespace GameServer
 			}
 			catch (SocketException) { }
 			catch (ObjectDisposedException) { }
+			// Stop() before this thread first reached AcceptSocket.
+			catch (InvalidOperationException) { }
 		}
 
 		void ReadLoop(Session session)

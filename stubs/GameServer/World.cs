@@ -18,7 +18,7 @@ namespace GameServer
 	}
 
 	/// <summary>A character.</summary>
-	public class Avatar
+	public partial class Avatar
 	{
 		public string Name;
 		public int Tribe;

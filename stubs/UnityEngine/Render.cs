@@ -38,7 +38,7 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		public Shader shader { get; set; }
+		public Shader shader { get; set; } = new Shader();   // a material always has a shader
 		public Texture mainTexture { get; set; }
 	}
 

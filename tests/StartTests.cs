@@ -1,0 +1,208 @@
+// The start jobs (notes/jobs.md §1-2), each from the first scene through the handlers the buttons call.
+using System;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class StartTests : IDisposable
+{
+	readonly TestHost mHost = new TestHost();
+
+	public void Dispose() { mHost.Dispose(); }
+
+	// #1: the terms screen wants the three required ticks, then starts the download.
+	[Fact]
+	public void Terms_NeedAgreement_ThenStartDownload()
+	{
+		GameUseServicePanel terms = mHost.Press<GameUseServicePanel>("OnClickGameStart");
+		Assert.Contains(" 게임을 진행 하기 위하여 동의가 필요 합니다. ", TestHost.Labels());
+		Assert.False(terms.DownLoad.activeSelf);
+
+		mHost.Press(terms, "OnClickAllAgree");
+		Assert.True(terms.DownLoad.activeSelf);
+		Assert.False(terms.UseAgree.activeSelf);
+
+		mHost.Press(terms, "StartDownLoad");
+		Assert.False(AssetBundleManager.Instance.mState);
+		mHost.ToTitle();
+		Assert.Equal("M02_LOGIN", EngineHost.ActiveScene);
+	}
+
+	// #2: an empty ID or password gets its message; a filled one stores them and returns to the title.
+	[Fact]
+	public void LogIn_WithIdAndPassword()
+	{
+		mHost.ToTitle();
+		mHost.Press<TitleServerSelect>("OnClickExit");
+		mHost.Press<TitleConnect>("OnClickConnect");
+		mHost.Press<AccountLogin>("OnClickAccountLogin");
+		Assert.Contains(TestHost.Message(5), TestHost.Labels());
+		mHost.Type<AccountLogin>("IdInput", "user2");
+		mHost.Press<AccountLogin>("OnClickAccountLogin");
+		Assert.Contains(TestHost.Message(6), TestHost.Labels());
+
+		mHost.Type<AccountLogin>("PwInput", "pw2");
+		mHost.Press<AccountLogin>("OnClickAccountLogin");
+		mHost.Until(() => TestHost.Active<TitleConnect>() != null, "title screen");
+		Assert.Equal("user2", PlayerPrefs.GetString("mI_ID"));
+		Assert.Equal("pw2", PlayerPrefs.GetString("mI_PASSWORDID"));
+		Assert.Null(TestHost.Active<AccountLogin>());
+	}
+
+	// #3: with platform sign-in, a missing account leads to the login screen, whose button signs in
+	// the local account and returns to the title; connecting then loads that account.
+	[Fact]
+	public void LogIn_WithPlatformAccount()
+	{
+		PlayerPrefs.SetString("PLATFORM_ACCOUNT", "player@example");
+		AssetBundleManager.Instance.GOOGLE_LOGIN_CHECK = true;
+		mHost.ToTitle();
+		mHost.Press<TitleServerSelect>("OnClickExit");
+		mHost.Press<TitleConnect>("OnClickConnect");
+		mHost.Press<PlatformLogin>("OnClickPlatformLogin");
+		mHost.Until(() => TestHost.Active<TitleConnect>() != null, "title screen");
+		Assert.Equal("player@example", S01_GLOBAL_OBJECT.Instance.GoogleID);
+
+		mHost.Connect();
+		Assert.NotNull(TestHost.Active<TribeSelect>());
+		Assert.True(mHost.Server.Accounts.ContainsKey("player@example"));
+	}
+
+	// #4: the server list shows the servers; choosing one saves it and shows it on the connect screen.
+	[Fact]
+	public void PickServer()
+	{
+		mHost.ToTitle();
+		TitleServerSelect list = TestHost.Active<TitleServerSelect>();
+		mHost.Press(list.ServerInfoUI[0], "OnClickServerSelect");
+		Assert.Equal(0, PlayerPrefs.GetInt("SERVER_IDX"));
+		Assert.NotNull(TestHost.Active<TitleConnect>());
+		Assert.Contains(S03_DATA_OBJECT.Instance.GET_SERVER_NAME(1), TestHost.Labels());
+	}
+
+	// #5: connecting loads the account: a new one goes to character create, one with characters to select.
+	[Fact]
+	public void Connect_LoadsAccount()
+	{
+		mHost.LogIn("user5", "pw");
+		mHost.Connect();
+		Assert.NotNull(TestHost.Active<TribeSelect>());
+
+		mHost.Server.Accounts["user5"].Avatars[0] = new GameServer.Avatar { Name = "Five", Tribe = 1, Gender = 1, Head = 1, Face = 1, Weapon = 1 };
+		mHost.Press<CHARCREATEPanelUI>("OnClickBackBtn");
+		mHost.Until(() => TestHost.Active<TitleConnect>() != null, "title screen");
+		mHost.Connect();
+		Assert.NotNull(TestHost.Active<CHARSELECTPanelUI>());
+		Assert.Contains("Five", TestHost.Labels());
+	}
+
+	// #8: a name too long gets its message; a good one makes the character and opens character select.
+	[Fact]
+	public void CreateCharacter()
+	{
+		mHost.LogIn("user8", "pw");
+		mHost.Connect();
+		mHost.Press<TribeSelect>("OnclickSAPABtn");
+		mHost.Press<CHARCREATEPanelUI>("OnClickNextBtn");
+		mHost.Press<CharCustomizing>("OnClickNickNameInput");
+		mHost.Type<CharNickName>("InputUserNickName", "ABCDEFGHIJKLMN");
+		mHost.Press<CharNickName>("OnClickInputOk");
+		Assert.Contains(TestHost.Message(110), TestHost.Labels());
+
+		mHost.Type<CharNickName>("InputUserNickName", "Eight");
+		mHost.Press<CharNickName>("OnClickInputOk");
+		mHost.Until(() => TestHost.Active<CHARSELECTPanelUI>() != null, "character select");
+		Assert.Contains("Eight", TestHost.Labels());
+		GameServer.Avatar made = mHost.Server.Accounts["user8"].Avatars[0];
+		Assert.Equal(2, made.Tribe);
+		Assert.Equal("Eight", S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[0].mAvatarName);
+	}
+
+	// #9: the preview shows the motion names and marks the chosen one.
+	[Fact]
+	public void PreviewMotions()
+	{
+		mHost.LogIn("user9", "pw");
+		mHost.Connect();
+		mHost.Press<CHARCREATEPanelUI>("OnClickNextBtn");
+		mHost.Press<CharCustomizing>("OnClickPreview");
+		CharPreview preview = mHost.Press<CharPreview>("OnClick_MOTION_NUM_2");
+		Assert.Contains(TestHost.Message(81), TestHost.Labels());
+		Assert.True(preview.SelectIconSpr[1].gameObject.activeSelf);
+		Assert.False(preview.SelectIconSpr[0].gameObject.activeSelf);
+	}
+
+	// #10: choosing the second slot shows that character.
+	[Fact]
+	public void ChooseSlot()
+	{
+		mHost.Server.Accounts["user10"] = new GameServer.Account { Id = "user10", Password = "pw" };
+		mHost.LogIn("user10", "pw");
+		mHost.Server.Accounts["user10"].Avatars[0] = new GameServer.Avatar { Name = "First", Tribe = 1, Gender = 1, Head = 1, Face = 1, Weapon = 1 };
+		mHost.Server.Accounts["user10"].Avatars[1] = new GameServer.Avatar { Name = "Second", Tribe = 3, Gender = 2, Head = 2, Face = 2, Weapon = 2, Level = 7 };
+		mHost.Connect();
+		CHARSELECTPanelUI select = TestHost.Active<CHARSELECTPanelUI>();
+		Assert.Equal("First", select.CharNameLabel.text);
+
+		mHost.Press(select.CharacterBtnUiInfo[1], "OnClickCharacterSelect");
+		Assert.Equal("Second", select.CharNameLabel.text);
+	}
+
+	// #11/#12: deleting sets a timed deletion with a cancel button; cancelling clears it.
+	[Fact]
+	public void DeleteCharacter_AndCancel()
+	{
+		mHost.LogIn("user11", "pw");
+		mHost.Connect();
+		mHost.Create("Eleven");
+		CHARSELECTPanelUI select = mHost.Press<CHARSELECTPanelUI>("OnClickDeleteCharacter");
+		mHost.Press<UIPopUpCommon>("OnClickOK");
+		mHost.Until(() => select.Obj_DeletecancelButton.activeSelf, "pending deletion");
+		Assert.NotEqual(0, mHost.Server.Accounts["user11"].Avatars[0].DeleteTime);
+		Assert.Contains("후 삭제 예정", string.Join("|", TestHost.Labels()));
+
+		mHost.Press(select, "Onclick_DeleteCancel");
+		mHost.Until(() => select.Obj_DeleteButton.activeSelf, "deletion cancelled");
+		Assert.Equal(0, mHost.Server.Accounts["user11"].Avatars[0].DeleteTime);
+		Assert.Equal(0, S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[0].mDeleteTime);
+	}
+
+	// #13: back from character select closes the connection and shows the title screen.
+	[Fact]
+	public void BackToTitle()
+	{
+		mHost.LogIn("user13", "pw");
+		mHost.Connect();
+		mHost.Create("Thirteen");
+		mHost.Press<CHARSELECTPanelUI>("OnClickBackBtn");
+		Assert.NotNull(TestHost.Active<TitleConnect>());
+		Assert.Null(TestHost.Active<CHARSELECTPanelUI>());
+		mHost.Connect();
+		Assert.NotNull(TestHost.Active<CHARSELECTPanelUI>());
+	}
+
+	// #14: enter goes through the loading scene into the zone, where the in-game HUD opens.
+	[Fact]
+	public void EnterWorld()
+	{
+		mHost.LogIn("user14", "pw");
+		mHost.Connect();
+		mHost.Create("Fourteen");
+		mHost.Press<CHARSELECTPanelUI>("OnClickPLAYGAME");
+		mHost.Until(() => EngineHost.ActiveScene == "M06_LOADING", "loading scene");
+		mHost.Until(() => EngineHost.ActiveScene == S10_LOADING_LOGIC.IN_GAME_SCENE_NAME, "zone scene");
+		Assert.Equal(1, S01_GLOBAL_OBJECT.Instance.mZONE_NUMBER);
+		mHost.Until(() => TestHost.Active<UIInGame>() != null, "in-game HUD");
+	}
+
+	// #7: Escape opens the quit popup; its button quits.
+	[Fact]
+	public void Quit()
+	{
+		mHost.ToTitle();
+		EngineHost.PressKey(KeyCode.Escape);
+		mHost.Until(() => TestHost.Active<UIPopupQuit>() != null, "quit popup");
+		mHost.Press<UIPopupQuit>("OnClickQuit");
+		Assert.True(EngineHost.QuitRequested);
+	}
+}

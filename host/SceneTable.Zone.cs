@@ -1,7 +1,6 @@
 // The scene and prefab table from the loading scene into the zone: M06_LOADING, the world scene and the
 // prefabs InGameManager and its R_ZONE_2_OK load. Only what the game's code reaches for; the engine fills
 // the rest.
-using System;
 using UnityEngine;
 
 public static partial class SceneTable
@@ -33,6 +32,20 @@ public static partial class SceneTable
 		foreach (string name in new[] { "GoodPick", "BadPick" })
 			EngineHost.RegisterPrefab("common_effect/" + name + ".prefab", () => new GameObject(name));
 
+		// Each tribe and gender's skeleton (part 0, data 0): the Animation that plays the motions, and its
+		// first bone, whose position the name plate follows.
+		for (int t = 1; t <= 3; t++)
+			for (int g = 1; g <= 2; g++)
+			{
+				string name = string.Format("C_{0:D3}_{1:D3}_000_000", t, g);
+				EngineHost.RegisterPrefab(string.Format("c_{0:D3}_{1:D3}_skin/{2}.prefab", t, g, name), () =>
+				{
+					GameObject go = Make(name, typeof(Animation));
+					Child(go, "Head");
+					return go;
+				});
+			}
+
 		EngineHost.RegisterPrefab("Actors/PlayerActor", () => Make("PlayerActor", typeof(PlayerActor)));
 		EngineHost.RegisterPrefab("Actors/NPCActor", () => Make("NPCActor", typeof(NPCActor)));
 		EngineHost.RegisterPrefab("Actors/EnemyActor", () => Make("EnemyActor", typeof(EnemyActor)));
@@ -51,10 +64,22 @@ public static partial class SceneTable
 			// The move pad: its outer circle's collider bounds the touch.
 			ui.MoveControl = Child(go, "MoveControl", typeof(MoveController)).GetComponent<MoveController>();
 			ui.MoveControl.mUI_CONTROL_S_001 = Child(ui.MoveControl.gameObject, "mUI_CONTROL_S_001", typeof(BoxCollider));
+			// The minimap clips its picture by its own panel.
+			ui.UIMiniMap = Child(go, "UIMiniMap", typeof(UIPanel), typeof(UIInGameMiniMap)).GetComponent<UIInGameMiniMap>();
 			return go;
 		});
+		// A minimap picture for each zone's map index (the zone number less one, or less seven from 18 on).
+		EngineHost.SetArrayLength(typeof(UIInGameMiniMap), "MinimapTextures", 93);
+		// Portal icons on the minimap, more than any zone's portals.
+		EngineHost.SetArrayLength(typeof(UIInGameMiniMap), "portalPosIcon", 10);
+		// The duel's count-down digits (two) and its seven banners.
+		EngineHost.SetArrayLength(typeof(UIPvp), "CountSpr", 2);
+		EngineHost.SetArrayLength(typeof(UIPvp), "PvpSpr", 7);
 		// One hotkey button per skill of a weapon's block (EQUIP_WEAPON_KIND.MAX_EQUIP_WEAPON_KIND).
 		EngineHost.SetArrayLength(typeof(UIInGameSkill), "SkillHotBtn", 4);
+		// The guide, opened with the first-run tutorial: one page per guide.
+		UIPrefab("UIGuideWindow", () => Make("UIGuideWindow", typeof(UIPanel), typeof(UIGuideWindow)));
+		EngineHost.SetArrayLength(typeof(UIGuideWindow), "Obj_Guide", 5);
 		UIPrefab("MainMenu", () => Make("MainMenu", typeof(UIPanel), typeof(UIMainMenu)));
 	}
 }

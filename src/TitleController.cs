@@ -94,9 +94,8 @@ public class TitleController : MonoBehaviour
 				S01_GLOBAL_OBJECT.Instance.SHOW_MESSAGE_2("실행 중 오류가 발생하여 로그인 화면으로 전환 되었습니다.", Color.red);
 			}
 				
-			// Same as the target step, so changeStep returns at once and the login panel is never
-			// shown from here.
-			currStep = E_TITLESCENE_UI_TYPE.LOGIN;
+			// A different step first, as above, so changeStep shows the login panel.
+			currStep = E_TITLESCENE_UI_TYPE.BG;
             changeStep( (int)E_TITLESCENE_UI_TYPE.LOGIN); //defalut login step..
         }
             

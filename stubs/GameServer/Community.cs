@@ -3,7 +3,6 @@
 // option requests. Each reply follows the field order of the R_ function that reads it.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Threading;
 
 namespace GameServer
@@ -332,8 +331,9 @@ namespace GameServer
 		}
 
 		/// <summary>The invited player answers (T_COMMUNITY 12, 1 = yes). Yes: 0 to the answerer, 1 to the
-		/// inviter ("now friends"), each gets the other in a free slot; 5/6 = already friends, 4/1 ...
-		/// no: 2 to the answerer, the inviter gets result 5 of the request (refused).</summary>
+		/// inviter (now friends), each gets the other in a free slot (state 1 names the slot, state 5
+		/// the details); already friends: 6 to the answerer, 5 to the inviter; a list filled meanwhile:
+		/// 4 and 3. No: 2 to the answerer, 5 of the request (refused) to the inviter.</summary>
 		void FriendAnswer(Session session, bool yes)
 		{
 			Session inviter = TakeAsk(mFriendAsk, session);
@@ -366,7 +366,9 @@ namespace GameServer
 			FriendsOf(other)[otherSlot] = name;
 			SendCommunity(session, 0, FRIEND_REQUEST_OK, inviter);
 			SendCommunity(inviter, 1, FRIEND_REQUEST_OK, session);
+			session.Send(FriendInfo(1, slot, other));
 			session.Send(FriendInfo(5, slot, other));
+			inviter.Send(FriendInfo(1, otherSlot, name));
 			inviter.Send(FriendInfo(5, otherSlot, name));
 		}
 
@@ -396,8 +398,8 @@ namespace GameServer
 			}
 		}
 
-		/// <summary>T_COMMUNITY(14): every friend, in its slot; one in the world with its zone, level and
-		/// guild (state 5), one away with its name only (state 1).</summary>
+		/// <summary>T_COMMUNITY(14): every friend in its slot (state 1), and one in the world also with its
+		/// zone, level and guild (state 5).</summary>
 		void FriendList(Session session)
 		{
 			string[] friends = FriendsOf(NameOf(session));
@@ -406,7 +408,11 @@ namespace GameServer
 			{
 				if (friends[i] != null)
 				{
-					session.Send(FriendInfo(InWorld(friends[i]) == null ? 1 : 5, i, friends[i]));
+					session.Send(FriendInfo(1, i, friends[i]));
+					if (InWorld(friends[i]) != null)
+					{
+						session.Send(FriendInfo(5, i, friends[i]));
+					}
 				}
 			}
 		}
@@ -1117,29 +1123,20 @@ namespace GameServer
 
 		// ---------------------------------------------------------------- quests
 
-		/// <summary>The quest table the client reads too (Resources/data_csv/QUEST_INFO.CSV beside the
-		/// program): per quest [index, step, tribe, level, type, solution 1, solution 2].</summary>
-		List<int[]> mQuests;
+		/// <summary>The quest table the client reads too.</summary>
+		static readonly DataTable QuestTable = new DataTable("QUEST_INFO");
 
-		int[] QuestFor(Avatar avatar)
+		/// <summary>The character's next quest (its tribe's, one step on): its row key; 0 = none.</summary>
+		static int QuestFor(Avatar avatar)
 		{
-			if (mQuests == null)
+			foreach (int key in QuestTable.Rows.Keys)
 			{
-				mQuests = new List<int[]>();
-				string path = Path.Combine(AppContext.BaseDirectory, "Resources", "data_csv", "QUEST_INFO.CSV");
-				string[] lines = File.Exists(path) ? File.ReadAllLines(path) : new string[0];
-				for (int i = 1; i < lines.Length; i++)
+				if (QuestTable.Value(key, "TRIBE") == avatar.Tribe && QuestTable.Value(key, "STEP") == avatar.QuestInfo[0] + 1)
 				{
-					string[] cells = lines[i].Split(',');
-					if (cells.Length < 8)
-					{
-						continue;
-					}
-					string[] solution = cells[7].Trim('(', ')').Split(new[] { ")(" }, StringSplitOptions.None);
-					mQuests.Add(new[] { int.Parse(cells[0]), int.Parse(cells[2]), int.Parse(cells[3]), int.Parse(cells[4]), int.Parse(cells[5]), int.Parse(solution[0]), int.Parse(solution[1]) });
+					return key;
 				}
 			}
-			return mQuests.Find(q => q[2] == avatar.Tribe && q[1] == avatar.QuestInfo[0] + 1);
+			return 0;
 		}
 
 		static Reply QuestInfo(int update, Avatar avatar)
@@ -1163,22 +1160,22 @@ namespace GameServer
 				return;
 			}
 			Avatar avatar = session.Object.Avatar;
-			int[] quest = QuestFor(avatar);
+			int quest = QuestFor(avatar);
 			int[] info = avatar.QuestInfo;
 			int update;
 			if (sort == 1)
 			{
-				update = quest == null || info[1] != 0 || avatar.Level < quest[3] ? 2 : 1;
+				update = quest == 0 || info[1] != 0 || avatar.Level < QuestTable.Value(quest, "LEVEL") ? 2 : 1;
 				if (update == 1)
 				{
 					info[1] = 1;
-					info[2] = quest[4];
+					info[2] = QuestTable.Value(quest, "TYPE");
 					info[4] = 0;
 				}
 			}
 			else if (sort == 3)
 			{
-				update = quest == null || info[1] == 0 || (quest[4] == 1 && info[4] < quest[6]) ? 4 : 3;
+				update = quest == 0 || info[1] == 0 || (info[2] == 1 && info[4] < QuestTable.Value(quest, "SOLUTION", 1)) ? 4 : 3;
 				if (update == 3)
 				{
 					info[0]++;
@@ -1197,8 +1194,9 @@ namespace GameServer
 		public void QuestKill(Session session, int monsterIndex)
 		{
 			Avatar avatar = session.Object == null ? null : session.Object.Avatar;
-			int[] quest = avatar == null ? null : QuestFor(avatar);
-			if (quest == null || avatar.QuestInfo[1] == 0 || quest[4] != 1 || quest[5] != monsterIndex || avatar.QuestInfo[4] >= quest[6])
+			int quest = avatar == null ? 0 : QuestFor(avatar);
+			if (quest == 0 || avatar.QuestInfo[1] == 0 || avatar.QuestInfo[2] != 1 || QuestTable.Value(quest, "SOLUTION") != monsterIndex
+				|| avatar.QuestInfo[4] >= QuestTable.Value(quest, "SOLUTION", 1))
 			{
 				return;
 			}

@@ -152,7 +152,7 @@ namespace GameServer
 		/// <summary>R_INVENTORY_INFO positions this server uses: a plain update (the client refreshes
 		/// the bag and the potion hotkeys), and a gold total.</summary>
 		const int POSITION_UPDATE = 11, POSITION_GOLD = 37;
-		/// <summary>R_INVENTORY_TO_WORLD_OK slot type of a silver drop.</summary>
+		/// <summary>R_INVENTORY_TO_WORLD_OK slot types: silver (the client refreshes the money) or an item.</summary>
 		const int THROW_SILVER = 1, THROW_ITEM = 0;
 		const int MAX_DUPLICATION = 999, WEAPON_SLOT = 5, SECONDARY_SLOT = 12, MAIN_WEAPON_SWAP = 300;
 		const int SHOP_SILVER = 1, SHOP_GOLD = 2, MARKET_DAYS = 7;
@@ -193,6 +193,7 @@ namespace GameServer
 			Handlers[52] = MarketBuy;
 			Handlers[53] = MarketCollect;
 			Handlers[77] = BuyGoldMoney;
+			Handlers[79] = News;
 		}
 
 		// ---- item table rules
@@ -285,11 +286,16 @@ namespace GameServer
 		}
 
 		/// <summary>An equipment slot to its owner (R_EQUIP_INFO) and, for slots 0..11, to everyone in
-		/// the zone (R_OBJECT_EQUIP_INFO, result 1 = apply).</summary>
+		/// the zone (R_OBJECT_EQUIP_INFO, result 1 = apply). The weapon in hand sets the weapon kind
+		/// others see.</summary>
 		void SendEquip(Session session, int slot)
 		{
 			Avatar avatar = Me(session);
 			Item item = slot == SECONDARY_SLOT ? avatar.SecondWeapon : avatar.Equip[slot];
+			if (slot == WEAPON_SLOT)
+			{
+				avatar.Weapon = item == null ? 0 : WeaponKindOf(item.Index);
+			}
 			session.Send(WriteItem(new Reply(PACKET_REPLY_ID.R_EQUIP_INFO).Int(0).Int(slot), item));
 			if (slot == SECONDARY_SLOT)
 			{
@@ -930,6 +936,27 @@ namespace GameServer
 				SendMoney(session, POSITION_GOLD, session.Account.GoldMoney);
 			}
 			session.Send(new Reply(PACKET_REPLY_ID.R_BUY_GOLD_MONEY_OK).Int(result).Int(result == 1 ? 0 : 1).Int(0));
+		}
+
+		/// <summary>T_NEWS: [kind][item][improve][melt][experience], sent by a client that improved or
+		/// found a notable item. Kinds 1 (improved) and 2 (found) go to everyone in the world as
+		/// R_NEWS_INFO [kind][tribe][tribe][guild 21][name 21][item].</summary>
+		void News(Session session, Request request)
+		{
+			Avatar avatar = Me(session);
+			int kind = request.Int();
+			if (avatar == null || (kind != 1 && kind != 2))
+			{
+				return;
+			}
+			Item item = new Item { Index = request.Int(), Improve = request.Int(), Melt = request.Int(), Experience = request.Int() };
+			foreach (Session other in Sessions)
+			{
+				if (other.Object != null)
+				{
+					other.Send(WriteItem(new Reply(PACKET_REPLY_ID.R_NEWS_INFO).Int(kind).Int(avatar.Tribe).Int(avatar.Tribe).Str(string.Empty, 21).Str(avatar.Name, 21), item));
+				}
+			}
 		}
 
 		// ---- improving items

@@ -43,6 +43,8 @@ namespace GameServer
 		public Server()
 		{
 			AddStartHandlers();
+			AddItemHandlers();
+			AddCommunityHandlers();
 		}
 
 		/// <summary>Listens on 127.0.0.1:port (0 = a free port, then see Port).</summary>

@@ -107,6 +107,7 @@ namespace GameServer
 			}
 			if (result == 0)
 			{
+				avatar.GiveStartKit();
 				session.Account.Avatars[slot - 1] = avatar;
 			}
 
@@ -253,9 +254,9 @@ namespace GameServer
 			}
 			reply.Int(avatar.DeleteTime).Str(account.Id, 101).Str(avatar.Name, 21);
 			// login time, admin state, gold, 7 logout floats, play time .. outlaw ready time
-			reply.Zero(12 + 28 + 164);
+			reply.Int(0).Int(0).Int(account.GoldMoney).Zero(28 + 164);
 			reply.Int(avatar.Tribe).Int(0).Int(avatar.Gender).Int(avatar.Head).Int(avatar.Face).Int(avatar.Weapon).Int(avatar.Level);
-			reply.Zero(48 + 16095);
+			WriteAvatarState(reply, avatar);
 		}
 
 		/// <summary>G_OBJECT_FOR_AVATAR (926), G_OBJECT_FOR_NPC (56), G_OBJECT_FOR_MONSTER (72) or
@@ -267,10 +268,11 @@ namespace GameServer
 				Avatar avatar = obj.Avatar;
 				reply.Str(avatar.Name, 21).Zero(28);
 				reply.Int(avatar.Tribe).Int(0).Int(avatar.Gender).Int(avatar.Head).Int(avatar.Face).Int(avatar.Weapon).Int(avatar.Level);
-				// equipment 12 x 44, party/unite/guild names .. community coordinates
-				reply.Zero(528 + 253);
+				// equipment 12 x 44, then party/unite/guild names .. community coordinates
+				WriteEquipment(reply, avatar);
+				reply.Zero(253);
 				WriteAction(reply, obj);
-				reply.Int(obj.Life).Int(obj.LifeMax).Int(avatar.Mana).Int(avatar.ManaMax);
+				reply.Int(obj.LifeMax).Int(obj.Life).Int(avatar.ManaMax).Int(avatar.Mana);
 			}
 			else if (obj.Sort == WorldObject.NPC)
 			{
@@ -281,7 +283,7 @@ namespace GameServer
 			{
 				reply.Int(obj.Index).Int(0).Int(0);
 				WriteAction(reply, obj);
-				reply.Int(obj.Life).Int(obj.LifeMax);
+				reply.Int(obj.LifeMax).Int(obj.Life);
 			}
 			else
 			{

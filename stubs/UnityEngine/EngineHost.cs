@@ -196,7 +196,12 @@ namespace UnityEngine
 		internal static void ComponentAdded(Component c)
 		{
 			if (sBuilds.Count > 0) sBuilds[sBuilds.Count - 1].Add(c);
-			if (c.gameObject.mAsset) return;
+			if (c.gameObject.mAsset)
+			{
+				// A prefab asset changed after its build: copies are cloned from it from now on.
+				for (Transform t = c.transform; t != null; t = t.parent) t.gameObject.mPrefabBuild = null;
+				return;
+			}
 			if (c is MonoBehaviour mb) sBehaviours.Add(mb);
 			if (sBuilds.Count > 0) return;
 			c.mReady = true;

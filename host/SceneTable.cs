@@ -13,6 +13,11 @@ public static partial class SceneTable
 	{
 		RegisterLogin();
 		RegisterZone();
+		RegisterCombat();
+		RegisterCharacter();
+		RegisterShops();
+		RegisterSocial();
+		RegisterGuild();
 	}
 
 	// A root object with its components, built inside a scene or prefab build.

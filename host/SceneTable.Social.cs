@@ -1,0 +1,9 @@
+// The prefabs of party, friends and chat.
+using UnityEngine;
+
+public static partial class SceneTable
+{
+	static void RegisterSocial()
+	{
+	}
+}

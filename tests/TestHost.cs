@@ -115,4 +115,15 @@ public sealed class TestHost : IDisposable
 		Press<CharNickName>("OnClickInputOk");
 		Until(() => Active<CHARSELECTPanelUI>() != null, "character select");
 	}
+
+	// A new user makes a character and enters the world with it.
+	public void EnterWorld(string id, string name)
+	{
+		LogIn(id, "pw");
+		Connect();
+		Create(name);
+		Press<CHARSELECTPanelUI>("OnClickPLAYGAME");
+		Until(() => EngineHost.ActiveScene == "M06_LOADING", "loading scene");
+		Until(() => Active<UIInGame>() != null, "in-game HUD");
+	}
 }

@@ -11,22 +11,11 @@ public class ZoneTests : IDisposable
 
 	public void Dispose() { mHost.Dispose(); }
 
-	// A new user makes a character and enters the world with it.
-	void EnterWorld(string id, string name)
-	{
-		mHost.LogIn(id, "pw");
-		mHost.Connect();
-		mHost.Create(name);
-		mHost.Press<CHARSELECTPanelUI>("OnClickPLAYGAME");
-		mHost.Until(() => EngineHost.ActiveScene == "M06_LOADING", "loading scene");
-		mHost.Until(() => TestHost.Active<UIInGame>() != null, "in-game HUD");
-	}
-
 	// #14: the zone's HUD shows the character, and the character stands in the world.
 	[Fact]
 	public void EnterWorld_ShowsHud()
 	{
-		EnterWorld("zone14", "Zonefour");
+		mHost.EnterWorld("zone14", "Zonefour");
 		Assert.Equal(S10_LOADING_LOGIC.IN_GAME_SCENE_NAME, EngineHost.ActiveScene);
 		Assert.Equal(7, S01_GLOBAL_OBJECT.Instance.mPRESENT_SCENE_NUMBER);
 		Assert.Equal("Zonefour", UIInGame.Instance.UICharacterInfo.LBCharName.text);
@@ -38,7 +27,7 @@ public class ZoneTests : IDisposable
 	[Fact]
 	public void SwitchCharacter_BackToCharacterSelect()
 	{
-		EnterWorld("zone15", "Zonefive");
+		mHost.EnterWorld("zone15", "Zonefive");
 		mHost.Press<UIInGame>("OnClickCharacterChange");
 		mHost.Press<UIPopUpCommon>("OnClickOK");
 		mHost.Until(() => EngineHost.ActiveScene == "M02_LOGIN", "login scene");
@@ -51,7 +40,7 @@ public class ZoneTests : IDisposable
 	[Fact]
 	public void LogOut_BackToTitle()
 	{
-		EnterWorld("zone49", "Zonenine");
+		mHost.EnterWorld("zone49", "Zonenine");
 		mHost.Press<UIInGame>("OnClickLogOut");
 		mHost.Until(() => TestHost.Active<TitleConnect>() != null, "title screen");
 		Assert.Equal("M02_LOGIN", EngineHost.ActiveScene);

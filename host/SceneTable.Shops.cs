@@ -5,5 +5,6 @@ public static partial class SceneTable
 {
 	static void RegisterShops()
 	{
+		UIPrefab("UIShop", () => Make("UIShop", typeof(UIPanel), typeof(UIShop)));
 	}
 }

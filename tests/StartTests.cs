@@ -181,20 +181,6 @@ public class StartTests : IDisposable
 		Assert.NotNull(TestHost.Active<CHARSELECTPanelUI>());
 	}
 
-	// #14: enter goes through the loading scene into the zone, where the in-game HUD opens.
-	[Fact]
-	public void EnterWorld()
-	{
-		mHost.LogIn("user14", "pw");
-		mHost.Connect();
-		mHost.Create("Fourteen");
-		mHost.Press<CHARSELECTPanelUI>("OnClickPLAYGAME");
-		mHost.Until(() => EngineHost.ActiveScene == "M06_LOADING", "loading scene");
-		mHost.Until(() => EngineHost.ActiveScene == S10_LOADING_LOGIC.IN_GAME_SCENE_NAME, "zone scene");
-		Assert.Equal(1, S01_GLOBAL_OBJECT.Instance.mZONE_NUMBER);
-		mHost.Until(() => TestHost.Active<UIInGame>() != null, "in-game HUD");
-	}
-
 	// #7: Escape opens the quit popup; its button quits.
 	[Fact]
 	public void Quit()

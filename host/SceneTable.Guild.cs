@@ -1,9 +1,127 @@
 // The prefabs of guild, quests, attendance, ranking, mail, news and options.
+using System;
 using UnityEngine;
 
 public static partial class SceneTable
 {
 	static void RegisterGuild()
 	{
+		UIPrefab("UI_Guild_New", () => Make("UI_Guild_New", typeof(UIPanel), typeof(UIGuild_New)));
+
+		// The join and create page: the emblem picker lists one row per emblem.
+		UIPrefab("UIGuild_CreateJoin", () =>
+		{
+			GameObject go = Make("UIGuild_CreateJoin", typeof(UIGuildJoinCreate));
+			UIGuildCreate create = Child(go, "GuildCreate", typeof(UIGuildCreate)).GetComponent<UIGuildCreate>();
+			go.GetComponent<UIGuildJoinCreate>().GuildCreate = create;
+			create.Scrollview = ScrollList<UIGuildCreateIconScrollview>(create.gameObject, GlobalEnumList.E_UI_DETAIL_TYPE.E_GUILD_CREATE_ICON, typeof(UIGuildIconItem));
+			return go;
+		});
+
+		// My guild's page: the info tab (the notice input takes touches only for the master), the
+		// donation window, the applicants' list and the member list.
+		UIPrefab("UIGuild_Info", () =>
+		{
+			GameObject go = Make("UIGuild_Info", typeof(UIGuildTotalInfo));
+			UIGuildTotalInfo info = go.GetComponent<UIGuildTotalInfo>();
+			info.GuildInfoTab = Child(go, "GuildInfoTab", typeof(UIGuildInfoTab)).GetComponent<UIGuildInfoTab>();
+			info.GuildInfoTab.Input_Notice = Child(info.GuildInfoTab.gameObject, "Input_Notice", typeof(UIInput), typeof(BoxCollider)).GetComponent<UIInput>();
+			// The donation window: its keypad hands the amount to the amount label.
+			UIGuild_Contribution give = Child(info.GuildInfoTab.gameObject, "Obj_Contribution", typeof(UIGuild_Contribution)).GetComponent<UIGuild_Contribution>();
+			info.GuildInfoTab.Obj_Contribution = give;
+			give.ContributionLabel = Child(give.gameObject, "ContributionLabel", typeof(UILabel)).GetComponent<UILabel>();
+			give.Calculator = Child(give.gameObject, "Calculator", typeof(UICalculator)).GetComponent<UICalculator>();
+			give.Calculator.ResultLabel = give.ContributionLabel;
+			info.GuildInfoTab.PermitPopup = Child(info.GuildInfoTab.gameObject, "PermitPopup", typeof(UIGuildPermitPopup)).GetComponent<UIGuildPermitPopup>();
+			info.GuildInfoTab.PermitPopup.ScrollView = ScrollList<UIGuildPermitPlayerScrollView>(info.GuildInfoTab.PermitPopup.gameObject, GlobalEnumList.E_UI_DETAIL_TYPE.E_GUILD_PERMIT_PLAYER, typeof(UIGuildPermitPlayerItem));
+			info.MemberTab = Child(go, "MemberTab", typeof(UIGuildMemberTab)).GetComponent<UIGuildMemberTab>();
+			info.MemberTab.Scrollview = ScrollList<UIGuildMemberScrollview>(info.MemberTab.gameObject, 0, typeof(UIGuildMemberItem));
+			return go;
+		});
+		// A found guild's row: none, apply, (unused), cancel.
+		EngineHost.SetArrayLength(typeof(UIGuildSearchItem), "Obj_JoinState", 4);
+		// The info, member, alliance, war and shop tabs' highlights.
+		EngineHost.SetArrayLength(typeof(UIGuildTotalInfo), "Arr_SelectObj", 5);
+
+		// The ranking: players and guilds, five rows each in their wrapped lists; five tribe tabs.
+		UIPrefab("UI_Rank", () =>
+		{
+			GameObject go = Make("UI_Rank", typeof(UIPanel), typeof(UIRank_New));
+			UIRank_New rank = go.GetComponent<UIRank_New>();
+			rank.Rank_Player = Child(go, "Rank_Player", typeof(UIRank_Player)).GetComponent<UIRank_Player>();
+			rank.Rank_Player.scrollview = Child(rank.Rank_Player.gameObject, "scrollview", typeof(UIPanel), typeof(UIScrollView)).GetComponent<UIScrollView>();
+			rank.Rank_Player.wrapcontent = WrapRows(rank.Rank_Player.scrollview.gameObject, 5, typeof(UIRankPlayerItem));
+			rank.Rank_Guild = Child(go, "Rank_Guild", typeof(UIRank_Guild)).GetComponent<UIRank_Guild>();
+			rank.Rank_Guild.scrollview = Child(rank.Rank_Guild.gameObject, "scrollview", typeof(UIPanel), typeof(UIScrollView)).GetComponent<UIScrollView>();
+			rank.Rank_Guild.wrapcontent = WrapRows(rank.Rank_Guild.scrollview.gameObject, 5, typeof(UIRankGuildItem));
+			return go;
+		});
+		EngineHost.SetArrayLength(typeof(UIRank_New), "Sp_DetailMenuBG", 5);
+		EngineHost.SetArrayLength(typeof(UIRank_New), "Lb_DetailMenu", 5);
+		EngineHost.SetArrayLength(typeof(UIRank_New), "ArrObj_Menu", 2);
+		// Another guild's details, with its member list.
+		UIPrefab("UIOtherGuildInfo", () =>
+		{
+			GameObject go = Make("UIOtherGuildInfo", typeof(UIOtherGuild));
+			go.GetComponent<UIOtherGuild>().Scrollview = ScrollList<UIGuildMemberScrollview>(go, 0, typeof(UIGuildMemberItem));
+			return go;
+		});
+		// A guild row's apply and cancel buttons.
+		EngineHost.SetArrayLength(typeof(UIRankGuildItem), "Obj_PermitButton", 2);
+
+		RegisterOptions();
+
+		// A day of the gold attendance grid (bundle mode names it without its folder).
+		UIPrefab("AttendanceItem", () => Make("AttendanceItem", typeof(UIDayAttendanceItem)));
+	}
+
+	static void RegisterOptions()
+	{
+		// The options: one content per tab, in OPTION_STEP order (the account tab has no class of its own).
+		UIPrefab("UIOption", () =>
+		{
+			GameObject go = Make("UIOption", typeof(UIPanel), typeof(UIOption));
+			go.GetComponent<UIOption>().uiObjContents = new System.Collections.Generic.List<UIObjContents>
+			{
+				Child(go, "DefaultOptionSetting", typeof(DefaultOptionSetting)).GetComponent<UIObjContents>(),
+				Child(go, "GameOptionSetting", typeof(GameOptionSetting)).GetComponent<UIObjContents>(),
+				Child(go, "AutoHuntingOptionSetting", typeof(AutoHuntingOptionSetting)).GetComponent<UIObjContents>(),
+				Child(go, "QuestionSetting", typeof(QuestionSetting)).GetComponent<UIObjContents>(),
+				Child(go, "AccountOptionSetting", typeof(UIObjContents)).GetComponent<UIObjContents>(),
+			};
+			return go;
+		});
+		EngineHost.SetArrayLength(typeof(UIOption), "SelectMenuTabSpr", 5);
+		EngineHost.SetArrayLength(typeof(UIOption), "MenuLabel", 5);
+		// Auto hunt: the single and multi target skill slots, hold or move, the five target counts,
+		// the four loot kinds; the atlases of an empty slot and of the skill icons.
+		EngineHost.SetArrayLength(typeof(AutoHuntingOptionSetting), "ReservationSkillSprs", 2);
+		EngineHost.SetArrayLength(typeof(AutoHuntingOptionSetting), "SkillSelectedSprs", 2);
+		EngineHost.SetArrayLength(typeof(AutoHuntingOptionSetting), "AutoAttackPlanToggleBGSprs", 2);
+		EngineHost.SetArrayLength(typeof(AutoHuntingOptionSetting), "MultiTargetSkillActiveConditionToggleBGSprs", 5);
+		EngineHost.SetArrayLength(typeof(AutoHuntingOptionSetting), "ItemLootingConditionBGSprs", 4);
+		EngineHost.SetArrayLength(typeof(AutoHuntingOptionSetting), "ItemlootingConditionLabel", 4);
+		EngineHost.SetArrayLength(typeof(AutoHuntingOptionSetting), "atlasDatas", 2);
+	}
+
+	// A wrapped list with its rows, named by number as NGUI sorts them.
+	static UIWrapContent WrapRows(GameObject parent, int rows, params Type[] row)
+	{
+		GameObject go = Child(parent, "wrapcontent", typeof(UIWrapContent));
+		for (int i = 0; i < rows; i++)
+			Child(go, i.ToString(), row);
+		return go.GetComponent<UIWrapContent>();
+	}
+
+	// A scroll view: its own clipped panel, the list in it, and an inactive row the list copies.
+	static T ScrollList<T>(GameObject parent, GlobalEnumList.E_UI_DETAIL_TYPE type, params Type[] row) where T : Component
+	{
+		GameObject go = Child(parent, typeof(T).Name, typeof(UIPanel), typeof(T));
+		UIListView list = Child(go, "ListView", typeof(UIListView)).GetComponent<UIListView>();
+		list.E_UI_DetilType = type;
+		list.m_ItemPrefab = Child(list.gameObject, "Item", row);
+		list.m_ItemPrefab.SetActive(false);
+		typeof(T).GetField("ListView").SetValue(go.GetComponent<T>(), list);
+		return go.GetComponent<T>();
 	}
 }

@@ -49,7 +49,7 @@ public static partial class SceneTable
 		UIPrefab("Unity_UI2_Atlas", () => Make("Unity_UI2_Atlas", typeof(UIAtlas)));
 		UIPrefab("UIPopUpCommon", () => Make("UIPopUpCommon", typeof(UIPanel), typeof(UIPopUpCommon)));
 		UIPrefab("UIPopUpQuit", () => Make("UIPopUpQuit", typeof(UIPanel), typeof(UIPopupQuit)));
-		UIPrefab("UIDeadPopup", () => Make("UIDeadPopup", typeof(UIPanel), typeof(UIDeadPopup)));
+		UIPrefab("UIDeadPopup", DeadPopup);
 		EngineHost.RegisterPrefab("TITLE/GPGS", () => Make("GPGS", typeof(GPGS)));
 		EngineHost.RegisterPrefab("TITLE/WebViewPanel", () => Make("WebViewPanel", typeof(UIPanel)));
 

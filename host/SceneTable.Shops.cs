@@ -5,6 +5,96 @@ public static partial class SceneTable
 {
 	static void RegisterShops()
 	{
-		UIPrefab("UIShop", () => Make("UIShop", typeof(UIPanel), typeof(UIShop)));
+		// The shop: a title page, and the silver shop page with its tabs, list of items and buy popup.
+		UIPrefab("UIShop", () =>
+		{
+			GameObject go = Make("UIShop", typeof(UIPanel), typeof(UIShop));
+			UIShop shop = go.GetComponent<UIShop>();
+			shop.Obj_SilverShop = Child(go, "Obj_SilverShop");
+			shop.silverItemSubData = Child(shop.Obj_SilverShop, "SilverItemSubData", typeof(UIShopItemSubData)).GetComponent<UIShopItemSubData>();
+			shop.silverItemSubData.ScrollView = ScrollList<UIShopScrollView>(shop.silverItemSubData.gameObject, GlobalEnumList.E_UI_DETAIL_TYPE.E_SHOP, typeof(UIShopSilverItem));
+			shop.SelectItemSubData = shop.silverItemSubData;
+			shop.BuyInfo = Child(shop.Obj_SilverShop, "BuyInfo", typeof(UIShopSilverBuyPopup)).GetComponent<UIShopSilverBuyPopup>();
+			shop.BuyInfo.equip = ItemInfoPanel(shop.BuyInfo.gameObject);
+			shop.EquipInfo = ItemInfoPanel(go);
+			return go;
+		});
+		// The equipment, weapon, potion and other tabs; up to three sub-tabs each.
+		EngineHost.SetArrayLength(typeof(UIShop), "SelectMenuTabSpr", 4);
+		EngineHost.SetArrayLength(typeof(UIShop), "SelectMenuTabLabel", 4);
+		EngineHost.SetArrayLength(typeof(UIShopItemSubData), "SelectSubMenuTabSpr", 3);
+		EngineHost.SetArrayLength(typeof(UIShopItemSubData), "SubMenuItem", 3);
+		// The data object's script carries the seven item atlases the lists draw icons from.
+		EngineHost.SetDefaultReferences(typeof(S03_DATA_OBJECT));
+		// One button (and its lock) per E_BTN_LBL.
+		EngineHost.SetArrayLength(typeof(UIEquipmentInfo_new), "BtnsLabel", 4);
+		EngineHost.SetArrayLength(typeof(UIEquipmentInfo_new), "BtnLock", 4);
+		// The gold shop page: a small and a big list (costumes), each a scroll view whose grid takes a
+		// copy of the row per item; five tab highlights (pay, package, random box, costume, ticket).
+		UIPrefab("ui_gold_shop", () =>
+		{
+			GameObject go = Make("ui_gold_shop", typeof(UIShop_Gold));
+			UIShop_Gold gold = go.GetComponent<UIShop_Gold>();
+			gold.Obj_ListSmall = Child(go, "Obj_ListSmall");
+			gold.Scrollview_Small = GoldList(gold.Obj_ListSmall);
+			gold.Obj_ListBig = Child(go, "Obj_ListBig");
+			gold.Scrollview_Big = GoldList(gold.Obj_ListBig);
+			return go;
+		});
+		EngineHost.SetArrayLength(typeof(UIShop_Gold), "Arr_ObjTabSelect", 5);
+		// The market (NPC or menu): the buy tab (search filter, five result slots a page, purchase popup)
+		// and the listing tab.
+		UIPrefab("UIMarket_New", () =>
+		{
+			GameObject go = Make("UIMarket_New", typeof(UIPanel), typeof(UIMarketPage));
+			UIMarketPage page = go.GetComponent<UIMarketPage>();
+			page.BuyTab = Child(go, "BuyTab", typeof(UIMarketBuyTab)).GetComponent<UIMarketBuyTab>();
+			page.BuyTab.ItemList = Child(page.BuyTab.gameObject, "ItemList", typeof(UIMarketItemList)).GetComponent<UIMarketItemList>();
+			// The listing tab: the bag to pick from, the listing popup with its item panel, my listings
+			// (ten at most, each with its cancel button).
+			page.RegistTab = Child(go, "RegistTab", typeof(UIMarketRegistTab)).GetComponent<UIMarketRegistTab>();
+			page.RegistTab.RegistPopup = Child(page.RegistTab.gameObject, "RegistPopup", typeof(UIMarketRegistPopup)).GetComponent<UIMarketRegistPopup>();
+			page.RegistTab.RegistPopup.Equipment = ItemInfoPanel(page.RegistTab.RegistPopup.gameObject);
+			page.RegistTab.Inven = Child(page.RegistTab.gameObject, "Inven", typeof(UIMarketInven)).GetComponent<UIMarketInven>();
+			page.RegistTab.RegistList = Child(page.RegistTab.gameObject, "RegistList", typeof(UIMarketRegistItemList)).GetComponent<UIMarketRegistItemList>();
+			page.RegistTab.RegistList.Arr_MarketItem = new UIMarketItem[10];
+			for (int i = 0; i < 10; i++)
+			{
+				UIMarketItem row = Child(page.RegistTab.RegistList.gameObject, "Item" + i, typeof(UIMarketItem)).GetComponent<UIMarketItem>();
+				row.Obj_SellCancel = Child(row.gameObject, "Obj_SellCancel", typeof(BoxCollider));
+				page.RegistTab.RegistList.Arr_MarketItem[i] = row;
+			}
+			page.RegistTab.Inven.MarketScrollview = ScrollList<UIMarketInvenScrollview>(page.RegistTab.Inven.gameObject, GlobalEnumList.E_UI_DETAIL_TYPE.E_MARKET_INVEN, typeof(UIInvenItem));
+			return go;
+		});
+		// Tribe (three), grade, level band and sort checks; five listings a page.
+		EngineHost.SetArrayLength(typeof(UIMarketSearchFilter), "Obj_TribeCheck", 3);
+		EngineHost.SetArrayLength(typeof(UIMarketSearchFilter), "Obj_GradeCheck", 3);
+		EngineHost.SetArrayLength(typeof(UIMarketSearchFilter), "Obj_LvCheck", 2);
+		EngineHost.SetArrayLength(typeof(UIMarketSearchFilter), "Obj_SortMoneyCheck", 2);
+		EngineHost.SetArrayLength(typeof(UIMarketSearchFilter), "Obj_SortCheck", 2);
+		EngineHost.SetArrayLength(typeof(UIMarketItemList), "ArrMarketItem", 5);
+		// The bag's four item-type tabs (weapon, armour, jewellery, other).
+		EngineHost.SetArrayLength(typeof(UIMarketInven), "Sp_ItemType", 4);
+		EngineHost.SetArrayLength(typeof(UIMarketInven), "Lb_ItemType", 4);
+	}
+
+	// A gold shop list: its rows are copies of the inactive row, put in the grid.
+	static UIShopScrollView_New GoldList(GameObject parent)
+	{
+		UIShopScrollView_New list = Child(parent, "Scrollview", typeof(UIPanel), typeof(UIScrollView), typeof(UIShopScrollView_New)).GetComponent<UIShopScrollView_New>();
+		list.Grid_Shop = Child(list.gameObject, "Grid_Shop", typeof(UIGrid)).GetComponent<UIGrid>();
+		list.Obj_Item = Child(list.gameObject, "Obj_Item", typeof(UIShopItem));
+		list.Obj_Item.SetActive(false);
+		return list;
+	}
+
+	// An item's detail panel: its seven rows, copies of the row preset, lie in a clipped panel.
+	static UIEquipmentInfo_new ItemInfoPanel(GameObject parent)
+	{
+		UIEquipmentInfo_new info = Child(parent, "EquipInfo", typeof(UIEquipmentInfo_new)).GetComponent<UIEquipmentInfo_new>();
+		info.ItemDataPreset = Child(info.gameObject, "ItemDataPreset", typeof(ItemInfoSlot), typeof(BoxCollider));
+		info.ItemDataListRoot = Child(Child(info.gameObject, "Scroll", typeof(UIPanel)), "ItemDataListRoot").transform;
+		return info;
 	}
 }

@@ -12,5 +12,26 @@ public static partial class SceneTable
 		EngineHost.SetArrayLength(typeof(UIChat), "ChatMenuSelectBgSpr", 7);
 		EngineHost.SetArrayLength(typeof(UIChat), "ChatTextList", 7);
 		EngineHost.SetArrayLength(typeof(UIInGameChat), "SmallChatTextList", 7);
+		// The chat filters' checks: normal, trade, party, guild, whisper, tribe.
+		EngineHost.SetArrayLength(typeof(UIChatOption), "Img_Checker", 6);
+
+		// The party popup: create and options, or the list of parties found.
+		UIPrefab("UIPartyDefaultPopup", () =>
+		{
+			GameObject go = Make("UIPartyDefaultPopup", typeof(UIPanel), typeof(UIPartyDefault));
+			UIPartyDefault popup = go.GetComponent<UIPartyDefault>();
+			popup.PartyListScrollView = ScrollList<UIPartySearchingScrollView>(go, GlobalEnumList.E_UI_DETAIL_TYPE.E_PARTY, typeof(UIPartySearchingItem));
+			return go;
+		});
+		// The party panel's rows: one per other member of the largest party (five).
+		EngineHost.SetArrayLength(typeof(UIExistPartyState), "members", 4);
+
+		// The friend list, one row per friend.
+		UIPrefab("UIFriends", () =>
+		{
+			GameObject go = Make("UIFriends", typeof(UIPanel), typeof(UIFriends));
+			go.GetComponent<UIFriends>().scrollView = ScrollList<UIFriendScrollView>(go, GlobalEnumList.E_UI_DETAIL_TYPE.E_FRIENDS, typeof(UIParty_Friends_Item));
+			return go;
+		});
 	}
 }

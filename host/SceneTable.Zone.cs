@@ -41,6 +41,7 @@ public static partial class SceneTable
 				EngineHost.RegisterPrefab(string.Format("c_{0:D3}_{1:D3}_skin/{2}.prefab", t, g, name), () =>
 				{
 					GameObject go = Make(name, typeof(Animation));
+					Motions(go, S03_DATA_OBJECT.CHARACTER_MOTION_DATA_NUM);
 					Child(go, "Head");
 					return go;
 				});
@@ -53,10 +54,19 @@ public static partial class SceneTable
 		EngineHost.RegisterPrefab("Actors/EffectObject", () => Make("EffectObject", typeof(EffectObject)));
 		EngineHost.RegisterPrefab("Actors/BulletObject", () => Make("BulletObject", typeof(BulletObject)));
 
-		UIPrefab("BattleHUD", () => Make("BattleHUD", typeof(HudObject)));
-		UIPrefab("BattleHUD_Damage", () => Make("BattleHUD_Damage", typeof(HudObject)));
-		UIPrefab("BattleHUD_Exp", () => Make("BattleHUD_Exp", typeof(HudObject)));
-		UIPrefab("MonsterHP", () => Make("MonsterHP", typeof(MonsterUIInfo)));
+		UIPrefab("BattleHUD", () => Hud("BattleHUD"));
+		UIPrefab("BattleHUD_Damage", () => Hud("BattleHUD_Damage"));
+		UIPrefab("BattleHUD_Exp", () => Hud("BattleHUD_Exp"));
+		// The name plate; its lock-on marker has two children (the second shows on a picked player).
+		UIPrefab("MonsterHP", () =>
+		{
+			GameObject go = Make("MonsterHP", typeof(MonsterUIInfo));
+			GameObject icon = Child(go, "LockOnIcon");
+			Child(icon, "1");
+			Child(icon, "2");
+			go.GetComponent<MonsterUIInfo>().LockOnIcon = icon;
+			return go;
+		});
 		UIPrefab("InGameMainUIFourth", () =>
 		{
 			GameObject go = Make("InGameMainUIFourth", typeof(UIPanel), typeof(UIInGame));
@@ -66,6 +76,8 @@ public static partial class SceneTable
 			ui.MoveControl.mUI_CONTROL_S_001 = Child(ui.MoveControl.gameObject, "mUI_CONTROL_S_001", typeof(BoxCollider));
 			// The minimap clips its picture by its own panel.
 			ui.UIMiniMap = Child(go, "UIMiniMap", typeof(UIPanel), typeof(UIInGameMiniMap)).GetComponent<UIInGameMiniMap>();
+			// The left menu is built here, so the filler reaches the rows of its party panel.
+			ui.LeftTopMenu = Child(go, "LeftTopMenu", typeof(UI_LEFT_MENU)).GetComponent<UI_LEFT_MENU>();
 			return go;
 		});
 		// A minimap picture for each zone's map index (the zone number less one, or less seven from 18 on).

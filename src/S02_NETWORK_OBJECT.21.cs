@@ -182,9 +182,9 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
         int mRoomIndex = BitConverter.ToInt32(temp32, 0);
         mRecvIndex += 4;
 
-        // Only the two names are passed on; the numeric fields are parsed just to walk the layout
-        // and are then discarded.
-        BroadCastMessenger<string, string>.Broadcast((int)EBroadCastMessageType.BM_GUILD_MEMBER_INFO, mCharacterName, mCallName);
+        // Only the guild's and the character's names are passed on, as the member list reads them;
+        // the numeric fields are parsed just to walk the layout and are then discarded.
+        BroadCastMessenger<string, string>.Broadcast((int)EBroadCastMessageType.BM_GUILD_MEMBER_INFO, S01_GLOBAL_OBJECT.Instance.mG_GUILD_INFO.mGuildName, mCharacterName);
     }
 
     // [GUILD_WAR_ASK_OK]

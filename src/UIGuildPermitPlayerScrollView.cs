@@ -37,11 +37,6 @@ public class UIGuildPermitPlayerScrollView : MonoBehaviour
 
     public void Reset()
     {
-		// Refresh runs before the list is rebuilt, so the view sizes itself from the previous
-		// contents.
-		if (ListView != null)
-			ListView.Refresh(0);
-
         listPermitPlayer.Clear();        
 
         G_GUILD_INFO _info = S01_GLOBAL_OBJECT.Instance.mG_GUILD_INFO;
@@ -68,6 +63,10 @@ public class UIGuildPermitPlayerScrollView : MonoBehaviour
             }
         }
 
+
+		// Refresh runs after the list is rebuilt, so the view sizes itself from the new contents.
+		if (ListView != null)
+			ListView.Refresh(0);
 
         // The empty-list marker follows the count of the rebuilt list.
         Obj_EmptyList.gameObject.SetActive(ListView.OnGetItemCount() == 0);

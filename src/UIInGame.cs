@@ -838,8 +838,10 @@ public class UIInGame : UIObj
         if (null != UIController.Instance)
         {
             UIController.Instance.AddCurrentSceneUIPrefabs(Mainmenu);
-            // The character panel handed over is null unless LoadCharacterPanle ran earlier.
-            tempMainMenuObj.GetComponent<UIMainMenu>().AddLoadCharacterPanel(uiCharPanel);
+            // The character panel handed over is null unless LoadCharacterPanle ran earlier; a null
+            // one would make the menu drop the panel it has just opened, which then stays shown.
+            if (null != uiCharPanel)
+                tempMainMenuObj.GetComponent<UIMainMenu>().AddLoadCharacterPanel(uiCharPanel);
         }
 
         if (null != Guide)

@@ -1,5 +1,5 @@
 // The world jobs (notes/jobs.md §3) from a character in zone 1: moving, fighting a monster, dying and
-// reviving, a portal, skills and auto-hunt, against the server stand-in.
+// reviving, auto-hunt and a portal, against the server stand-in.
 using System;
 using UnityEngine;
 using Xunit;
@@ -13,20 +13,113 @@ public class CombatTests : IDisposable
 
 	static PlayerActor Me { get { return InGameManager.Instance.Players[0]; } }
 
-	// #22: holding W runs the avatar forward; the server keeps where it went.
+	// The server's object of the one player in the world.
+	GameServer.WorldObject MyObject { get { return mHost.Server.Sessions.Find(s => s.Object != null).Object; } }
+
+	// Into zone 1, past the first-run guide.
+	void Enter(string id, string name)
+	{
+		mHost.EnterWorld(id, name);
+		mHost.Press<UIGuideWindow>("OnClickClose_GuideWindow");
+		mHost.Until(() => !UIController.Instance.IsOpenUI(), "guide closed");
+	}
+
+	// #22: holding the move pad runs the avatar forward; let go, it stops, and the server keeps where.
 	[Fact]
 	public void Move_RunsAndServerKeepsPosition()
 	{
-		mHost.EnterWorld("move22", "Mover");
-		Vector3 start = Me.GetCoord1();
+		Enter("move22", "Mover");
+		// The engine has no touch: the pad is held straight up, as its finger would hold it.
+		MoveController pad = UIInGame.Instance.MoveControl;
 		for (int i = 0; i < 60; i++)
 		{
-			EngineHost.PressKey(KeyCode.W);
+			pad.mMOVE_TOUCH_STATE = true;
+			pad.mMOVE_TOUCH_ANGLE = 90f;
 			EngineHost.Step();
 		}
-		Vector3 end = Me.GetCoord1();
-		Console.WriteLine("start " + start + " end " + end + " action " + Me.AvatarInfo.mG_ACTION_INFO.mIndex);
-		foreach (Exception e in EngineHost.Exceptions) Console.WriteLine(e);
-		Assert.True(Vector3.Distance(start, end) > 1f, "moved");
+		pad.OnReleasedMoveTouch();
+		Assert.True(Me.GetCoord1().z > 5f, "ran forward");
+		mHost.Until(() => Me.AvatarInfo.mG_ACTION_INFO.mIndex == 2 && MyObject.Action == 2, "stopped, and the server told");
+		Assert.Equal(Me.GetCoord1().z, MyObject.Z, 2);
+	}
+
+	// Picks monster `index` (MONSTER_INFO) with the target button, as often as it takes.
+	EnemyActor Target(int index)
+	{
+		mHost.Until(() => Array.FindAll(InGameManager.Instance.Enemys, e => e.mValidState).Length == 2, "monsters in view");
+		InGameManager g = InGameManager.Instance;
+		for (int i = 0; i < 4 && (g.TargetForActorObjectSort != 3 || g.Enemys[g.GET_OBJECT_CLIENT_INDEX(3, g.TargetForActorObjectIndex, g.TargetForActorObjectUniqNumber)].MonsterInfo.mIndex != index); i++)
+			mHost.Press<UIInGame>("Onclick_ChangeTarget");
+		return g.Enemys[g.GET_OBJECT_CLIENT_INDEX(3, g.TargetForActorObjectIndex, g.TargetForActorObjectUniqNumber)];
+	}
+
+	// Presses attack until the condition holds.
+	void AttackUntil(Func<bool> done, string what)
+	{
+		mHost.Until(() => { if (!done()) mHost.Press<UIInGame>("OnClickNormalATTACK"); return done(); }, what);
+	}
+
+	// #25, #30: the target button picks the field rat; attacks take its life (its bar shows it) until
+	// it dies, and its experience shows.
+	[Fact]
+	public void Attack_KillsMonster_GivesExperience()
+	{
+		Enter("atk25", "Fighter");
+		EnemyActor rat = Target(1);
+		Assert.Contains("Field Rat", TestHost.Labels());
+		AttackUntil(() => rat.MonsterInfo.mLifeInfo[1] < 50, "rat hurt");
+		Assert.Contains(rat.MonsterInfo.mLifeInfo[1] + "/50", TestHost.Labels());
+		AttackUntil(() => rat.MonsterInfo.mLifeInfo[1] == 0, "rat dead");
+		mHost.Until(() => S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mExperience == 10, "experience");
+		Assert.Equal(7, rat.MonsterInfo.mG_ACTION_INFO.mIndex);
+		Assert.Contains("10.00%", TestHost.Labels());
+	}
+
+	// #34: the wild boar strikes back harder than the avatar hits; the avatar falls, the dead popup
+	// counts down, and the normal revive brings it back at full life.
+	[Fact]
+	public void Die_ThenRevive()
+	{
+		mHost.Server.ReviveTickMs = 20;
+		Enter("dead34", "Faller");
+		Target(2);
+		AttackUntil(() => Me.AvatarInfo.mLifeInfo[1] == 0, "avatar dead");
+		mHost.Until(() => TestHost.Active<UIDeadPopup>() != null && TestHost.Active<UIDeadPopup>().normalReviveBtnCollider.enabled, "revive open");
+		Assert.Equal(33, Me.AvatarInfo.mG_ACTION_INFO.mIndex);
+		mHost.Press<UIDeadPopup>("OnClick_NORMAL_REVIVE");
+		mHost.Until(() => Me.AvatarInfo.mLifeInfo[1] == 100 && Me.AvatarInfo.mG_ACTION_INFO.mIndex == 2, "revived");
+		Assert.Null(TestHost.Active<UIDeadPopup>());
+		Assert.Equal(Vector3.zero, Me.GetCoord1());
+	}
+
+	// #31: auto-hunt on picks a monster and fights it with no more presses; off stops it.
+	[Fact]
+	public void AutoHunt_FightsAlone_ThenStops()
+	{
+		Enter("auto31", "Hunter");
+		mHost.Until(() => Array.FindAll(InGameManager.Instance.Enemys, e => e.mValidState).Length == 2, "monsters in view");
+		mHost.Press<UIInGame>("OnClickAutoCombat");
+		Assert.True(InGameManager.Instance.mAUTO_COMBAT_STATE);
+		mHost.Until(() => Array.Exists(InGameManager.Instance.Enemys, e => e.mValidState && e.MonsterInfo.mLifeInfo[1] < e.MonsterInfo.mLifeInfo[0]), "a monster hurt");
+		mHost.Press<UIInGame>("OnClickAutoCombat");
+		Assert.False(InGameManager.Instance.mAUTO_COMBAT_STATE);
+		Assert.Equal(0, PlayerPrefs.GetInt("IsAutoState"));
+	}
+
+	// #36: running into zone 1's portal (Z001_PORTAL, to zone 2) loads zone 2.
+	[Fact]
+	public void Portal_LoadsNextZone()
+	{
+		Enter("portal36", "Walker");
+		MoveController pad = UIInGame.Instance.MoveControl;
+		for (int i = 0; i < 400 && S01_GLOBAL_OBJECT.Instance.mZONE_NUMBER == 1; i++)
+		{
+			pad.mMOVE_TOUCH_STATE = true;
+			pad.mMOVE_TOUCH_ANGLE = 45f;
+			EngineHost.Step();
+		}
+		pad.OnReleasedMoveTouch();
+		mHost.Until(() => S01_GLOBAL_OBJECT.Instance.mZONE_NUMBER == 2 && TestHost.Active<UIInGame>() != null && InGameManager.Instance.Players[0].mValidState, "zone 2");
+		Assert.Contains("Green Meadow", TestHost.Labels());
 	}
 }

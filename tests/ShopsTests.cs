@@ -1,6 +1,7 @@
 // Shops, gold, market and trade (notes/jobs.md §5), from a character in the zone through the menus the
 // buttons open, against the server stand-in.
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -11,14 +12,209 @@ public class ShopsTests : IDisposable
 
 	public void Dispose() { mHost.Dispose(); }
 
-	// #70: the shop shortcut opens the shop, whose silver shop lists the server's items.
+	// Into the zone, then the shop shortcut: the shop's title page, with the server's lists in.
+	void OpenShop(string name)
+	{
+		mHost.EnterWorld(name.ToLower(), name);
+		mHost.Press<UIInGame>("OnClickShortCutShopMenu");
+		mHost.Until(() => TestHost.Active<UIShop>() != null && TestHost.Active<UIShop>().ListGoldShopItem.Count > 0, "shop lists");
+	}
+
+	void OpenSilverShop(string name)
+	{
+		OpenShop(name);
+		mHost.Press<UIShop>("OnClickSilverShop");
+	}
+
+	// The market NPC opens the market on its buy tab, which searches at once.
+	void OpenMarket()
+	{
+		UIInGame.Instance.Mainmenu.OpenMarketPage(MARKET_OPENTYPE.NPC);
+		mHost.Until(() => TestHost.Labels().Contains("검색 완료"), "search result");
+	}
+
+	static G_AVATAR_INFO Me { get { return S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX]; } }
+
+	static UIShopSilverItem[] ShopRows() { return UnityEngine.Object.FindObjectsOfType<UIShopSilverItem>(); }
+
+	// #70: the shop shortcut opens the shop; the silver shop's potion tab lists the potions on sale.
 	[Fact]
 	public void SilverShop_Browse()
 	{
-		mHost.EnterWorld("shop70", "Shopseventy");
-		mHost.Press<UIInGame>("OnClickShortCutShopMenu");
-		mHost.Press<UIShop>("OnClickSilverShop");
-		foreach (Exception e in EngineHost.Exceptions) Console.WriteLine(e);
-		Assert.Empty(EngineHost.Exceptions);
+		OpenSilverShop("Shopbrowse");
+		mHost.Press<UIShop>("OnClickShopPotion");
+		Assert.Contains(TestHost.Labels(), t => t.StartsWith("Red Potion"));
+		Assert.Contains(TestHost.Labels(), t => t.StartsWith("Blue Potion"));
+		Assert.Equal(2, ShopRows().Length);
+	}
+
+	// #71: a potion's row opens the buy popup; buying takes its price in silver and puts it in the bag.
+	[Fact]
+	public void SilverShop_Buy()
+	{
+		OpenSilverShop("Shopbuy");
+		mHost.Press<UIShop>("OnClickShopPotion");
+		int silver = Me.mInventorySilverMoney, potions = Count(10);
+		mHost.Press(ShopRows().First(r => r.LBName.text.StartsWith("Red Potion")), "OnClickShopItem");
+		mHost.Press<UIShopSilverBuyPopup>("Onclick_BuyButton");
+		mHost.Until(() => Me.mInventorySilverMoney == silver - 20, "silver paid");
+		mHost.Until(() => Count(10) == potions + 1, "potion in the bag");
+		Assert.Contains("아이템 구매 성공!", TestHost.Labels());
+		Assert.Null(TestHost.Active<UIShopSilverBuyPopup>());
+	}
+
+	// #71 with too little silver: once it is spent on weapons, the buy popup shows the lack of money
+	// and the server refuses the purchase.
+	[Fact]
+	public void SilverShop_NotEnoughSilver()
+	{
+		OpenSilverShop("Shoppoor");
+		mHost.Press<UIShop>("OnClickShopEquipment");
+		UIShopSilverItem weapon = ShopRows().Single();
+		Assert.Equal("100", weapon.LBCost.text);
+		while (Me.mInventorySilverMoney >= 100)
+		{
+			int silver = Me.mInventorySilverMoney;
+			mHost.Press(weapon, "OnClickShopItem");
+			mHost.Press<UIShopSilverBuyPopup>("Onclick_BuyButton");
+			mHost.Until(() => TestHost.Active<UIShopSilverBuyPopup>() == null, "bought");
+			Assert.Equal(silver - 100, Me.mInventorySilverMoney);
+		}
+		mHost.Press(weapon, "OnClickShopItem");
+		UIShopSilverBuyPopup popup = mHost.Press<UIShopSilverBuyPopup>("Onclick_BuyButton");
+		Assert.True(popup.ObjLackMoney.activeSelf);
+		mHost.Until(() => TestHost.Labels().Contains("아이템 구매에 실패하였습니다. 잠시 후 다시 시도 해주세요."), "refusal");
+	}
+
+	// #72: with the sell panel open, a bag item (the recipe) is marked and sold to the shop for its price.
+	[Fact]
+	public void SellItem()
+	{
+		mHost.EnterWorld("shopsell", "Shopsell");
+		int silver = Me.mInventorySilverMoney;
+		mHost.Press<UIInGame>("OnClickShortCutCharacterMenu");
+		UIEquiment_new equipment = mHost.Press<UIEquiment_new>("OnClickSellButton");
+		mHost.Press(equipment.GetComponentsInChildren<UIInvenItem>().First(r => r.GetCurrItemIndex == 14), "OnSelectItem");
+		mHost.Press<UIItemThrowAway>("OnClickSellItem");
+		mHost.Until(() => TestHost.Labels().Contains(TestHost.Message(394)), "sold");
+		Assert.Equal(silver + 5, Me.mInventorySilverMoney);
+		Assert.Equal(0, Count(14));
+	}
+
+	// #73: the gold shop opens on the pay tab (gold for money); the package tab lists the packages.
+	[Fact]
+	public void GoldShop_Browse()
+	{
+		OpenShop("Goldbrowse");
+		mHost.Press<UIShop>("OnClickGoldShop");
+		Assert.Contains("Gold 400", TestHost.Labels());
+		mHost.Press<UIShop_Gold>("Onclick_Tab_Package");
+		Assert.Contains("Red Potion x10", TestHost.Labels());
+		Assert.DoesNotContain("Gold 400", TestHost.Labels());
+	}
+
+	// #74: a package's row opens the buy popup; buying takes its gold and puts the potions in the bag.
+	// The account holds gold from before (a purchase the billing stand-in never makes).
+	[Fact]
+	public void GoldShop_Buy()
+	{
+		mHost.Server.Accounts["goldbuy"] = new GameServer.Account { Id = "goldbuy", Password = "pw", GoldMoney = 5 };
+		OpenShop("Goldbuy");
+		mHost.Press<UIShop>("OnClickGoldShop");
+		mHost.Press<UIShop_Gold>("Onclick_Tab_Package");
+		int potions = Count(10);
+		mHost.Press(UnityEngine.Object.FindObjectsOfType<UIShopItem>().First(r => r.Lb_ItemName.text == "Red Potion x10"), "Onclick_ShopItem");
+		mHost.Press<UIShopGoldBuyPopup>("Onclick_Buy");
+		mHost.Until(() => Me.mGoldMoney == 3, "gold paid");
+		mHost.Until(() => Count(10) == potions + 10, "potions in the bag");
+		Assert.Contains(TestHost.Message(381), TestHost.Labels());
+	}
+
+	// #75: a gold product asks for confirmation, and the store's answer (the billing stand-in never
+	// takes a payment) ends in the failure popup; no gold is added.
+	[Fact]
+	public void GoldShop_BuyGoldWithMoney_Unpaid()
+	{
+		OpenShop("Goldpay");
+		mHost.Press<UIShop>("OnClickGoldShop");
+		mHost.Press(UnityEngine.Object.FindObjectsOfType<UIShopItem>().First(r => r.Lb_ItemName.text == "Gold 400"), "Onclick_ShopItem");
+		mHost.Press<UIShopGoldBuyPopup>("Onclick_Buy");
+		Assert.Contains(TestHost.Labels(), t => t.Contains("금화 400개를 4,000원에"));
+		mHost.Press<UIPopUpCommon>("OnClickOK");
+		mHost.Until(() => TestHost.Labels().Contains(" 지급 승인 거부로 인한 구매 실패 "), "failure popup");
+		Assert.Equal(0, Me.mGoldMoney);
+	}
+
+	// #79-#81: the market NPC opens the market, whose search lists another player's listing; its
+	// purchase popup buys it for its silver.
+	[Fact]
+	public void Market_SearchAndBuy()
+	{
+		mHost.Server.Listings.Add(new GameServer.Listing { Number = 900, Seller = "Someone", Item = new GameServer.Item { Index = 13, Duplication = 5 }, Silver = 60, Period = int.MaxValue });
+		mHost.EnterWorld("market", "Marketbuy");
+		int silver = Me.mInventorySilverMoney, ore = Count(13);
+		OpenMarket();
+		mHost.Press<UIMarketItem>("OnclickItem");
+		Assert.Contains(TestHost.Labels(), t => t.Contains("Iron Ore 5개를 구매하시겠습니까?"));
+		mHost.Press<UIMarketBuyTab>("OnClickPurChaseConfirm");
+		mHost.Until(() => Me.mInventorySilverMoney == silver - 60, "silver paid");
+		mHost.Until(() => Count(13) == ore + 5, "ore in the bag");
+		Assert.Contains("구매 완료", TestHost.Labels());
+	}
+
+	// #82, #83: on the listing tab a bag item opens the listing popup; an empty amount is refused; with
+	// an amount and a price from its keypad the items are listed, and my listings show them.
+	[Fact]
+	public void Market_Register()
+	{
+		mHost.EnterWorld("marketsell", "Marketsell");
+		int potions = Count(10);
+		OpenMarket();
+		mHost.Press<UIMarketPage>("OnClickRegistTab");
+		mHost.Until(() => !TestHost.Active<UIMarketPage>().Obj_ServerLoading.activeSelf, "my listings searched");
+		mHost.Press<UIMarketInven>("OnclickInvenType", new GameObject("Tab3"));
+		UIInvenItem bagRow = TestHost.Active<UIMarketInven>().GetComponentsInChildren<UIInvenItem>().First(r => r.GetCurrItemIndex == 10);
+		mHost.Press(bagRow, "OnSelectItem");
+		UIMarketRegistPopup popup = mHost.Press<UIMarketRegistPopup>("OnClick_RegistItem");
+		Assert.Contains("아이템 수량을 입력하세요.", TestHost.Labels());
+		mHost.Press<UIMarketCalculator>("OnClick_KeyPad", new GameObject("4"));
+		mHost.Press(popup, "OnClickInputSilver");
+		mHost.Press<UIMarketCalculator>("OnClick_KeyPad", new GameObject("3"));
+		mHost.Press<UIMarketCalculator>("OnClick_KeyPad", new GameObject("0"));
+		Assert.Equal("120", popup.Lb_TotalSilver.text);
+		mHost.Press(popup, "OnClick_RegistItem");
+		mHost.Until(() => Count(10) == potions - 4, "potions listed");
+		mHost.Until(() => TestHost.Labels().Contains("Red Potion"), "my listing shown");
+		Assert.Equal(120, mHost.Server.Listings.Single().Silver);
+	}
+
+	// #84: my listings show a sold listing and one on sale; settling pays the sold one's price less the
+	// market's tenth, and cancelling the other brings its items back to the bag.
+	[Fact]
+	public void Market_Collect()
+	{
+		mHost.Server.Listings.Add(new GameServer.Listing { Number = 1, State = GameServer.Listing.SOLD, Seller = "Marketcoll", Item = new GameServer.Item { Index = 10 }, Silver = 100, Period = int.MaxValue });
+		mHost.Server.Listings.Add(new GameServer.Listing { Number = 2, Seller = "Marketcoll", Item = new GameServer.Item { Index = 13, Duplication = 5 }, Silver = 60, Period = int.MaxValue });
+		mHost.EnterWorld("marketcoll", "Marketcoll");
+		int silver = Me.mInventorySilverMoney, ore = Count(13);
+		OpenMarket();
+		mHost.Press<UIMarketPage>("OnClickRegistTab");
+		mHost.Until(() => MyListings().Length == 2, "my listings");
+		mHost.Press<UIMarketRegistItemList>("OnClick_AllCalculate");
+		mHost.Until(() => TestHost.Labels().Contains("정산 완료."), "settled");
+		Assert.Equal(silver + 90, Me.mInventorySilverMoney);
+		mHost.Until(() => MyListings().Length == 1, "one listing left");
+		mHost.Press(MyListings().Single(), "OnClickSellCancel");
+		mHost.Until(() => TestHost.Labels().Contains("판매 취소 완료."), "cancelled");
+		mHost.Until(() => Count(13) == ore + 5, "ore back in the bag");
+		Assert.Empty(mHost.Server.Listings);
+	}
+
+	static UIMarketItem[] MyListings() { return TestHost.Active<UIMarketRegistItemList>().GetComponentsInChildren<UIMarketItem>(); }
+
+	// How many of an item the bag holds.
+	static int Count(int item)
+	{
+		return Me.mInventoryInfo.Where(i => i.mIndex == item).Sum(i => i.mDuplication);
 	}
 }

@@ -1,6 +1,10 @@
 // Chat, party and friends (notes/jobs.md #89-#105), from a character in the zone through the handlers
 // the buttons call, against the server stand-in.
 using System;
+using System.Collections.Generic;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -9,12 +13,35 @@ public class SocialTests : IDisposable
 {
 	readonly TestHost mHost = new TestHost();
 
-	public void Dispose() { mHost.Dispose(); }
+	readonly List<Peer> mPeers = new List<Peer>();
+
+	public void Dispose()
+	{
+		mPeers.ForEach(p => p.Dispose());
+		mHost.Dispose();
+	}
 
 	static bool Shown(string text) { return TestHost.Labels().Exists(l => l.Contains(text)); }
 
+	static PlayerActor Actor(string name)
+	{
+		return Array.Find(InGameManager.Instance.Players, p => p.mValidState && p.AvatarInfo.mAvatarName == name);
+	}
+
+	// Another player of the client's tribe comes into the client's zone and view.
+	Peer Meet(string name)
+	{
+		Peer peer = new Peer(mHost.Server.Port, name, S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mTribe[0]);
+		mPeers.Add(peer);
+		mHost.Until(() => Actor(name) != null, name + " in view");
+		return peer;
+	}
+
+	// The full chat window's list of a tab (0 all .. 4 whisper, 5 trade, 6 tribe).
+	static string ChatList(int tab) { return TestHost.Active<UIChat>().ChatTextList[tab].textLabel.text; }
+
 	// #103, #105: the chat window opens from the HUD's chat; a line on the all tab comes back from the
-	// server with the banned word masked.
+	// server with the banned word masked; the emotion panel opens.
 	[Fact]
 	public void Chat_All_MasksBannedWord()
 	{
@@ -24,5 +51,299 @@ public class SocialTests : IDisposable
 		mHost.Press<UIChat>("OnClickSendChatting");
 		mHost.Until(() => Shown("Chatter[/url]>  hello *****"), "chat line");
 		Assert.False(Shown("idiot"));
+		mHost.Press<UIInGameChat>("OnClickEmotionIcon");
+		Assert.True(UIInGame.Instance.UIIngameChat.EmotionRoot.activeSelf);
+	}
+
+	// #104: a whisper to a name nobody plays gets the server's notice; one typed to a player reaches
+	// it, and its answer shows on the whisper tab.
+	[Fact]
+	public void Chat_Whisper_BothWays()
+	{
+		mHost.EnterWorld("chat104", "Whisperer");
+		Peer peer = Meet("Listener");
+		mHost.Press<UIInGameChat>("OnClickChatDetaile");
+		mHost.Press<UIChat>("OnClickWisperChatting");
+		mHost.Type<UIChat>("InputNickName", "Nobody");
+		mHost.Type<UIChat>("InputChat", "hello?");
+		mHost.Press<UIChat>("OnClickSendChatting");
+		mHost.Until(() => ChatList(0).Contains("대상이 존재 하지 않습니다."), "no such player");
+		mHost.Type<UIChat>("InputNickName", "Listener");
+		mHost.Type<UIChat>("InputChat", "psst");
+		mHost.Press<UIChat>("OnClickSendChatting");
+		mHost.Until(() => peer.GotText("R_CHAT_INFO", 25, "psst"), "whisper at the other player");
+		peer.Send(36, Peer.I(3), Peer.S("hush", 101), Peer.S("Whisperer", 21));
+		mHost.Until(() => ChatList(4).Contains("Listener[/url]>  hush"), "whisper back");
+		Assert.Contains("Whisperer[/url]>  psst", ChatList(4));
+	}
+
+	// #103: trade and tribe lines land on their own tabs; the party tab without a party gives its message.
+	[Fact]
+	public void Chat_Channels_OwnTabs()
+	{
+		mHost.EnterWorld("chat103b", "Trader");
+		mHost.Press<UIInGameChat>("OnClickChatDetaile");
+		mHost.Press<UIChat>("OnClickTradeChatting");
+		mHost.Type<UIChat>("InputChat", "selling ore");
+		mHost.Press<UIChat>("OnClickSendChatting");
+		mHost.Press<UIChat>("OnClickTribeChatting");
+		mHost.Type<UIChat>("InputChat", "tribe call");
+		mHost.Press<UIChat>("OnClickSendChatting");
+		mHost.Until(() => ChatList(6).Contains("tribe call"), "tribe line");
+		Assert.Contains("selling ore", ChatList(5));
+		Assert.DoesNotContain("selling ore", ChatList(6));
+		mHost.Press<UIChat>("OnClickPartyChatting");
+		mHost.Type<UIChat>("InputChat", "anyone");
+		mHost.Press<UIChat>("OnClickSendChatting");
+		Assert.True(Shown("동행에 가입 되지 않았습니다."));
+	}
+
+	// Makes a party from the party panel, as #89 does.
+	void CreateParty()
+	{
+		mHost.Press<UINonePartyState>("OnClickPartyCreate");
+		mHost.Press<UIPartyDefault>("OnClickConfirm");
+		mHost.Until(() => TestHost.Active<UIExistPartyState>() != null, "party panel");
+	}
+
+	static string PartyName { get { return S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mPartyName; } }
+
+	// The party panel's row of a member.
+	static UIPartyUserItem Row(string name)
+	{
+		return Array.Find(UnityEngine.Object.FindObjectsOfType<UIPartyUserItem>(), r => r.nameLabel != null && r.nameLabel.text == name);
+	}
+
+	// #89: the create popup's confirm makes a party led by the character; the panel shows it.
+	[Fact]
+	public void Party_Create_ShowsOwnParty()
+	{
+		mHost.EnterWorld("party89", "Leader");
+		mHost.Press<UINonePartyState>("OnClickPartyCreate");
+		mHost.Press<UIPartyDefault>("OnClickConfirm");
+		mHost.Until(() => TestHost.Active<UIExistPartyState>() != null, "party panel");
+		Assert.True(Shown("파티 생성 성공"));
+		Assert.Matches("Leader.*님의 동행 1/5", UIInGame.Instance.LeftTopMenu.partyMachInfo.TitleLabel.text);
+		Assert.Equal("Leader", S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mPartyName);
+	}
+
+	// #90: the options popup lowers the party's size.
+	[Fact]
+	public void Party_Option_ChangesSize()
+	{
+		mHost.EnterWorld("party90", "Optioner");
+		CreateParty();
+		mHost.Press<UIExistPartyState>("OnClickPartyOption");
+		mHost.Press<UIPartyDefault>("OnClickMemberNumPrev");
+		mHost.Press<UIPartyDefault>("OnClickConfirm");
+		mHost.Until(() => Shown("파티 옵션 변경 성공"), "option message");
+		mHost.Until(() => S01_GLOBAL_OBJECT.Instance.mG_PARTY_INFO.mMemberNum == 4, "size kept");
+	}
+
+	// #91, #92, #96: the search lists another player's open party; joining it shows its leader's row.
+	[Fact]
+	public void Party_SearchAndJoin()
+	{
+		mHost.EnterWorld("party91", "Seeker");
+		Peer peer = Meet("Host");
+		peer.Send(39, Peer.I(5), Peer.I(1), Peer.I(1));
+		mHost.Press<UINonePartyState>("OnClickPartySearch");
+		mHost.Until(() => TestHost.Active<UIPartySearchingItem>() != null, "party list");
+		mHost.Press<UIPartySearchingItem>("OnClickPartyEnter");
+		mHost.Until(() => PartyName == "Host" && Row("Host") != null, "leader's row");
+		Assert.True(Shown("동행 가입 성공"));
+	}
+
+	// #93: quick join takes the first open party with room.
+	[Fact]
+	public void Party_QuickJoin()
+	{
+		mHost.EnterWorld("party93", "Quick");
+		Peer peer = Meet("Open");
+		peer.Send(39, Peer.I(3), Peer.I(1), Peer.I(1));
+		mHost.Until(() => peer.Got("R_PARTY_CREATE_OK", 0, 0), "the other party");
+		mHost.Press<UINonePartyState>("OnClickPartyQuickJoin");
+		mHost.Until(() => PartyName == "Open", "joined");
+	}
+
+	// #94, #99: a picked player is invited; once it takes the invitation, it has a row in the party,
+	// and the leader can call it to its zone (no screen offers the call).
+	[Fact]
+	public void Party_Invite_Accepted()
+	{
+		mHost.EnterWorld("party94", "Inviter");
+		Peer peer = Meet("Guest");
+		CreateParty();
+		UIInGame.Instance.UIActorInfo.SetActive_PICK_PlayerActor(Actor("Guest"), 0);
+		mHost.Press<UIInGameActorInfo>("OnClickParty");
+		mHost.Press<UIPopUpCommon>("OnClickOK");
+		mHost.Until(() => peer.Got("R_COMMUNITY_OK", 0, 5), "invitation at the other player");
+		peer.Send(38, Peer.I(17), Peer.I(1), Peer.I(0));
+		mHost.Until(() => Row("Guest") != null, "guest's row");
+		Assert.True(S02_NETWORK_OBJECT.Instance.T_PARTY_SUMMON("Guest"));
+		mHost.Until(() => peer.Got("R_PARTY_SUMMON_ASK", 0, 1), "summons at the guest");
+	}
+
+	// #95: recruiting starts the gather time; a second call while it runs gives its message.
+	[Fact]
+	public void Party_Gather()
+	{
+		mHost.EnterWorld("party95", "Gatherer");
+		CreateParty();
+		mHost.Press<UIExistPartyState>("OnClickRecuruitPartyMember");
+		mHost.Until(() => S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mPartyGatherTime > 0, "gather time");
+		mHost.Press<UIExistPartyState>("OnClickRecuruitPartyMember");
+		Assert.True(Shown("동행원 모집 중"));
+	}
+
+	// #97: leaving (the confirm of the leave popup) takes the character out; the panel offers a new party.
+	[Fact]
+	public void Party_Leave()
+	{
+		mHost.EnterWorld("party97", "Leaver");
+		CreateParty();
+		mHost.Press<UIPartyUserItem>("onConfirmLeaveParty");
+		mHost.Until(() => TestHost.Active<UINonePartyState>() != null, "no-party panel");
+		Assert.Equal(string.Empty, PartyName);
+	}
+
+	// #98, #103: a member's party chat shows on the party tab; the leader kicks it off and its row goes.
+	[Fact]
+	public void Party_Kick()
+	{
+		mHost.EnterWorld("party98", "Boss");
+		Peer peer = Meet("Member");
+		CreateParty();
+		peer.Send(43, Peer.S("Boss", 21));
+		mHost.Until(() => Row("Member") != null, "member's row");
+		peer.Send(36, Peer.I(4), Peer.S("ready", 101), Peer.S("", 21));
+		mHost.Until(() => UIInGame.Instance.UIIngameChat.SmallChatTextList[2].textLabel.text.Contains("Member[/url]>  ready"), "party chat line");
+		mHost.Press(Row("Member"), "OnClickPartyMemeberKickOFF");
+		mHost.Press<UIPopUpCommon>("OnClickOK");
+		mHost.Until(() => peer.Got("R_OBJECT_PARTY_INFO", 8, 10), "member kicked");
+		mHost.Until(() => Row("Member") == null, "row gone");
+	}
+
+	// #100, #101: a friend request to a picked player; once it is taken, the friend list from the main
+	// menu shows the friend in the world (its zone's name in yellow).
+	[Fact]
+	public void Friends_Request_ThenList()
+	{
+		mHost.EnterWorld("friend100", "Asker");
+		Peer peer = Meet("Buddy");
+		UIInGame.Instance.UIActorInfo.SetActive_PICK_PlayerActor(Actor("Buddy"), 0);
+		mHost.Press<UIInGameActorInfo>("OnClickFriend");
+		mHost.Press<UIPopUpCommon>("OnClickOK");
+		mHost.Until(() => peer.Got("R_COMMUNITY_OK", 0, 4), "request at the other player");
+		peer.Send(38, Peer.I(12), Peer.I(1), Peer.I(0));
+		mHost.Until(() => !S01_GLOBAL_OBJECT.Instance.IsPlayerOccupiedByNetwork && Array.IndexOf(mHost.Server.Friends["Asker"], "Buddy") >= 0, "request taken");
+		UIInGame.Instance.OpenMainMenu();
+		mHost.Press<UIMainMenu>("OpenFriendListPage");
+		mHost.Until(() => TestHost.Active<UIParty_Friends_Item>() != null && TestHost.Active<UIParty_Friends_Item>().LBName.text == "Buddy", "friend row");
+		Assert.Equal(TestHost.Message(265), TestHost.Active<UIParty_Friends_Item>().LBConectionArea.text);
+		Assert.Equal(Color.yellow, TestHost.Active<UIParty_Friends_Item>().LBConectionArea.color);
+	}
+
+	// #102: a friend's row removes it from both lists.
+	[Fact]
+	public void Friends_Delete()
+	{
+		mHost.EnterWorld("friend102", "Parter");
+		mHost.Server.Friends["Parter"] = new string[30];
+		mHost.Server.Friends["Parter"][0] = "Gone";
+		UIInGame.Instance.OpenMainMenu();
+		mHost.Press<UIMainMenu>("OpenFriendListPage");
+		mHost.Until(() => Shown("Gone"), "friend row");
+		mHost.Press<UIParty_Friends_Item>("OnClickRemoveFriend");
+		mHost.Until(() => !Shown("Gone"), "row removed");
+		Assert.Null(mHost.Server.Friends["Parter"][0]);
+	}
+}
+
+// Another player in the same zone: a raw socket client that logs in, makes a character and enters the
+// world with the layouts of T_LOAD, T_CREATE_AVATAR, T_ZONE_1 and T_ZONE_2, then sends what the test
+// asks and keeps every reply.
+sealed class Peer : IDisposable
+{
+	readonly Socket mSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+	readonly List<byte[]> mReplies = new List<byte[]>();
+	public readonly string Name;
+
+	public Peer(int port, string name, int tribe)
+	{
+		Name = name;
+		mSocket.Connect("127.0.0.1", port);
+		new Thread(Read) { IsBackground = true }.Start();
+		Send(1, I(1), I(0), S(name, 101), S("", 101), S("pw", 101));
+		Send(2, I(1), S(name, 21), I(tribe), I(1), I(1), I(1), I(1));
+		Send(4, I(1), I(0));
+		Send(5, S(name, 101));
+	}
+
+	public void Dispose() { mSocket.Close(); }
+
+	public static byte[] I(int v) { return BitConverter.GetBytes(v); }
+
+	public static byte[] S(string v, int width)
+	{
+		byte[] b = new byte[width];
+		Encoding.UTF8.GetBytes(v).CopyTo(b, 0);
+		return b;
+	}
+
+	// A request: its id, then its fields.
+	public void Send(int id, params byte[][] fields)
+	{
+		List<byte> data = new List<byte>(I(id));
+		foreach (byte[] f in fields) data.AddRange(f);
+		mSocket.Send(data.ToArray());
+	}
+
+	// A reply id from the shared table (internal to both assemblies).
+	public static int Id(string name)
+	{
+		return (int)typeof(S02_NETWORK_OBJECT).Assembly.GetType("PACKET_REPLY_ID").GetField(name).GetValue(null);
+	}
+
+	// Whether a reply of that id came whose int at the body offset has the value.
+	public bool Got(string reply, int offset = -1, int value = 0)
+	{
+		lock (mReplies)
+			return mReplies.Exists(r => BitConverter.ToInt32(r, 0) == Id(reply) && (offset < 0 || BitConverter.ToInt32(r, 8 + offset) == value));
+	}
+
+	// Whether a reply of that id came whose text at the body offset holds the given text.
+	public bool GotText(string reply, int offset, string text)
+	{
+		lock (mReplies)
+			return mReplies.Exists(r => BitConverter.ToInt32(r, 0) == Id(reply) && Encoding.GetEncoding(949).GetString(r, 8 + offset, Math.Min(101, r.Length - 8 - offset)).Contains(text));
+	}
+
+	void Read()
+	{
+		try
+		{
+			while (true)
+			{
+				byte[] head = Take(8);
+				byte[] packet = new byte[BitConverter.ToInt32(head, 4)];
+				head.CopyTo(packet, 0);
+				Take(packet.Length - 8).CopyTo(packet, 8);
+				lock (mReplies) mReplies.Add(packet);
+			}
+		}
+		catch (Exception) { }
+	}
+
+	byte[] Take(int n)
+	{
+		byte[] b = new byte[n];
+		for (int got = 0; got < n; )
+		{
+			int k = mSocket.Receive(b, got, n - got, SocketFlags.None);
+			if (k == 0) throw new SocketException();
+			got += k;
+		}
+		return b;
 	}
 }

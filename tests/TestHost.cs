@@ -103,10 +103,11 @@ public sealed class TestHost : IDisposable
 		Until(() => Active<TribeSelect>() != null || Active<CHARSELECTPanelUI>() != null, "character screens");
 	}
 
-	// Creates a character with the given name on the create screens, ending on character select.
-	public void Create(string name)
+	// Creates a character with the given name on the create screens, ending on character select; the
+	// tribe is the button the user picks (the second tribe by default).
+	public void Create(string name, string tribe = "OnclickSAPABtn")
 	{
-		Press<TribeSelect>("OnclickSAPABtn");
+		Press<TribeSelect>(tribe);
 		Press<CHARCREATEPanelUI>("OnClickNextBtn");
 		Press<CharCustomizing>("OnClickGenderFeMale");
 		Press<CharPreset>("OnClickSelect_HAIR_Preset_Num2");
@@ -117,11 +118,11 @@ public sealed class TestHost : IDisposable
 	}
 
 	// A new user makes a character and enters the world with it.
-	public void EnterWorld(string id, string name)
+	public void EnterWorld(string id, string name, string tribe = "OnclickSAPABtn")
 	{
 		LogIn(id, "pw");
 		Connect();
-		Create(name);
+		Create(name, tribe);
 		Press<CHARSELECTPanelUI>("OnClickPLAYGAME");
 		Until(() => EngineHost.ActiveScene == "M06_LOADING", "loading scene");
 		Until(() => Active<UIInGame>() != null, "in-game HUD");

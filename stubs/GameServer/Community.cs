@@ -20,6 +20,8 @@ namespace GameServer
 	{
 		public string Name, Master, Notice = string.Empty;
 		public int MarkSort, MarkColor, Tribe, Foundation, Grade = 1;
+		/// <summary>The members' donated contribution: the guild's score, and what is in its safe.</summary>
+		public int Score, Safe;
 		public readonly List<GuildMember> Members = new List<GuildMember>();
 		public readonly List<GuildMember> Permits = new List<GuildMember>();
 	}
@@ -36,12 +38,28 @@ namespace GameServer
 		public int[] DayGoldAddDate = new int[20];
 		/// <summary>Quests: steps done, 1 while one runs, its type, (unused), its count so far.</summary>
 		public int[] QuestInfo = new int[5];
+		/// <summary>Contribution points, which the player may donate to its guild.</summary>
+		public int Contribution;
+		/// <summary>The guild the character belongs to; null = none.</summary>
+		public Guild Guild;
+	}
+
+	/// <summary>A mail with an item attached.</summary>
+	public class Mail
+	{
+		public string Sender, Title, Receiver;
+		public int SendTime, LimitTime;
+		public Item Item;
 	}
 
 	public class GuildMember
 	{
 		public string Name;
 		public int Level, Time;
+		/// <summary>Role (2 = vice master; the master is 1), call name and ten power switches.</summary>
+		public int Role;
+		public string CallName = string.Empty;
+		public int[] Power = new int[10];
 	}
 
 	public partial class Server
@@ -87,6 +105,11 @@ namespace GameServer
 			Handlers[TPACKET_CS.T_GUILD_EXPAND] = GuildExpand;
 			Handlers[TPACKET_CS.T_GUILD_MEMBER] = GuildMembers;
 			Handlers[TPACKET_CS.T_GUILD_NOTICE] = GuildNotice;
+			Handlers[TPACKET_CS.T_GUILD_SAFE_MONEY] = GuildDonate;
+			Handlers[TPACKET_CS.T_GUILD_MEMBER_ROLE] = (s, r) => GuildMemberChange(s, r.Str(21), PACKET_REPLY_ID.R_GUILD_MEMBER_ROLE_OK, r);
+			Handlers[TPACKET_CS.T_GUILD_MEMBER_POWER] = (s, r) => GuildMemberChange(s, r.Str(21), PACKET_REPLY_ID.R_GUILD_MEMBER_POWER_OK, r);
+			Handlers[TPACKET_CS.T_GUILD_MEMBER_CALLNAME] = (s, r) => GuildMemberChange(s, r.Str(21), PACKET_REPLY_ID.R_GUILD_MEMBER_CALLNAME_OK, r);
+			Handlers[TPACKET_CS.T_GUILD_DELEGATION] = (s, r) => GuildMemberChange(s, r.Str(21), PACKET_REPLY_ID.R_GUILD_DELEGATION_OK, r);
 			Handlers[19] = (s, r) => SetOption(s, r, PACKET_REPLY_ID.R_SET_COMMUNITY_OPTION_INFO_OK);
 			Handlers[20] = (s, r) => SetOption(s, r, PACKET_REPLY_ID.R_SET_AUTO_HUNT_INFO_OK);
 			Handlers[31] = RankInfo;
@@ -724,9 +747,9 @@ namespace GameServer
 		// ---------------------------------------------------------------- guild
 
 		// R_OBJECT_GUILD_INFO kinds: joined, another guild's details, the joining times, left,
-		// expelled, the members or applicants changed.
-		const int GUILD_JOIN = 1, GUILD_OTHER = 2, GUILD_TIMES = 4, GUILD_LEAVE = 12, GUILD_EXPELLED = 14, GUILD_LIST = 18;
-		const int GUILD_PERMIT_SLOTS = 10, GUILD_SEARCH_PAGE = 5;
+		// expelled, the members or applicants changed, the guild's figures changed.
+		const int GUILD_JOIN = 1, GUILD_OTHER = 2, GUILD_TIMES = 4, GUILD_LEAVE = 12, GUILD_EXPELLED = 14, GUILD_LIST = 18, GUILD_REFRESH = 23;
+		const int GUILD_PERMIT_SLOTS = 10, GUILD_SEARCH_PAGE = 5, GUILD_CREATE_SILVER = 100000;
 
 		public readonly List<Guild> Guilds = new List<Guild>();
 		/// <summary>The guild each player has asked to join.</summary>
@@ -735,6 +758,35 @@ namespace GameServer
 		Guild GuildOf(string name)
 		{
 			return name == null ? null : Guilds.Find(g => g.Members.Exists(m => m.Name == name));
+		}
+
+		Avatar AvatarNamed(string name)
+		{
+			foreach (Account account in Accounts.Values)
+			{
+				Avatar avatar = Array.Find(account.Avatars, a => a != null && a.Name == name);
+				if (avatar != null)
+				{
+					return avatar;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>The guild part of G_AVATAR_INFO, 95 bytes: create time, apply time, guild applied to
+		/// 21, enter and leave time, guild name 21, mark, mark colour, role (1 = master), call name 21,
+		/// flag state.</summary>
+		public static void WriteAvatarGuild(Reply reply, Avatar avatar)
+		{
+			Guild guild = avatar.Guild;
+			GuildMember member = guild == null ? null : guild.Members.Find(m => m.Name == avatar.Name);
+			if (member == null)
+			{
+				reply.Zero(95);
+				return;
+			}
+			reply.Int(guild.Master == avatar.Name ? guild.Foundation : 0).Int(0).Str(string.Empty, 21).Int(member.Time).Int(0);
+			reply.Str(guild.Name, 21).Int(guild.MarkSort).Int(guild.MarkColor).Int(guild.Master == avatar.Name ? 1 : member.Role).Str(member.CallName, 21).Int(0);
 		}
 
 		static int MaxMembers(Guild guild)
@@ -753,14 +805,15 @@ namespace GameServer
 				return;
 			}
 			reply.Str(guild.Name, 21).Int(guild.MarkSort).Int(guild.MarkColor).Int(guild.Tribe).Int(guild.Foundation).Str(guild.Master, 21);
-			reply.Int(guild.Grade).Int(guild.Members.Count).Zero(8 + 8 + 12).Str(guild.Notice, 241).Zero(870);
+			reply.Int(guild.Grade).Int(guild.Members.Count).Int(0).Int(guild.Score).Int(guild.Safe).Zero(4 + 12).Str(guild.Notice, 241).Zero(870);
 			for (int i = 0; i < GUILD_PERMIT_SLOTS; i++) reply.Int(i < guild.Permits.Count ? guild.Permits[i].Time : 0);
 			for (int i = 0; i < GUILD_PERMIT_SLOTS; i++) reply.Str(i < guild.Permits.Count ? guild.Permits[i].Name : string.Empty, 21);
 			for (int i = 0; i < GUILD_PERMIT_SLOTS; i++) reply.Int(i < guild.Permits.Count ? guild.Permits[i].Level : 0);
 			for (int i = 0; i < 50; i++) reply.Str(i < guild.Members.Count ? guild.Members[i].Name : string.Empty, 21);
 			for (int i = 0; i < 50; i++) reply.Int(i < guild.Members.Count ? guild.Members[i].Level : 0);
-			for (int i = 0; i < 50; i++) reply.Int(i < guild.Members.Count && guild.Members[i].Name == guild.Master ? 1 : 0);
-			reply.Zero(2000 + 1050);
+			for (int i = 0; i < 50; i++) reply.Int(i >= guild.Members.Count ? 0 : guild.Members[i].Name == guild.Master ? 1 : guild.Members[i].Role);
+			for (int i = 0; i < 50; i++) for (int j = 0; j < 10; j++) reply.Int(i < guild.Members.Count ? guild.Members[i].Power[j] : 0);
+			for (int i = 0; i < 50; i++) reply.Str(i < guild.Members.Count ? guild.Members[i].CallName : string.Empty, 21);
 			for (int i = 0; i < 50; i++) reply.Int(i < guild.Members.Count ? guild.Members[i].Time : 0);
 			reply.Zero(690);
 		}
@@ -804,28 +857,33 @@ namespace GameServer
 			}
 		}
 
-		/// <summary>T_GUILD_CREATE: [name 21][mark][mark colour]. 1 = no name, 2 = the name is taken,
-		/// 3 = already in a guild. The founder is its master.</summary>
+		/// <summary>T_GUILD_CREATE: [name 21][mark][mark colour]. 1 = no name or not the fee in silver,
+		/// 2 = the name is taken, 3 = already in a guild. The founder pays the fee and is its master.</summary>
 		void GuildCreate(Session session, Request request)
 		{
 			string guildName = request.Str(21);
 			int markSort = request.Int(), markColor = request.Int();
 			string name = NameOf(session);
-			int result = name == null || GuildOf(name) != null ? 3 : string.IsNullOrWhiteSpace(guildName) ? 1 : Guilds.Exists(g => g.Name == guildName) ? 2 : 0;
-			session.Send(new Reply(PACKET_REPLY_ID.R_GUILD_CREATE_OK).Int(result));
+			int result = name == null || GuildOf(name) != null ? 3 : string.IsNullOrWhiteSpace(guildName) || session.Object.Avatar.Silver < GUILD_CREATE_SILVER ? 1 : Guilds.Exists(g => g.Name == guildName) ? 2 : 0;
 			if (result != 0)
 			{
+				session.Send(new Reply(PACKET_REPLY_ID.R_GUILD_CREATE_OK).Int(result));
 				return;
 			}
+			session.Object.Avatar.Silver -= GUILD_CREATE_SILVER;
+			SendSilver(session);
 			Guild guild = new Guild { Name = guildName, Master = name, MarkSort = markSort, MarkColor = markColor, Tribe = session.Object.Avatar.Tribe, Foundation = Now() };
 			guild.Members.Add(new GuildMember { Name = name, Level = session.Object.Avatar.Level, Time = Now() });
 			Guilds.Add(guild);
+			session.Object.Avatar.Guild = guild;
 			if (mGuildAsk.ContainsKey(name))
 			{
 				mGuildAsk[name].Permits.RemoveAll(m => m.Name == name);
 				mGuildAsk.Remove(name);
 			}
+			// The guild first: the client's success reloads the guild page from it.
 			TellZoneGuild(session, GUILD_JOIN, guild);
+			session.Send(new Reply(PACKET_REPLY_ID.R_GUILD_CREATE_OK).Int(0));
 		}
 
 		/// <summary>T_GUILD_SEARCH: [name 21][sort][first, from 1]. The guilds of that name (all when
@@ -900,6 +958,7 @@ namespace GameServer
 				if (answer == 1)
 				{
 					guild.Members.Add(new GuildMember { Name = target, Level = permit.Level, Time = Now() });
+					AvatarNamed(target).Guild = guild;
 					if (applicant != null)
 					{
 						TellZoneGuild(applicant, GUILD_JOIN, guild);
@@ -927,12 +986,13 @@ namespace GameServer
 			bool leave = replyId == PACKET_REPLY_ID.R_GUILD_LEAVE_OK;
 			GuildMember member = guild == null ? null : guild.Members.Find(m => m.Name == target);
 			int result = member == null || (!leave && (guild.Master != name || target == name)) ? 1 : leave && target == guild.Master && guild.Members.Count > 1 ? 2 : 0;
-			session.Send(new Reply(replyId).Int(result));
 			if (result != 0)
 			{
+				session.Send(new Reply(replyId).Int(result));
 				return;
 			}
 			guild.Members.Remove(member);
+			AvatarNamed(target).Guild = null;
 			if (guild.Members.Count == 0)
 			{
 				Guilds.Remove(guild);
@@ -943,23 +1003,92 @@ namespace GameServer
 				TellZoneGuild(gone, leave ? GUILD_LEAVE : GUILD_EXPELLED, guild);
 			}
 			TellGuild(guild, GUILD_LIST);
+			// The guild first: the client's success redraws the member list from it.
+			session.Send(new Reply(replyId).Int(0));
 		}
 
-		/// <summary>T_GUILD_EXPAND: [1 = members, 2 = shop]. Only the master, members up to grade 3 (else 1).</summary>
+		/// <summary>T_GUILD_EXPAND: [1 = members, 2 = shop]. Only the master, members up to grade 3, with
+		/// the guild's score and the master's silver for the next grade (100 and 1,000,000, then 500
+		/// and 3,000,000); the silver is paid. Else 1.</summary>
 		void GuildExpand(Session session, Request request)
 		{
 			int sort = request.Int();
 			Guild guild = GuildOf(NameOf(session));
-			bool ok = guild != null && guild.Master == NameOf(session) && sort == 1 && guild.Grade < 3;
-			if (ok)
+			int score = guild == null || guild.Grade == 1 ? 100 : 500, silver = guild == null || guild.Grade == 1 ? 1000000 : 3000000;
+			bool ok = guild != null && guild.Master == NameOf(session) && sort == 1 && guild.Grade < 3 && guild.Score >= score && session.Object.Avatar.Silver >= silver;
+			if (!ok)
 			{
-				guild.Grade++;
+				session.Send(new Reply(PACKET_REPLY_ID.R_GUILD_EXPAND_OK).Int(1));
+				return;
 			}
-			session.Send(new Reply(PACKET_REPLY_ID.R_GUILD_EXPAND_OK).Int(ok ? 0 : 1));
+			guild.Grade++;
+			session.Object.Avatar.Silver -= silver;
+			SendSilver(session);
+			// The guild first: the client's success redraws the info tab from it.
+			TellGuild(guild, GUILD_LIST);
+			session.Send(new Reply(PACKET_REPLY_ID.R_GUILD_EXPAND_OK).Int(0));
+		}
+
+		/// <summary>The master changes a member: T_GUILD_MEMBER_ROLE [player 21][role: 0 member, 2 vice],
+		/// T_GUILD_MEMBER_POWER [player 21][switch 0..9][value], T_GUILD_MEMBER_CALLNAME [player 21]
+		/// [call name 21], T_GUILD_DELEGATION [player 21] (the player becomes master). 1 = not the
+		/// master, no such other member or a wrong value. The members get the guild (kind 18).</summary>
+		void GuildMemberChange(Session session, string target, int replyId, Request request)
+		{
+			Guild guild = GuildOf(NameOf(session));
+			GuildMember member = guild == null || guild.Master != NameOf(session) || target == NameOf(session) ? null : guild.Members.Find(m => m.Name == target);
+			bool ok = member != null;
+			if (ok && replyId == PACKET_REPLY_ID.R_GUILD_MEMBER_ROLE_OK)
+			{
+				int role = request.Int();
+				ok = role == 0 || role == 2;
+				member.Role = ok ? role : member.Role;
+			}
+			else if (ok && replyId == PACKET_REPLY_ID.R_GUILD_MEMBER_POWER_OK)
+			{
+				int index = request.Int(), value = request.Int();
+				ok = index >= 0 && index < member.Power.Length;
+				if (ok)
+				{
+					member.Power[index] = value;
+				}
+			}
+			else if (ok && replyId == PACKET_REPLY_ID.R_GUILD_MEMBER_CALLNAME_OK)
+			{
+				member.CallName = request.Str(21);
+			}
+			else if (ok)
+			{
+				guild.Members.Find(m => m.Name == guild.Master).Role = member.Role;
+				member.Role = 0;
+				guild.Master = target;
+			}
+			session.Send(new Reply(replyId).Int(ok ? 0 : 1));
 			if (ok)
 			{
 				TellGuild(guild, GUILD_LIST);
 			}
+		}
+
+		/// <summary>T_GUILD_SAFE_MONEY: [2 = contribution][points]. A member gives its contribution points
+		/// to the guild's score and safe (1 = not a member or not that many points): its points
+		/// (R_CONTRIBUTION_INFO), the members the guild (kind 23), then the result.</summary>
+		void GuildDonate(Session session, Request request)
+		{
+			int sort = request.Int(), value = request.Int();
+			Guild guild = GuildOf(NameOf(session));
+			Avatar avatar = guild == null ? null : session.Object.Avatar;
+			if (avatar == null || sort != 2 || value <= 0 || value > avatar.Contribution)
+			{
+				session.Send(new Reply(PACKET_REPLY_ID.R_GUILD_SAFE_MONEY_OK).Int(1));
+				return;
+			}
+			avatar.Contribution -= value;
+			guild.Score += value;
+			guild.Safe += value;
+			session.Send(new Reply(PACKET_REPLY_ID.R_CONTRIBUTION_INFO).Int(avatar.Contribution));
+			TellGuild(guild, GUILD_REFRESH);
+			session.Send(new Reply(PACKET_REPLY_ID.R_GUILD_SAFE_MONEY_OK).Int(0));
 		}
 
 		/// <summary>T_GUILD_MEMBER: R_GUILD_MEMBER_INFO per member ([name 21][call name 21][tribe][level]
@@ -972,8 +1101,8 @@ namespace GameServer
 				foreach (GuildMember member in guild.Members)
 				{
 					Session s = InWorld(member.Name);
-					Reply reply = new Reply(PACKET_REPLY_ID.R_GUILD_MEMBER_INFO).Str(member.Name, 21).Str(string.Empty, 21);
-					reply.Int(s == null ? guild.Tribe : s.Object.Avatar.Tribe).Int(s == null ? member.Level : s.Object.Avatar.Level).Int(member.Name == guild.Master ? 1 : 0).Int(0);
+					Reply reply = new Reply(PACKET_REPLY_ID.R_GUILD_MEMBER_INFO).Str(member.Name, 21).Str(member.CallName, 21);
+					reply.Int(s == null ? guild.Tribe : s.Object.Avatar.Tribe).Int(s == null ? member.Level : s.Object.Avatar.Level).Int(member.Name == guild.Master ? 1 : member.Role).Int(0);
 					reply.Float(member.Time).Float(s == null ? 0f : s.Object.X).Float(s == null ? 0f : s.Object.Z).Int(s == null ? 0 : s.ZoneNumber).Int(0);
 					session.Send(reply);
 				}
@@ -1082,25 +1211,64 @@ namespace GameServer
 			session.Send(new Reply(PACKET_REPLY_ID.R_COUPON_OK).Int(result));
 		}
 
-		/// <summary>T_GET_MAILBOX_INFO -> [object index][G_MEMBER_INFO with the 50 mail slots] (nothing
-		/// sends mail, so the slots are empty).</summary>
+		/// <summary>Each account's 50 mail slots (null = empty), by account id; the game's own
+		/// operators fill them (nothing in the client sends mail).</summary>
+		public readonly Dictionary<string, Mail[]> Mailboxes = new Dictionary<string, Mail[]>();
+
+		Mail[] MailboxOf(Account account)
+		{
+			Mail[] box;
+			if (!Mailboxes.TryGetValue(account.Id, out box))
+			{
+				box = new Mail[50];
+				Mailboxes[account.Id] = box;
+			}
+			return box;
+		}
+
+		/// <summary>T_GET_MAILBOX_INFO -> [object index][G_MEMBER_INFO]: the member fields, then the 50
+		/// mail slots (sender 21, title 31, send and limit time, receiver 21, item 44).</summary>
 		Reply WriteMailbox(Session session)
 		{
 			Reply reply = new Reply(PACKET_REPLY_ID.R_GET_MAILBOX_INFO_OK).Int(session.Object == null ? 0 : session.Object.ObjectIndex);
-			WriteMemberInfo(reply, session.Account);
+			Account account = session.Account;
+			if (account == null)
+			{
+				return reply.Zero(6472);
+			}
+			reply.Int(account.LoginType).Str(account.Id, 101).Str(account.GoogleId, 101).Int(0).Int(0).Int(0).Int(account.GoldMoney);
+			foreach (Mail mail in MailboxOf(account))
+			{
+				if (mail == null)
+				{
+					reply.Zero(125);
+					continue;
+				}
+				reply.Str(mail.Sender, 21).Str(mail.Title, 31).Int(mail.SendTime).Int(mail.LimitTime).Str(mail.Receiver, 21);
+				WriteItem(reply, mail.Item);
+			}
 			return reply;
 		}
 
-		/// <summary>T_MAILBOX_TO_INVENTORY: [mail slot][bag slot] -> [mail slot][item taken][left]. The
-		/// mail slots are empty, so nothing is taken.</summary>
+		/// <summary>T_MAILBOX_TO_INVENTORY: [mail slot][bag slot] -> [mail slot][item taken][left]: the
+		/// mail's item goes into the bag slot (R_INVENTORY_INFO) and the mail goes; nothing is taken
+		/// from an empty slot or into a slot it does not fit.</summary>
 		void MailboxToInventory(Session session, Request request)
 		{
-			int mail = request.Int();
-			request.Int();
-			session.Send(new Reply(PACKET_REPLY_ID.R_MAILBOX_TO_INVENTORY_OK).Int(mail).Int(0).Int(0));
+			int slot = request.Int(), bag = request.Int();
+			Mail[] box = session.Account == null || session.Object == null ? null : MailboxOf(session.Account);
+			Mail mail = box == null || slot < 0 || slot >= box.Length ? null : box[slot];
+			bool taken = mail != null && Put(session, bag, mail.Item);
+			if (taken)
+			{
+				box[slot] = null;
+			}
+			session.Send(new Reply(PACKET_REPLY_ID.R_MAILBOX_TO_INVENTORY_OK).Int(slot).Int(taken ? mail.Item.Index : 0).Int(Array.FindAll(box ?? new Mail[0], m => m != null).Length));
 		}
 
-		/// <summary>T_DAY_GOLD -> [result][day 0..19][time]. Day 19 is the last day of the bought 20;
+		const int DAY_GOLD = 200;
+
+		/// <summary>T_DAY_GOLD -> [result][day 0..19][time], and the day's 200 gold. Day 19 is the last day of the bought 20;
 		/// 1 = none bought or today outside them, 2 = today's gold taken already. The time is written
 		/// as a server on UTC+9 would for the player's clock.</summary>
 		void DayGold(Session session, Request request)
@@ -1117,6 +1285,8 @@ namespace GameServer
 			if (result == 0)
 			{
 				avatar.DayGoldAddDate[day] = time;
+				session.Account.GoldMoney += DAY_GOLD;
+				SendMoney(session, POSITION_GOLD, session.Account.GoldMoney);
 			}
 			session.Send(new Reply(PACKET_REPLY_ID.R_DAY_GOLD_OK).Int(result).Int(result == 0 ? day : 0).Int(time));
 		}
@@ -1180,6 +1350,7 @@ namespace GameServer
 				{
 					info[0]++;
 					info[1] = info[2] = info[3] = info[4] = 0;
+					QuestReward(session, quest);
 				}
 			}
 			else
@@ -1187,6 +1358,29 @@ namespace GameServer
 				update = info[1] != 0 ? 7 : 0;
 			}
 			session.Send(QuestInfo(update, avatar));
+		}
+
+		/// <summary>The quest's five rewards, [kind][value][count] each (QuestRewardType): experience,
+		/// silver, or that many of an item into the bag.</summary>
+		void QuestReward(Session session, int quest)
+		{
+			for (int r = 0; r < 5; r++)
+			{
+				int kind = QuestTable.Value(quest, "REWARD", r * 3), value = QuestTable.Value(quest, "REWARD", r * 3 + 1);
+				if (kind == 4)
+				{
+					GainExperience(session.ZoneNumber, session.Object, value);
+				}
+				else if (kind == 1)
+				{
+					session.Object.Avatar.Silver += value;
+					SendSilver(session);
+				}
+				else if (kind == 2)
+				{
+					Give(session, new Item { Index = value, Duplication = QuestTable.Value(quest, "REWARD", r * 3 + 2) });
+				}
+			}
 		}
 
 		/// <summary>A monster of the given index falls to the player: a hunt quest for it counts one

@@ -29,8 +29,9 @@ namespace GameServer
 	public class Listing
 	{
 		public int Number;
-		/// <summary>0 = on sale, 1 = sold (the seller may collect the money).</summary>
+		/// <summary>0 = on sale, 3 = sold (the seller may collect the money), as the client reads it.</summary>
 		public int State;
+		public const int SOLD = 3;
 		public string Seller, Buyer = string.Empty;
 		public Item Item;
 		public int Gold, Silver;
@@ -315,7 +316,7 @@ namespace GameServer
 		/// and guild as zeros.</summary>
 		public static void WriteAvatarState(Reply reply, Avatar avatar)
 		{
-			reply.Int(0).Int(0).Int(avatar.StatPoint).Int(avatar.Vitality).Int(avatar.Ki).Int(avatar.Strength).Int(avatar.Wisdom);
+			reply.Int(avatar.Experience).Int(0).Int(avatar.StatPoint).Int(avatar.Vitality).Int(avatar.Ki).Int(avatar.Strength).Int(avatar.Wisdom);
 			reply.Zero(16).Int(avatar.SkillPoint);
 			for (int i = 0; i < 100; i++)
 			{
@@ -338,9 +339,13 @@ namespace GameServer
 			{
 				reply.Int(skill);
 			}
-			// quests 20, community options 28, auto hunt 48, cash purchases 360, party gather 4,
-			// friends 630, party and unite names 42, guild 95
-			reply.Zero(20 + 28 + 48 + 360 + 4 + 630 + 42 + 95);
+			// quests, community options, auto hunt; then cash purchases 360, party gather 4,
+			// friends 630, party and unite names 42, and the guild
+			foreach (int value in avatar.QuestInfo) reply.Int(value);
+			foreach (int value in avatar.CommunityOption) reply.Int(value);
+			foreach (int value in avatar.AutoHunt) reply.Int(value);
+			reply.Zero(360 + 4 + 630 + 42);
+			WriteAvatarGuild(reply, avatar);
 		}
 
 		/// <summary>The 12 equipment slots, 44 bytes each (also in G_OBJECT_FOR_AVATAR).</summary>
@@ -457,7 +462,9 @@ namespace GameServer
 			session.Send(new Reply(PACKET_REPLY_ID.R_SET_ITEM_HOTKEY_OK).Int(result).Int(pos).Int(item));
 		}
 
-		/// <summary>T_SET_SKILL_HOTKEY: [slot 0..11][skill, 0 = clear]. Only a skill the character knows.</summary>
+		/// <summary>T_SET_SKILL_HOTKEY: [slot 1..4][skill, 0 = clear]. The slot is one of the four of the
+		/// weapon kind in hand (kind 1 has hotkeys 0..3, 2 has 4..7, 3 has 8..11). Only a skill the
+		/// character knows.</summary>
 		void SetSkillHotkey(Session session, Request request)
 		{
 			Avatar avatar = Me(session);
@@ -471,11 +478,12 @@ namespace GameServer
 			{
 				known |= avatar.Skills[i, 0] == skill;
 			}
-			int result = pos < 0 || pos >= 12 || !known ? 1 : 0;
+			int result = pos < 1 || pos > 4 || !known ? 1 : 0;
+			int hotkey = (Math.Max(1, avatar.Weapon) - 1) * 4 + pos - 1;
 			if (result == 0)
 			{
-				avatar.SkillHotkeys[pos] = skill;
-				session.Send(new Reply(PACKET_REPLY_ID.R_SKILL_HOTKEY_INFO).Int(pos).Int(skill));
+				avatar.SkillHotkeys[hotkey] = skill;
+				session.Send(new Reply(PACKET_REPLY_ID.R_SKILL_HOTKEY_INFO).Int(hotkey).Int(skill));
 			}
 			session.Send(new Reply(PACKET_REPLY_ID.R_SET_SKILL_HOTKEY_OK).Int(result).Int(pos).Int(skill));
 		}
@@ -822,16 +830,12 @@ namespace GameServer
 			return items;
 		}
 
-		/// <summary>The gold shop: each priced item once (a stack of 10 for stacking ones) on the
-		/// package tab, for a tenth of its silver price in gold.</summary>
-		static List<int[]> GoldShopItems()
+		/// <summary>The gold shop is its table (SHOP_GOLD_INFO, keyed by shop index): each row's type is
+		/// the tab it stands on (0 = gold bought with money in the store, 1 = packages bought with gold).</summary>
+		static List<int> GoldShopItems()
 		{
-			List<int[]> items = new List<int[]>();
-			foreach (int index in SilverShopItems())
-			{
-				int count = Stacks(index) ? 10 : 1;
-				items.Add(new[] { items.Count + 1, index, count, Math.Max(1, ItemValue(index, "BUY") * count / 10) });
-			}
+			List<int> items = new List<int>(GoldProductTable.Rows.Keys);
+			items.Sort();
 			return items;
 		}
 
@@ -840,11 +844,12 @@ namespace GameServer
 		void ShopGoldInfo(Session session, Request request)
 		{
 			Reply reply = new Reply(PACKET_REPLY_ID.R_SHOP_GOLD_INFO_OK).Int(0);
-			List<int[]> items = GoldShopItems();
-			foreach (int[] entry in items)
+			List<int> items = GoldShopItems();
+			foreach (int row in items)
 			{
-				string name = ItemTable.Rows[entry[1]][1];
-				reply.Int(entry[0]).Str(name, 101).Int(ItemValue(entry[1], "2D")).Int(1).Int(entry[1]).Int(entry[2]).Int(entry[3]).Int(0).Int(0).Int(0);
+				int item = GoldProductTable.Value(row, "ITEM");
+				reply.Int(row).Str(GoldProductTable.Rows[row][1], 101).Int(ItemValue(item, "2D")).Int(GoldProductTable.Value(row, "TYPE")).Int(item).Int(GoldProductTable.Value(row, "COUNT"))
+					.Int(GoldProductTable.Value(row, "BUY_COST")).Int(GoldProductTable.Value(row, "DATE_TYPE")).Int(GoldProductTable.Value(row, "DATE_COUNT")).Int(0);
 			}
 			session.Send(reply.Zero((300 - items.Count) * 137));
 		}
@@ -864,10 +869,10 @@ namespace GameServer
 			{
 				price = ItemValue(index, "BUY") * count;
 			}
-			int[] gold = GoldShopItems().Find(e => e[1] == index && e[2] == count);
-			if (shop == SHOP_GOLD && gold != null)
+			int gold = GoldShopItems().Find(r => GoldProductTable.Value(r, "TYPE") != 0 && GoldProductTable.Value(r, "ITEM") == index && GoldProductTable.Value(r, "COUNT") == count);
+			if (shop == SHOP_GOLD && gold != 0)
 			{
-				price = gold[3];
+				price = GoldProductTable.Value(gold, "BUY_COST");
 			}
 			int result = price < 0 || price > (shop == SHOP_SILVER ? avatar.Silver : session.Account.GoldMoney) ? 1 : 0;
 			if (result == 0 && !Put(session, slot, new Item { Index = index, Duplication = count }))
@@ -908,7 +913,7 @@ namespace GameServer
 		}
 
 		/// <summary>T_BUY_GOLD_MONEY: [gold][product id 101][purchase token 1001], sent once the store
-		/// has taken the payment. The gold (and its bonus) of the gold product (SHOP_GOLD_INFO type 1)
+		/// has taken the payment. The gold (and its bonus) of the gold product (SHOP_GOLD_INFO type 0)
 		/// with that count is added. The reply's result is read as the popup's kind: 1 = gold, with
 		/// command 0 = bought, 1 = failed; 2 = no such product (or no token).</summary>
 		void BuyGoldMoney(Session session, Request request)
@@ -924,7 +929,7 @@ namespace GameServer
 			int product = 0;
 			foreach (int index in GoldProductTable.Rows.Keys)
 			{
-				if (GoldProductTable.Value(index, "TYPE") == 1 && GoldProductTable.Value(index, "COUNT") == gold)
+				if (GoldProductTable.Value(index, "TYPE") == 0 && GoldProductTable.Value(index, "COUNT") == gold)
 				{
 					product = index;
 				}
@@ -1214,7 +1219,7 @@ namespace GameServer
 				: listing.Seller == avatar.Name || listing.Gold > session.Account.GoldMoney || listing.Silver > avatar.Silver || !Put(session, slot, listing.Item) ? 4 : 0;
 			if (result == 0)
 			{
-				listing.State = 1;
+				listing.State = Listing.SOLD;
 				listing.Buyer = avatar.Name;
 				avatar.Silver -= listing.Silver;
 				session.Account.GoldMoney -= listing.Gold;
@@ -1225,7 +1230,7 @@ namespace GameServer
 		}
 
 		/// <summary>T_MARKET_COLLECT: [listing][bag slot, -1 = settle]. Settling a sold listing pays the
-		/// seller its price; a bag slot takes back an unsold listing's items. Either way the listing
+		/// seller its price less the market's tenth (as the client reckons it); a bag slot takes back an unsold listing's items. Either way the listing
 		/// goes. Result 1 = not one's own, not sold (settle), sold (take back) or no room.</summary>
 		void MarketCollect(Session session, Request request)
 		{
@@ -1237,10 +1242,10 @@ namespace GameServer
 			Listing listing = Listings.Find(l => l.Number == request.Int());
 			int slot = request.Int();
 			int result = 1;
-			if (listing != null && listing.Seller == avatar.Name && slot == -1 && listing.State == 1)
+			if (listing != null && listing.Seller == avatar.Name && slot == -1 && listing.State == Listing.SOLD)
 			{
-				avatar.Silver += listing.Silver;
-				session.Account.GoldMoney += listing.Gold;
+				avatar.Silver += (int)(listing.Silver * 0.9f);
+				session.Account.GoldMoney += (int)(listing.Gold * 0.9f);
 				SendSilver(session);
 				SendMoney(session, POSITION_GOLD, session.Account.GoldMoney);
 				result = 0;

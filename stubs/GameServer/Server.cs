@@ -45,6 +45,7 @@ namespace GameServer
 			AddStartHandlers();
 			AddItemHandlers();
 			AddCommunityHandlers();
+			AddCombatHandlers();
 		}
 
 		/// <summary>Listens on 127.0.0.1:port (0 = a free port, then see Port).</summary>

@@ -148,6 +148,11 @@ namespace GameServer
 			}
 			if (avatar != null && session.Object != null && zone != 0)
 			{
+				// In another zone it arrives at the start; its object, about to leave, carries that.
+				if (zone != avatar.Zone)
+				{
+					session.Object.X = session.Object.Y = session.Object.Z = 0f;
+				}
 				avatar.Zone = zone;
 			}
 
@@ -167,14 +172,15 @@ namespace GameServer
 			Avatar avatar = account.Avatars[account.Slot];
 			session.Account = account;
 			session.ZoneNumber = avatar.Zone;
-			session.Object = Place(avatar.Zone, new WorldObject { Sort = WorldObject.AVATAR, Session = session, Avatar = avatar, Front = avatar.Front, X = avatar.X, Y = avatar.Y, Z = avatar.Z, Life = avatar.Life, LifeMax = avatar.LifeMax });
+			session.Object = Place(avatar.Zone, new WorldObject { Sort = WorldObject.AVATAR, Action = 1, Session = session, Avatar = avatar, Front = avatar.Front, X = avatar.X, Y = avatar.Y, Z = avatar.Z, Life = avatar.Life, LifeMax = avatar.LifeMax });
 
 			// R_ZONE_2_OK: player limit, players, world info (world number 1), channel, the character,
-			// party, guild (none yet), its object index and unique number, and its object.
+			// party (none yet), guild, its object index and unique number, and its object.
 			Reply reply = new Reply(PACKET_REPLY_ID.R_ZONE_2_OK).Int(PlayerLimit).Int(PlayersInWorld());
 			reply.Int(1).Zero(1508 - 4).Int(1);
 			WriteAvatarInfo(reply, account, avatar);
-			reply.Zero(159).Zero(6885);
+			reply.Zero(159);
+			WriteGuild(reply, avatar.Guild);
 			reply.Int(session.Object.ObjectIndex).Int(session.Object.UniqueNumber);
 			WriteObject(reply, session.Object);
 			session.Send(reply);
@@ -253,8 +259,11 @@ namespace GameServer
 				return;
 			}
 			reply.Int(avatar.DeleteTime).Str(account.Id, 101).Str(avatar.Name, 21);
-			// login time, admin state, gold, 7 logout floats, play time .. outlaw ready time
-			reply.Int(0).Int(0).Int(account.GoldMoney).Zero(28 + 164);
+			// login time, admin state, gold, 7 logout floats, play time, kills, contribution .. the
+			// day gold days, gacha boxes .. outlaw ready time
+			reply.Int(0).Int(0).Int(account.GoldMoney).Zero(28 + 16).Int(avatar.Contribution).Zero(16).Int(avatar.DayGoldBuyDate);
+			foreach (int time in avatar.DayGoldAddDate) reply.Int(time);
+			reply.Zero(44);
 			reply.Int(avatar.Tribe).Int(0).Int(avatar.Gender).Int(avatar.Head).Int(avatar.Face).Int(avatar.Weapon).Int(avatar.Level);
 			WriteAvatarState(reply, avatar);
 		}
@@ -297,7 +306,7 @@ namespace GameServer
 		/// target index, target unique number. An object at rest: destination = position.</summary>
 		static void WriteAction(Reply reply, WorldObject obj)
 		{
-			reply.Int(0).Float(obj.Front).Float(obj.X).Float(obj.Y).Float(obj.Z).Float(obj.X).Float(obj.Y).Float(obj.Z).Float(0f);
+			reply.Int(obj.Action).Float(obj.Front).Float(obj.X).Float(obj.Y).Float(obj.Z).Float(obj.X).Float(obj.Y).Float(obj.Z).Float(0f);
 			reply.Int(0).Int(0).Int(0).Int(0);
 		}
 	}

@@ -46,6 +46,8 @@ namespace GameServer
 		public int UniqueNumber;
 		/// <summary>NPC, monster or item index.</summary>
 		public int Index;
+		/// <summary>The action it is in (G_ACTION_INFO index).</summary>
+		public int Action;
 		public float Front;
 		public float X, Y, Z;
 		public int Life, LifeMax;

@@ -49,8 +49,12 @@ public class UIScrollView : MonoBehaviour
 		panel.clipOffset = co;
 	}
 
-	// Scroll positions follow the laid-out bounds, which are not computed here.
-	public void ResetPosition() { }
+	// Scroll positions follow the laid-out bounds, which are not computed here. Back at the start,
+	// the clip has moved: each wrapped list under the view fills its rows again, as NGUI's does.
+	public void ResetPosition()
+	{
+		foreach (UIWrapContent wrap in GetComponentsInChildren<UIWrapContent>()) wrap.WrapContent();
+	}
 }
 
 public class UIGrid : MonoBehaviour

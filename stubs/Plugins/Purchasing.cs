@@ -109,26 +109,40 @@ namespace UnityEngine.Purchasing
 	{
 		public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
 		{
-			GameObject go = new GameObject("UnityPurchasing");
-			Object.DontDestroyOnLoad(go);
-			StoreController store = go.AddComponent<StoreController>();
+			StoreController store = new StoreController();
 			store.mListener = listener;
 			foreach (ProductDefinition d in builder.mProducts) store.products.mProducts.Add(new Product(d, null));
+			store.Clock();
 		}
 	}
 
-	// The store: answers on the next frame, as a real store answers later.
-	public class StoreController : MonoBehaviour, IStoreController, IExtensionProvider
+	// The store: answers on the next frame, as a real store answers later. It is not an engine object
+	// and outlives them; a frame clock object drives it and is made again if it is gone.
+	public class StoreController : IStoreController, IExtensionProvider
 	{
 		internal IStoreListener mListener;
 		bool mInitialized;
 		List<Product> mPending = new List<Product>();
+		StoreClock mClock;
 
 		public ProductCollection products { get; } = new ProductCollection();
 
-		public void InitiatePurchase(Product product) { mPending.Add(product); }
+		public void InitiatePurchase(Product product)
+		{
+			mPending.Add(product);
+			Clock();
+		}
 
-		void Update()
+		internal void Clock()
+		{
+			if (mClock != null) return;
+			GameObject go = new GameObject("UnityPurchasing");
+			Object.DontDestroyOnLoad(go);
+			mClock = go.AddComponent<StoreClock>();
+			mClock.mStore = this;
+		}
+
+		internal void Tick()
 		{
 			if (!mInitialized)
 			{
@@ -139,5 +153,12 @@ namespace UnityEngine.Purchasing
 			mPending.Clear();
 			foreach (Product p in pending) mListener.OnPurchaseFailed(p, PurchaseFailureReason.PaymentDeclined);
 		}
+	}
+
+	public class StoreClock : MonoBehaviour
+	{
+		internal StoreController mStore;
+
+		void Update() { mStore.Tick(); }
 	}
 }

@@ -32,6 +32,7 @@ namespace UnityEngine
 		static Dictionary<string, string> sPrefabKeys = new Dictionary<string, string>(); // path without extension -> registered path
 		static Dictionary<string, GameObject> sPrefabAssets = new Dictionary<string, GameObject>();
 		static Dictionary<(Type, string), int> sArrayLengths = new Dictionary<(Type, string), int>();
+		static HashSet<Type> sDefaultReferences = new HashSet<Type>();
 		static List<List<Component>> sBuilds = new List<List<Component>>();   // components made in each open build
 		static List<bool> sBuildAsset = new List<bool>();
 		static Dictionary<(Type, string, int), MethodInfo> sMethods = new Dictionary<(Type, string, int), MethodInfo>();
@@ -74,6 +75,9 @@ namespace UnityEngine
 
 		// Length of the array field `field` of `owner` (or a subclass) when the filler makes it; default 0.
 		public static void SetArrayLength(Type owner, string field, int length) { sArrayLengths[(owner, field)] = length; }
+
+		// A script whose asset carries default references: a copy that code adds gets them (blanks) too.
+		public static void SetDefaultReferences(Type script) { sDefaultReferences.Add(script); }
 
 		public static void SetPlayerPrefsFile(string path) { PlayerPrefs.UseFile(path); }
 
@@ -142,7 +146,7 @@ namespace UnityEngine
 				if (!go.mDestroyed && go.transform.parent == null) DestroyNow(go);
 			sObjects.Clear(); sBehaviours.Clear(); sCoroutines.Clear(); sInvokes.Clear(); sDestroyQueue.Clear();
 			sSceneNames.Clear(); sScenes.Clear(); sPrefabs.Clear(); sPrefabKeys.Clear(); sPrefabAssets.Clear();
-			sArrayLengths.Clear(); sBuilds.Clear(); sBuildAsset.Clear(); sPendingScene = null;
+			sArrayLengths.Clear(); sDefaultReferences.Clear(); sBuilds.Clear(); sBuildAsset.Clear(); sPendingScene = null;
 			QuitRequested = false; OpenedURLs.Clear(); Exceptions.Clear();
 			ActiveScene = ""; ActiveSceneIndex = -1;
 			Time.Reset(); Random.Reset(); Input.Reset(); Screen.Reset(); Resources.Reset();
@@ -204,6 +208,7 @@ namespace UnityEngine
 			}
 			if (c is MonoBehaviour mb) sBehaviours.Add(mb);
 			if (sBuilds.Count > 0) return;
+			if (sDefaultReferences.Contains(c.GetType())) Fill(c);
 			c.mReady = true;
 			if (c.gameObject.activeInHierarchy) Wake(c);
 		}
@@ -489,7 +494,7 @@ namespace UnityEngine
 					{
 						if (ReferenceEquals(f.GetValue(c), null)) f.SetValue(c, Blank(c, ft, f.Name));
 					}
-					else if (ft.IsArray && typeof(Object).IsAssignableFrom(ft.GetElementType()))
+					else if (ft.IsArray && ft.GetArrayRank() == 1 && typeof(Object).IsAssignableFrom(ft.GetElementType()))
 					{
 						Array a = (Array)f.GetValue(c);
 						if (a == null)

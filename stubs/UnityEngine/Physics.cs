@@ -1,5 +1,5 @@
-// Stand-in for Unity: Physics, Ray, RaycastHit, LayerMask and the colliders. The world has no
-// physical shapes, so every cast hits nothing.
+// Stand-in for Unity: Physics, Ray, RaycastHit, LayerMask and the colliders. A ray with a layer mask
+// hits box colliders (a zone's ground); every other cast hits nothing.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -24,10 +24,37 @@ namespace UnityEngine
 
 	public static class Physics
 	{
+		// The nearest active, enabled box collider on the mask's layers that the ray enters within
+		// maxDistance (boxes axis-aligned; a box holding the origin is not hit).
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
 		{
 			hitInfo = new RaycastHit();
-			return false;
+			float best = maxDistance;
+			foreach (BoxCollider box in Object.FindObjectsOfType<BoxCollider>())
+			{
+				if (!box.enabled || (layerMask & (1 << box.gameObject.layer)) == 0)
+					continue;
+				Bounds b = box.bounds;
+				float near = 0f, far = float.PositiveInfinity;
+				for (int i = 0; i < 3 && near <= far; i++)
+				{
+					if (direction[i] == 0f)
+					{
+						if (origin[i] < b.min[i] || origin[i] > b.max[i]) near = float.PositiveInfinity;
+						continue;
+					}
+					float t1 = (b.min[i] - origin[i]) / direction[i], t2 = (b.max[i] - origin[i]) / direction[i];
+					near = System.Math.Max(near, System.Math.Min(t1, t2));
+					far = System.Math.Min(far, System.Math.Max(t1, t2));
+				}
+				if (near <= far && near > 0f && near <= best)
+				{
+					best = near;
+					hitInfo.point = origin + direction * near;
+					hitInfo.collider = box;
+				}
+			}
+			return hitInfo.collider != null;
 		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)

@@ -1,0 +1,249 @@
+// The character and inventory jobs (notes/jobs.md §2 and §4), from a character in the zone through the
+// menus the buttons open, against the server stand-in.
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class CharacterTests : IDisposable
+{
+	readonly TestHost mHost = new TestHost();
+
+	public void Dispose() { mHost.Dispose(); }
+
+	static G_AVATAR_INFO Me { get { return S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX]; } }
+
+	// A new character in the zone with the character menu open (on its equipment tab).
+	UICharacterPanel OpenCharacter(string name, string tribe = "OnclickSAPABtn")
+	{
+		mHost.EnterWorld(name.ToLower(), name, tribe);
+		mHost.Until(() => UtilitySetting.isCheckAnimationIdle(), "character standing");
+		mHost.Press<UIInGame>("OnClickShortCutCharacterMenu");
+		mHost.Until(() => TestHost.Active<UICharacterPanel>() != null, "character menu");
+		return TestHost.Active<UICharacterPanel>();
+	}
+
+	// Waits until the message toast shows the table's message.
+	void Shows(int message)
+	{
+		mHost.Until(() => TestHost.Labels().Contains(TestHost.Message(message)), "message " + TestHost.Message(message));
+	}
+
+	// #16: the character menu opens on the equipment tab; the stat and skill tabs switch.
+	[Fact]
+	public void CharacterPanels_SwitchTabs()
+	{
+		UICharacterPanel panel = OpenCharacter("Charpanels");
+		Assert.True(panel.Equipment.gameObject.activeSelf);
+		mHost.Press(panel, "OnClickStatMenu");
+		Assert.True(panel.Stat.gameObject.activeSelf);
+		Assert.False(panel.Equipment.gameObject.activeSelf);
+		mHost.Press(panel, "OnClickSkillMenu");
+		Assert.True(panel.Skill.gameObject.activeSelf);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	// #17: two points on vitality, saved: the server takes them and the stat tab shows the new value.
+	[Fact]
+	public void StatPoints_Spend()
+	{
+		UICharacterPanel panel = OpenCharacter("Statspend");
+		mHost.Press(panel, "OnClickStatMenu");
+		int points = Me.mStatPoint;
+		mHost.Press(panel.Stat, "OnClickUP_VITIALITY_STAT_POINT");
+		mHost.Press(panel.Stat, "OnClickUP_VITIALITY_STAT_POINT");
+		mHost.Press(panel.Stat, "OnClickSaveStatPoint");
+		mHost.Until(() => Me.mVitality == 2, "vitality saved");
+		Assert.Equal(points - 2, Me.mStatPoint);
+		Assert.Equal("2", panel.Stat.LBVitality.text);
+		Shows(383);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	// #18: the reset button (shown up to level 50) gives back the spent points.
+	[Fact]
+	public void StatPoints_Reset()
+	{
+		UICharacterPanel panel = OpenCharacter("Statreset");
+		mHost.Press(panel, "OnClickStatMenu");
+		int points = Me.mStatPoint;
+		mHost.Press(panel.Stat, "OnClickUP_MANA_STAT_POINT");
+		mHost.Press(panel.Stat, "OnClickSaveStatPoint");
+		Shows(383);
+		Assert.Equal(1, Me.mKi);
+		Assert.True(panel.Stat.ResetButton.activeSelf);
+		mHost.Press(panel.Stat, "SendResetStat");
+		mHost.Until(() => Me.mKi == 0, "points reset");
+		Assert.Equal(points, Me.mStatPoint);
+		Assert.Equal("0", panel.Stat.LBMana.text);
+		Shows(419);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	// The bag rows of the equipment tab now shown.
+	static UIInvenItem[] BagRows(UICharacterPanel panel)
+	{
+		return panel.Equipment.ItemScrollView.ListView.m_listItem.Select(r => r.m_GameObject.GetComponent<UIInvenItem>()).ToArray();
+	}
+
+	// #50: the bag opens on its other-items tab (the potions); the armour tab lists the robe; a tap on a
+	// row shows the item's details.
+	[Fact]
+	public void Inventory_BrowseAndDetails()
+	{
+		UICharacterPanel panel = OpenCharacter("Bagbrowse");
+		Assert.Contains(BagRows(panel), r => r.GetCurrItemIndex == 10);
+		Assert.DoesNotContain(BagRows(panel), r => r.GetCurrItemIndex == 12);
+		mHost.Press(panel.Equipment, "OnClickInvenTypeButton", panel.Equipment.LB_InvenTypeButton[1].gameObject);
+		UIInvenItem robe = Assert.Single(BagRows(panel));
+		Assert.Equal(12, robe.GetCurrItemIndex);
+		mHost.Press(robe, "OnSelectItem");
+		Assert.True(panel.Equipment.equipmentItemInfo.gameObject.activeSelf);
+		Assert.Equal("Cloth Robe", panel.Equipment.equipmentItemInfo.ItemNameLabel.text);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	// The robe's row on the bag's armour tab, tapped.
+	UIInvenItem SelectRobe(UICharacterPanel panel)
+	{
+		mHost.Press(panel.Equipment, "OnClickInvenTypeButton", panel.Equipment.LB_InvenTypeButton[1].gameObject);
+		UIInvenItem robe = BagRows(panel).Single(r => r.GetCurrItemIndex == 12);
+		mHost.Press(robe, "OnSelectItem");
+		return robe;
+	}
+
+	// #51, #53: the robe, tapped in the bag, is worn with the equip button; its slot's unequip button
+	// puts it back in the bag. The weapon in hand cannot be taken off.
+	[Fact]
+	public void Equip_AndUnequip()
+	{
+		UICharacterPanel panel = OpenCharacter("Equiprobe");
+		SelectRobe(panel);
+		Assert.True(panel.Equipment.NormalEquipButton.activeSelf);
+		mHost.Press(panel.Equipment, "OnClickEquipMainWeapon");
+		int slot = UtilitySetting.GetItemEquipmentSlotIndex(12);
+		mHost.Until(() => Me.mEquipInfo[slot].mIndex == 12, "robe worn");
+		Assert.DoesNotContain(Me.mInventoryInfo, i => i.mIndex == 12);
+		Shows(392);
+
+		mHost.Press(panel.Equipment.Slots[5], "OnClickSlotItem");
+		mHost.Press(panel.Equipment, "OnClickUnEqupmentItem");
+		Shows(540);
+		mHost.Press(panel.Equipment.Slots[slot], "OnClickSlotItem");
+		Assert.True(panel.Equipment.UnEquipMentButton.activeSelf);
+		mHost.Press(panel.Equipment, "OnClickUnEqupmentItem");
+		mHost.Until(() => Me.mEquipInfo[slot].mIndex == 0, "robe taken off");
+		Assert.Contains(Me.mInventoryInfo, i => i.mIndex == 12);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	// How many of an item the bag holds.
+	static int Count(int item)
+	{
+		return Me.mInventoryInfo.Where(i => i.mIndex == item).Sum(i => i.mDuplication);
+	}
+
+	// #54: a red potion, tapped in the bag, is drunk with the use button.
+	[Fact]
+	public void UseItem_Potion()
+	{
+		UICharacterPanel panel = OpenCharacter("Usepotion");
+		int potions = Count(10);
+		mHost.Press(BagRows(panel).First(r => r.GetCurrItemIndex == 10), "OnSelectItem");
+		mHost.Press(panel.Equipment.equipmentItemInfo, "OnClickBtn_Use");
+		mHost.Until(() => Count(10) == potions - 1, "potion drunk");
+		Shows(419);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	// #59: the robe, marked on the sell panel, is thrown away; silver is thrown away through the
+	// number pad, which first refuses an empty amount.
+	[Fact]
+	public void Drop_ItemAndSilver()
+	{
+		UICharacterPanel panel = OpenCharacter("Dropthings");
+		SelectRobe(panel);
+		mHost.Press(panel.Equipment, "OnClickSellButton");
+		mHost.Press(panel.Equipment.ItemThrowAwayInfo, "OnClickThrowAwayItem");
+		mHost.Until(() => Count(12) == 0, "robe thrown away");
+		Shows(396);
+
+		int silver = Me.mInventorySilverMoney;
+		mHost.Press(panel.Equipment.ItemThrowAwayInfo, "OnClickThrowAwaySilver");
+		UIInven_Calculater pad = panel.Equipment.CalculaterInfo;
+		Assert.True(pad.gameObject.activeSelf);
+		mHost.Press(pad, "OnClickConfirm");
+		Shows(347);
+		mHost.Press(pad, "OnClick_No5");
+		mHost.Press(pad, "OnClick_No0");
+		mHost.Press(pad, "OnClickConfirm");
+		mHost.Until(() => Me.mInventorySilverMoney == silver - 50, "silver thrown away");
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	// #19, #20: the attack group of the skill tab lists the class's attack skills; the learn button of
+	// one not yet learned takes a skill point and raises it to level 1; its register button then puts
+	// it on the first hotkey slot of the weapon in hand.
+	[Fact]
+	public void Skill_LearnAndHotkey()
+	{
+		UICharacterPanel panel = OpenCharacter("Learnskill", "OnClickJUNGPABtn");
+		mHost.Press(panel, "OnClickSkillMenu");
+		mHost.Press(panel.Skill, "OnClick_ATTACK_Skill");
+		UISkillItem_New row = panel.Skill.SkillScrollView.ListView.m_listItem.Select(r => r.m_GameObject.GetComponent<UISkillItem_New>()).Single(r => r.CurrSkillIndex == 4);
+		Assert.Equal("Righteous Sweep", row.SkillName.text);
+		Assert.True(row.NotLearn_Status_Obj.activeSelf);
+		int points = Me.mSkillPoint;
+		mHost.Press(row, "OnClickLearnCurrSelectSkill");
+		mHost.Until(() => UtilitySetting.GetCurrSkillLv(4) == 1, "skill learned");
+		Assert.Equal(points - 1, Me.mSkillPoint);
+		Shows(385);
+		Assert.Equal((points - 1).ToString(), panel.Skill.SkillPointLabel.text);
+
+		mHost.Press(row, "OnClickRegistrationSelectedSkillItem");
+		Assert.True(panel.Skill.QuickSlotManager.gameObject.activeSelf);
+		mHost.Press(panel.Skill.QuickSlotManager.QuickSlots[0], "OnClickSelectSkillQuickSlot");
+		mHost.Until(() => Me.mSkillHotkeyInfo[(Me.mWeapon - 1) * 4] == 4, "skill on the hotkey");
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	// #52, #21: a second weapon of the class (bought into the bag) is set as the secondary weapon with
+	// the sub-equip button; the HUD's secondary weapon button swaps it into the hand.
+	[Fact]
+	public void SecondaryWeapon_EquipAndSwap()
+	{
+		UICharacterPanel panel = OpenCharacter("Secondweapon");
+		int hand = Me.mEquipInfo[5].mIndex, other = hand % 3 == 0 ? hand - 1 : hand + 1;
+		int free = UtilitySetting.GetEmptyInventoryIndex(0);
+		S02_NETWORK_OBJECT.Instance.T_SHOP_TO_INVENTORY(1, other, 1, free);
+		mHost.Until(() => Count(other) == 1, "weapon bought");
+		mHost.Press(panel.Equipment, "OnClickInvenTypeButton", panel.Equipment.LB_InvenTypeButton[0].gameObject);
+		mHost.Press(BagRows(panel).Single(r => r.GetCurrItemIndex == other), "OnSelectItem");
+		Assert.True(panel.Equipment.SubEquipButton.activeSelf);
+		mHost.Press(panel.Equipment, "OnClickEquipSubWeapon");
+		mHost.Until(() => Me.mWeaponInfo.mIndex == other, "secondary weapon set");
+		Assert.Equal(0, Count(other));
+
+		// The top bar's exit closes the menu (UITopMenu.OnClickExitBtn).
+		mHost.Press(UIInGame.Instance.Mainmenu, "SetMenuClose");
+		mHost.Press<UISecondaryWeaponSet>("OnClickSecondaryWeaponSet");
+		mHost.Until(() => Me.mEquipInfo[5].mIndex == other && Me.mWeaponInfo.mIndex == hand, "weapons swapped");
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	// #63 (no screen offers it): the socket request sets a piece of iron ore from the bag into the
+	// robe's first socket; the bag shows the robe with it and one ore fewer.
+	[Fact]
+	public void Socket_SetGem()
+	{
+		mHost.EnterWorld("socketgem", "Socketgem");
+		int robe = Array.FindIndex(Me.mInventoryInfo, i => i.mIndex == 12), ore = Array.FindIndex(Me.mInventoryInfo, i => i.mIndex == 13);
+		int ores = Count(13);
+		Assert.True(S02_NETWORK_OBJECT.Instance.T_ITEM_SOCKET(1, -1, robe, ore));
+		mHost.Until(() => Me.mInventoryInfo[robe].mSocketNumber == 1, "gem set");
+		Assert.Equal(13, Me.mInventoryInfo[robe].mSocketInfo[0]);
+		mHost.Until(() => Count(13) == ores - 1, "ore used");
+		Assert.Empty(EngineHost.Exceptions);
+	}
+}

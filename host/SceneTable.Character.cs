@@ -4,6 +4,23 @@ using UnityEngine;
 
 public static partial class SceneTable
 {
+	// An enhance, upgrade or melt window: its clips (the try, and the reset after the result closes), the
+	// chosen item's detail panel, the stone list, the item and stone icons (buttons), the result popup (hidden).
+	static T EnhanceWindow<T>(GameObject parent, string name, GlobalEnumList.E_UI_DETAIL_TYPE materials) where T : Component
+	{
+		T w = Child(parent, name, typeof(T), typeof(Animation)).GetComponent<T>();
+		foreach (string clip in new[] { "UIEnhanceAnim", "UIEnhanceResetAnim" })
+			w.GetComponent<Animation>().AddClip(new AnimationClip { length = 1f }, clip);
+		typeof(T).GetField("CurrSelectItemInfo").SetValue(w, ItemInfoPanel(w.gameObject));
+		typeof(T).GetField("ScrollView_Material").SetValue(w, ScrollList<UICharacterEnhanceScrollView>(w.gameObject, materials, typeof(UIInvenItem)));
+		foreach (string icon in new[] { "BodyIcon", "MaterialIcon" })
+			typeof(T).GetField(icon).SetValue(w, Child(w.gameObject, icon, typeof(UISprite), typeof(UIButton)).GetComponent<UISprite>());
+		GameObject result = Child(w.gameObject, "EnhanceResult", typeof(UIInven_EffectEnhance));
+		result.SetActive(false);
+		typeof(T).GetField("EnhanceResult").SetValue(w, result.GetComponent<UIInven_EffectEnhance>());
+		return w;
+	}
+
 	static void RegisterCharacter()
 	{
 		// The character menu: its three tabs (equipment, stats, skills) in that order, each tab's pair of
@@ -27,13 +44,10 @@ public static partial class SceneTable
 				skill.SelectMenuSpr[i] = Child(Child(skill.gameObject, "Tab" + (i + 1), typeof(UIButton)), "Select", typeof(UISprite)).GetComponent<UISprite>();
 			skill.SkillScrollView = ScrollList<UISkillScrollView>(skill.gameObject, GlobalEnumList.E_UI_DETAIL_TYPE.E_SKILL_COMMON, typeof(UISkillItem_New));
 			equip.equipmentItemInfo = ItemInfoPanel(equip.gameObject);
-			// The enhance, upgrade and melt windows, each with the chosen item's detail panel.
-			equip.EnhanceInfo = Child(equip.gameObject, "EnhanceInfo", typeof(UIChar_Enhance)).GetComponent<UIChar_Enhance>();
-			equip.EnhanceInfo.CurrSelectItemInfo = ItemInfoPanel(equip.EnhanceInfo.gameObject);
-			equip.UpwardInfo = Child(equip.gameObject, "UpwardInfo", typeof(UIChar_Upward)).GetComponent<UIChar_Upward>();
-			equip.UpwardInfo.CurrSelectItemInfo = ItemInfoPanel(equip.UpwardInfo.gameObject);
-			equip.MeltInfo = Child(equip.gameObject, "MeltInfo", typeof(UIChar_Melt)).GetComponent<UIChar_Melt>();
-			equip.MeltInfo.CurrSelectItemInfo = ItemInfoPanel(equip.MeltInfo.gameObject);
+			// The enhance, upgrade and melt windows.
+			equip.EnhanceInfo = EnhanceWindow<UIChar_Enhance>(equip.gameObject, "EnhanceInfo", GlobalEnumList.E_UI_DETAIL_TYPE.E_INVEN_ENHANCE_MATERIAL);
+			equip.UpwardInfo = EnhanceWindow<UIChar_Upward>(equip.gameObject, "UpwardInfo", GlobalEnumList.E_UI_DETAIL_TYPE.E_INVEN_UP_DOWN_MATERIAL);
+			equip.MeltInfo = EnhanceWindow<UIChar_Melt>(equip.gameObject, "MeltInfo", GlobalEnumList.E_UI_DETAIL_TYPE.E_INVEN_MELT_MATERIAL);
 			// The bag list beside the equipment.
 			equip.ItemScrollView = ScrollList<UICharacterItemScrollView_new>(equip.gameObject, GlobalEnumList.E_UI_DETAIL_TYPE.E_CHARACTER_EQUIPMENT, typeof(UIInvenItem));
 			return go;
@@ -55,6 +69,8 @@ public static partial class SceneTable
 		EngineHost.SetArrayLength(typeof(UIEquiment_new), "Slots", 13);
 		EngineHost.SetArrayLength(typeof(UIEquiment_new), "LB_InvenTypeButton", 4);
 		EngineHost.SetArrayLength(typeof(UIEquiment_new), "Img_InvenTypeButton", 4);
+		// The material lists' atlases, one per equip info (1-9) of the items listed.
+		EngineHost.SetArrayLength(typeof(UICharacterEnhanceScrollView), "itemAtlas", 9);
 		// The small stat panel's open and close buttons.
 		EngineHost.SetArrayLength(typeof(UIStatMinimum), "TweenPosButton", 2);
 	}

@@ -78,6 +78,19 @@ public static partial class SceneTable
 			ui.UIMiniMap = Child(go, "UIMiniMap", typeof(UIPanel), typeof(UIInGameMiniMap)).GetComponent<UIInGameMiniMap>();
 			// The left menu is built here, so the filler reaches the rows of its party panel.
 			ui.LeftTopMenu = Child(go, "LeftTopMenu", typeof(UI_LEFT_MENU)).GetComponent<UI_LEFT_MENU>();
+			// The life (1) and mana (2) potion buttons, each with its choice panel: five potions, each
+			// tapped through a trigger whose name holds its place.
+			ui.UIUseItem = Child(go, "UIUseItem", typeof(UIInGameUseItem)).GetComponent<UIInGameUseItem>();
+			ui.UIUseItem.ItemHotkeyBtns = new UIItemHotBtn[2];
+			for (int i = 0; i < 2; i++)
+			{
+				UIItemHotBtn btn = Child(ui.UIUseItem.gameObject, "ItemHotBtn" + i, typeof(UIItemHotBtn)).GetComponent<UIItemHotBtn>();
+				btn.PotionOption = Child(btn.gameObject, "PotionOption", typeof(UIIngamePotionOption)).GetComponent<UIIngamePotionOption>();
+				btn.PotionOption.PotionType = i + 1;
+				for (int k = 0; k < 5; k++)
+					Child(btn.PotionOption.gameObject, "Potion" + k, typeof(UIEventTrigger)).GetComponent<UIEventTrigger>().onClick.Add(new EventDelegate(btn.PotionOption, "Onclick_Potion"));
+				ui.UIUseItem.ItemHotkeyBtns[i] = btn;
+			}
 			return go;
 		});
 		// A minimap picture for each zone's map index (the zone number less one, or less seven from 18 on).
@@ -89,6 +102,9 @@ public static partial class SceneTable
 		EngineHost.SetArrayLength(typeof(UIPvp), "PvpSpr", 7);
 		// One hotkey button per skill of a weapon's block (EQUIP_WEAPON_KIND.MAX_EQUIP_WEAPON_KIND).
 		EngineHost.SetArrayLength(typeof(UIInGameSkill), "SkillHotBtn", 4);
+		// A potion panel's five potions (label, icon, select marker each).
+		foreach (string f in new[] { "ArrLb_Potion", "Sp_PotionIcon", "Sp_PotionSelect" })
+			EngineHost.SetArrayLength(typeof(UIIngamePotionOption), f, 5);
 		// The guide, opened with the first-run tutorial: one page per guide.
 		UIPrefab("UIGuideWindow", () => Make("UIGuideWindow", typeof(UIPanel), typeof(UIGuideWindow)));
 		EngineHost.SetArrayLength(typeof(UIGuideWindow), "Obj_Guide", 5);

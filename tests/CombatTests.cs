@@ -122,4 +122,22 @@ public class CombatTests : IDisposable
 		mHost.Until(() => S01_GLOBAL_OBJECT.Instance.mZONE_NUMBER == 2 && TestHost.Active<UIInGame>() != null && InGameManager.Instance.Players[0].mValidState, "zone 2");
 		Assert.Contains("Green Meadow", TestHost.Labels());
 	}
+
+	// #26: the first tribe's Righteous Sweep (skill 4), learned and put on the first hotkey, is pressed
+	// with the field rat picked: the server's hit takes the rat's life.
+	[Fact]
+	public void Skill_HitsMonster()
+	{
+		mHost.EnterWorld("skill26", "Caster", "OnClickJUNGPABtn");
+		mHost.Press<UIGuideWindow>("OnClickClose_GuideWindow");
+		S02_NETWORK_OBJECT.Instance.T_USE_SKILL_POINT(1, 4);
+		mHost.Until(() => UtilitySetting.GetCurrSkillLv(4) == 1, "skill learned");
+		UISkillHotBtn button = UIInGame.Instance.UISkillBtns.SkillHotBtn[0];
+		bool sent = false;
+		mHost.Until(() => sent || (sent = S02_NETWORK_OBJECT.Instance.T_SET_SKILL_HOTKEY(1, 4)), "hotkey sent once the learning is done");
+		mHost.Until(() => button.currSkillIndex == 4, "skill on the hotkey button");
+		EnemyActor rat = Target(1);
+		mHost.Until(() => { if (rat.MonsterInfo.mLifeInfo[1] == 50) mHost.Press(button, "OnClickSkillBtnAction"); return rat.MonsterInfo.mLifeInfo[1] < 50; }, "rat hit by the skill");
+		Assert.Equal(4, Me.AvatarInfo.mG_ACTION_INFO.mSkillIndex);
+	}
 }

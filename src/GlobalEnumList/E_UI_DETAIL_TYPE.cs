@@ -1,11 +1,15 @@
 namespace GlobalEnumList
 {
     /// <summary>
-    /// Which list a UIListView shows.
+    /// Which list a UIListView shows. The material lists are 0, 1 and 2: the enhance, upgrade and
+    /// melt screens pass those ints to UICharacterEnhanceScrollView.Initialize/Reset.
     /// </summary>
     public enum E_UI_DETAIL_TYPE
     {
-        E_ATTENDANCE_TAB = 0,
+        E_INVEN_ENHANCE_MATERIAL = 0,
+        E_INVEN_UP_DOWN_MATERIAL = 1,
+        E_INVEN_MELT_MATERIAL = 2,
+        E_ATTENDANCE_TAB,
         E_CHARACTER_EQUIPMENT,
         E_CHAT_GENERAL,
         E_CHAT_GUILD,
@@ -21,12 +25,9 @@ namespace GlobalEnumList
         E_GUILD_PERMIT_PLAYER,
         E_GUILD_SEARCH,
         E_INVEN_ENHANCE_EQUIP,
-        E_INVEN_ENHANCE_MATERIAL,
         E_INVEN_ITEM,
-        E_INVEN_MELT_MATERIAL,
         E_INVEN_TRADE,
         E_INVEN_UP_DOWN_EQUIP,
-        E_INVEN_UP_DOWN_MATERIAL,
         E_INVEN_USE_ITEM,
         E_INVEN_USE_ITEM_REGISTRATION,
         E_MAP_PARTY,

@@ -63,7 +63,7 @@ namespace GameServer
 		public Avatar TradePartner;
 
 		/// <summary>A new character's kit, from the item table: the first-level weapon of its class and
-		/// weapon kind in hand; ten each of a life and a mana potion, one first-level piece of each
+		/// weapon kind in hand; ten of each life and mana potion, one first-level piece of each
 		/// other gear slot its class may wear, and the first recipe with its materials, in the bag.</summary>
 		public void GiveStartKit()
 		{
@@ -79,9 +79,8 @@ namespace GameServer
 				{
 					Equip[5] = new Item { Index = index };
 				}
-				else if ((potion == 2 || potion == 4) && !kinds.Contains(-potion))
+				else if (potion == 2 || potion == 4)
 				{
-					kinds.Add(-potion);
 					Inventory[n++] = new Item { Index = index, Duplication = 10 };
 				}
 				else if (slot >= 0 && slot != 5 && wearable && !kinds.Contains(slot))
@@ -989,14 +988,15 @@ namespace GameServer
 			}
 		}
 
-		/// <summary>The bag slots of the stones a request names (-1 = none), if the bag holds them all.</summary>
-		static List<int> Stones(Avatar avatar, Request request, int n)
+		/// <summary>The bag slots of the stones a request names (-1 = none), if the bag holds them all. The
+		/// enhance and upgrade windows pad their lists with slot 0: there only slots holding a stone (type 3) count.</summary>
+		static List<int> Stones(Avatar avatar, Request request, int n, bool padded = true)
 		{
 			List<int> stones = new List<int>();
 			for (int i = 0; i < n; i++)
 			{
 				int slot = request.Int();
-				if (slot >= 0)
+				if (slot >= 0 && (!padded || slot < avatar.InventorySize && avatar.Inventory[slot] != null && ItemValue(avatar.Inventory[slot].Index, "TYPE", 1) == 3))
 				{
 					stones.Add(slot);
 				}
@@ -1052,7 +1052,8 @@ namespace GameServer
 		}
 
 		/// <summary>T_ITEM_LEVEL_UP: [equip slot][bag slot][4 stone slots]. The item becomes the next
-		/// item of its line (UPG_NEXT), keeping its steps; the stones go. Result 1 = no next item or no stones.</summary>
+		/// item of its line (UPG_NEXT), keeping its steps; the stones go. Result 1 = raised, 0 = no next
+		/// item or no stones (as UIChar_Upward.OnServer_EnhanceResult reads it).</summary>
 		void ItemLevelUp(Session session, Request request)
 		{
 			Avatar avatar = Me(session);
@@ -1063,8 +1064,8 @@ namespace GameServer
 			int equip = request.Int(), slot = request.Int();
 			Item item = Target(avatar, equip, slot);
 			List<int> stones = Stones(avatar, request, 4);
-			int result = item != null && stones != null && stones.Count > 0 && ItemValue(item.Index, "UPG_NEXT") != 0 ? 0 : 1;
-			if (result == 0)
+			int result = item != null && stones != null && stones.Count > 0 && ItemValue(item.Index, "UPG_NEXT") > 0 ? 1 : 0;
+			if (result == 1)
 			{
 				foreach (int stone in stones)
 				{
@@ -1094,7 +1095,7 @@ namespace GameServer
 			}
 			int equip = request.Int(), slot = request.Int();
 			Item item = Target(avatar, equip, slot);
-			List<int> stones = Stones(avatar, request, 1);
+			List<int> stones = Stones(avatar, request, 1, false);
 			int result = 1;
 			if (item != null && stones != null && stones.Count == 1 && MeltCost(item.Melt) <= avatar.Silver)
 			{

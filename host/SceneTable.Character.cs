@@ -23,6 +23,19 @@ public static partial class SceneTable
 
 	static void RegisterCharacter()
 	{
+		// The recipe window: its clips (idle, combine, success, fail, in the order UIRecipe.RECIPE_ANI reads
+		// them), a block, icon, grade and count per material (7, as many as a recipe row holds).
+		UIPrefab("UI_Recipe", () =>
+		{
+			GameObject go = Make("UI_Recipe", typeof(UIPanel), typeof(UIRecipe));
+			Animation ani = Child(go, "AniRecipe", typeof(Animation)).GetComponent<Animation>();
+			foreach (string clip in new[] { "RecipeIdle", "RecipeCombine", "RecipeSuccess", "RecipeFail" })
+				ani.AddClip(new AnimationClip { length = 1f }, clip);
+			go.GetComponent<UIRecipe>().AniRecipe = ani;
+			return go;
+		});
+		foreach (string f in new[] { "ObjBlockMaterial", "ArrSpMaterialIcon", "ArrSpMaterialGradeBG", "ArrLbMaterialCount" })
+			EngineHost.SetArrayLength(typeof(UIRecipe), f, (int)EITEM_INFO_INDEX.INDEX_RECIPE_MAX);
 		// The character menu: its three tabs (equipment, stats, skills) in that order, each tab's pair of
 		// buttons (selected, unselected).
 		UIPrefab("UICharacter_new", () =>

@@ -77,6 +77,16 @@ public static partial class SceneTable
 		// The bag's four item-type tabs (weapon, armour, jewellery, other).
 		EngineHost.SetArrayLength(typeof(UIMarketInven), "Sp_ItemType", 4);
 		EngineHost.SetArrayLength(typeof(UIMarketInven), "Lb_ItemType", 4);
+		// The trade window: both carts, the bag list and its four item-type tabs.
+		UIPrefab("UITrade", () =>
+		{
+			GameObject go = Make("UITrade", typeof(UIPanel), typeof(UITrade));
+			go.GetComponent<UITrade>().scrollView = ScrollList<UITradeScrollView_New>(go, GlobalEnumList.E_UI_DETAIL_TYPE.E_INVEN_TRADE, typeof(UIInvenItem));
+			go.GetComponent<UITrade>().uiEquipmentInfo = ItemInfoPanel(go);
+			return go;
+		});
+		EngineHost.SetArrayLength(typeof(UITrade), "LB_InvenTypeButton", 4);
+		EngineHost.SetArrayLength(typeof(UITrade), "Img_InvenTypeButton", 4);
 	}
 
 	// A gold shop list: its rows are copies of the inactive row, put in the grid.

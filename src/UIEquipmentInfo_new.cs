@@ -791,6 +791,13 @@ public partial class UIEquipmentInfo_new : MonoBehaviour
             return;
         }
 
+        // A recipe (a row of the recipe table under its item index) opens the character panel's
+        // recipe window (UICharacterPanel.CreateUIRecipe), whose combine button sends the use.
+        if (S03_DATA_OBJECT.Instance.mRECIPE_INFO[currItemIndex].mIndex == currItemIndex)
+        {
+            BroadCastMessenger<int>.Broadcast(70, currItemIndex);
+            return;
+        }
 
         // INVEN 아이템 사용
         if (currItemInvenSlotIndex >= 0)

@@ -70,6 +70,7 @@ namespace GameServer
 		// T_COMMUNITY kinds (S03_DATA_OBJECT.eCommunity) and R_OBJECT_PARTY_INFO kinds (E_CHAR_CHANGE_TYPE).
 		const int FRIEND_REQUEST = 10, FRIEND_REQUEST_REJECT = 11, FRIEND_REQUEST_OK = 12, FRIEND_RELEASE = 13, FRIEND_JOIN_LIST_DISPLAY = 14;
 		const int PARTY_REQUEST = 15, PARTY_REQUEST_REJECT = 16, PARTY_REQUEST_OK = 17;
+		const int TRADE = 4, TRADE_OK = 6, TRADE_CANCEL = 9;
 		const int JOIN_PARTY = 1, JOIN_PARTY_REFRESH = 2, JOIN_PARTY_GATHER = 3, JOIN_PARTY_GATHER_INFO = 4, JOIN_PARTY_NEW_MEMBER = 5,
 			PARTY_MEMBER_EXIT = 7, PARTY_MEMBER_QUIT = 8, PARTY_KICK_OUT = 9, PARTY_MEMBER_KICK_OUT = 10;
 		const int FRIEND_SLOTS = 30, PARTY_SLOTS = 5, GATHER_SECONDS = 60;
@@ -80,6 +81,7 @@ namespace GameServer
 		/// <summary>Open invitations: the invited session -> the inviting session, for friends and parties.</summary>
 		readonly Dictionary<Session, Session> mFriendAsk = new Dictionary<Session, Session>();
 		readonly Dictionary<Session, Session> mPartyAsk = new Dictionary<Session, Session>();
+		readonly Dictionary<Session, Session> mTradeAsk = new Dictionary<Session, Session>();
 
 		void AddCommunityHandlers()
 		{
@@ -237,6 +239,15 @@ namespace GameServer
 				case FRIEND_JOIN_LIST_DISPLAY:
 					FriendList(session);
 					break;
+				case TRADE:
+					TradeAsk(session, FindObject(session.ZoneNumber, first, second));
+					break;
+				case TRADE_OK:
+					TradeAnswer(session, first == 1);
+					break;
+				case TRADE_CANCEL:
+					TradeCancel(session);
+					break;
 				default:
 					SendCommunity(session, -1, kind, null);
 					break;
@@ -311,6 +322,62 @@ namespace GameServer
 				asks.Remove(target);
 				SendCommunity(target, 2, kind, session);
 			}
+		}
+
+		/// <summary>A trade request: 3 = not here, 2 = either side busy, 1 = the other refuses trades
+		/// (option slot 2). The asked player gets result 4.</summary>
+		void TradeAsk(Session session, Session target)
+		{
+			int result = 0;
+			if (target == null || target == session)
+			{
+				result = 3;
+			}
+			else if (mTradeAsk.ContainsKey(target) || mTradeAsk.ContainsValue(session) || Me(session).TradePartner != null || Me(target).TradePartner != null)
+			{
+				result = 2;
+			}
+			else if (target.Object.Avatar.CommunityOption[2] != 1)
+			{
+				result = 1;
+			}
+			SendCommunity(session, result, TRADE, target);
+			if (result == 0)
+			{
+				mTradeAsk[target] = session;
+				SendCommunity(target, 4, TRADE, session);
+			}
+		}
+
+		/// <summary>The asked player's answer: taken, both windows open (5 to the asker, 6 to the
+		/// asked); refused, 1 to the asker and 2 to the asked.</summary>
+		void TradeAnswer(Session session, bool accept)
+		{
+			Session asker = TakeAsk(mTradeAsk, session);
+			if (asker == null)
+			{
+				SendCommunity(session, -1, TRADE_OK, null);
+				return;
+			}
+			if (accept)
+			{
+				StartTrade(asker, session);
+			}
+			SendCommunity(asker, accept ? 5 : 1, TRADE_OK, session);
+			SendCommunity(session, accept ? 6 : 2, TRADE_OK, asker);
+		}
+
+		/// <summary>Either side cancels an open trade: the offers go back, both get result 3.</summary>
+		void TradeCancel(Session session)
+		{
+			Session partner = Me(session).TradePartner == null ? null : TradeSession(Me(session));
+			if (partner == null || !EndTrade(session, false))
+			{
+				SendCommunity(session, -1, TRADE_CANCEL, null);
+				return;
+			}
+			SendCommunity(session, 3, TRADE_CANCEL, partner);
+			SendCommunity(partner, 3, TRADE_CANCEL, session);
 		}
 
 		Session TakeAsk(Dictionary<Session, Session> asks, Session session)

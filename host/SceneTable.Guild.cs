@@ -103,25 +103,4 @@ public static partial class SceneTable
 		EngineHost.SetArrayLength(typeof(AutoHuntingOptionSetting), "ItemlootingConditionLabel", 4);
 		EngineHost.SetArrayLength(typeof(AutoHuntingOptionSetting), "atlasDatas", 2);
 	}
-
-	// A wrapped list with its rows, named by number as NGUI sorts them.
-	static UIWrapContent WrapRows(GameObject parent, int rows, params Type[] row)
-	{
-		GameObject go = Child(parent, "wrapcontent", typeof(UIWrapContent));
-		for (int i = 0; i < rows; i++)
-			Child(go, i.ToString(), row);
-		return go.GetComponent<UIWrapContent>();
-	}
-
-	// A scroll view: its own clipped panel, the list in it, and an inactive row the list copies.
-	static T ScrollList<T>(GameObject parent, GlobalEnumList.E_UI_DETAIL_TYPE type, params Type[] row) where T : Component
-	{
-		GameObject go = Child(parent, typeof(T).Name, typeof(UIPanel), typeof(T));
-		UIListView list = Child(go, "ListView", typeof(UIListView)).GetComponent<UIListView>();
-		list.E_UI_DetilType = type;
-		list.m_ItemPrefab = Child(list.gameObject, "Item", row);
-		list.m_ItemPrefab.SetActive(false);
-		typeof(T).GetField("ListView").SetValue(go.GetComponent<T>(), list);
-		return go.GetComponent<T>();
-	}
 }

@@ -98,13 +98,4 @@ public static partial class SceneTable
 		list.Obj_Item.SetActive(false);
 		return list;
 	}
-
-	// An item's detail panel: its seven rows, copies of the row preset, lie in a clipped panel.
-	static UIEquipmentInfo_new ItemInfoPanel(GameObject parent)
-	{
-		UIEquipmentInfo_new info = Child(parent, "EquipInfo", typeof(UIEquipmentInfo_new)).GetComponent<UIEquipmentInfo_new>();
-		info.ItemDataPreset = Child(info.gameObject, "ItemDataPreset", typeof(ItemInfoSlot), typeof(BoxCollider));
-		info.ItemDataListRoot = Child(Child(info.gameObject, "Scroll", typeof(UIPanel)), "ItemDataListRoot").transform;
-		return info;
-	}
 }

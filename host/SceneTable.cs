@@ -42,4 +42,34 @@ public static partial class SceneTable
 	{
 		EngineHost.RegisterPrefab("uiprefab/" + name + ".prefab", build);
 	}
+
+	// A wrapped list with its rows, named by number as NGUI sorts them.
+	static UIWrapContent WrapRows(GameObject parent, int rows, params Type[] row)
+	{
+		GameObject go = Child(parent, "wrapcontent", typeof(UIWrapContent));
+		for (int i = 0; i < rows; i++)
+			Child(go, i.ToString(), row);
+		return go.GetComponent<UIWrapContent>();
+	}
+
+	// A scroll view: its own clipped panel, the list in it, and an inactive row the list copies.
+	static T ScrollList<T>(GameObject parent, GlobalEnumList.E_UI_DETAIL_TYPE type, params Type[] row) where T : Component
+	{
+		GameObject go = Child(parent, typeof(T).Name, typeof(UIPanel), typeof(T));
+		UIListView list = Child(go, "ListView", typeof(UIListView)).GetComponent<UIListView>();
+		list.E_UI_DetilType = type;
+		list.m_ItemPrefab = Child(list.gameObject, "Item", row);
+		list.m_ItemPrefab.SetActive(false);
+		typeof(T).GetField("ListView").SetValue(go.GetComponent<T>(), list);
+		return go.GetComponent<T>();
+	}
+
+	// An item's detail panel: its seven rows, copies of the row preset, lie in a clipped panel.
+	static UIEquipmentInfo_new ItemInfoPanel(GameObject parent)
+	{
+		UIEquipmentInfo_new info = Child(parent, "EquipInfo", typeof(UIEquipmentInfo_new)).GetComponent<UIEquipmentInfo_new>();
+		info.ItemDataPreset = Child(info.gameObject, "ItemDataPreset", typeof(ItemInfoSlot), typeof(BoxCollider));
+		info.ItemDataListRoot = Child(Child(info.gameObject, "Scroll", typeof(UIPanel)), "ItemDataListRoot").transform;
+		return info;
+	}
 }

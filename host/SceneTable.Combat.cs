@@ -10,16 +10,7 @@ public static partial class SceneTable
 		for (int z = 1; z < 100; z++)
 		{
 			string name = string.Format("z{0:D3}", z);
-			EngineHost.RegisterPrefab(name + "/" + name, () =>
-			{
-				GameObject map = new GameObject(name);
-				GameObject ground = Child(map, "Ground", typeof(BoxCollider));
-				ground.layer = 9;
-				BoxCollider box = ground.GetComponent<BoxCollider>();
-				box.center = new Vector3(0f, -0.5f, 0f);
-				box.size = new Vector3(2000f, 1f, 2000f);
-				return map;
-			});
+			EngineHost.RegisterPrefab(name + "/" + name, () => GroundMap(name));
 		}
 
 		// The monsters' models (MONSTER_INFO 3D 1 and 2), with their motions 1 to 9.
@@ -28,6 +19,18 @@ public static partial class SceneTable
 			string name = string.Format("M_{0:D3}_000_OBJECT", m);
 			EngineHost.RegisterPrefab(string.Format("m{0:D3}/{1}.prefab", m, name), () => Motions(Make(name, typeof(Animation)), 9));
 		}
+	}
+
+	// A zone's map holding only its ground.
+	static GameObject GroundMap(string name)
+	{
+		GameObject map = new GameObject(name);
+		GameObject ground = Child(map, "Ground", typeof(BoxCollider));
+		ground.layer = 9;
+		BoxCollider box = ground.GetComponent<BoxCollider>();
+		box.center = new Vector3(0f, -0.5f, 0f);
+		box.size = new Vector3(2000f, 1f, 2000f);
+		return map;
 	}
 
 	// A model's motion clips A_001 to A_<count>, each a second long, so timed motions (an attack's

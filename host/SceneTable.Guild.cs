@@ -36,12 +36,18 @@ public static partial class SceneTable
 			info.GuildInfoTab.PermitPopup.ScrollView = ScrollList<UIGuildPermitPlayerScrollView>(info.GuildInfoTab.PermitPopup.gameObject, GlobalEnumList.E_UI_DETAIL_TYPE.E_GUILD_PERMIT_PLAYER, typeof(UIGuildPermitPlayerItem));
 			info.MemberTab = Child(go, "MemberTab", typeof(UIGuildMemberTab)).GetComponent<UIGuildMemberTab>();
 			info.MemberTab.Scrollview = ScrollList<UIGuildMemberScrollview>(info.MemberTab.gameObject, 0, typeof(UIGuildMemberItem));
+			info.GuildShopTab = GuildShopTab(go);
 			return go;
 		});
 		// A found guild's row: none, apply, (unused), cancel.
 		EngineHost.SetArrayLength(typeof(UIGuildSearchItem), "Obj_JoinState", 4);
 		// The info, member, alliance, war and shop tabs' highlights.
 		EngineHost.SetArrayLength(typeof(UIGuildTotalInfo), "Arr_SelectObj", 5);
+		// The war tab: its two sub-tabs, the three wars, and a found guild's buttons (no declaring,
+		// declare, cancel the declaration, accept, at war).
+		EngineHost.SetArrayLength(typeof(UIGuildWarTab), "ArrSp_SubTab", 2);
+		EngineHost.SetArrayLength(typeof(UIGuildSubWarState), "Arr_WarStateItem", 3);
+		EngineHost.SetArrayLength(typeof(UIGuildWarSearchItem), "Obj_Button", 5);
 
 		// The ranking: players and guilds, five rows each in their wrapped lists; five tribe tabs.
 		UIPrefab("UI_Rank", () =>

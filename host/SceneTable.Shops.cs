@@ -1,4 +1,5 @@
 // The prefabs of the shops, market and trade.
+using System.Collections.Generic;
 using UnityEngine;
 
 public static partial class SceneTable
@@ -42,6 +43,13 @@ public static partial class SceneTable
 			return go;
 		});
 		EngineHost.SetArrayLength(typeof(UIShop_Gold), "Arr_ObjTabSelect", 5);
+		// The event shop page: one list, its rows as in the gold shop.
+		UIPrefab("ui_event_shop", () =>
+		{
+			GameObject go = Make("ui_event_shop", typeof(UIShop_Event));
+			go.GetComponent<UIShop_Event>().EventList = GoldList(go);
+			return go;
+		});
 		// The market (NPC or menu): the buy tab (search filter, five result slots a page, purchase popup)
 		// and the listing tab.
 		UIPrefab("UIMarket_New", () =>
@@ -81,12 +89,41 @@ public static partial class SceneTable
 		UIPrefab("UITrade", () =>
 		{
 			GameObject go = Make("UITrade", typeof(UIPanel), typeof(UITrade));
-			go.GetComponent<UITrade>().scrollView = ScrollList<UITradeScrollView_New>(go, GlobalEnumList.E_UI_DETAIL_TYPE.E_INVEN_TRADE, typeof(UIInvenItem));
+			go.GetComponent<UITrade>().scrollView = ScrollList<UITradeScrollView_New>(go, GlobalEnumList.E_UI_DETAIL_TYPE.E_CHARACTER_EQUIPMENT, typeof(UIInvenItem));
 			go.GetComponent<UITrade>().uiEquipmentInfo = ItemInfoPanel(go);
 			return go;
 		});
 		EngineHost.SetArrayLength(typeof(UITrade), "LB_InvenTypeButton", 4);
 		EngineHost.SetArrayLength(typeof(UITrade), "Img_InvenTypeButton", 4);
+		// The bag list's seven icon atlases; five slots in each cart.
+		EngineHost.SetArrayLength(typeof(UITradeScrollView_New), "Grp_Atlas", 7);
+		EngineHost.SetArrayLength(typeof(UITradeInfo), "registerSlotItems", 5);
+		// The bag window: its tabs (bag, potion hotkeys, trade, enhance, upgrade, downgrade) and the
+		// first three contents; the trade tab holds the bag list, the five trade slots and the keypad.
+		UIPrefab("UIInven", () =>
+		{
+			GameObject go = Make("UIInven", typeof(UIPanel), typeof(UIInven));
+			UIInven_Trade trade = Child(go, "Trade", typeof(UIInven_Trade)).GetComponent<UIInven_Trade>();
+			go.GetComponent<UIInven>().uiObjContents = new List<UIObjContents> { Child(go, "PackUp", typeof(UIObjContents)).GetComponent<UIObjContents>(), Child(go, "Registration", typeof(UIObjContents)).GetComponent<UIObjContents>(), trade };
+			trade.ScrollView = ScrollList<UITradeScrollView>(trade.gameObject, GlobalEnumList.E_UI_DETAIL_TYPE.E_INVEN_TRADE, typeof(UIInvenItem));
+			trade.EquipInfo = ItemInfoPanel(trade.gameObject);
+			return go;
+		});
+		EngineHost.SetArrayLength(typeof(UIInven), "SelectMenuTabSpr", 6);
+		EngineHost.SetArrayLength(typeof(UIInven_Trade), "TradeDatas", 5);
+		EngineHost.SetArrayLength(typeof(UITradeScrollView), "itemAtlas", 15);
+	}
+
+	// The guild page's shop tab: its grid takes a copy of the inactive row per shop table entry.
+	static UIGuildShopTab GuildShopTab(GameObject parent)
+	{
+		UIGuildShopTab tab = Child(parent, "GuildShopTab", typeof(UIGuildShopTab)).GetComponent<UIGuildShopTab>();
+		UIGuildShopScrollView list = Child(tab.gameObject, "Scrollview", typeof(UIPanel), typeof(UIScrollView), typeof(UIGuildShopScrollView)).GetComponent<UIGuildShopScrollView>();
+		list.Grid_Shop = Child(list.gameObject, "Grid_Shop", typeof(UIGrid)).GetComponent<UIGrid>();
+		list.Obj_ShopItem = Child(list.gameObject, "Obj_ShopItem", typeof(UIGuildShopItem));
+		list.Obj_ShopItem.SetActive(false);
+		tab.GuildShopScrollView = list;
+		return tab;
 	}
 
 	// A gold shop list: its rows are copies of the inactive row, put in the grid.

@@ -7,7 +7,14 @@ public static partial class SceneTable
 	{
 		// The full chat window: one menu label, tab sprite and text list per tab (all, normal, party,
 		// guild, whisper, trade, tribe); the small chat on the HUD has the same seven lists.
-		UIPrefab("UIChatting", () => Make("UIChatting", typeof(UIPanel), typeof(UIChat)));
+		// Its filter panel is hidden until the option button opens it.
+		UIPrefab("UIChatting", () =>
+		{
+			GameObject go = Make("UIChatting", typeof(UIPanel), typeof(UIChat));
+			go.GetComponent<UIChat>().ChatOptionObj = Child(go, "ChatOptionObj", typeof(UIChatOption)).GetComponent<UIChatOption>();
+			go.GetComponent<UIChat>().ChatOptionObj.gameObject.SetActive(false);
+			return go;
+		});
 		EngineHost.SetArrayLength(typeof(UIChat), "ChatMenu", 7);
 		EngineHost.SetArrayLength(typeof(UIChat), "ChatMenuSelectBgSpr", 7);
 		EngineHost.SetArrayLength(typeof(UIChat), "ChatTextList", 7);

@@ -91,6 +91,11 @@ public static partial class SceneTable
 					Child(btn.PotionOption.gameObject, "Potion" + k, typeof(UIEventTrigger)).GetComponent<UIEventTrigger>().onClick.Add(new EventDelegate(btn.PotionOption, "Onclick_Potion"));
 				ui.UIUseItem.ItemHotkeyBtns[i] = btn;
 			}
+			// The premium dungeon icon, whose press shows its tooltip of the time left.
+			ui.Obj_PremiumDungeon = Child(go, "Obj_PremiumDungeon");
+			GameObject tip = Child(ui.Obj_PremiumDungeon, "ToolTip", typeof(UIToolTip));
+			tip.GetComponent<UIToolTip>().TooltipType = UIToolTip.TOOLTIPTYPE.PREMIUM_DUNGEON;
+			tip.SetActive(false);
 			return go;
 		});
 		// A minimap picture for each zone's map index (the zone number less one, or less seven from 18 on).

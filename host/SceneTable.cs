@@ -14,10 +14,14 @@ public static partial class SceneTable
 		RegisterLogin();
 		RegisterZone();
 		RegisterCombat();
+		RegisterActions();
 		RegisterCharacter();
 		RegisterShops();
 		RegisterSocial();
 		RegisterGuild();
+		RegisterBattle();
+		RegisterCraft();
+		RegisterTravel();
 	}
 
 	// A root object with its components, built inside a scene or prefab build.

@@ -8,6 +8,7 @@ public enum E_ShopItemInfoType
     INVEN = 1,
     SHOP = 2,
     MARKET = 3,
-    COSTUME = 4,
+    // The costume combine window opens its details with 10 (UICostumeCombine.SetSelectItem).
+    COSTUME = 10,
     TRADE_MANAGE = 5,
 }

@@ -2348,6 +2348,8 @@ public class InGameManager : MonoBehaviour	//	SingleTon
 		if (Players == null || Players [0] == null || Players [0].mValidState == false) {
 			return;
 		}
+
+		setTargetForFieldItemActorState (1, 1, 1, 1);
     }
 
     private void On_ACTIVE_GREET()

@@ -200,9 +200,10 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 
         mWaitForPacketResult = false;
 
-        // On success nothing is shown; only failure produces a message.
+        // On success the war tab is told to redraw; only failure produces a message.
         if (mResult == 0)
         {
+            BroadCastMessenger.Broadcast(MESSAGE_TYPE.GS2C_R_DECLARE_SUCCESS);
         }
         else
         {
@@ -242,6 +243,10 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
         {
             S01_GLOBAL_OBJECT.Instance.SHOW_MESSAGE_1("전쟁 수락이 불가한 문파입니다.");
         }
+        else if (mResult == 0)
+        {
+            BroadCastMessenger.Broadcast(MESSAGE_TYPE.GS2C_R_WAR_ACCEPT);
+        }
     }
 
     // [GUILD_WAR_YIELD_OK]
@@ -256,6 +261,10 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
         mRecvIndex += 4;
 
         mWaitForPacketResult = false;
+        if (mResult == 0)
+        {
+            BroadCastMessenger.Broadcast(MESSAGE_TYPE.GS2C_R_SURRENDER);
+        }
     }
 
     // [GUILD_SAFE_MONEY_OK]

@@ -388,6 +388,11 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 			{
 				BroadCastMessenger<ITEM_FACTOR>.Broadcast((int)BroadCastMessageType.GMCommand_RecallEquip, _item_info);
 			}
+			// An item out of a box or an event reward goes to the screen that shows what came out.
+			if (_position == 51)
+			{
+				BroadCastMessenger<ITEM_FACTOR>.Broadcast(BroadCastEventType.GET_GACHA_ITEM_INFO, _item_info);
+			}
 			try
 			{
 				// Positions 4 and 18 skip the character and costume panel refresh. Each panel is

@@ -13,19 +13,18 @@ public class GuildTests : IDisposable
 
 	static G_AVATAR_INFO Me { get { return S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX]; } }
 
-	// A new user enters the world with a character the server has raised to the level and silver given.
-	void EnterWorld(string id, string name, int level, int silver, int contribution = 0, int dayGoldBuyDate = 0)
+	// A new user enters the world with a character the server has raised to the level and silver given
+	// (and put in the guild given).
+	void EnterWorld(string id, string name, int level, int silver, int contribution = 0, int dayGoldBuyDate = 0, GameServer.Guild guild = null)
 	{
-		mHost.LogIn(id, "pw");
-		mHost.Connect();
-		mHost.Create(name);
-		GameServer.Avatar avatar = Array.Find(mHost.Server.Accounts[id].Avatars, a => a != null);
-		avatar.Level = level;
-		avatar.Silver = silver;
-		avatar.Contribution = contribution;
-		avatar.DayGoldBuyDate = dayGoldBuyDate;
-		mHost.Press<CHARSELECTPanelUI>("OnClickPLAYGAME");
-		mHost.Until(() => TestHost.Active<UIInGame>() != null, "in-game HUD");
+		mHost.EnterWorld(id, name, setup: avatar =>
+		{
+			avatar.Level = level;
+			avatar.Silver = silver;
+			avatar.Contribution = contribution;
+			avatar.DayGoldBuyDate = dayGoldBuyDate;
+			avatar.Guild = guild;
+		});
 	}
 
 	// The main menu's guild page, as its button opens it.
@@ -104,6 +103,181 @@ public class GuildTests : IDisposable
 		mHost.Press<UIGuildTotalInfo>("OnClick_WarTab");
 		Assert.Contains(string.Format("문파원 {0}명 이상이 되어야 전쟁이 가능합니다.", UtilitySetting.GUILD_WAR_MEMBER_LIMIT), TestHost.Labels());
 		Assert.True(TestHost.Active<UIGuildInfoTab>() != null);
+	}
+
+	// A guild the server keeps, of as many members as a war needs, under its master.
+	GameServer.Guild KeptGuild(string name, string master)
+	{
+		GameServer.Guild guild = new GameServer.Guild { Name = name, Master = master, Tribe = 1 };
+		guild.Members.Add(new GameServer.GuildMember { Name = master, Level = 60 });
+		for (int i = 1; i < UtilitySetting.GUILD_WAR_MEMBER_LIMIT; i++)
+			guild.Members.Add(new GameServer.GuildMember { Name = name + i, Level = 10 });
+		mHost.Server.Guilds.Add(guild);
+		return guild;
+	}
+
+	// The master of a kept guild on its war tab's declare page, listing the guilds found.
+	void OpenDeclarePage(string id, GameServer.Guild guild)
+	{
+		EnterWorld(id, guild.Master, 1, 0, 0, 0, guild);
+		OpenGuildPage();
+		mHost.Press<UIGuildTotalInfo>("OnClick_WarTab");
+		mHost.Press<UIGuildWarTab>("Onclick_SubWarDeclare");
+		mHost.Until(() => TestHost.Active<UIGuildSubDeclare>() != null && FoundRow("Warriors") != null, "guilds found");
+	}
+
+	// The declare page's row of a guild.
+	static UIGuildWarSearchItem FoundRow(string guild)
+	{
+		return Array.Find(UnityEngine.Object.FindObjectsOfType<UIGuildWarSearchItem>(), r => r.Lb_GuildName.text == guild + " " + UtilitySetting.Get_GuildGradeName(1));
+	}
+
+	// Which button a found guild's row shows (0 none allowed, 1 declare, 2 cancel, 3 accept, 4 at war).
+	static int Button(UIGuildWarSearchItem row) { return Array.FindIndex(row.Obj_Button, b => b.activeSelf); }
+
+	// #117, #126: the master declares war on a found guild (the world is told); its row then offers to
+	// cancel, which is refused within a day of the declaration.
+	[Fact]
+	public void GuildWar_Declare()
+	{
+		GameServer.Guild rivals = KeptGuild("Rivals", "Rival");
+		OpenDeclarePage("war117", KeptGuild("Warriors", "Warlord"));
+		UIGuildWarSearchItem row = FoundRow("Rivals");
+		Assert.Equal(1, Button(row));
+		Assert.Equal(-1, Button(FoundRow("Warriors")));
+		mHost.Press(row, "Onclick_Declare");
+		mHost.Press<UIPopUpCommon>("OnClickOK");
+		mHost.Until(() => Button(row) == 2, "cancel offered");
+		Assert.Equal("Warriors", rivals.Wars.Received[0].Name);
+		mHost.Until(() => UIController.Instance.PopUpCommonMsg2.LBMsg.text.Contains("<Warriors>문파가 <Rivals>문파에게 전쟁을 선포하였습니다!"), "the world told");
+		mHost.Press(row, "Onclick_CancelDeclare");
+		Assert.Contains("전쟁 선포하고 1일 후에 전쟁 선포 취소가 가능합니다.", TestHost.Labels());
+		Assert.Single(rivals.Wars.Received);
+	}
+
+	// Whether the client has its last request's reply (it sends no other request before).
+	static bool Idle()
+	{
+		return !(bool)typeof(S02_NETWORK_OBJECT).GetField("mWaitForPacketResult", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(S02_NETWORK_OBJECT.Instance);
+	}
+
+	static int DaysAgo(int days) { return (int)DateTimeOffset.UtcNow.AddDays(-days).ToUnixTimeSeconds(); }
+
+	// The war state tab's row of a war.
+	static UIGuildWarStateItem WarRow(int slot) { return TestHost.Active<UIGuildSubWarState>().Arr_WarStateItem[slot]; }
+
+	// #117, #118: a guild that declared war on the master's guild is accepted: the war shows on the
+	// war state tab, and can't be yielded on its first day; a declaration two days old is taken back.
+	[Fact]
+	public void GuildWar_AcceptAndCancel()
+	{
+		GameServer.Guild warriors = KeptGuild("Warriors", "Warlord"), rivals = KeptGuild("Rivals", "Rival"), elders = KeptGuild("Elders", "Elder");
+		rivals.Wars.Sent.Add(new GameServer.GuildLink { Name = "Warriors", Time = DaysAgo(0) });
+		warriors.Wars.Received.Add(new GameServer.GuildLink { Name = "Rivals", Time = DaysAgo(0) });
+		warriors.Wars.Sent.Add(new GameServer.GuildLink { Name = "Elders", Time = DaysAgo(2) });
+		elders.Wars.Received.Add(new GameServer.GuildLink { Name = "Warriors", Time = DaysAgo(2) });
+		OpenDeclarePage("war117b", warriors);
+		Assert.Equal(3, Button(FoundRow("Rivals")));
+		Assert.Equal(2, Button(FoundRow("Elders")));
+
+		mHost.Press(FoundRow("Elders"), "Onclick_CancelDeclare");
+		mHost.Until(() => elders.Wars.Received.Count == 0 && Idle(), "declaration taken back");
+		mHost.Press<UIGuildSubDeclare>("Onclick_Search");
+		mHost.Until(() => FoundRow("Elders") != null && Button(FoundRow("Elders")) == 1, "declare offered again");
+
+		mHost.Press(FoundRow("Rivals"), "Onclick_AcceptWar");
+		mHost.Until(() => Button(FoundRow("Rivals")) == 4, "at war");
+		Assert.Equal("Warriors", rivals.Wars.Agreed[0].Name);
+		mHost.Until(() => UIController.Instance.PopUpCommonMsg2.LBMsg.text.Contains("<Rivals>문파와 <Warriors>문파의 전쟁이 시작되었습니다."), "the world told");
+		mHost.Press<UIGuildWarTab>("Onclick_SubWarState");
+		mHost.Until(() => WarRow(0).Lb_GuildBoss.text == "Rival", "war row");
+		Assert.Equal("0 킬/0 데스", WarRow(0).Lb_KillDeath.text);
+		mHost.Press(WarRow(0), "Onclick_Surrender");
+		mHost.Press<UIPopUpCommon>("OnClickOK");
+		Assert.Contains("전쟁을 시작한 후 1일 후에 항복이 가능합니다.", TestHost.Labels());
+		Assert.Single(warriors.Wars.Agreed);
+	}
+
+	// #118, #126: a war of two days shows its kills and deaths; the enemy's master kills the master,
+	// which counts a death and is told on the guild chat; the master yields the war, the row empties,
+	// and the world is told.
+	[Fact]
+	public void GuildWar_KillThenSurrender()
+	{
+		GameServer.Guild warriors = KeptGuild("Warriors", "Warlord"), rivals = KeptGuild("Rivals", "Rival");
+		warriors.Wars.Agreed.Add(new GameServer.GuildLink { Name = "Rivals", Time = DaysAgo(2), Kill = 3, Death = 1 });
+		rivals.Wars.Agreed.Add(new GameServer.GuildLink { Name = "Warriors", Time = DaysAgo(2), Kill = 1, Death = 3 });
+		EnterWorld("war118", "Warlord", 1, 0, 0, 0, warriors);
+		using Peer peer = new Peer(mHost.Server.Port, "Rival", Me.mTribe[0]);
+		OpenGuildPage();
+		mHost.Press<UIGuildTotalInfo>("OnClick_WarTab");
+		mHost.Until(() => TestHost.Active<UIGuildSubWarState>() != null && WarRow(0).Lb_GuildBoss.text == "Rival", "war row");
+		Assert.Equal("3 킬/1 데스", WarRow(0).Lb_KillDeath.text);
+
+		// The enemy strikes until the master falls.
+		PlayerActor me = InGameManager.Instance.Players[0];
+		mHost.Until(() => mHost.Server.Sessions.Exists(s => s.Object != null && s.Object.Avatar.Name == "Rival"), "the enemy in the world");
+		for (int i = 0; i < 200 && rivals.Wars.Agreed[0].Kill == 1; i++)
+		{
+			peer.Send(9, Peer.I(1), Peer.I(0), Peer.I(0), Peer.I(0), Peer.I(1), Peer.I(me.ObjectIndex), Peer.I(me.UniqueNumber), Peer.I(1), Peer.I(0));
+			System.Threading.Thread.Sleep(2);
+		}
+		mHost.Until(() => WarRow(0).Lb_KillDeath.text == "3 킬/2 데스", "death counted");
+		Assert.Contains("Warlord님이 <Rivals>Rival님에게 처치당해", UIInGame.Instance.UIIngameChat.SmallChatTextList[UtilitySetting.CHAT_TEXTLIST_GUILD_INDEX].textLabel.text);
+
+		mHost.Press(WarRow(0), "Onclick_Surrender");
+		mHost.Press<UIPopUpCommon>("OnClickOK");
+		mHost.Until(() => !WarRow(0).Obj_NotEmptyInfo.activeSelf, "row emptied");
+		Assert.Empty(rivals.Wars.Agreed);
+		Assert.Equal(string.Empty, S01_GLOBAL_OBJECT.Instance.mG_GUILD_INFO.mWarName[0]);
+		mHost.Until(() => UIController.Instance.PopUpCommonMsg2.LBMsg.text.Contains("<Warriors>문파가 <Rivals>문파 전쟁에서 항복하였습니다."), "the world told");
+		Assert.True(peer.Got("R_NEWS_INFO", 0, 7));
+	}
+
+	// Alliances (no screen): the master asks another guild, whose master (another player) agrees; the
+	// master then breaks it; an ask taken back leaves nothing asked.
+	[Fact]
+	public void GuildAlliance_AskAgreeBreak()
+	{
+		GameServer.Guild rivals = KeptGuild("Rivals", "Rival");
+		EnterWorld("ally", "Warlord", 1, 0, 0, 0, KeptGuild("Warriors", "Warlord"));
+		using Peer peer = new Peer(mHost.Server.Port, "Rival", Me.mTribe[0]);
+		mHost.Until(() => mHost.Server.Sessions.Exists(s => s.Object != null && s.Object.Avatar.Name == "Rival"), "the other master in the world");
+		G_GUILD_INFO mine = S01_GLOBAL_OBJECT.Instance.mG_GUILD_INFO;
+		Assert.True(S02_NETWORK_OBJECT.Instance.T_GUILD_ALLIANCE_ASK("Rivals"));
+		mHost.Until(() => mine.mSendAllianceName[0] == "Rivals" && peer.Got("R_OBJECT_GUILD_INFO", 8, 23), "alliance asked");
+		peer.Send(RequestId("T_GUILD_ALLIANCE_ANSWER"), Peer.S("Warriors", 21), Peer.I(1));
+		mHost.Until(() => mine.mAllianceName[0] == "Rivals" && mine.mSendAllianceName[0] == string.Empty, "allied");
+		Assert.Equal("Warriors", rivals.Alliances.Agreed[0].Name);
+		Assert.True(S02_NETWORK_OBJECT.Instance.T_GUILD_ALLIANCE_BREAK("Rivals"));
+		mHost.Until(() => mine.mAllianceName[0] == string.Empty && mine.mBrokenAllianceName[0] == "Rivals", "alliance broken");
+		bool sent = false;
+		mHost.Until(() => sent || (sent = S02_NETWORK_OBJECT.Instance.T_GUILD_ALLIANCE_ASK("Rivals")), "asked again");
+		mHost.Until(() => mine.mSendAllianceName[0] == "Rivals", "asked again");
+		sent = false;
+		mHost.Until(() => sent || (sent = S02_NETWORK_OBJECT.Instance.T_GUILD_ALLIANCE_CANCEL("Rivals")), "ask taken back");
+		mHost.Until(() => mine.mSendAllianceName[0] == string.Empty && rivals.Alliances.Received.Count == 0, "ask taken back");
+	}
+
+	// #126: a legendary robe picked up is told to the world (the finder and another player see it
+	// in the lower banner); another player's top enhancement comes as the upper banner.
+	[Fact]
+	public void News_RareFindAndEnhance()
+	{
+		mHost.EnterWorld("news126", "Finder", setup: avatar =>
+			avatar.Inventory[Array.FindIndex(avatar.Inventory, i => i == null)] = new GameServer.Item { Index = 1104, Duplication = 1 });
+		using Peer peer = new Peer(mHost.Server.Port, "Watcher", Me.mTribe[0]);
+		mHost.Until(() => mHost.Server.Sessions.Exists(s => s.Object != null && s.Object.Avatar.Name == "Watcher"), "watcher in the world");
+
+		S02_NETWORK_OBJECT.Instance.T_INVENTORY_TO_WORLD(Array.FindIndex(Me.mInventoryInfo, i => i.mIndex == 1104), 1);
+		mHost.Until(() => Array.Exists(InGameManager.Instance.Items, i => i.mValidState), "robe on the ground");
+		mHost.Press<UIInGame>("OnClickItemPickUp");
+		string found = "[Finder]님이 " + UtilitySetting.GetItemGradeColor_Hex(1104) + "Dragon Robe[-] 획득!! ";
+		mHost.Until(() => UIController.Instance.PopUpCommonMsg3.LBMsg.text == found && UIController.Instance.PopUpCommonMsg3.gameObject.activeSelf, "find told");
+		Assert.True(peer.Got("R_NEWS_INFO", 0, 2));
+
+		peer.Send(79, Peer.I(1), Peer.I(1104), Peer.I(50), Peer.I(0), Peer.I(0));
+		mHost.Until(() => UIController.Instance.PopUpCommonMsg2.LBMsg.text.Contains("[b]Watcher[/b]님이 [-]" + UtilitySetting.GetItemGradeColor_Hex(1104) + "Dragon Robe [000000]극성 강화 성공![-]"), "enhancement told");
 	}
 
 	// #115: the member tab lists the members, online ones marked so.
@@ -367,6 +541,26 @@ public class GuildTests : IDisposable
 		Assert.False(grid.ReceiveBtnObj.activeSelf);
 		mHost.Until(() => Me.mGoldMoney == gold + 200, "gold added");
 		Assert.Equal(20, grid.grid.transform.childCount);
+	}
+
+	// #122 (no screen opens the book, and its choice of list is empty): a tab shows its title, and
+	// its touch tells the open book which list it stands for.
+	[Fact]
+	public void AttendanceBook_TabTouch()
+	{
+		GameObject book = SceneTable.Make("UIAttendance", typeof(UIAttendance));
+		UIAttendanceTab tab = SceneTable.Child(book, "Tab", typeof(UIAttendanceTab), typeof(UILabel), typeof(UIEventTrigger)).GetComponent<UIAttendanceTab>();
+		tab.LBTitle = tab.GetComponent<UILabel>();
+		tab.EventTrigger = tab.GetComponent<UIEventTrigger>();
+		int told = -1;
+		PCallback<int> heard = i => told = i;
+		BroadCastMessenger<int>.AddListener((int)GlobalEnumList.EventType.E_ATTENDANCE_TAB_SELECT, heard);
+		tab.SetAttendanceInfo("출석부", (int)GlobalEnumList.E_ATTENDANCE_TAB_TYPE.E_ATTENDANCE_ETC_LIST);
+		EventDelegate.Execute(tab.EventTrigger.onClick);
+		BroadCastMessenger<int>.RemoveListener((int)GlobalEnumList.EventType.E_ATTENDANCE_TAB_SELECT, heard);
+		Assert.Equal("출석부", tab.LBTitle.text);
+		Assert.Equal((int)GlobalEnumList.E_ATTENDANCE_TAB_TYPE.E_ATTENDANCE_ETC_LIST, told);
+		Assert.Empty(EngineHost.Exceptions);
 	}
 
 	// #127: a terms page opens in the web view with its address.

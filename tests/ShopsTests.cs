@@ -145,6 +145,41 @@ public class ShopsTests : IDisposable
 		Assert.Equal(0, Me.mGoldMoney);
 	}
 
+	// #76: the event shop lists the server's event stock; a row opens the buy popup and buying takes
+	// its gold. Bought again before the next stock poll, the server finds it sold out; after the poll
+	// (every 3 s) the row shows no stock left and refuses at once.
+	[Fact]
+	public void EventShop_Buy_SoldOut()
+	{
+		mHost.Server.Accounts["eventbuy"] = new GameServer.Account { Id = "eventbuy", Password = "pw", GoldMoney = 5 };
+		OpenShop("Eventbuy");
+		int ore = Count(13);
+		mHost.Press<UIShop>("OnClickEventShop");
+		UIShopItem row = UnityEngine.Object.FindObjectsOfType<UIShopItem>().First(r => r.Lb_ItemName.text == "Iron Ore x3");
+		Assert.Equal("남은수량 : 1", row.Lb_RemainCount.text);
+		mHost.Press(row, "Onclick_ShopItem");
+		mHost.Press<UIShopGoldBuyPopup>("Onclick_Buy");
+		mHost.Until(() => Me.mGoldMoney == 4, "gold paid");
+		mHost.Until(() => Count(13) == ore + 3, "ore in the bag");
+		mHost.Press(row, "Onclick_ShopItem");
+		mHost.Press<UIShopGoldBuyPopup>("Onclick_Buy");
+		mHost.Until(() => TestHost.Labels().Contains("이미 품절된 상품입니다."), "sold out at the server");
+		mHost.Until(() => !row.Lb_RemainCount.gameObject.activeSelf, "the stock poll");
+		mHost.Press(row, "Onclick_ShopItem");
+		Assert.Contains("재고가 부족하여 구매할 수 없습니다.", TestHost.Labels());
+		Assert.Equal(4, Me.mGoldMoney);
+	}
+
+	// #77: the odds button shows the odds page in a web view.
+	[Fact]
+	public void ShopOdds_WebView()
+	{
+		OpenShop("Shopodds");
+		mHost.Press<UIShop>("OnClickProbabilityInfo");
+		Assert.Equal("https://community.example/board/5633", TestHost.Active<WebViewObject>().url);
+		Assert.True(TestHost.Active<WebViewObject>().visibility);
+	}
+
 	// #79-#81: the market NPC opens the market, whose search lists another player's listing; its
 	// purchase popup buys it for its silver.
 	[Fact]
@@ -208,6 +243,35 @@ public class ShopsTests : IDisposable
 		mHost.Until(() => TestHost.Labels().Contains("판매 취소 완료."), "cancelled");
 		mHost.Until(() => Count(13) == ore + 5, "ore back in the bag");
 		Assert.Empty(mHost.Server.Listings);
+	}
+
+	// #78: a guild member's guild page, shop tab: the ore of the shop's first step opens the buy popup;
+	// buying takes its contribution points and puts the ore in the bag; with too few points left the
+	// popup refuses.
+	[Fact]
+	public void GuildShop_Buy()
+	{
+		GameServer.Guild guild = new GameServer.Guild { Name = "Traders", Master = "Guildbuy", Tribe = 1 };
+		guild.Members.Add(new GameServer.GuildMember { Name = "Guildbuy", Level = 1 });
+		mHost.Server.Guilds.Add(guild);
+		mHost.EnterWorld("guildbuy", "Guildbuy", setup: avatar =>
+		{
+			avatar.Contribution = 80;
+			avatar.Guild = guild;
+		});
+		int ore = Count(13);
+		mHost.Press<UIInGame>("OpenMainMenu");
+		mHost.Press<UIMainMenu>("OpenGuildPage");
+		mHost.Press<UIGuildTotalInfo>("OnClick_ShopTab");
+		UIGuildShopItem row = UnityEngine.Object.FindObjectsOfType<UIGuildShopItem>().First(r => r.LBName.text.StartsWith("Iron Ore"));
+		mHost.Press(row, "OnClickShopItem_New");
+		mHost.Press<UIGuildShopBuyPopup>("OnClick_Buy");
+		mHost.Until(() => Me.mContributionPoint == 30, "contribution paid");
+		mHost.Until(() => Count(13) == ore + 5, "ore in the bag");
+		Assert.Contains("아이템 구매 성공!", TestHost.Labels());
+		mHost.Press(row, "OnClickShopItem_New");
+		mHost.Press<UIGuildShopBuyPopup>("OnClick_Buy");
+		Assert.Contains("개인 기여도가 부족합니다.", TestHost.Labels());
 	}
 
 	static UIMarketItem[] MyListings() { return TestHost.Active<UIMarketRegistItemList>().GetComponentsInChildren<UIMarketItem>(); }

@@ -55,6 +55,25 @@ public class SocialTests : IDisposable
 		Assert.True(UIInGame.Instance.UIIngameChat.EmotionRoot.activeSelf);
 	}
 
+	// #105: the chat window's filters show the saved checks; the trade one, turned off, keeps another
+	// player's trade line off the all tab (it still shows on the trade tab), and is saved.
+	[Fact]
+	public void Chat_Filter_TradeOff()
+	{
+		mHost.EnterWorld("chat105", "Filterer");
+		Peer peer = Meet("Seller");
+		mHost.Press<UIInGameChat>("OnClickChatDetaile");
+		UIChatOption option = mHost.Press<UIChat>("OnClickBtnOption").ChatOptionObj;
+		Assert.True(option.gameObject.activeSelf);
+		Assert.True(option.Img_Checker[1].gameObject.activeSelf);
+		mHost.Press(option, "ClickOptionBtn", new GameObject("Option1"));
+		Assert.False(option.Img_Checker[1].gameObject.activeSelf);
+		Assert.Equal(0, PlayerPrefs.GetInt("CHAT_OPTION_TRADE", 1));
+		peer.Send(36, Peer.I(10), Peer.S("cheap ore", 101), Peer.S("", 21));
+		mHost.Until(() => ChatList(5).Contains("cheap ore"), "trade line");
+		Assert.DoesNotContain("cheap ore", ChatList(0));
+	}
+
 	// #104: a whisper to a name nobody plays gets the server's notice; one typed to a player reaches
 	// it, and its answer shows on the whisper tab.
 	[Fact]

@@ -105,8 +105,13 @@
 // 10032..10037  same name on both sides: GlobalEnumList.EventType.E_ATTENDANCE_TAB_SELECT, Broadcast.UICONTROLLER_CHANGE_STAT_NOTI,
 //        BroadCastEventType.GACHA_OPENED_ITEM, eBROAD_CAST_MESSAGE.Raid_Start_ItemInfo, eINTERFACE.BUY_GUILDSHOPITEM,
 //        eMessengerCode.UI_038_SetActiveOtherGuild
-//  2201  BroadCastEventType.GET_GACHA_ITEM_INFO UIEventPage.cs:50 stands with 2201 UICharacterPanel.cs:248; nothing sends it.
-// 10101..10122  no partner in the code: each has its own value.
+//  2201  S02_NETWORK_OBJECT_6_NETWORK_PROCESS_3.cs:394 (R_INVENTORY_INFO position 51, an item out of a box or an event reward)
+//        -> BroadCastEventType.GET_GACHA_ITEM_INFO UIEventPage.cs:50, 2201 UICharacterPanel.cs:248
+// 10116..10118  S02_NETWORK_OBJECT.21.cs R_GUILD_WAR_ASK_OK, R_GUILD_WAR_YIELD_OK, R_GUILD_WAR_ANSWER_OK on success
+//        -> MESSAGE_TYPE.GS2C_R_DECLARE_SUCCESS, GS2C_R_SURRENDER, GS2C_R_WAR_ACCEPT UIGuildWarTab.cs:41..43
+//    70  MESSAGE.MESSAGE_CHARACTER_CHANGE_TRAITS UIEquipmentInfo_new.cs:789 (a sect change item, made from ten items: its
+//        recipe), 70 UIEquipmentInfo_new.cs:798 -> 70 UICharacterPanel.cs:249 (CreateUIRecipe, the recipe window)
+// 10101..10122  (but 10116..10118, and 10114 now 70) no partner in the code: each has its own value.
 //  7000 and 10123 are the values for Define.MESSEGE_MARKET_SEAERCH_ITEM (UIMarketItemList.cs:53, heard on R_MARKET_SEARCH_END)
 //        and Define.MESSEGE_MARKETITEM_INFO_VIEW (UIMarketItem.cs:137, no listener); Define itself is written with its other members.
 
@@ -299,7 +304,7 @@ public enum E_Point
 public enum MESSAGE
 {
     MESSAGE_INVEN_USE_ITEM_RESULT = 22,
-    MESSAGE_CHARACTER_CHANGE_TRAITS = 10114,
+    MESSAGE_CHARACTER_CHANGE_TRAITS = 70,
 }
 
 public static class MESSAGE_TYPE

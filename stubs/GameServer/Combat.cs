@@ -23,10 +23,12 @@ namespace GameServer
 		/// strikes (5), dies (7). Hit kinds: 1 an avatar hits, 2 a monster hits the sender.</summary>
 		const int ACTION_APPEAR = 1, ACTION_AVATAR_DEAD = 33, ACTION_MONSTER_STAND = 2, ACTION_MONSTER_ATTACK = 5, ACTION_MONSTER_DEAD = 7;
 		const int HIT_BY_AVATAR = 1, HIT_BY_MONSTER = 2;
-		/// <summary>Seconds before a dead avatar may revive; milliseconds a dead monster lies before it comes back.</summary>
-		const int REVIVE_WAIT = 5, MONSTER_RESPAWN_MS = 5000;
+		/// <summary>Seconds before a dead avatar may revive.</summary>
+		const int REVIVE_WAIT = 5;
 		/// <summary>Milliseconds per second of the revive count-down (tests shorten it).</summary>
 		public int ReviveTickMs = 1000;
+		/// <summary>Milliseconds a dead monster lies before it comes back (tests shorten it).</summary>
+		public int MonsterRespawnMs = 5000;
 
 		void AddCombatHandlers()
 		{
@@ -80,8 +82,10 @@ namespace GameServer
 			me.Action = request.Int();
 			me.Front = request.Float();
 			me.X = request.Float(); me.Y = request.Float(); me.Z = request.Float();
-			float x2 = request.Float(), y2 = request.Float(), z2 = request.Float();
-			SendZone(session.ZoneNumber, ActionReply(me, me.Action, me.Front, me.X, me.Y, me.Z, x2, y2, z2, request.Float(), request.Int(), request.Int(), request.Int(), request.Int()));
+			float x2 = request.Float(), y2 = request.Float(), z2 = request.Float(), speed = request.Float();
+			int skill = request.Int(), sort = request.Int(), index = request.Int(), unique = request.Int();
+			SendZone(session.ZoneNumber, ActionReply(me, me.Action, me.Front, me.X, me.Y, me.Z, x2, y2, z2, speed, skill, sort, index, unique));
+			Act(session, skill, sort, index, unique);
 		}
 
 		/// <summary>T_G_ACTION_INFO_2: [action][front][position], a standing action the others see.</summary>
@@ -186,11 +190,14 @@ namespace GameServer
 			{
 				target.Action = ACTION_MONSTER_DEAD;
 				SendZone(zone, ActionReply(target, ACTION_MONSTER_DEAD, target.Front, target.X, target.Y, target.Z, target.X, target.Y, target.Z, 0f, 0, 0, 0, 0));
+				MonsterFell(zone, target);
 				if (attacker.Sort == WorldObject.AVATAR)
 				{
+					PetGrows(zone, attacker, MonsterTable.Value(target.Index, "PET_EXP"));
 					GainExperience(zone, attacker, MonsterTable.Value(target.Index, "EXP"));
 					QuestKill(attacker.Session, target.Index);
 				}
+				Drop(zone, target);
 				Timer timer = null;
 				timer = new Timer(_ =>
 				{
@@ -201,13 +208,16 @@ namespace GameServer
 						SendZone(zone, Insert(PlaceMonster(zone, target.Index, target.X, target.Y, target.Z)));
 					}
 					timer.Dispose();
-				}, null, MONSTER_RESPAWN_MS, Timeout.Infinite);
+				}, null, MonsterRespawnMs, Timeout.Infinite);
 			}
 			else if (target.Life == 0)
 			{
 				target.Action = ACTION_AVATAR_DEAD;
 				SendZone(zone, ActionReply(target, ACTION_AVATAR_DEAD, target.Front, target.X, target.Y, target.Z, target.X, target.Y, target.Z, 0f, 0, 0, 0, 0));
+				LoseExperience(target);
 				CountDownRevive(target.Session, REVIVE_WAIT);
+				AvatarFell(zone, attacker, target);
+				GuildWarKill(attacker, target);
 			}
 		}
 
@@ -251,7 +261,7 @@ namespace GameServer
 				SendZone(zone, new Reply(PACKET_REPLY_ID.R_OBJECT_LEVEL_INFO).Int(obj.Sort).Int(obj.ObjectIndex).Int(obj.UniqueNumber).Int(avatar.Level));
 				need = LevelTable.Value(avatar.Level, "LEVELUP_EXP");
 			}
-			obj.Session.Send(new Reply(PACKET_REPLY_ID.R_EXPERIENCE_INFO).Int(avatar.Experience).Int(0).Int(0));
+			obj.Session.Send(new Reply(PACKET_REPLY_ID.R_EXPERIENCE_INFO).Int(avatar.Experience).Int(avatar.Equip[0] == null ? 0 : avatar.Equip[0].Experience).Int(0));
 		}
 
 		/// <summary>T_REVIVE: [kind]. A dead avatar whose wait is over gets its full life and appears again: where it fell
@@ -260,7 +270,7 @@ namespace GameServer
 		{
 			WorldObject me = session.Object;
 			int kind = request.Int();
-			if (me == null || me.Life > 0 || me.Avatar.ReviveWait > 0)
+			if (me == null || me.Life > 0 || me.Avatar.ReviveWait > 0 || !ReviveCharm(session, kind))
 			{
 				session.Send(new Reply(PACKET_REPLY_ID.R_INVALID_T_G_ACTION_INFO_1));
 				return;

@@ -24,6 +24,22 @@ namespace GameServer
 		public int Score, Safe;
 		public readonly List<GuildMember> Members = new List<GuildMember>();
 		public readonly List<GuildMember> Permits = new List<GuildMember>();
+		/// <summary>Wars and alliances with other guilds: asked by this guild, asked of it, agreed;
+		/// and the alliances broken.</summary>
+		public readonly GuildLinks Wars = new GuildLinks(), Alliances = new GuildLinks();
+		public readonly List<GuildLink> BrokenAlliances = new List<GuildLink>();
+	}
+
+	/// <summary>A war or an alliance with the guild of that name, since when; a war's kills and deaths.</summary>
+	public class GuildLink
+	{
+		public string Name;
+		public int Time, Kill, Death;
+	}
+
+	public class GuildLinks
+	{
+		public readonly List<GuildLink> Sent = new List<GuildLink>(), Received = new List<GuildLink>(), Agreed = new List<GuildLink>();
 	}
 
 	/// <summary>What a character keeps of the community: option switches, quest state, attendance.</summary>
@@ -112,6 +128,14 @@ namespace GameServer
 			Handlers[TPACKET_CS.T_GUILD_MEMBER_POWER] = (s, r) => GuildMemberChange(s, r.Str(21), PACKET_REPLY_ID.R_GUILD_MEMBER_POWER_OK, r);
 			Handlers[TPACKET_CS.T_GUILD_MEMBER_CALLNAME] = (s, r) => GuildMemberChange(s, r.Str(21), PACKET_REPLY_ID.R_GUILD_MEMBER_CALLNAME_OK, r);
 			Handlers[TPACKET_CS.T_GUILD_DELEGATION] = (s, r) => GuildMemberChange(s, r.Str(21), PACKET_REPLY_ID.R_GUILD_DELEGATION_OK, r);
+			Handlers[TPACKET_CS.T_GUILD_WAR_ASK] = (s, r) => GuildLinkChange(s, LINK_ASK, r.Str(21), 1, g => g.Wars, 3, PACKET_REPLY_ID.R_GUILD_WAR_ASK_OK);
+			Handlers[TPACKET_CS.T_GUILD_WAR_CANCEL] = (s, r) => GuildLinkChange(s, LINK_CANCEL, r.Str(21), 1, g => g.Wars, 3, PACKET_REPLY_ID.R_GUILD_WAR_CANCEL_OK);
+			Handlers[TPACKET_CS.T_GUILD_WAR_ANSWER] = (s, r) => GuildLinkChange(s, LINK_ANSWER, r.Str(21), 1, g => g.Wars, 3, PACKET_REPLY_ID.R_GUILD_WAR_ANSWER_OK);
+			Handlers[TPACKET_CS.T_GUILD_WAR_YIELD] = (s, r) => GuildLinkChange(s, LINK_END, r.Str(21), 1, g => g.Wars, 3, PACKET_REPLY_ID.R_GUILD_WAR_YIELD_OK);
+			Handlers[TPACKET_CS.T_GUILD_ALLIANCE_ASK] = (s, r) => GuildLinkChange(s, LINK_ASK, r.Str(21), 1, g => g.Alliances, 2, PACKET_REPLY_ID.R_GUILD_ALLIANCE_ASK_OK);
+			Handlers[TPACKET_CS.T_GUILD_ALLIANCE_CANCEL] = (s, r) => GuildLinkChange(s, LINK_CANCEL, r.Str(21), 1, g => g.Alliances, 2, PACKET_REPLY_ID.R_GUILD_ALLIANCE_CANCEL_OK);
+			Handlers[TPACKET_CS.T_GUILD_ALLIANCE_ANSWER] = (s, r) => GuildLinkChange(s, LINK_ANSWER, r.Str(21), r.Int(), g => g.Alliances, 2, PACKET_REPLY_ID.R_GUILD_ALLIANCE_ANSWER_OK);
+			Handlers[TPACKET_CS.T_GUILD_ALLIANCE_BREAK] = (s, r) => GuildLinkChange(s, LINK_END, r.Str(21), 1, g => g.Alliances, 2, PACKET_REPLY_ID.R_GUILD_ALLIANCE_BREAK_OK);
 			Handlers[19] = (s, r) => SetOption(s, r, PACKET_REPLY_ID.R_SET_COMMUNITY_OPTION_INFO_OK);
 			Handlers[20] = (s, r) => SetOption(s, r, PACKET_REPLY_ID.R_SET_AUTO_HUNT_INFO_OK);
 			Handlers[31] = RankInfo;
@@ -247,6 +271,17 @@ namespace GameServer
 					break;
 				case TRADE_CANCEL:
 					TradeCancel(session);
+					break;
+				case TRADE_REGISTER:
+					TradeRegister(session);
+					break;
+				case TRADE_EXCHANGE:
+					TradeApprove(session);
+					break;
+				case PVP:
+				case PVP_REJECT:
+				case PVP_OK:
+					Duel(session, kind, first, second);
 					break;
 				default:
 					SendCommunity(session, -1, kind, null);
@@ -882,7 +917,25 @@ namespace GameServer
 			for (int i = 0; i < 50; i++) for (int j = 0; j < 10; j++) reply.Int(i < guild.Members.Count ? guild.Members[i].Power[j] : 0);
 			for (int i = 0; i < 50; i++) reply.Str(i < guild.Members.Count ? guild.Members[i].CallName : string.Empty, 21);
 			for (int i = 0; i < 50; i++) reply.Int(i < guild.Members.Count ? guild.Members[i].Time : 0);
-			reply.Zero(690);
+			reply.Zero(25);
+			Links(reply, guild.Alliances.Sent, 2, true, true);
+			Links(reply, guild.Alliances.Received, 2, true, true);
+			Links(reply, guild.Alliances.Agreed, 2, false, true);
+			Links(reply, guild.BrokenAlliances, 10, true, true);
+			Links(reply, guild.Wars.Sent, 3, true, false).Zero(12);
+			Links(reply, guild.Wars.Sent, 3, false, true);
+			Links(reply, guild.Wars.Received, 3, true, false).Zero(12);
+			Links(reply, guild.Wars.Received, 3, false, true);
+			Links(reply, guild.Wars.Agreed, 3, true, true);
+			for (int i = 0; i < 3; i++) reply.Int(i < guild.Wars.Agreed.Count ? guild.Wars.Agreed[i].Kill : 0).Int(i < guild.Wars.Agreed.Count ? guild.Wars.Agreed[i].Death : 0);
+		}
+
+		/// <summary>The slots of a link list: their times, then their names.</summary>
+		static Reply Links(Reply reply, List<GuildLink> links, int slots, bool times, bool names)
+		{
+			for (int i = 0; times && i < slots; i++) reply.Int(i < links.Count ? links[i].Time : 0);
+			for (int i = 0; names && i < slots; i++) reply.Str(i < links.Count ? links[i].Name : string.Empty, 21);
+			return reply;
 		}
 
 		/// <summary>R_OBJECT_GUILD_INFO: [object index][unique number][kind][member slot][G_GUILD_INFO]
@@ -1197,6 +1250,114 @@ namespace GameServer
 					s.Send(new Reply(PACKET_REPLY_ID.R_GUILD_NOTICE_INFO).Str(notice, 241));
 				}
 			}
+		}
+
+		// Wars and alliances, which a guild's master asks of another guild: the ask (the other guild has
+		// it as received), its cancel, the other's answer (1 = agree: both have it agreed, from now), and
+		// the end of an agreed one (a war yielded, an alliance broken, which both keep as broken).
+		const int LINK_ASK = 0, LINK_CANCEL = 1, LINK_ANSWER = 2, LINK_END = 3;
+
+		/// <summary>T_GUILD_WAR_ASK/_CANCEL/_ANSWER/_YIELD [guild 21], T_GUILD_ALLIANCE_ASK/_CANCEL/_BREAK
+		/// [guild 21], T_GUILD_ALLIANCE_ANSWER [guild 21][answer]. 1 = not a master, no such other guild, no
+		/// such ask or link, already linked, or no free slot (3 wars, 2 alliances); the war answer says 2.
+		/// Both guilds' members get their guild (kind 23), then the result.</summary>
+		void GuildLinkChange(Session session, int step, string other, int answer, Func<Guild, GuildLinks> kind, int slots, int replyId)
+		{
+			Guild mine = GuildOf(NameOf(session)), theirs = Guilds.Find(g => g.Name == other);
+			bool ok = mine != null && mine.Master == NameOf(session) && theirs != null && theirs != mine;
+			GuildLinks my = ok ? kind(mine) : null, their = ok ? kind(theirs) : null;
+			if (ok && step == LINK_ASK)
+			{
+				ok = !my.Sent.Exists(l => l.Name == other) && !my.Received.Exists(l => l.Name == other) && !my.Agreed.Exists(l => l.Name == other)
+					&& my.Sent.Count < slots && their.Received.Count < slots;
+				if (ok)
+				{
+					my.Sent.Add(new GuildLink { Name = other, Time = Now() });
+					their.Received.Add(new GuildLink { Name = mine.Name, Time = Now() });
+				}
+			}
+			else if (ok && step == LINK_CANCEL)
+			{
+				ok = my.Sent.RemoveAll(l => l.Name == other) + their.Received.RemoveAll(l => l.Name == mine.Name) > 0;
+			}
+			else if (ok && step == LINK_ANSWER)
+			{
+				ok = my.Received.Exists(l => l.Name == other) && my.Agreed.Count < slots && their.Agreed.Count < slots;
+				if (ok)
+				{
+					my.Received.RemoveAll(l => l.Name == other);
+					their.Sent.RemoveAll(l => l.Name == mine.Name);
+				}
+				if (ok && answer == 1)
+				{
+					my.Agreed.Add(new GuildLink { Name = other, Time = Now() });
+					their.Agreed.Add(new GuildLink { Name = mine.Name, Time = Now() });
+				}
+			}
+			else if (ok)
+			{
+				ok = my.Agreed.RemoveAll(l => l.Name == other) + their.Agreed.RemoveAll(l => l.Name == mine.Name) > 0;
+				if (ok && my == mine.Alliances)
+				{
+					mine.BrokenAlliances.Add(new GuildLink { Name = other, Time = Now() });
+					theirs.BrokenAlliances.Add(new GuildLink { Name = mine.Name, Time = Now() });
+				}
+			}
+			if (ok)
+			{
+				TellGuild(mine, GUILD_REFRESH);
+				TellGuild(theirs, GUILD_REFRESH);
+			}
+			// The world hears of a war declared, begun or yielded.
+			int news = !ok || my != mine.Wars ? 0 : step == LINK_ASK ? NEWS_WAR_DECLARATION : step == LINK_ANSWER ? NEWS_WAR_BEGUN : step == LINK_END ? NEWS_WAR_YIELDED : 0;
+			if (news != 0)
+			{
+				WorldNews(new Reply(PACKET_REPLY_ID.R_NEWS_INFO).Int(news).Str(step == LINK_ANSWER ? other : mine.Name, 21).Str(step == LINK_ANSWER ? mine.Name : other, 21));
+			}
+			session.Send(new Reply(replyId).Int(ok ? 0 : replyId == PACKET_REPLY_ID.R_GUILD_WAR_ANSWER_OK ? 2 : 1));
+		}
+
+		// R_NEWS_INFO kinds (E_NEWS_CODE) of guild wars: declared, begun (accepted), yielded, a kill.
+		const int NEWS_WAR_DECLARATION = 4, NEWS_WAR_BEGUN = 6, NEWS_WAR_YIELDED = 7, NEWS_WAR_KILL = 9;
+
+		void WorldNews(Reply news)
+		{
+			foreach (Session s in Sessions)
+			{
+				if (s.Object != null)
+				{
+					s.Send(news);
+				}
+			}
+		}
+
+		/// <summary>A player killed by a player of a guild at war with its own: the killer's guild counts
+		/// a kill, the other a death (R_GUILD_WAR_POINT_INFO [war slot][0 kills, 1 deaths][points] to
+		/// their members), and the world hears of it [killer's guild 21][killer 21][guild 21][killed 21].</summary>
+		void GuildWarKill(WorldObject killer, WorldObject killed)
+		{
+			Guild won = killer.Sort == WorldObject.AVATAR ? GuildOf(killer.Avatar.Name) : null, lost = GuildOf(killed.Avatar.Name);
+			GuildLink kill = won == null || lost == null ? null : won.Wars.Agreed.Find(l => l.Name == lost.Name);
+			GuildLink death = kill == null ? null : lost.Wars.Agreed.Find(l => l.Name == won.Name);
+			if (death == null)
+			{
+				return;
+			}
+			kill.Kill++;
+			death.Death++;
+			foreach (Guild guild in new[] { won, lost })
+			{
+				GuildLink link = guild == won ? kill : death;
+				foreach (GuildMember member in guild.Members)
+				{
+					Session s = InWorld(member.Name);
+					if (s != null)
+					{
+						s.Send(new Reply(PACKET_REPLY_ID.R_GUILD_WAR_POINT_INFO).Int(guild.Wars.Agreed.IndexOf(link)).Int(guild == won ? 0 : 1).Int(guild == won ? link.Kill : link.Death));
+					}
+				}
+			}
+			WorldNews(new Reply(PACKET_REPLY_ID.R_NEWS_INFO).Int(NEWS_WAR_KILL).Str(won.Name, 21).Str(killer.Avatar.Name, 21).Str(lost.Name, 21).Str(killed.Avatar.Name, 21));
 		}
 
 		// ---------------------------------------------------------------- options, ranking, mail, coupons, attendance

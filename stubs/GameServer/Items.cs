@@ -155,15 +155,18 @@ namespace GameServer
 		/// <summary>R_INVENTORY_TO_WORLD_OK slot types: silver (the client refreshes the money) or an item.</summary>
 		const int THROW_SILVER = 1, THROW_ITEM = 0;
 		const int MAX_DUPLICATION = 999, WEAPON_SLOT = 5, SECONDARY_SLOT = 12, MAIN_WEAPON_SWAP = 300;
-		const int SHOP_SILVER = 1, SHOP_GOLD = 2, MARKET_DAYS = 7;
+		const int SHOP_SILVER = 1, SHOP_GOLD = 2, SHOP_GUILD = 3, MARKET_DAYS = 7;
 
 		public static readonly DataTable ItemTable = new DataTable("ITEM_INFO");
 		static readonly DataTable GoldProductTable = new DataTable("SHOP_GOLD_INFO");
+		static readonly DataTable GuildShopTable = new DataTable("SHOP_GUILD_INFO");
 		static readonly DataTable SkillTable = new DataTable("SKILL_INFO");
 		public static readonly DataTable RecipeTable = new DataTable("RECIPE_INFO");
 		static readonly Random Dice = new Random();
 
 		public readonly List<Listing> Listings = new List<Listing>();
+		/// <summary>How many of each event shop row (types 3, 4) are sold; its stock is its DATE_COUNT.</summary>
+		readonly Dictionary<int, int> mEventSold = new Dictionary<int, int>();
 		int mNextListing;
 
 		void AddItemHandlers()
@@ -269,9 +272,9 @@ namespace GameServer
 			return reply.Int(item.Experience);
 		}
 
-		static void SendInventory(Session session, int slot)
+		static void SendInventory(Session session, int slot, int position = POSITION_UPDATE)
 		{
-			session.Send(WriteItem(new Reply(PACKET_REPLY_ID.R_INVENTORY_INFO).Int(POSITION_UPDATE).Int(slot), Me(session).Inventory[slot]));
+			session.Send(WriteItem(new Reply(PACKET_REPLY_ID.R_INVENTORY_INFO).Int(position).Int(slot), Me(session).Inventory[slot]));
 		}
 
 		/// <summary>A money total: inventory index -1, the total in the duplication field.</summary>
@@ -574,7 +577,7 @@ namespace GameServer
 		}
 
 		/// <summary>Puts an item into a bag slot: an empty one, or a stack of the same item with room.</summary>
-		static bool Put(Session session, int slot, Item item)
+		static bool Put(Session session, int slot, Item item, int position = POSITION_UPDATE)
 		{
 			Avatar avatar = Me(session);
 			if (slot < 0 || slot >= avatar.InventorySize || item.Duplication < 1)
@@ -594,21 +597,22 @@ namespace GameServer
 			{
 				return false;
 			}
-			SendInventory(session, slot);
+			SendInventory(session, slot, position);
 			return true;
 		}
 
 		/// <summary>Puts an item where it fits: on a stack of it, else into the first free slot.</summary>
-		static bool Give(Session session, Item item)
+		static bool Give(Session session, Item item, int position = POSITION_UPDATE)
 		{
 			Avatar avatar = Me(session);
 			int slot = Stacks(item.Index) ? Array.FindIndex(avatar.Inventory, 0, avatar.InventorySize, i => i != null && i.Index == item.Index && i.Duplication + item.Duplication <= MAX_DUPLICATION) : -1;
-			return Put(session, slot >= 0 ? slot : FreeSlot(avatar), item);
+			return Put(session, slot >= 0 ? slot : FreeSlot(avatar), item, position);
 		}
 
 		/// <summary>T_USE_INVENTORY_ITEM: [slot][second slot or -1]. Slot -2 resets the stat points
 		/// (characters up to level 50); a potion is drunk; a recipe is made if the bag holds its
-		/// materials. Result 1 = nothing to use or missing materials; 2 = the recipe failed.</summary>
+		/// materials; other items as Craft.cs uses them. Result 1 = nothing to use or missing
+		/// materials; 2 = the recipe failed.</summary>
 		void UseInventoryItem(Session session, Request request)
 		{
 			Avatar avatar = Me(session);
@@ -616,8 +620,7 @@ namespace GameServer
 			{
 				return;
 			}
-			int slot = request.Int();
-			request.Int();
+			int slot = request.Int(), second = request.Int();
 			int result = 1;
 			if (slot == -2)
 			{
@@ -638,6 +641,14 @@ namespace GameServer
 			else if (ValidSlot(avatar, slot, 1) && RecipeTable.Rows.ContainsKey(avatar.Inventory[slot].Index))
 			{
 				result = MakeRecipe(session, slot);
+			}
+			else if (ValidSlot(avatar, slot, 1) && UseScroll(session, slot))
+			{
+				return;
+			}
+			else
+			{
+				result = UseCraftItem(session, slot, second);
 			}
 			session.Send(new Reply(PACKET_REPLY_ID.R_USE_INVENTORY_ITEM_OK).Int(result).Int(0).Int(slot));
 		}
@@ -848,13 +859,20 @@ namespace GameServer
 			{
 				int item = GoldProductTable.Value(row, "ITEM");
 				reply.Int(row).Str(GoldProductTable.Rows[row][1], 101).Int(ItemValue(item, "2D")).Int(GoldProductTable.Value(row, "TYPE")).Int(item).Int(GoldProductTable.Value(row, "COUNT"))
-					.Int(GoldProductTable.Value(row, "BUY_COST")).Int(GoldProductTable.Value(row, "DATE_TYPE")).Int(GoldProductTable.Value(row, "DATE_COUNT")).Int(0);
+					.Int(GoldProductTable.Value(row, "BUY_COST")).Int(GoldProductTable.Value(row, "DATE_TYPE")).Int(GoldProductTable.Value(row, "DATE_COUNT")).Int(EventStock(row));
 			}
 			session.Send(reply.Zero((300 - items.Count) * 137));
 		}
 
-		/// <summary>T_SHOP_TO_INVENTORY: [shop type 1 silver / 2 gold][item][count][bag slot].
-		/// Result 1 = not enough money (or not sold there), 2 = no room in that slot.</summary>
+		/// <summary>What is left of an event shop row; 0 for the other rows.</summary>
+		int EventStock(int row)
+		{
+			int type = GoldProductTable.Value(row, "TYPE");
+			return type == 3 || type == 4 ? GoldProductTable.Value(row, "DATE_COUNT") - mEventSold.GetValueOrDefault(row) : 0;
+		}
+
+		/// <summary>T_SHOP_TO_INVENTORY: [shop type 1 silver / 2 gold / 3 guild][item][count][bag slot].
+		/// Result 1 = not enough money (or not sold there), 2 = no room in that slot, or an event row sold out.</summary>
 		void ShopToInventory(Session session, Request request)
 		{
 			Avatar avatar = Me(session);
@@ -873,15 +891,32 @@ namespace GameServer
 			{
 				price = GoldProductTable.Value(gold, "BUY_COST");
 			}
-			int result = price < 0 || price > (shop == SHOP_SILVER ? avatar.Silver : session.Account.GoldMoney) ? 1 : 0;
-			if (result == 0 && !Put(session, slot, new Item { Index = index, Duplication = count }))
+			// The guild shop sells to a guild's members for contribution points: the rows of the guild's
+			// shop step (0 so far).
+			int guild = shop != SHOP_GUILD || avatar.Guild == null ? 0 : new List<int>(GuildShopTable.Rows.Keys).Find(r => GuildShopTable.Value(r, "SHOP_TYPE") == 0 && GuildShopTable.Value(r, "ITEM_IDX") == index && GuildShopTable.Value(r, "BUY_COUNT") == count);
+			if (guild != 0)
+			{
+				price = GuildShopTable.Value(guild, "COST");
+			}
+			int result = price < 0 || price > (shop == SHOP_SILVER ? avatar.Silver : shop == SHOP_GUILD ? avatar.Contribution : session.Account.GoldMoney) ? 1 : 0;
+			bool eventRow = shop == SHOP_GOLD && gold != 0 && GoldProductTable.Value(gold, "TYPE") is 3 or 4;
+			if (result == 0 && (eventRow && EventStock(gold) <= 0 || !Put(session, slot, new Item { Index = index, Duplication = count })))
 			{
 				result = 2;
+			}
+			else if (result == 0 && eventRow)
+			{
+				mEventSold[gold] = mEventSold.GetValueOrDefault(gold) + 1;
 			}
 			if (result == 0 && shop == SHOP_SILVER)
 			{
 				avatar.Silver -= price;
 				SendSilver(session);
+			}
+			else if (result == 0 && shop == SHOP_GUILD)
+			{
+				avatar.Contribution -= price;
+				session.Send(new Reply(PACKET_REPLY_ID.R_CONTRIBUTION_INFO).Int(avatar.Contribution));
 			}
 			else if (result == 0)
 			{
@@ -1275,6 +1310,8 @@ namespace GameServer
 		{
 			Me(one).TradePartner = Me(other);
 			Me(other).TradePartner = Me(one);
+			SendTradeState(one, other);
+			SendTradeState(other, one);
 		}
 
 		/// <summary>Closes a player's trade. With exchange, each side's offer goes to the other side
@@ -1295,6 +1332,9 @@ namespace GameServer
 			Settle(one, exchange ? two : one);
 			Settle(two, exchange ? one : two);
 			a.TradePartner = b.TradePartner = null;
+			a.TradeStage = b.TradeStage = 0;
+			SendTradeState(one, two);
+			SendTradeState(two, one);
 			return true;
 		}
 

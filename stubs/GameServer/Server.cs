@@ -46,6 +46,8 @@ namespace GameServer
 			AddItemHandlers();
 			AddCommunityHandlers();
 			AddCombatHandlers();
+			AddBattleHandlers();
+			AddTravelHandlers();
 		}
 
 		/// <summary>Listens on 127.0.0.1:port (0 = a free port, then see Port).</summary>

@@ -108,6 +108,7 @@ namespace GameServer
 			if (result == 0)
 			{
 				avatar.GiveStartKit();
+				avatar.GiveCommonSkills();
 				session.Account.Avatars[slot - 1] = avatar;
 			}
 
@@ -131,7 +132,8 @@ namespace GameServer
 
 		/// <summary>T_ZONE_1: [slot or move kind][zone] -> [result][zone][zone server IP 16][port].
 		/// At character select the first int is the slot (1..3) and the character's zone is kept;
-		/// in the world a non-zero zone moves the character there. Result 1 = no character to place.</summary>
+		/// in the world it is the kind of move (ZoneMove) and a non-zero zone moves the character there.
+		/// Result 1 = no character to place, 2 = the move is refused.</summary>
 		void ZoneLoad1(Session session, Request request)
 		{
 			int first = request.Int();
@@ -146,7 +148,11 @@ namespace GameServer
 			{
 				avatar = account.Avatars[account.Slot];
 			}
-			if (avatar != null && session.Object != null && zone != 0)
+			if (avatar != null && session.Object != null)
+			{
+				zone = first == ZONE_LEVEL_BATTLE || first == ZONE_RAID ? BattleZone(avatar, first, zone) : ZoneMove(session, avatar, first, zone);
+			}
+			if (avatar != null && session.Object != null && zone > 0)
 			{
 				// In another zone it arrives at the start; its object, about to leave, carries that.
 				if (zone != avatar.Zone)
@@ -156,7 +162,7 @@ namespace GameServer
 				avatar.Zone = zone;
 			}
 
-			Reply reply = new Reply(PACKET_REPLY_ID.R_ZONE_1_OK).Int(avatar == null ? 1 : 0).Int(avatar == null ? 0 : avatar.Zone);
+			Reply reply = new Reply(PACKET_REPLY_ID.R_ZONE_1_OK).Int(avatar == null ? 1 : zone < 0 ? 2 : 0).Int(avatar == null ? 0 : avatar.Zone);
 			session.Send(reply.Str(IP, 16).Int(Port));
 		}
 
@@ -171,13 +177,14 @@ namespace GameServer
 			}
 			Avatar avatar = account.Avatars[account.Slot];
 			session.Account = account;
-			session.ZoneNumber = avatar.Zone;
-			session.Object = Place(avatar.Zone, new WorldObject { Sort = WorldObject.AVATAR, Action = 1, Session = session, Avatar = avatar, Front = avatar.Front, X = avatar.X, Y = avatar.Y, Z = avatar.Z, Life = avatar.Life, LifeMax = avatar.LifeMax });
+			session.ZoneNumber = avatar.Zone + 100 * (avatar.Channel - 1);
+			session.Object = Place(session.ZoneNumber, new WorldObject { Sort = WorldObject.AVATAR, Action = 1, Session = session, Avatar = avatar, Front = avatar.Front, X = avatar.X, Y = avatar.Y, Z = avatar.Z, Life = avatar.Life, LifeMax = avatar.LifeMax });
 
 			// R_ZONE_2_OK: player limit, players, world info (world number 1), channel, the character,
 			// party (none yet), guild, its object index and unique number, and its object.
 			Reply reply = new Reply(PACKET_REPLY_ID.R_ZONE_2_OK).Int(PlayerLimit).Int(PlayersInWorld());
-			reply.Int(1).Zero(1508 - 4).Int(1);
+			WriteWorldInfo(reply);
+			reply.Int(avatar.Channel);
 			WriteAvatarInfo(reply, account, avatar);
 			reply.Zero(159);
 			WriteGuild(reply, avatar.Guild);
@@ -185,7 +192,7 @@ namespace GameServer
 			WriteObject(reply, session.Object);
 			session.Send(reply);
 
-			foreach (WorldObject other in GetZone(avatar.Zone).Objects)
+			foreach (WorldObject other in GetZone(session.ZoneNumber).Objects)
 			{
 				if (other == session.Object)
 				{
@@ -261,7 +268,7 @@ namespace GameServer
 			reply.Int(avatar.DeleteTime).Str(account.Id, 101).Str(avatar.Name, 21);
 			// login time, admin state, gold, 7 logout floats, play time, kills, contribution .. the
 			// day gold days, gacha boxes .. outlaw ready time
-			reply.Int(0).Int(0).Int(account.GoldMoney).Zero(28 + 16).Int(avatar.Contribution).Zero(16).Int(avatar.DayGoldBuyDate);
+			reply.Int(0).Int(0).Int(account.GoldMoney).Zero(28 + 16).Int(avatar.Contribution).Zero(8).Int(avatar.PremiumDungeonDate).Int(avatar.PremiumDungeonTime).Int(avatar.DayGoldBuyDate);
 			foreach (int time in avatar.DayGoldAddDate) reply.Int(time);
 			reply.Zero(44);
 			reply.Int(avatar.Tribe).Int(0).Int(avatar.Gender).Int(avatar.Head).Int(avatar.Face).Int(avatar.Weapon).Int(avatar.Level);

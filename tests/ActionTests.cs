@@ -1,0 +1,228 @@
+// The zone's actions (notes/jobs.md §3, #23-#33) beside plain fighting: picking up drops, targets,
+// others appearing and going, level-up, buffs, run, jumps and emotes, against the server stand-in.
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class ActionTests : IDisposable
+{
+	readonly TestHost mHost = new TestHost();
+
+	public void Dispose() { mHost.Dispose(); }
+
+	static PlayerActor Me { get { return InGameManager.Instance.Players[0]; } }
+
+	static G_AVATAR_INFO MyInfo { get { return S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX]; } }
+
+	// The server's character of the one player in the world.
+	GameServer.Avatar MyAvatar { get { return mHost.Server.Sessions.Find(s => s.Object != null).Object.Avatar; } }
+
+	static int Count(int item) { return MyInfo.mInventoryInfo.Where(i => i.mIndex == item).Sum(i => i.mDuplication); }
+
+	static EnemyActor Targeted
+	{
+		get
+		{
+			InGameManager g = InGameManager.Instance;
+			return g.TargetForActorObjectSort == 3 ? g.Enemys[g.GET_OBJECT_CLIENT_INDEX(3, g.TargetForActorObjectIndex, g.TargetForActorObjectUniqNumber)] : null;
+		}
+	}
+
+	// Into zone 1, past the first-run guide, with the two monsters in view.
+	void Enter(string id, string name, string tribe = "OnclickSAPABtn")
+	{
+		mHost.EnterWorld(id, name, tribe);
+		mHost.Press<UIGuideWindow>("OnClickClose_GuideWindow");
+		mHost.Until(() => !UIController.Instance.IsOpenUI(), "guide closed");
+		mHost.Until(() => InGameManager.Instance.Enemys.Count(e => e.mValidState) == 2, "monsters in view");
+	}
+
+	// Picks monster `index` (MONSTER_INFO) with the target button, as often as it takes.
+	EnemyActor Target(int index)
+	{
+		for (int i = 0; i < 4 && (Targeted == null || Targeted.MonsterInfo.mIndex != index); i++)
+			mHost.Press<UIInGame>("Onclick_ChangeTarget");
+		return Targeted;
+	}
+
+	// #32: the field rat, killed, drops its red potion (10); with nothing picked the avatar takes it at
+	// once. A potion laid down while the boar is picked stays, until the pick-up button takes it.
+	[Fact]
+	public void PickUp_DropAndButton()
+	{
+		Enter("pick32", "Picker");
+		EnemyActor rat = Target(1);
+		mHost.Until(() => { if (rat.MonsterInfo.mLifeInfo[1] > 0) mHost.Press<UIInGame>("OnClickNormalATTACK"); return rat.MonsterInfo.mLifeInfo[1] == 0; }, "rat dead");
+		mHost.Until(() => Count(10) == 11, "the rat's drop picked up");
+		Assert.Contains(UtilitySetting.GetItemMsg(10, 1), TestHost.Labels());
+		mHost.Until(() => !InGameManager.Instance.Items.Any(i => i.mValidState), "the item gone from the ground");
+
+		Target(2);
+		S02_NETWORK_OBJECT.Instance.T_INVENTORY_TO_WORLD(Array.FindIndex(MyInfo.mInventoryInfo, i => i.mIndex == 10), 1);
+		mHost.Until(() => InGameManager.Instance.Items.Any(i => i.mValidState), "potion on the ground");
+		for (int i = 0; i < 30; i++) EngineHost.Step();
+		Assert.Equal(10, Count(10));
+		mHost.Press<UIInGame>("OnClickItemPickUp");
+		mHost.Until(() => Count(10) == 11, "picked up by the button");
+		mHost.Until(() => !InGameManager.Instance.Items.Any(i => i.mValidState), "the item gone from the ground");
+	}
+
+	// #30: a tap on the boar picks it (its panel shows), the target button moves to the rat, the
+	// panel's release lets it go.
+	[Fact]
+	public void Target_SelectCycleRelease()
+	{
+		Enter("target30", "Chooser");
+		InGameManager g = InGameManager.Instance;
+		g.SetPickingTarget(3, g.Enemys.First(e => e.mValidState && e.MonsterInfo.mIndex == 2).gameObject);
+		EngineHost.Step();
+		Assert.Equal(2, Targeted.MonsterInfo.mIndex);
+		Assert.Contains("Wild Boar", TestHost.Labels());
+		mHost.Press<UIInGame>("Onclick_ChangeTarget");
+		Assert.Equal(1, Targeted.MonsterInfo.mIndex);
+		Assert.Contains("Field Rat", TestHost.Labels());
+		mHost.Press<UIInGameActorInfo>("OnClickReleaseAttackTarget");
+		Assert.Equal(0, g.TargetForActorObjectSort);
+		Assert.DoesNotContain("Field Rat", TestHost.Labels());
+	}
+
+	// Learns a skill with a point the server grants for it, as the skill window's learn button sends.
+	void Learn(int skill)
+	{
+		MyAvatar.SkillPoint++;
+		bool sent = false;
+		mHost.Until(() => sent || (sent = S02_NETWORK_OBJECT.Instance.T_USE_SKILL_POINT(1, skill)), "sent once the last is done");
+		mHost.Until(() => UtilitySetting.GetCurrSkillLv(skill) == 1, "skill " + skill + " learned");
+	}
+
+	// Presses a button until the avatar's buff row is raised.
+	void Cast(string button, int row)
+	{
+		mHost.Until(() => { if (Me.AvatarInfo.mSkillBuffInfo[row, 0] == 0) mHost.Press<UIInGame>(button); return Me.AvatarInfo.mSkillBuffInfo[row, 0] > 0; }, button + " buff");
+	}
+
+	// #27: unlearned, the buff button is refused. Learned, the buff, high buff and charging buttons
+	// each raise their buff row (attack, critical, charging damage) and show its icon, until its time ends.
+	[Fact]
+	public void Buffs_ShowThenEnd()
+	{
+		mHost.Server.BuffSecondMs = 100;
+		Enter("buff27", "Buffer");
+		mHost.Press<UIInGame>("OnClickBuffSkill");
+		Assert.Contains(TestHost.Labels(), l => l.Contains("습득하지 않은 무공은 사용할 수 없습니다."));
+		// This tribe's (2) weapon buff with its weapon (2) is skill 30, its charging skill 25.
+		Learn(30);
+		Learn(83);
+		Learn(25);
+		Cast("OnClickBuffSkill", 1);
+		Cast("OnClick_HighclassBuffSkill", 7);
+		Cast("OnClickChargingSKill", 0);
+		Assert.Equal(new[] { 5, 5, 10 }, new[] { Me.AvatarInfo.mSkillBuffInfo[1, 0], Me.AvatarInfo.mSkillBuffInfo[7, 0], Me.AvatarInfo.mSkillBuffInfo[0, 0] });
+		UIInGameCharacterInfo info = UIInGame.Instance.UICharacterInfo;
+		Assert.Equal(3, info.buffSkillIConSpr.Count(s => s.gameObject.activeSelf));
+		mHost.Until(() => info.buffSkillIConSpr.All(s => !s.gameObject.activeSelf), "buffs over");
+		Assert.Equal(0, Me.AvatarInfo.mSkillBuffInfo[1, 0]);
+	}
+
+	// #23: another player comes into the zone and shows; gone, it goes. The rat, killed, lies a while,
+	// goes, and a new one comes in its place.
+	[Fact]
+	public void Others_AppearAndVanish()
+	{
+		mHost.Server.MonsterRespawnMs = 100;
+		Enter("seen23", "Watcher");
+		Func<bool> visitor = () => InGameManager.Instance.Players.Any(p => p.mValidState && p.AvatarInfo.mAvatarName == "Visitor");
+		using (new Peer(mHost.Server.Port, "Visitor", MyInfo.mTribe[0]))
+			mHost.Until(visitor, "the visitor in view");
+		mHost.Until(() => !visitor(), "the visitor gone");
+
+		EnemyActor rat = Target(1);
+		int unique = rat.UniqueNumber;
+		mHost.Until(() => { if (rat.MonsterInfo.mLifeInfo[1] > 0) mHost.Press<UIInGame>("OnClickNormalATTACK"); return rat.MonsterInfo.mLifeInfo[1] == 0; }, "rat dead");
+		mHost.Until(() => InGameManager.Instance.Enemys.Any(e => e.mValidState && e.MonsterInfo.mIndex == 1 && e.UniqueNumber != unique && e.MonsterInfo.mLifeInfo[1] == 50), "a new rat");
+		Assert.DoesNotContain(InGameManager.Instance.Enemys, e => e.mValidState && e.UniqueNumber == unique);
+	}
+
+	// #25: three experience short of level 2 (LEVEL_INFO: 100), the rat's 10 raise the avatar to level
+	// 2 with 7 over; the panel shows the level and the bar 7 of level 2's 400.
+	[Fact]
+	public void LevelUp_WhenExperiencePassesTheNeed()
+	{
+		Enter("level25", "Climber");
+		MyAvatar.Experience = 97;
+		EnemyActor rat = Target(1);
+		mHost.Until(() => { if (rat.MonsterInfo.mLifeInfo[1] > 0) mHost.Press<UIInGame>("OnClickNormalATTACK"); return rat.MonsterInfo.mLifeInfo[1] == 0; }, "rat dead");
+		mHost.Until(() => MyInfo.mLevel == 2 && MyInfo.mExperience == 7, "level 2");
+		Assert.Equal(2, Me.AvatarInfo.mLevel);
+		Assert.Equal(2, MyAvatar.Level);
+		Assert.Contains("1.75%", TestHost.Labels());
+		Assert.Equal(2 + UtilitySetting.GetAvatarLevelDesc(2), UIInGame.Instance.UICharacterInfo.LBCharLevel.text);
+	}
+
+	// The server's object of the one player in the world.
+	GameServer.WorldObject MyObject { get { return mHost.Server.Sessions.Find(s => s.Object != null).Object; } }
+
+	// Presses a button until the server holds the avatar in that action.
+	void Act(Component button, string method, int action)
+	{
+		mHost.Until(() => { if (MyObject.Action != action) mHost.Press(button, method); return MyObject.Action == action; }, method + " seen by the server");
+	}
+
+	// #24: the run button (the second common skill, the tribe's run) turns fast run on and keeps the
+	// choice for the next zone; the pad then runs (action 50); a second press turns it off.
+	[Fact]
+	public void Run_Toggle()
+	{
+		Enter("run24", "Runner");
+		mHost.Press(UIInGame.Instance.UICommonSKills, "OnClick_COMMONSKILL_1");
+		Assert.True(InGameManager.Instance.mFAST_RUN_STATE);
+		Assert.Equal(1, PlayerPrefs.GetInt("IsRunState"));
+		MoveController pad = UIInGame.Instance.MoveControl;
+		mHost.Until(() => { pad.mMOVE_TOUCH_STATE = true; pad.mMOVE_TOUCH_ANGLE = 90f; return MyObject.Action == 50; }, "running");
+		pad.OnReleasedMoveTouch();
+		mHost.Press(UIInGame.Instance.UICommonSKills, "OnClick_COMMONSKILL_1");
+		Assert.False(InGameManager.Instance.mFAST_RUN_STATE);
+		Assert.Equal(0, PlayerPrefs.GetInt("IsRunState"));
+	}
+
+	// #28: the short jump leaps in place (97); the long jump, the tribe's jump skill, leaps on.
+	[Fact]
+	public void Jumps()
+	{
+		Enter("jump28", "Jumper");
+		Act(UIInGame.Instance, "OnClickSJump", 97);
+		Act(UIInGame.Instance, "OnClickLJump", 51);
+	}
+
+	// #29: greet, charge sign, cheer, drink, sit and stand each play for all to see.
+	[Fact]
+	public void Emotes()
+	{
+		Enter("emote29", "Greeter");
+		foreach (var e in new[] { ("OnClickEmotionGreet", 48), ("OnClickEmotionChargeSign", 58), ("OnClickEmotionCheer", 54), ("OnClickEmotionDrink", 46), ("OnClickEmotionSitDown", 42), ("OnClickEmotionSitDown", 44) })
+			Act(UIInGame.Instance, e.Item1, e.Item2);
+	}
+
+	// #33: with the Life Elixir (23) on the life hotkey and its panel's auto ratio at 90%, the boar's
+	// blows bring life under 90% and a potion is drunk with no press.
+	[Fact]
+	public void AutoPotion_AtThreshold()
+	{
+		Enter("autopot33", "Drinker");
+		UIItemHotBtn button = UIInGame.Instance.UIUseItem.ItemHotkeyBtns[0];
+		mHost.Press(button, "OnPressedButton");
+		mHost.Until(() => button.PotionOption.gameObject.activeSelf, "potion panel open");
+		bool sent = false;
+		mHost.Until(() => sent || (sent = S02_NETWORK_OBJECT.Instance.T_SET_ITEM_HOTKEY(1, 23)), "hotkey sent");
+		mHost.Until(() => button.ItemCntLabel.text == "10", "potion on the button");
+		button.PotionOption.Slider_AutoGuage.value = 0.9f;
+		mHost.Press(button.PotionOption, "OnValueChange_Gauge");
+		mHost.Press(button.PotionOption, "Onclick_Close");
+		mHost.Until(() => MyInfo.mAutoRecoveryLifeRatio == 90, "ratio saved");
+		Target(2);
+		mHost.Until(() => { if (Count(23) == 10) mHost.Press<UIInGame>("OnClickNormalATTACK"); return Count(23) < 10; }, "a potion drunk");
+		mHost.Until(() => button.ItemCntLabel.text == Count(23).ToString(), "the button's count");
+	}
+}

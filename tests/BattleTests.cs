@@ -1,0 +1,300 @@
+// Battles (notes/jobs.md #43-#47, #133): the duel, the level battlefield, the dragon battle, the raid and
+// its auction, the pet's experience; from a character in the zone through the handlers the buttons
+// call, against the server stand-in; another player is a raw socket Peer.
+using System;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class BattleTests : IDisposable
+{
+	readonly TestHost mHost = new TestHost();
+	Peer mPeer;
+
+	public void Dispose()
+	{
+		if (mPeer != null) mPeer.Dispose();
+		mHost.Dispose();
+	}
+
+	static G_AVATAR_INFO Me { get { return S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX]; } }
+
+	static bool Shown(string text) { return TestHost.Labels().Exists(l => l.Contains(text)); }
+
+	// A new user enters the world in the zone given with a character the server has raised to the level,
+	// holding the items given (index, count pairs); the battle clock is the test's.
+	void EnterWorld(string id, string name, int level, int zone, params int[] items)
+	{
+		mHost.Server.BattleTickMs = System.Threading.Timeout.Infinite;
+		mHost.LogIn(id, "pw");
+		mHost.Connect();
+		mHost.Create(name);
+		GameServer.Avatar avatar = Array.Find(mHost.Server.Accounts[id].Avatars, a => a != null);
+		avatar.Level = level;
+		avatar.Zone = zone;
+		for (int i = 0; i < items.Length; i += 2)
+			avatar.Inventory[Array.IndexOf(avatar.Inventory, null)] = new GameServer.Item { Index = items[i], Duplication = items[i + 1] };
+		mHost.Press<CHARSELECTPanelUI>("OnClickPLAYGAME");
+		Arrive(zone);
+		mHost.Press<UIGuideWindow>("OnClickClose_GuideWindow");
+	}
+
+	// Into another zone, its HUD up and the character in it.
+	void Arrive(int zone)
+	{
+		string map = string.Format("Z{0:D3}", zone);
+		mHost.Until(() => InGameManager.Instance != null && InGameManager.Instance.MapObject != null && InGameManager.Instance.MapObject.name == map
+			&& TestHost.Active<UIInGame>() != null && InGameManager.Instance.Players[0].mValidState, "zone " + zone);
+	}
+
+	// Another player of the client's tribe comes into view.
+	PlayerActor Meet(string name)
+	{
+		mPeer = new Peer(mHost.Server.Port, name, Me.mTribe[0]);
+		PlayerActor other = null;
+		mHost.Until(() => (other = Array.Find(InGameManager.Instance.Players, p => p.mValidState && p.AvatarInfo.mAvatarName == name)) != null, name + " in view");
+		return other;
+	}
+
+	// #43: another player asks for a duel; the client takes it in the response popup; both get the
+	// start, the START banner and the count-down run to the fight, and when the client falls it sees LOSE.
+	[Fact]
+	public void Duel_Accept_CountDown_Lose()
+	{
+		mHost.Server.DuelTickMs = 100;
+		mHost.EnterWorld("duel43", "Defender");
+		Meet("Challenger");
+		PlayerActor me = InGameManager.Instance.Players[0];
+		mPeer.Send(38, Peer.I(1), Peer.I(me.ObjectIndex), Peer.I(me.UniqueNumber));
+		mHost.Until(() => UIController.Instance.IsActiveCommunityResponsePopup(), "duel response popup");
+		Assert.True(Shown("Challenger"));
+		mHost.Press<UIPopUpCommon>("OnClickOK");
+		mHost.Until(() => mPeer.Got("R_COMMUNITY_OK", 0, 5), "the asker told the duel started");
+		UIPvp pvp = UIInGame.Instance.UIpvpInfo;
+		mHost.Until(() => pvp.gameObject.activeSelf && pvp.PvpSpr[5].gameObject.activeSelf, "START banner");
+		mHost.Until(() => pvp.CountSpr[0].gameObject.activeSelf && pvp.CountSpr[0].spriteName == "UI_IMG_COUNT1", "count-down at 1");
+		mHost.Until(() => !pvp.gameObject.activeSelf, "the fight: the overlay gone");
+		Assert.False(UIController.Instance.IsActiveCommunityResponsePopup());
+		Assert.True(me.CombatMode);
+		Assert.True(Shown(TestHost.Message(469)));
+
+		// The challenger strikes until the client falls.
+		for (int i = 0; i < 200 && !mPeer.Got("R_COMMUNITY_OK", 0, 13); i++)
+		{
+			mPeer.Send(9, Peer.I(1), Peer.I(0), Peer.I(0), Peer.I(0), Peer.I(1), Peer.I(me.ObjectIndex), Peer.I(me.UniqueNumber), Peer.I(1), Peer.I(0));
+			System.Threading.Thread.Sleep(2);
+		}
+		mHost.Until(() => pvp.PvpSpr[4].gameObject.activeSelf, "LOSE banner");
+		Assert.False(pvp.PvpSpr[3].gameObject.activeSelf);
+		Assert.False(me.CombatMode);
+	}
+
+	// #43, the asking side: the client picks a player and asks for a duel; the request goes out and
+	// waits; the other refuses, and the client is told and its popup closes.
+	[Fact]
+	public void Duel_Ask_Refused()
+	{
+		mHost.EnterWorld("duel43b", "Asker");
+		PlayerActor other = Meet("Refuser");
+		UIInGame.Instance.UIActorInfo.SetActive_PICK_PlayerActor(other, 0);
+		mHost.Press<UIInGameActorInfo>("OnClickPVP");
+		mHost.Press<UIPopUpCommon>("OnClickOK");
+		mHost.Until(() => mPeer.Got("R_COMMUNITY_OK", 0, 4), "request at the other player");
+		mHost.Until(() => Shown(TestHost.Message(458)), "request sent");
+		Assert.True(UIController.Instance.IsActiveCommunityRequestPopup());
+		mPeer.Send(38, Peer.I(3), Peer.I(2), Peer.I(0));
+		mHost.Until(() => Shown(TestHost.Message(467)), "refusal");
+		Assert.False(UIController.Instance.IsActiveCommunityRequestPopup());
+		Assert.True(mPeer.Got("R_COMMUNITY_OK", 0, 2));
+	}
+
+	// The operator opens the character's tribe's raid: the HUD's raid icon shows; it takes the character
+	// to the raid entrance, whose doors open; through the altar's portal (a raid ticket in the bag) it
+	// reaches the raid map.
+	void ToRaidMap(string id, string name, int gold = 0)
+	{
+		EnterWorld(id, name, 113, 1, 1514, 1);
+		mHost.Server.Accounts[id].GoldMoney = gold;
+		int tribe = Me.mTribe[0];
+		mHost.Server.OpenRaid(tribe);
+		mHost.Until(() => UIInGame.Instance.ObjRaidIcon.activeSelf, "raid icon");
+		Assert.True(Shown("레이드 입장 가능합니다."));
+		mHost.Press<UIInGame>("OnclickRaidButton");
+		Arrive(20 + 6 * tribe);
+		DungeonObjectManager doors = TestHost.Active<DungeonObjectManager>();
+		Assert.True(doors.AnimBigDoorLeft.IsPlaying("BigDoorLeft"));
+		mHost.Until(() => doors.AnimDoor.IsPlaying("Door"), "inner door");
+
+		MoveController pad = UIInGame.Instance.MoveControl;
+		for (int i = 0; i < 400 && S01_GLOBAL_OBJECT.Instance.mZONE_NUMBER != 69 + tribe; i++)
+		{
+			pad.mMOVE_TOUCH_STATE = true;
+			pad.mMOVE_TOUCH_ANGLE = 45f;
+			EngineHost.Step();
+		}
+		pad.OnReleasedMoveTouch();
+		Arrive(69 + tribe);
+	}
+
+	// #46: into the raid (ToRaidMap); the raid starts and its time runs; the boss picked shows its
+	// life bar, and a blow takes from it.
+	[Fact]
+	public void Raid_Enter_BossBar()
+	{
+		ToRaidMap("raid46", "Raider");
+		mHost.Server.BattleClock(2);
+		UIRaidBossStausBar bar = UIInGame.Instance.UIRaidBossStatus;
+		mHost.Until(() => bar._raidTimerObj.activeSelf && bar._timerLabel.text == "09:59", "raid time left");
+		EnemyActor boss = null;
+		mHost.Until(() => (boss = Array.Find(InGameManager.Instance.Enemys, e => e.mValidState && e.MonsterInfo.mIndex == 3)) != null, "the boss in view");
+		mHost.Press<UIInGame>("Onclick_ChangeTarget");
+		Assert.True(bar._bossHpObj.activeSelf);
+		Assert.Equal("Lv113. Blood Altar Lord", bar._bossNameLabel.text);
+		mHost.Until(() => { mHost.Press<UIInGame>("OnClickNormalATTACK"); return bar._raidBossHpBar.value < 1f; }, "a blow on the boss's bar");
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	// #44: the operator opens the level battle of the character's level: its icon shows and takes the
+	// character to the battlefield; at the start the battle page opens with the time left; a kill by
+	// a player of another tribe scores for that tribe; at the end the page shows the winner.
+	[Fact]
+	public void LevelBattle_Enter_Score_End()
+	{
+		EnterWorld("level44", "Warrior", 30, 1);
+		mHost.Server.OpenLevelBattle(0);
+		mHost.Until(() => UIInGame.Instance.LevelCombatIcon.gameObject.activeSelf, "level battle icon");
+		Assert.True(Shown("5분 후 세력전이 시작됩니다."));
+		mHost.Press<UIInGame>("OnClickLevelCombatIcon");
+		Arrive(80);
+
+		// A player of another tribe at the same level joins the battle.
+		int tribe = Me.mTribe[0] % 3 + 1;
+		mPeer = new Peer(mHost.Server.Port, "Rival", tribe);
+		mHost.Until(() => mPeer.Got("R_ZONE_2_OK"), "the rival in the world");
+		mHost.Server.Accounts["Rival"].Avatars[0].Level = 30;
+		mPeer.Send(4, Peer.I(5), Peer.I(0));
+		mHost.Until(() => mPeer.Got("R_ZONE_1_OK", 4, 80), "the rival sent to the battlefield");
+		mPeer.Send(5, Peer.S("Rival", 101));
+		PlayerActor me = InGameManager.Instance.Players[0];
+		mHost.Until(() => Array.Exists(InGameManager.Instance.Players, p => p.mValidState && p.AvatarInfo.mAvatarName == "Rival"), "the rival in view");
+
+		mHost.Server.BattleClock(300);
+		UICombat page = null;
+		mHost.Until(() => (page = TestHost.Active<UICombat>()) != null && page.LB_Level_RemainTime.text == "10:00", "battle page with the time left");
+		Assert.True(TestHost.Active<CombatObjectManager>().Anim.IsPlaying("CombatStart"));
+
+		for (int i = 0; i < 200 && me.AvatarInfo.mLifeInfo[1] > 0; i++)
+		{
+			mPeer.Send(9, Peer.I(1), Peer.I(0), Peer.I(0), Peer.I(0), Peer.I(1), Peer.I(me.ObjectIndex), Peer.I(me.UniqueNumber), Peer.I(1), Peer.I(0));
+			EngineHost.Step();
+		}
+		mHost.Until(() => page.LB_Level_Score[tribe - 1].text == "1", "the rival's tribe scored");
+		Assert.Equal("0", page.LB_Level_Score[Me.mTribe[0] - 1].text);
+
+		mHost.Server.BattleClock(60);
+		mHost.Until(() => page.LB_Level_RemainTime.text == "09:00", "a minute later");
+		mHost.Server.BattleClock(540);
+		mHost.Until(() => page.Grp_Result.activeSelf, "result");
+		Assert.Equal(UtilitySetting.Get_TribeFlagSpriteName(tribe), page.Img_TribeFlag.spriteName);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	// #47: after the raid's boss falls its loot is auctioned among those on the raid map: the auction
+	// window lists the lots; a raised bid is taken and shown as the best; at the lot's end the bidder
+	// pays and gets it; a lot nobody bids on is lost; then the auction closes.
+	[Fact]
+	public void RaidAuction_Bid_Win()
+	{
+		ToRaidMap("auction47", "Bidder", 1000);
+		mHost.Press<UIInGame>("OpenMainMenu");
+		mHost.Press<UIMainMenu>("OpenRaidAuction");
+		UI_Popup_Raid_Auction window = TestHost.Active<UI_Popup_Raid_Auction>();
+		Assert.Equal("잠시 후 경매가 시작됩니다.", window.AuctionMsg.text);
+
+		mHost.Server.BattleClock(1);
+		lock (mHost.Server)
+			mHost.Server.Zones[S01_GLOBAL_OBJECT.Instance.mZONE_NUMBER].Objects.Find(o => o.Index == 3 && o.Sort == GameServer.WorldObject.MONSTER).Life = 1;
+		EnemyActor boss = null;
+		mHost.Until(() => (boss = Array.Find(InGameManager.Instance.Enemys, e => e.mValidState && e.MonsterInfo.mIndex == 3)) != null, "the boss in view");
+		mHost.Press<UIInGame>("Onclick_ChangeTarget");
+		mHost.Until(() => { mHost.Press<UIInGame>("OnClickNormalATTACK"); return window.Obj_Auction.activeSelf; }, "the boss falls, the first lot on sale");
+		Assert.Equal("Raid Ticket", window.Lb_ItemName.text);
+		Assert.Equal(2, window.ItemList.transform.childCount);
+
+		mHost.Press(window, "OnClickUpPrice");
+		Assert.Equal("110", window.Lb_MyPrice.text);
+		mHost.Press(window, "OnClickOK");
+		mHost.Until(() => window.Lb_CurBidder.text == "Bidder", "the best bid is the client's");
+		Assert.Equal("110", window.Lb_MaxPrice.text);
+
+		mHost.Server.BattleClock(30);
+		mHost.Until(() => Me.mGoldMoney == 890 && UtilitySetting.GetMAXAmountPotionItem(1514) == 2, "the lot paid and in the bag");
+		mHost.Server.BattleClock(30);
+		mHost.Until(() => window.AuctionMsg.text.StartsWith("모든 아이템의 경매가 종료되었습니다."), "auction closed");
+		Assert.True(Shown("입찰자가 없어 해당 아이템은 소멸됩니다."));
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	// #45: the operator opens the dragon battle; a character at the altar gets the battle page; alone
+	// there its tribe starts to occupy it (the page's gauge counts down, the altar's effects play); a
+	// player of another tribe coming ends that; alone again and held to the end, its tribe wins.
+	[Fact]
+	public void DragonBattle_Occupy_Contest_Win()
+	{
+		mHost.Server.OpenDragon();
+		EnterWorld("dragon45", "Holder", 113, 22);
+		UICombat page = TestHost.Active<UICombat>();
+		Assert.True(page.Grp_DragonCombat.activeSelf);
+		YongpokjinObjectManager altar = TestHost.Active<YongpokjinObjectManager>();
+
+		mHost.Server.BattleClock(2);
+		mHost.Until(() => page.LB_GuageText.text == "179초", "occupation under way");
+		Assert.True(Shown("<Holder>님이\n용폭진을 점령을 시작하였습니다."));
+		Assert.True(altar.Eff_Yongpokjin_Start.activeSelf && altar.Eff_Yongpokjin_Loop.activeSelf);
+
+		int other = Me.mTribe[0] % 3 + 1;
+		mPeer = new Peer(mHost.Server.Port, "Raider", other);
+		mPeer.Send(4, Peer.I(2), Peer.I(22));
+		mHost.Until(() => mPeer.Got("R_ZONE_1_OK", 4, 22), "the other tribe's player sent to the altar");
+		mPeer.Send(5, Peer.S("Raider", 101));
+		mHost.Until(() => Array.Exists(InGameManager.Instance.Players, p => p.mValidState && p.AvatarInfo.mAvatarName == "Raider"), "the other tribe at the altar");
+		mHost.Server.BattleClock(1);
+		mHost.Until(() => !page.Dragon_Gauge.activeSelf && !altar.Eff_Yongpokjin_Start.activeSelf, "occupation broken");
+
+		mPeer.Dispose();
+		mPeer = null;
+		mHost.Until(() => !Array.Exists(InGameManager.Instance.Players, p => p.mValidState && p.AvatarInfo.mAvatarName == "Raider"), "the other tribe gone");
+		mHost.Server.BattleClock(1 + mHost.Server.OccupationSeconds);
+		mHost.Until(() => !page.Grp_DragonCombat.activeSelf, "the battle page closed");
+		mHost.Until(() => Shown("<Holder>님이\n용폭진을 점령하였습니다."), "the win told");
+		Assert.True(altar.Eff_Yongpokjin_End.activeSelf);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	// #133: a character with the pet Spirit Cub (1002) just short of its second growth step has its
+	// first model along; a kill's pet experience grows it a step, and its model is the next one.
+	[Fact]
+	public void Pet_GrowsWithKill_ModelChanges()
+	{
+		mHost.LogIn("pet133", "pw");
+		mHost.Connect();
+		mHost.Create("Tamer");
+		GameServer.Avatar avatar = Array.Find(mHost.Server.Accounts["pet133"].Avatars, a => a != null);
+		avatar.Equip[0] = new GameServer.Item { Index = 1002, Experience = 10000000 - 5 };
+		mHost.Press<CHARSELECTPanelUI>("OnClickPLAYGAME");
+		Arrive(1);
+		mHost.Press<UIGuideWindow>("OnClickClose_GuideWindow");
+		PlayerActor me = InGameManager.Instance.Players[0];
+		mHost.Until(() => me.mPET != null, "the pet along");
+		Assert.Equal("P_002_G_001", me.mPET.name.Replace("(Clone)", ""));
+
+		mHost.Until(() => Array.Exists(InGameManager.Instance.Enemys, e => e.mValidState && e.MonsterInfo.mIndex == 1), "the field rat in view");
+		InGameManager g = InGameManager.Instance;
+		for (int i = 0; i < 4 && (g.TargetForActorObjectSort != 3 || g.Enemys[g.GET_OBJECT_CLIENT_INDEX(3, g.TargetForActorObjectIndex, g.TargetForActorObjectUniqNumber)].MonsterInfo.mIndex != 1); i++)
+			mHost.Press<UIInGame>("Onclick_ChangeTarget");
+		mHost.Until(() => { mHost.Press<UIInGame>("OnClickNormalATTACK"); return me.AvatarInfo.mEquipInfo[0].mExperience == 10000005; }, "the rat killed, the pet grown");
+		mHost.Until(() => me.mPET != null && me.mPET.name.Replace("(Clone)", "") == "P_002_G_002", "the pet's next model");
+		Assert.Equal(10000005, Me.mEquipInfo[0].mExperience);
+		Assert.Empty(EngineHost.Exceptions);
+	}
+}

@@ -50,37 +50,33 @@ public abstract class UITweener : MonoBehaviour
 	}
 }
 
-public class TweenPosition : UITweener
+// A tween of one of the transform's vectors, which each kind names.
+public abstract class TweenVector3 : UITweener
 {
 	Vector3 mFrom, mTo;
 	public Vector3 from { get { return mFrom; } set { mFrom = value; mHasEnds = true; } }
 	public Vector3 to { get { return mTo; } set { mTo = value; mHasEnds = true; } }
 
-	protected override void TakeEndsFromObject() { mFrom = mTo = transform.localPosition; }
+	protected abstract Vector3 current { get; set; }
 
-	protected override void Apply(float f) { transform.localPosition = mFrom + (mTo - mFrom) * f; }
+	protected override void TakeEndsFromObject() { mFrom = mTo = current; }
+
+	protected override void Apply(float f) { current = mFrom + (mTo - mFrom) * f; }
 }
 
-public class TweenRotation : UITweener
+public class TweenPosition : TweenVector3
 {
-	Vector3 mFrom, mTo;
-	public Vector3 from { get { return mFrom; } set { mFrom = value; mHasEnds = true; } }
-	public Vector3 to { get { return mTo; } set { mTo = value; mHasEnds = true; } }
-
-	protected override void TakeEndsFromObject() { mFrom = mTo = transform.localEulerAngles; }
-
-	protected override void Apply(float f) { transform.localEulerAngles = mFrom + (mTo - mFrom) * f; }
+	protected override Vector3 current { get { return transform.localPosition; } set { transform.localPosition = value; } }
 }
 
-public class TweenScale : UITweener
+public class TweenRotation : TweenVector3
 {
-	Vector3 mFrom, mTo;
-	public Vector3 from { get { return mFrom; } set { mFrom = value; mHasEnds = true; } }
-	public Vector3 to { get { return mTo; } set { mTo = value; mHasEnds = true; } }
+	protected override Vector3 current { get { return transform.localEulerAngles; } set { transform.localEulerAngles = value; } }
+}
 
-	protected override void TakeEndsFromObject() { mFrom = mTo = transform.localScale; }
-
-	protected override void Apply(float f) { transform.localScale = mFrom + (mTo - mFrom) * f; }
+public class TweenScale : TweenVector3
+{
+	protected override Vector3 current { get { return transform.localScale; } set { transform.localScale = value; } }
 }
 
 // Fades the widget on its object, or else its SpriteRenderer.

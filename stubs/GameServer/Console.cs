@@ -1,0 +1,83 @@
+// Stand-in for the game's servers: the operator's console, typed lines on the stand-in's standard
+// input (the tests type them through Command). It gives what the live world gives over weeks, to a
+// character in the world, and runs the operator's events:
+//   level NAME N           the character reaches level N
+//   silver NAME N          gold NAME N          contribution NAME N     (adds N)
+//   item NAME INDEX [N]    N (default 1) of the item into the bag
+//   premium NAME MINUTES   premium dungeon time
+//   battle N               opens level battle N (0..5)       dragon     opens the dragon battle
+//   raid TRIBE             opens the tribe's raid (1..3)
+//   step battle|premium N  advances the battle clock N seconds, the premium clock N minutes
+using System;
+
+namespace GameServer
+{
+	public partial class Server
+	{
+		const string USAGE = "? level|silver|gold|contribution|premium NAME N | item NAME INDEX [N] | battle N | dragon | raid TRIBE | step battle|premium N";
+
+		/// <summary>Carries out one console line; returns what the operator is told.</summary>
+		public string Command(string line)
+		{
+			string[] p = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			int n;
+			if (p.Length == 0 || !int.TryParse(p[p.Length - 1], out n) && p[0] != "dragon")
+			{
+				return USAGE;
+			}
+			lock (this)
+			{
+				switch (p[0])
+				{
+					case "battle": OpenLevelBattle(n); return "ok";
+					case "dragon": OpenDragon(); return "ok";
+					case "raid": OpenRaid(n); return "ok";
+					case "step":
+						for (int i = 0; i < n; i++)
+						{
+							if (p[1] == "battle") BattleClock(1); else PremiumClock();
+						}
+						return "ok";
+				}
+				if (p.Length < 3)
+				{
+					return USAGE;
+				}
+				Session session = InWorld(p[1]);
+				if (session == null)
+				{
+					return "no character " + p[1] + " in the world";
+				}
+				Avatar avatar = Me(session);
+				switch (p[0])
+				{
+					case "level":
+						avatar.Level = n;
+						WorldObject me = session.Object;
+						SendZone(session.ZoneNumber, new Reply(PACKET_REPLY_ID.R_OBJECT_LEVEL_INFO).Int(me.Sort).Int(me.ObjectIndex).Int(me.UniqueNumber).Int(avatar.Level));
+						return "ok";
+					case "silver":
+						avatar.Silver += n;
+						SendSilver(session);
+						return "ok";
+					case "gold":
+						session.Account.GoldMoney += n;
+						SendMoney(session, POSITION_GOLD, session.Account.GoldMoney);
+						return "ok";
+					case "contribution":
+						avatar.Contribution += n;
+						session.Send(new Reply(PACKET_REPLY_ID.R_CONTRIBUTION_INFO).Int(avatar.Contribution));
+						return "ok";
+					case "premium":
+						avatar.PremiumDungeonTime = n;
+						session.Send(new Reply(PACKET_REPLY_ID.R_PREMIUM_DUNGEON_TIME).Int(avatar.PremiumDungeonTime));
+						return "ok";
+					case "item":
+						int index = int.Parse(p[2]), count = p.Length > 3 ? n : 1;
+						return ItemTable.Rows.ContainsKey(index) && Give(session, new Item { Index = index, Duplication = count }) ? "ok" : "no room or no such item";
+				}
+				return USAGE;
+			}
+		}
+	}
+}

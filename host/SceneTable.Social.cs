@@ -30,6 +30,9 @@ public static partial class SceneTable
 			popup.PartyListScrollView = ScrollList<UIPartySearchingScrollView>(go, GlobalEnumList.E_UI_DETAIL_TYPE.E_PARTY, typeof(UIPartySearchingItem));
 			return go;
 		});
+		// A found party's row: one slot per member of the largest party (five).
+		foreach (string f in new[] { "MemberObj", "Name", "Level", "Icon" })
+			EngineHost.SetArrayLength(typeof(UIPartySearchingItem), f, 5);
 		// The party panel's rows: one per other member of the largest party (five).
 		EngineHost.SetArrayLength(typeof(UIExistPartyState), "members", 4);
 

@@ -159,16 +159,29 @@ public class SocialTests : IDisposable
 		mHost.Until(() => S01_GLOBAL_OBJECT.Instance.mG_PARTY_INFO.mMemberNum == 4, "size kept");
 	}
 
-	// #91, #92, #96: the search lists another player's open party; joining it shows its leader's row.
+	// The party list's row of a party, by its leader's name in the row's first member slot.
+	static UIPartySearchingItem FoundParty(string leader)
+	{
+		return Array.Find(UnityEngine.Object.FindObjectsOfType<UIPartySearchingItem>(), r => r.Name.Length > 0 && r.MemberObj[0].activeSelf && r.Name[0].text == leader);
+	}
+
+	// #91, #92, #96: the search lists other players' open parties, each row with its own members;
+	// joining one shows its leader's row.
 	[Fact]
 	public void Party_SearchAndJoin()
 	{
 		mHost.EnterWorld("party91", "Seeker");
 		Peer peer = Meet("Host");
 		peer.Send(39, Peer.I(5), Peer.I(1), Peer.I(1));
+		Peer other = Meet("Rival");
+		other.Send(39, Peer.I(3), Peer.I(1), Peer.I(1));
+		mHost.Until(() => peer.Got("R_PARTY_CREATE_OK", 0, 0) && other.Got("R_PARTY_CREATE_OK", 0, 0), "both parties");
 		mHost.Press<UINonePartyState>("OnClickPartySearch");
-		mHost.Until(() => TestHost.Active<UIPartySearchingItem>() != null, "party list");
-		mHost.Press<UIPartySearchingItem>("OnClickPartyEnter");
+		mHost.Until(() => FoundParty("Host") != null && FoundParty("Rival") != null, "both parties listed");
+		Assert.Equal("1/5", FoundParty("Host").partyMemberCntLabel.text);
+		Assert.Equal("1/3", FoundParty("Rival").partyMemberCntLabel.text);
+		Assert.Equal("UI_ICON_GROUP_KING", FoundParty("Rival").Icon[0].spriteName);
+		mHost.Press(FoundParty("Host"), "OnClickPartyEnter");
 		mHost.Until(() => PartyName == "Host" && Row("Host") != null, "leader's row");
 		Assert.True(Shown("동행 가입 성공"));
 	}

@@ -473,6 +473,14 @@ namespace UnityEngine
 						object v = f.GetValue(p.Key);
 						Object mapped;
 						if (v is Object o && map.TryGetValue(o, out mapped)) v = mapped;
+						else if (v is Object[] a)
+						{
+							// An array of references is the copy's own, its elements mapped as single references are.
+							Array c = Array.CreateInstance(a.GetType().GetElementType(), a.Length);
+							for (int i = 0; i < a.Length; i++)
+								c.SetValue(!ReferenceEquals(a[i], null) && map.TryGetValue(a[i], out mapped) ? mapped : a[i], i);
+							v = c;
+						}
 						f.SetValue(p.Value, v);
 					}
 			}

@@ -43,6 +43,8 @@ public static partial class SceneTable
 		EngineHost.SetArrayLength(typeof(UIGuildSearchItem), "Obj_JoinState", 4);
 		// The info, member, alliance, war and shop tabs' highlights.
 		EngineHost.SetArrayLength(typeof(UIGuildTotalInfo), "Arr_SelectObj", 5);
+		// Another guild's details are loaded on first use (UIOtherGuildInfo below), so the page leaves them unset.
+		EngineHost.SetNullReference(typeof(UIGuildTotalInfo), "OtherDetailInfo");
 		// The war tab: its two sub-tabs, the three wars, and a found guild's buttons (no declaring,
 		// declare, cancel the declaration, accept, at war).
 		EngineHost.SetArrayLength(typeof(UIGuildWarTab), "ArrSp_SubTab", 2);

@@ -153,6 +153,14 @@ public class GuildTests : IDisposable
 		mHost.Press(row, "Onclick_CancelDeclare");
 		Assert.Contains("전쟁 선포하고 1일 후에 전쟁 선포 취소가 가능합니다.", TestHost.Labels());
 		Assert.Single(rivals.Wars.Received);
+
+		// #119: the row itself opens that guild's details, with its members.
+		mHost.Press(row, "Onclick_SearchItem");
+		mHost.Until(() => TestHost.Active<UIOtherGuild>() != null, "other guild's details");
+		UIOtherGuild details = TestHost.Active<UIOtherGuild>();
+		Assert.Equal("Rivals", details.Lb_GuildName.text);
+		mHost.Until(() => Array.Exists(details.GetComponentsInChildren<UIGuildMemberItem>(), m => m.Lb_CharName.text == "Rival"), "member rows");
+		Assert.Equal(UtilitySetting.GUILD_WAR_MEMBER_LIMIT, Array.FindAll(details.GetComponentsInChildren<UIGuildMemberItem>(), m => m.Lb_CharName.text.StartsWith("Riva")).Length);
 	}
 
 	// Whether the client has its last request's reply (it sends no other request before).

@@ -1,7 +1,7 @@
 // Stand-in for Unity: the engine's own side, which the host drives. It keeps the scene and prefab table the
 // host registers, runs the frame (Start, Update, coroutines, Invoke timers, LateUpdate, then the Destroy
 // queue), the object lifecycle (Awake/OnEnable/OnDisable/OnDestroy), Instantiate, and fills a built
-// component's unset serialized references with blank objects.
+// component's unset serialized references with blank objects (but those the table says the scene leaves unset).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,6 +32,7 @@ namespace UnityEngine
 		static Dictionary<string, string> sPrefabKeys = new Dictionary<string, string>(); // path without extension -> registered path
 		static Dictionary<string, GameObject> sPrefabAssets = new Dictionary<string, GameObject>();
 		static Dictionary<(Type, string), int> sArrayLengths = new Dictionary<(Type, string), int>();
+		static HashSet<(Type, string)> sNullReferences = new HashSet<(Type, string)>();
 		static HashSet<Type> sDefaultReferences = new HashSet<Type>();
 		static List<List<Component>> sBuilds = new List<List<Component>>();   // components made in each open build
 		static List<bool> sBuildAsset = new List<bool>();
@@ -75,6 +76,9 @@ namespace UnityEngine
 
 		// Length of the array field `field` of `owner` (or a subclass) when the filler makes it; default 0.
 		public static void SetArrayLength(Type owner, string field, int length) { sArrayLengths[(owner, field)] = length; }
+
+		// A reference the scene leaves unset: the filler keeps it null, as Unity does.
+		public static void SetNullReference(Type owner, string field) { sNullReferences.Add((owner, field)); }
 
 		// A script whose asset carries default references: a copy that code adds gets them (blanks) too.
 		public static void SetDefaultReferences(Type script) { sDefaultReferences.Add(script); }
@@ -146,7 +150,7 @@ namespace UnityEngine
 				if (!go.mDestroyed && go.transform.parent == null) DestroyNow(go);
 			sObjects.Clear(); sBehaviours.Clear(); sCoroutines.Clear(); sInvokes.Clear(); sDestroyQueue.Clear();
 			sSceneNames.Clear(); sScenes.Clear(); sPrefabs.Clear(); sPrefabKeys.Clear(); sPrefabAssets.Clear();
-			sArrayLengths.Clear(); sDefaultReferences.Clear(); sBuilds.Clear(); sBuildAsset.Clear(); sPendingScene = null;
+			sArrayLengths.Clear(); sNullReferences.Clear(); sDefaultReferences.Clear(); sBuilds.Clear(); sBuildAsset.Clear(); sPendingScene = null;
 			QuitRequested = false; OpenedURLs.Clear(); Exceptions.Clear();
 			ActiveScene = ""; ActiveSceneIndex = -1;
 			Time.Reset(); Random.Reset(); Input.Reset(); Screen.Reset(); Resources.Reset();
@@ -500,7 +504,7 @@ namespace UnityEngine
 					Type ft = f.FieldType;
 					if (typeof(Object).IsAssignableFrom(ft))
 					{
-						if (ReferenceEquals(f.GetValue(c), null)) f.SetValue(c, Blank(c, ft, f.Name));
+						if (ReferenceEquals(f.GetValue(c), null) && !sNullReferences.Contains((t, f.Name))) f.SetValue(c, Blank(c, ft, f.Name));
 					}
 					else if (ft.IsArray && ft.GetArrayRank() == 1 && typeof(Object).IsAssignableFrom(ft.GetElementType()))
 					{

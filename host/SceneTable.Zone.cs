@@ -96,6 +96,11 @@ public static partial class SceneTable
 			GameObject tip = Child(ui.Obj_PremiumDungeon, "ToolTip", typeof(UIToolTip));
 			tip.GetComponent<UIToolTip>().TooltipType = UIToolTip.TOOLTIPTYPE.PREMIUM_DUNGEON;
 			tip.SetActive(false);
+			// The day-gold icons, for today's gold untaken and taken, each with its day count.
+			ui.DayGold_Obj = Child(go, "DayGold_Obj");
+			Child(ui.DayGold_Obj, "DayLabel", typeof(UILabel));
+			ui.OffDayGold_Obj = Child(go, "OffDayGold_Obj");
+			Child(ui.OffDayGold_Obj, "DayLabel", typeof(UILabel));
 			return go;
 		});
 		// A minimap picture for each zone's map index (the zone number less one, or less seven from 18 on).

@@ -536,11 +536,16 @@ public class GuildTests : IDisposable
 		mHost.Until(() => Me.mInventorySilverMoney == 0, "silver paid");
 	}
 
-	// #121: with twenty days of gold bought, today's gold is taken once from the attendance grid.
+	// #121: with twenty days of gold bought, the HUD's icon shows the day; today's gold is taken once
+	// from the attendance grid.
 	[Fact]
 	public void DayGold_TakenOnce()
 	{
 		EnterWorld("gold121", "Attender", 1, 0, 0, int.Parse(DateTime.Today.AddDays(10).ToString("yyyyMMdd")));
+		// The HUD shows the untaken icon with today's day of the twenty.
+		Assert.True(UIInGame.Instance.DayGold_Obj.activeSelf);
+		Assert.False(UIInGame.Instance.OffDayGold_Obj.activeSelf);
+		Assert.Equal("10일", UIInGame.Instance.DayGold_Obj.GetComponentInChildren<UILabel>().text);
 		int gold = Me.mGoldMoney;
 		mHost.Press<UIInGame>("OnClickDayGoldButton");
 		UIDayAttendance grid = mHost.Press<UIDayAttendance>("Confirm");

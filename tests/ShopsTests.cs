@@ -180,8 +180,8 @@ public class ShopsTests : IDisposable
 		Assert.True(TestHost.Active<WebViewObject>().visibility);
 	}
 
-	// #79-#81: the market NPC opens the market, whose search lists another player's listing; its
-	// purchase popup buys it for its silver.
+	// #79-#81: the market NPC opens the market, whose search (on the character's tribe) lists another
+	// player's listing; its purchase popup buys it for its silver.
 	[Fact]
 	public void Market_SearchAndBuy()
 	{
@@ -189,6 +189,10 @@ public class ShopsTests : IDisposable
 		mHost.EnterWorld("market", "Marketbuy");
 		int silver = Me.mInventorySilverMoney, ore = Count(13);
 		OpenMarket();
+		// #80: the filter starts on the character's tribe: a Sapa's weapons.
+		UIMarketSearchFilter filter = TestHost.Active<UIMarketSearchFilter>();
+		Assert.True(filter.Obj_TribeCheck[1].activeSelf);
+		Assert.Equal("태도", filter.Lb_SubClassType.text);
 		mHost.Press<UIMarketItem>("OnclickItem");
 		Assert.Contains(TestHost.Labels(), t => t.Contains("Iron Ore 5개를 구매하시겠습니까?"));
 		mHost.Press<UIMarketBuyTab>("OnClickPurChaseConfirm");

@@ -925,9 +925,9 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 				}
 			}
 			
-			// Event 2103 is sent for every result, with the shop tab, so the shop UI can redraw
-			// that tab.
-			BroadCastMessenger<int , int> .Broadcast(2103, tReturnValue , tShopTabTypeValue);
+			// Event 2103 is sent for every result, with the shop slot (the item asked for), so the
+			// event shop can count that item down.
+			BroadCastMessenger<int , int> .Broadcast(2103, tReturnValue , tShopSlotNumberValue);
 		}
 		catch(Exception tException)
 		{

@@ -146,8 +146,8 @@ public class ShopsTests : IDisposable
 	}
 
 	// #76: the event shop lists the server's event stock; a row opens the buy popup and buying takes
-	// its gold. Bought again before the next stock poll, the server finds it sold out; after the poll
-	// (every 3 s) the row shows no stock left and refuses at once.
+	// its gold; the last one bought, the row shows no stock left at once. Bought again before the next
+	// stock poll, the server finds it sold out; after the poll (every 3 s) the row refuses at once.
 	[Fact]
 	public void EventShop_Buy_SoldOut()
 	{
@@ -159,12 +159,15 @@ public class ShopsTests : IDisposable
 		Assert.Equal("남은수량 : 1", row.Lb_RemainCount.text);
 		mHost.Press(row, "Onclick_ShopItem");
 		mHost.Press<UIShopGoldBuyPopup>("Onclick_Buy");
+		mHost.Until(() => TestHost.Labels().Contains(TestHost.Message(381)), "bought");
+		// #76: the row counts down with the purchase's reply, before the next stock poll.
+		Assert.False(row.Lb_RemainCount.gameObject.activeSelf);
 		mHost.Until(() => Me.mGoldMoney == 4, "gold paid");
 		mHost.Until(() => Count(13) == ore + 3, "ore in the bag");
 		mHost.Press(row, "Onclick_ShopItem");
 		mHost.Press<UIShopGoldBuyPopup>("Onclick_Buy");
 		mHost.Until(() => TestHost.Labels().Contains("이미 품절된 상품입니다."), "sold out at the server");
-		mHost.Until(() => !row.Lb_RemainCount.gameObject.activeSelf, "the stock poll");
+		mHost.Until(() => TestHost.Active<UIShop>().ListEventShopItem.Exists(i => i.mItemIndex == 13 && i.mRemainNum == 0), "the stock poll");
 		mHost.Press(row, "Onclick_ShopItem");
 		Assert.Contains("재고가 부족하여 구매할 수 없습니다.", TestHost.Labels());
 		Assert.Equal(4, Me.mGoldMoney);

@@ -38,7 +38,7 @@
 //  2101  S02_NETWORK_OBJECT.12.cs:967 -> BroadCastType.SHOP_GOLD_INFO UIShop.cs:65
 //  2102  S02_NETWORK_OBJECT.19.cs:37 -> eTransMessage.PKT_NOTIFY_PAYMENT_SUCCESS UIShop_Gold.cs:47
 //  2103  S02_NETWORK_OBJECT.12.cs:930 -> 2103 UIShopSilverBuyPopup.cs:33, eTransMessage.PKT_MILEAGE_SHOP_RES UIShop_Event.cs:24,
-//        ServerMsg.SC_GUILD_BUYITEM UIGuildShopTab.cs:29 (second value is the shop tab, not an item index)
+//        ServerMsg.SC_GUILD_BUYITEM UIGuildShopTab.cs:29 (second value: the shop slot, the item bought)
 //  2106  S02_NETWORK_OBJECT.17.cs:120 -> eTransMessage.PKT_NOTIFY_GOLD_BUY_SUCCESS UIShop_Gold.cs:46
 //  2600  S02_NETWORK_OBJECT.19.cs:112 -> EBroardMessageType.eUpdateUIRemainTimeTooltip UIToolTip.cs:27
 //  3000  S02_NETWORK_OBJECT.16.cs:295, InGameManager.cs:1753 -> eMessengerType.ServerStartRaidEnter DungeonObjectManager.cs:30

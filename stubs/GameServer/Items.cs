@@ -872,7 +872,8 @@ namespace GameServer
 		}
 
 		/// <summary>T_SHOP_TO_INVENTORY: [shop type 1 silver / 2 gold / 3 guild][item][count][bag slot].
-		/// Result 1 = not enough money (or not sold there), 2 = no room in that slot, or an event row sold out.</summary>
+		/// Result 1 = not enough money (or not sold there), 2 = no room in that slot, or an event row sold out.
+		/// The reply's shop slot is the item asked for.</summary>
 		void ShopToInventory(Session session, Request request)
 		{
 			Avatar avatar = Me(session);
@@ -923,7 +924,7 @@ namespace GameServer
 				session.Account.GoldMoney -= price;
 				SendMoney(session, POSITION_GOLD, session.Account.GoldMoney);
 			}
-			session.Send(new Reply(PACKET_REPLY_ID.R_SHOP_TO_INVENTORY_OK).Int(result).Int(count).Int(shop).Int(0).Int(slot));
+			session.Send(new Reply(PACKET_REPLY_ID.R_SHOP_TO_INVENTORY_OK).Int(result).Int(count).Int(shop).Int(index).Int(slot));
 		}
 
 		/// <summary>T_INVENTORY_TO_SHOP: [bag slot][count]. The shop pays the item's sell price each.

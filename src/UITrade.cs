@@ -124,12 +124,10 @@ public class UITrade : UIObj
     {
         for (int i = 0; i < S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mTradeInfo.Length; i++)
         {
-            if (S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mTradeInfo[i].mIndex > 0)
+            // An emptied slot is redrawn too, so an item taken back leaves the cart.
+            if (null != myTradeCartInfo)
             {
-                if (null != myTradeCartInfo)
-                {
-                    myTradeCartInfo.SetOnCompleteRegisterTradeItem(i, S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mTradeInfo[i]);
-                }
+                myTradeCartInfo.SetOnCompleteRegisterTradeItem(i, S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mTradeInfo[i]);
             }
         }
         UpdateTradeInventory();

@@ -94,7 +94,7 @@ public class TradeTests : IDisposable
 
 	// #86 through the bag window's trade tab, #87: a trade slot, then a bag row and the keypad put two
 	// potions into the trade (the keypad stays open until closed), and the keypad 40 silver; the
-	// slot's button and the silver button take them back to the bag.
+	// slot's button and the silver button take them back to the bag, and out of the trade window's cart.
 	[Fact]
 	public void Trade_BagTab_PutIn_TakeBack()
 	{
@@ -109,6 +109,8 @@ public class TradeTests : IDisposable
 		mHost.Press(tab.Calculater, "OnClickConfirm");
 		mHost.Until(() => Me.mTradeInfo[0].mIndex == 10 && Me.mTradeInfo[0].mDuplication == 2, "potions in the trade");
 		Assert.Equal(potions - 2, Count(10));
+		UITradeSlotItem cartSlot = Window().myTradeCartInfo.registerSlotItems[0];
+		Assert.Equal("2", cartSlot.ItemAmountLabel.text);
 		mHost.Press(tab.Calculater, "OnClickClose");
 		mHost.Press(tab, "OnClickTradeSilver");
 		mHost.Press(tab.Calculater, "OnClick_No4");
@@ -119,6 +121,8 @@ public class TradeTests : IDisposable
 		mHost.Press(tab.TradeDatas[0], "OnClickUnRegistrationItem");
 		mHost.Until(() => Count(10) == potions && Me.mTradeInfo[0].mIndex == 0, "potions back in the bag");
 		Assert.Contains(TestHost.Message(401), TestHost.Labels());
+		Assert.False(cartSlot.CheckRegisterItem());
+		Assert.False(cartSlot.ItemIconSpr.gameObject.activeSelf);
 		mHost.Press(tab, "OnClickGetSilverMoney");
 		mHost.Until(() => Me.mInventorySilverMoney == silver && Me.mTradeSilverMoney == 0, "silver back");
 	}

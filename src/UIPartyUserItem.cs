@@ -120,6 +120,15 @@ public class UIPartyUserItem : MonoBehaviour
         }
     }
 
+    public void OnClickPartyLeave()
+    {
+        // 동행 탈퇴: asks first, naming the party (its leader's name).
+        if (null != UIController.Instance)
+        {
+            UIController.Instance.SetActiveQAPopup(2, S01_GLOBAL_OBJECT.Instance.mG_PARTY_INFO.mPartyName, onConfirmLeaveParty, onCancelLeaveParty);
+        }
+    }
+
     #region private
     private void initialize()
     {
@@ -129,6 +138,11 @@ public class UIPartyUserItem : MonoBehaviour
     private void onConfirmLeaveParty()
     {
         S02_NETWORK_OBJECT.Instance.T_PARTY_LEAVE();
+
+        if (null != UIController.Instance)
+        {
+            UIController.Instance.ClearPopup();
+        }
     }
 
     private void onCancelLeaveParty()

@@ -228,15 +228,18 @@ public class SocialTests : IDisposable
 		Assert.True(Shown("동행원 모집 중"));
 	}
 
-	// #97: leaving (the confirm of the leave popup) takes the character out; the panel offers a new party.
+	// #97: a party row's leave asks first; its confirm takes the character out; the panel offers a new party.
 	[Fact]
 	public void Party_Leave()
 	{
 		mHost.EnterWorld("party97", "Leaver");
 		CreateParty();
-		mHost.Press<UIPartyUserItem>("onConfirmLeaveParty");
+		mHost.Press<UIPartyUserItem>("OnClickPartyLeave");
+		Assert.True(Shown("Leaver 동행에서 탈퇴 하시겠습니까?"));
+		mHost.Press<UIPopUpCommon>("OnClickOK");
 		mHost.Until(() => TestHost.Active<UINonePartyState>() != null, "no-party panel");
 		Assert.Equal(string.Empty, PartyName);
+		Assert.False(Shown("Leaver 동행에서 탈퇴 하시겠습니까?"));
 	}
 
 	// #98, #103: a member's party chat shows on the party tab; the leader kicks it off and its row goes.

@@ -30,12 +30,14 @@ public static partial class SceneTable
 			GameObject go = Make("UI_Recipe", typeof(UIPanel), typeof(UIRecipe));
 			Animation ani = Child(go, "AniRecipe", typeof(Animation)).GetComponent<Animation>();
 			foreach (string clip in new[] { "RecipeIdle", "RecipeCombine", "RecipeSuccess", "RecipeFail" })
-				ani.AddClip(new AnimationClip { length = 1f }, clip);
+				ani.AddClip(new AnimationClip { name = clip, length = 1f }, clip);
 			go.GetComponent<UIRecipe>().AniRecipe = ani;
 			return go;
 		});
 		foreach (string f in new[] { "ObjBlockMaterial", "ArrSpMaterialIcon", "ArrSpMaterialGradeBG", "ArrLbMaterialCount" })
 			EngineHost.SetArrayLength(typeof(UIRecipe), f, (int)EITEM_INFO_INDEX.INDEX_RECIPE_MAX);
+		// The result's two lines, coloured by success or failure.
+		EngineHost.SetArrayLength(typeof(UIRecipe), "SpResultLine", 2);
 		// The character menu: its three tabs (equipment, stats, skills) in that order, each tab's pair of
 		// buttons (selected, unselected).
 		UIPrefab("UICharacter_new", () =>

@@ -184,8 +184,8 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The avatar index and slot number are read only to keep the offset right. The result is shown
-	/// as message 419 on 0 and 420 on anything else.
+	/// The avatar index is read only to keep the offset right. The result is shown as message 419 on
+	/// 0 and 420 on anything else; the recipe window hears it as made (2) or failed (1), with the slot.
 	/// </summary>
 	private void R_USE_INVENTORY_ITEM_OK()
 	{
@@ -218,6 +218,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		// Event 22 passes the raw return value to listeners, whatever the outcome.
 		BroadCastMessenger<int>.Broadcast(22, tReturnValue);
+		BroadCastMessenger<int, int>.Broadcast(BroadCastType.RECIPE_USE_RESULT, tReturnValue == 0 ? 2 : 1, tInventorySlotNumberValue);
 		S01_GLOBAL_OBJECT.Instance.PLAY_UI_EFFECT_SOUND((int)A_SOUND_PATH.eEFFECT_SOUND_PATH.B_MOUSE_CLICK_BUTTON);
 		
 		if(null != UIController.Instance)

@@ -14,7 +14,8 @@ public class RecipeTests : IDisposable
 	static G_AVATAR_INFO Me { get { return S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX]; } }
 
 	// #64: the robe recipe, tapped in the bag, opens the recipe window with its materials (5 iron ore)
-	// at hand; combine makes the cloth robe from them.
+	// at hand; combine makes the cloth robe from them, the window shows it made, and its close button
+	// is back once the result is put away.
 	[Fact]
 	public void Recipe_CombineRobe()
 	{
@@ -35,6 +36,12 @@ public class RecipeTests : IDisposable
 		mHost.Press(window, "OnclickCombine");
 		mHost.Until(() => Me.mInventoryInfo.Count(i => i.mIndex == 12) == robes + 1, "robe made");
 		Assert.Equal(0, Me.mInventoryInfo.Where(i => i.mIndex == 13 || i.mIndex == 14).Sum(i => i.mDuplication));
+		mHost.Until(() => window.ObjCompleteBlock.activeSelf, "result shown");
+		Assert.Equal("조합 성공", window.LbResultCombine.text);
+		Assert.Equal(UtilitySetting.GET_ITEM_2DSPR_NAME(S03_DATA_OBJECT.Instance.GET_2D_DATA_NUMBERE_WITH_ITEM_DATA(12)), window.SpResultItemIcon.spriteName);
+		Assert.False(window.ObjClose.activeSelf);
+		mHost.Press(window, "OnclickCombineComplete");
+		Assert.True(window.ObjClose.activeSelf);
 		Assert.Empty(EngineHost.Exceptions);
 	}
 }

@@ -111,7 +111,8 @@
 //        -> MESSAGE_TYPE.GS2C_R_DECLARE_SUCCESS, GS2C_R_SURRENDER, GS2C_R_WAR_ACCEPT UIGuildWarTab.cs:41..43
 //    70  MESSAGE.MESSAGE_CHARACTER_CHANGE_TRAITS UIEquipmentInfo_new.cs:789 (a sect change item, made from ten items: its
 //        recipe), 70 UIEquipmentInfo_new.cs:798 -> 70 UICharacterPanel.cs:249 (CreateUIRecipe, the recipe window)
-// 10101..10122  (but 10116..10118, and 10114 now 70) no partner in the code: each has its own value.
+// 10107  S02_NETWORK_OBJECT.12.cs:221 (R_USE_INVENTORY_ITEM_OK: made or failed, and the slot) -> BroadCastType.RECIPE_USE_RESULT UIRecipe.cs:59
+// 10101..10122  (but 10107, 10116..10118, and 10114 now 70) no partner in the code: each has its own value.
 //  7000 and 10123 are the values for Define.MESSEGE_MARKET_SEAERCH_ITEM (UIMarketItemList.cs:53, heard on R_MARKET_SEARCH_END)
 //        and Define.MESSEGE_MARKETITEM_INFO_VIEW (UIMarketItem.cs:137, no listener); Define itself is written with its other members.
 

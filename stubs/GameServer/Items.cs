@@ -611,8 +611,8 @@ namespace GameServer
 
 		/// <summary>T_USE_INVENTORY_ITEM: [slot][second slot or -1]. Slot -2 resets the stat points
 		/// (characters up to level 50); a potion is drunk; a recipe is made if the bag holds its
-		/// materials; other items as Craft.cs uses them. Result 1 = nothing to use or missing
-		/// materials; 2 = the recipe failed.</summary>
+		/// materials; other items as Craft.cs uses them. Result 1 = nothing to use, missing materials
+		/// or the recipe failed; a recipe made answers with the slot of what it made.</summary>
 		void UseInventoryItem(Session session, Request request)
 		{
 			Avatar avatar = Me(session);
@@ -640,7 +640,9 @@ namespace GameServer
 			}
 			else if (ValidSlot(avatar, slot, 1) && RecipeTable.Rows.ContainsKey(avatar.Inventory[slot].Index))
 			{
+				int made = RecipeTable.Value(avatar.Inventory[slot].Index, "RESULT");
 				result = MakeRecipe(session, slot);
+				slot = result == 0 ? Array.FindIndex(avatar.Inventory, 0, avatar.InventorySize, i => i != null && i.Index == made) : slot;
 			}
 			else if (ValidSlot(avatar, slot, 1) && UseScroll(session, slot))
 			{
@@ -693,7 +695,7 @@ namespace GameServer
 			}
 			if (Dice.Next(100) >= RecipeTable.Value(recipe, "RATE"))
 			{
-				return 2;
+				return 1;
 			}
 			Give(session, new Item { Index = RecipeTable.Value(recipe, "RESULT") });
 			return 0;

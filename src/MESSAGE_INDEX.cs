@@ -3,12 +3,12 @@
 /// </summary>
 public class MESSAGE_INDEX
 {
-    public const int AUTOHUNTING_OPTION_LABEL_04 = 1104;
-    public const int AUTOHUNTING_OPTION_LABEL_05 = 1105;
-    public const int AUTOHUNTING_OPTION_LABEL_06 = 1106;
-    public const int AUTOHUNTING_OPTION_LABEL_08 = 1108;
-    public const int AUTOHUNTING_OPTION_LABEL_09 = 1109;
-    public const int AUTOHUNTING_OPTION_LABEL_10 = 1110;
-    public const int AUTOHUNTING_OPTION_LABEL_12 = 1112;
-    public const int AUTOHUNTING_OPTION_LABEL_15 = 1115;
+    public const int AUTOHUNTING_OPTION_LABEL_04 = 704;
+    public const int AUTOHUNTING_OPTION_LABEL_05 = 705;
+    public const int AUTOHUNTING_OPTION_LABEL_06 = 706;
+    public const int AUTOHUNTING_OPTION_LABEL_08 = 708;
+    public const int AUTOHUNTING_OPTION_LABEL_09 = 709;
+    public const int AUTOHUNTING_OPTION_LABEL_10 = 710;
+    public const int AUTOHUNTING_OPTION_LABEL_12 = 712;
+    public const int AUTOHUNTING_OPTION_LABEL_15 = 715;
 }

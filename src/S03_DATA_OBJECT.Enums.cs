@@ -4,9 +4,9 @@
 /// </summary>
 public partial class S03_DATA_OBJECT
 {
-    // FindMapName reads zone n's name from message n + 264 (zones below 23) or n + 423.
+    // FindMapName reads zone n's name from message n + 264 (zones below 23) or n + 523.
     public const int CONST_HUNDRED_TWO_SIXTY_FOUR = 264;
-    public const int CONST_FHUNDRED_TWOTY_THREE = 423;
+    public const int CONST_FHUNDRED_TWOTY_THREE = 523;
 
     public enum eCommunity
     {

@@ -25,6 +25,8 @@ namespace GameServer
 		const int HIT_BY_AVATAR = 1, HIT_BY_MONSTER = 2;
 		/// <summary>Seconds before a dead avatar may revive.</summary>
 		const int REVIVE_WAIT = 5;
+		/// <summary>Stat points each level gives, as a new character has at level 1.</summary>
+		const int STAT_POINTS_PER_LEVEL = 5;
 		/// <summary>Milliseconds per second of the revive count-down (tests shorten it).</summary>
 		public int ReviveTickMs = 1000;
 		/// <summary>Milliseconds a dead monster lies before it comes back (tests shorten it).</summary>
@@ -69,21 +71,30 @@ namespace GameServer
 		}
 
 		/// <summary>T_G_ACTION_INFO_1: [action][front][position][destination][speed][skill][target sort,
-		/// index, unique number]. The avatar takes the action (a dead one none: R_INVALID_T_G_ACTION_INFO_1)
-		/// and everyone in the zone sees it.</summary>
+		/// index, unique number]. The avatar takes the action and pays the mana of the skills it uses
+		/// (R_OBJECT_MANA_INFO); a dead one, or one short of that mana, takes none
+		/// (R_INVALID_T_G_ACTION_INFO_1). Everyone in the zone sees it.</summary>
 		void Action1(Session session, Request request)
 		{
 			WorldObject me = session.Object;
-			if (me == null || me.Life <= 0)
+			int action = request.Int();
+			float front = request.Float(), x = request.Float(), y = request.Float(), z = request.Float();
+			float x2 = request.Float(), y2 = request.Float(), z2 = request.Float(), speed = request.Float();
+			int skill = request.Int(), sort = request.Int(), index = request.Int(), unique = request.Int();
+			int mana = me == null ? 0 : ManaCost(me.Avatar, action, skill);
+			if (me == null || me.Life <= 0 || mana > me.Avatar.Mana)
 			{
 				session.Send(new Reply(PACKET_REPLY_ID.R_INVALID_T_G_ACTION_INFO_1));
 				return;
 			}
-			me.Action = request.Int();
-			me.Front = request.Float();
-			me.X = request.Float(); me.Y = request.Float(); me.Z = request.Float();
-			float x2 = request.Float(), y2 = request.Float(), z2 = request.Float(), speed = request.Float();
-			int skill = request.Int(), sort = request.Int(), index = request.Int(), unique = request.Int();
+			if (mana > 0)
+			{
+				me.Avatar.Mana -= mana;
+				SendMana(session);
+			}
+			me.Action = action;
+			me.Front = front;
+			me.X = x; me.Y = y; me.Z = z;
 			SendZone(session.ZoneNumber, ActionReply(me, me.Action, me.Front, me.X, me.Y, me.Z, x2, y2, z2, speed, skill, sort, index, unique));
 			Act(session, skill, sort, index, unique);
 		}
@@ -247,21 +258,44 @@ namespace GameServer
 			}
 		}
 
-		/// <summary>R_OBJECT_LEVEL_INFO [sort, index, unique][level] to the zone at each level reached
-		/// (LEVEL_INFO LEVELUP_EXP), then R_EXPERIENCE_INFO [experience][pet experience][penalty] to the player.</summary>
+		/// <summary>A level up at each level reached (LEVEL_INFO LEVELUP_EXP), then R_EXPERIENCE_INFO
+		/// [experience][pet experience][penalty] to the player.</summary>
 		void GainExperience(int zone, WorldObject obj, int experience)
 		{
 			Avatar avatar = obj.Avatar;
 			avatar.Experience += experience;
 			int need = LevelTable.Value(avatar.Level, "LEVELUP_EXP");
-			while (need > 0 && avatar.Experience >= need && LevelTable.Rows.ContainsKey(avatar.Level + 1))
+			while (need > 0 && avatar.Experience >= need && LevelUp(zone, obj))
 			{
 				avatar.Experience -= need;
-				avatar.Level++;
-				SendZone(zone, new Reply(PACKET_REPLY_ID.R_OBJECT_LEVEL_INFO).Int(obj.Sort).Int(obj.ObjectIndex).Int(obj.UniqueNumber).Int(avatar.Level));
 				need = LevelTable.Value(avatar.Level, "LEVELUP_EXP");
 			}
-			obj.Session.Send(new Reply(PACKET_REPLY_ID.R_EXPERIENCE_INFO).Int(avatar.Experience).Int(avatar.Equip[0] == null ? 0 : avatar.Equip[0].Experience).Int(0));
+			SendExperience(obj.Session);
+		}
+
+		static void SendExperience(Session session)
+		{
+			Avatar avatar = session.Object.Avatar;
+			session.Send(new Reply(PACKET_REPLY_ID.R_EXPERIENCE_INFO).Int(avatar.Experience).Int(avatar.Equip[0] == null ? 0 : avatar.Equip[0].Experience).Int(0));
+		}
+
+		/// <summary>One level up, while LEVEL_INFO has the next level: R_OBJECT_LEVEL_INFO [sort, index,
+		/// unique][level] to the zone; STAT_POINTS_PER_LEVEL stat points and the left level's
+		/// LEVELUP_SKILL_PT skill points, told to the player (R_STAT_POINT, R_SKILL_POINT).</summary>
+		bool LevelUp(int zone, WorldObject obj)
+		{
+			Avatar avatar = obj.Avatar;
+			if (!LevelTable.Rows.ContainsKey(avatar.Level + 1))
+			{
+				return false;
+			}
+			avatar.StatPoint += STAT_POINTS_PER_LEVEL;
+			avatar.SkillPoint += LevelTable.Value(avatar.Level, "LEVELUP_SKILL_PT");
+			avatar.Level++;
+			SendZone(zone, new Reply(PACKET_REPLY_ID.R_OBJECT_LEVEL_INFO).Int(obj.Sort).Int(obj.ObjectIndex).Int(obj.UniqueNumber).Int(avatar.Level));
+			SendStatPoint(obj.Session);
+			obj.Session.Send(new Reply(PACKET_REPLY_ID.R_SKILL_POINT).Int(avatar.SkillPoint));
+			return true;
 		}
 
 		/// <summary>T_REVIVE: [kind]. A dead avatar whose wait is over gets its full life and appears again: where it fell

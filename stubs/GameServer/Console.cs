@@ -1,7 +1,7 @@
 // Stand-in for the game's servers: the operator's console, typed lines on the stand-in's standard
 // input (the tests type them through Command). It gives what the live world gives over weeks, to a
 // character in the world, and runs the operator's events:
-//   level NAME N           the character reaches level N
+//   level NAME N           the character levels up to level N (its points with each level)
 //   silver NAME N          gold NAME N          contribution NAME N     (adds N)
 //   item NAME INDEX [N]    N (default 1) of the item into the bag
 //   premium NAME MINUTES   premium dungeon time
@@ -29,9 +29,9 @@ namespace GameServer
 			{
 				switch (p[0])
 				{
-					case "battle": OpenLevelBattle(n); return "ok";
+					case "battle": if (n < 0 || n > 5) return "battle 0..5"; OpenLevelBattle(n); return "ok";
 					case "dragon": OpenDragon(); return "ok";
-					case "raid": OpenRaid(n); return "ok";
+					case "raid": if (n < 1 || n > 3) return "raid 1..3"; OpenRaid(n); return "ok";
 					case "step":
 						for (int i = 0; i < n; i++)
 						{
@@ -52,10 +52,16 @@ namespace GameServer
 				switch (p[0])
 				{
 					case "level":
-						avatar.Level = n;
-						WorldObject me = session.Object;
-						SendZone(session.ZoneNumber, new Reply(PACKET_REPLY_ID.R_OBJECT_LEVEL_INFO).Int(me.Sort).Int(me.ObjectIndex).Int(me.UniqueNumber).Int(avatar.Level));
-						return "ok";
+						int from = avatar.Level;
+						while (avatar.Level < n && LevelUp(session.ZoneNumber, session.Object))
+						{
+						}
+						if (avatar.Level != from)
+						{
+							avatar.Experience = 0;
+							SendExperience(session);
+						}
+						return avatar.Level == n ? "ok" : p[1] + " is at level " + avatar.Level;
 					case "silver":
 						avatar.Silver += n;
 						SendSilver(session);
@@ -73,8 +79,20 @@ namespace GameServer
 						session.Send(new Reply(PACKET_REPLY_ID.R_PREMIUM_DUNGEON_TIME).Int(avatar.PremiumDungeonTime));
 						return "ok";
 					case "item":
-						int index = int.Parse(p[2]), count = p.Length > 3 ? n : 1;
-						return ItemTable.Rows.ContainsKey(index) && Give(session, new Item { Index = index, Duplication = count }) ? "ok" : "no room or no such item";
+						int index, count = p.Length > 3 ? n : 1;
+						if (!int.TryParse(p[2], out index) || !ItemTable.Rows.ContainsKey(index))
+						{
+							return "no such item";
+						}
+						// A stack at once; pieces that do not stack one by one.
+						for (int i = 0; i < (Stacks(index) ? 1 : count); i++)
+						{
+							if (!Give(session, new Item { Index = index, Duplication = Stacks(index) ? count : 1 }))
+							{
+								return "no room in the bag";
+							}
+						}
+						return "ok";
 				}
 				return USAGE;
 			}

@@ -47,11 +47,13 @@ public class ActionTests : IDisposable
 		return Targeted;
 	}
 
-	// #32: the field rat, killed, drops its red potion (10); with nothing picked the avatar takes it at
-	// once. A potion laid down while the boar is picked stays, until the pick-up button takes it.
+	// #32, #59: the field rat, killed, drops its red potion (10); with nothing picked the avatar takes it
+	// at once. Five potions laid down lie as five and wait: nothing picked, the avatar leaves them; once
+	// they lie free, with the boar picked, they stay until the pick-up button takes all five back.
 	[Fact]
 	public void PickUp_DropAndButton()
 	{
+		mHost.Server.DropWaitMs = 500;
 		Enter("pick32", "Picker");
 		EnemyActor rat = Target(1);
 		mHost.Until(() => { if (rat.MonsterInfo.mLifeInfo[1] > 0) mHost.Press<UIInGame>("OnClickNormalATTACK"); return rat.MonsterInfo.mLifeInfo[1] == 0; }, "rat dead");
@@ -59,11 +61,15 @@ public class ActionTests : IDisposable
 		Assert.Contains(UtilitySetting.GetItemMsg(10, 1), TestHost.Labels());
 		mHost.Until(() => !InGameManager.Instance.Items.Any(i => i.mValidState), "the item gone from the ground");
 
-		Target(2);
-		S02_NETWORK_OBJECT.Instance.T_INVENTORY_TO_WORLD(Array.FindIndex(MyInfo.mInventoryInfo, i => i.mIndex == 10), 1);
-		mHost.Until(() => InGameManager.Instance.Items.Any(i => i.mValidState), "potion on the ground");
+		S02_NETWORK_OBJECT.Instance.T_INVENTORY_TO_WORLD(Array.FindIndex(MyInfo.mInventoryInfo, i => i.mIndex == 10), 5);
+		mHost.Until(() => InGameManager.Instance.Items.Any(i => i.mValidState), "potions on the ground");
+		ItemActor lying = InGameManager.Instance.Items.First(i => i.mValidState);
+		Assert.Equal(5, lying.ItemInfo.mITEM_FACTOR.mDuplication);
 		for (int i = 0; i < 30; i++) EngineHost.Step();
-		Assert.Equal(10, Count(10));
+		Assert.Equal(6, Count(10));
+		Target(2);
+		mHost.Until(() => lying.CHECK_PICK_POSSIBLE(), "lying free");
+		Assert.Equal(6, Count(10));
 		mHost.Press<UIInGame>("OnClickItemPickUp");
 		mHost.Until(() => Count(10) == 11, "picked up by the button");
 		mHost.Until(() => !InGameManager.Instance.Items.Any(i => i.mValidState), "the item gone from the ground");
@@ -88,10 +94,9 @@ public class ActionTests : IDisposable
 		Assert.DoesNotContain("Field Rat", TestHost.Labels());
 	}
 
-	// Learns a skill with a point the server grants for it, as the skill window's learn button sends.
+	// Learns a skill with a skill point, as the skill window's learn button sends.
 	void Learn(int skill)
 	{
-		MyAvatar.SkillPoint++;
 		bool sent = false;
 		mHost.Until(() => sent || (sent = S02_NETWORK_OBJECT.Instance.T_USE_SKILL_POINT(1, skill)), "sent once the last is done");
 		mHost.Until(() => UtilitySetting.GetCurrSkillLv(skill) == 1, "skill " + skill + " learned");
@@ -103,8 +108,9 @@ public class ActionTests : IDisposable
 		mHost.Until(() => { if (Me.AvatarInfo.mSkillBuffInfo[row, 0] == 0) mHost.Press<UIInGame>(button); return Me.AvatarInfo.mSkillBuffInfo[row, 0] > 0; }, button + " buff");
 	}
 
-	// #27: unlearned, the buff button is refused. Learned, the buff, high buff and charging buttons
-	// each raise their buff row (attack, critical, charging damage) and show its icon, until its time ends.
+	// #27: unlearned, the buff button is refused. Learned (with the points of level 3), the buff, high
+	// buff and charging buttons each raise their buff row (attack, critical, charging damage) and show
+	// its icon, until its time ends; each took its skill's mana. Short of the mana, a cast is refused.
 	[Fact]
 	public void Buffs_ShowThenEnd()
 	{
@@ -112,6 +118,8 @@ public class ActionTests : IDisposable
 		Enter("buff27", "Buffer");
 		mHost.Press<UIInGame>("OnClickBuffSkill");
 		Assert.Contains(TestHost.Labels(), l => l.Contains("습득하지 않은 무공은 사용할 수 없습니다."));
+		mHost.Server.Command("level Buffer 3");
+		mHost.Until(() => MyInfo.mSkillPoint == 3, "the points of level 3");
 		// This tribe's (2) weapon buff with its weapon (2) is skill 30, its charging skill 25.
 		Learn(30);
 		Learn(83);
@@ -122,8 +130,15 @@ public class ActionTests : IDisposable
 		Assert.Equal(new[] { 5, 5, 10 }, new[] { Me.AvatarInfo.mSkillBuffInfo[1, 0], Me.AvatarInfo.mSkillBuffInfo[7, 0], Me.AvatarInfo.mSkillBuffInfo[0, 0] });
 		UIInGameCharacterInfo info = UIInGame.Instance.UICharacterInfo;
 		Assert.Equal(3, info.buffSkillIConSpr.Count(s => s.gameObject.activeSelf));
+		int mana = 100 - new[] { 30, 83, 25 }.Sum(s => S03_DATA_OBJECT.Instance.GetManaSize(s, 1));
+		mHost.Until(() => info.LBMp.text == mana + "/100", "the mana taken");
 		mHost.Until(() => info.buffSkillIConSpr.All(s => !s.gameObject.activeSelf), "buffs over");
 		Assert.Equal(0, Me.AvatarInfo.mSkillBuffInfo[1, 0]);
+
+		string refused = "공력이 부족하여 시전할 수 없습니다.";
+		mHost.Until(() => { if (!TestHost.Labels().Contains(refused)) mHost.Press<UIInGame>("OnClickChargingSKill"); return TestHost.Labels().Contains(refused); }, "charged until refused");
+		Assert.True(Me.AvatarInfo.mManaInfo[1] < S03_DATA_OBJECT.Instance.GetManaSize(25, 1));
+		Assert.Equal(Me.AvatarInfo.mManaInfo[1], MyAvatar.Mana);
 	}
 
 	// #23: another player comes into the zone and shows; gone, it goes. The rat, killed, lies a while,
@@ -145,20 +160,30 @@ public class ActionTests : IDisposable
 		Assert.DoesNotContain(InGameManager.Instance.Enemys, e => e.mValidState && e.UniqueNumber == unique);
 	}
 
-	// #25: three experience short of level 2 (LEVEL_INFO: 100), the rat's 10 raise the avatar to level
-	// 2 with 7 over; the panel shows the level and the bar 7 of level 2's 400.
+	// #25: ten field rats' 10 experience each raise the avatar to level 2 (LEVEL_INFO: 100); the panel
+	// shows the level and the bar 0 of level 2's 400. The operator's level 12, past the tenth, comes
+	// level by level: the bar reads 0 of level 12's need, and each level gave 5 stat points and its
+	// skill point.
 	[Fact]
 	public void LevelUp_WhenExperiencePassesTheNeed()
 	{
+		mHost.Server.MonsterRespawnMs = 100;
 		Enter("level25", "Climber");
-		MyAvatar.Experience = 97;
-		EnemyActor rat = Target(1);
-		mHost.Until(() => { if (rat.MonsterInfo.mLifeInfo[1] > 0) mHost.Press<UIInGame>("OnClickNormalATTACK"); return rat.MonsterInfo.mLifeInfo[1] == 0; }, "rat dead");
-		mHost.Until(() => MyInfo.mLevel == 2 && MyInfo.mExperience == 7, "level 2");
+		for (int kill = 0; kill < 10; kill++)
+		{
+			EnemyActor rat = null;
+			mHost.Until(() => (rat = Target(1)) != null && rat.MonsterInfo.mIndex == 1 && rat.MonsterInfo.mLifeInfo[1] > 0, "a rat picked");
+			mHost.Until(() => { if (rat.MonsterInfo.mLifeInfo[1] > 0) mHost.Press<UIInGame>("OnClickNormalATTACK"); return rat.MonsterInfo.mLifeInfo[1] == 0; }, "rat dead");
+		}
+		mHost.Until(() => MyInfo.mLevel == 2 && UIInGame.Instance.UIExp.ExpLabel.text == "0.00%", "level 2");
 		Assert.Equal(2, Me.AvatarInfo.mLevel);
 		Assert.Equal(2, MyAvatar.Level);
-		Assert.Contains("1.75%", TestHost.Labels());
 		Assert.Equal(2 + UtilitySetting.GetAvatarLevelDesc(2), UIInGame.Instance.UICharacterInfo.LBCharLevel.text);
+
+		Assert.Equal("ok", mHost.Server.Command("level Climber 12"));
+		mHost.Until(() => MyInfo.mLevel == 12 && MyInfo.mStatPoint == 60 && MyInfo.mSkillPoint == 12, "level 12 and its points");
+		mHost.Until(() => UIInGame.Instance.UIExp.ExpLabel.text == "0.00%", "the bar of level 12");
+		Assert.Equal(12 + UtilitySetting.GetAvatarLevelDesc(12), UIInGame.Instance.UICharacterInfo.LBCharLevel.text);
 	}
 
 	// The server's object of the one player in the world.

@@ -3,7 +3,7 @@
 // action (39) on an item takes it from the zone into the picker's bag; a buff action (61 the
 // charging skill, 62 skills 83 and 105, 63-65 the tribe's common buff and its weapon's buff) puts
 // the learned skills' SKILL_INFO raises on the avatar for their BUFF_TIME (R_OBJECT_SKILL_BUFF_INFO).
-// A new character knows its tribe's common skills.
+// A skill or buff takes its SKILL_INFO MANA. A new character knows its tribe's common skills.
 using System;
 using System.Threading;
 
@@ -31,7 +31,7 @@ namespace GameServer
 	{
 		/// <summary>The pick-up action; R_INVENTORY_INFO position 3, an item picked up (the client shows it got it).</summary>
 		const int ACTION_PICKUP = 39, POSITION_PICKUP = 3;
-		const int ACTION_CHARGING = 61, ACTION_HIGH_BUFF = 62, ACTION_WEAPON_BUFF = 63;
+		const int ACTION_APPROACH = 7, ACTION_CHARGING = 61, ACTION_HIGH_BUFF = 62, ACTION_WEAPON_BUFF = 63;
 		/// <summary>Each tribe's common buff skill, and its weapon buff skill by weapon, as the client's
 		/// S03_DATA_OBJECT names them.</summary>
 		static readonly int[] TribeBuffSkill = { 7, 26, 45 };
@@ -40,31 +40,81 @@ namespace GameServer
 		static readonly string[] BuffColumns = { "CHARGING_DMG_UP", "ATK_UP", "DEF_UP", "ATK_SUCC_UP", "ATK_BLOCK_UP", "ELEM_ATK_UP", "ELEM_DEF_UP", "CRIT_UP", "MOVE_SPEED_UP", "SHIELD_LIFE_UP", "DESTROY_SHIELD_UP" };
 		/// <summary>Milliseconds per second of a buff's time (tests shorten it).</summary>
 		public int BuffSecondMs = 1000;
+		/// <summary>A lying item's actions: waiting (none may pick it up), free to all.</summary>
+		const int ITEM_WAIT = 1, ITEM_FREE = 3;
+		/// <summary>Milliseconds a laid down item waits (tests shorten it).</summary>
+		public int DropWaitMs = 3000;
 
 		/// <summary>What an action taken (T_G_ACTION_INFO_1) does beside being seen: a pick-up aimed at
 		/// an item picks it up; a buff action buffs.</summary>
 		void Act(Session session, int skill, int targetSort, int targetIndex, int targetUnique)
 		{
 			int action = session.Object.Action;
-			Avatar avatar = session.Object.Avatar;
 			if (action == ACTION_PICKUP && targetSort == WorldObject.ITEM)
 			{
 				PickUp(session, targetIndex, targetUnique);
 			}
-			else if (action == ACTION_CHARGING)
+			else if (action >= ACTION_CHARGING && action < ACTION_WEAPON_BUFF + 3)
 			{
-				Buff(session, skill);
+				foreach (int buff in ActionSkills(session.Object.Avatar, action, skill))
+				{
+					Buff(session, buff);
+				}
 			}
-			else if (action == ACTION_HIGH_BUFF)
+		}
+
+		/// <summary>The skills an action uses: the high buff 83 and 105; the weapon buff the tribe's
+		/// common buff and its weapon's buff; any other action the skill it names.</summary>
+		static int[] ActionSkills(Avatar avatar, int action, int skill)
+		{
+			if (action == ACTION_HIGH_BUFF)
 			{
-				Buff(session, 83);
-				Buff(session, 105);
+				return new[] { 83, 105 };
 			}
-			else if (action >= ACTION_WEAPON_BUFF && action < ACTION_WEAPON_BUFF + 3)
+			if (action >= ACTION_WEAPON_BUFF && action < ACTION_WEAPON_BUFF + 3)
 			{
-				Buff(session, TribeBuffSkill[Math.Clamp(avatar.Tribe, 1, 3) - 1]);
-				Buff(session, WeaponBuffSkill[Math.Clamp(avatar.Tribe, 1, 3) - 1, Math.Clamp(avatar.Weapon, 1, 3) - 1]);
+				return new[] { TribeBuffSkill[Math.Clamp(avatar.Tribe, 1, 3) - 1], WeaponBuffSkill[Math.Clamp(avatar.Tribe, 1, 3) - 1, Math.Clamp(avatar.Weapon, 1, 3) - 1] };
 			}
+			return new[] { skill };
+		}
+
+		/// <summary>The mana an action takes: the SKILL_INFO MANA of each learned skill it uses, at its
+		/// grade. An approach (7..9 by weapon) carries the skill it goes to use and takes none.</summary>
+		static int ManaCost(Avatar avatar, int action, int skill)
+		{
+			int mana = 0;
+			if (action >= ACTION_APPROACH && action < ACTION_APPROACH + 3)
+			{
+				return 0;
+			}
+			foreach (int used in ActionSkills(avatar, action, skill))
+			{
+				int grade = SkillGrade(avatar, used);
+				mana += grade == 0 ? 0 : SkillValue(used, "MANA", grade);
+			}
+			return mana;
+		}
+
+		/// <summary>R_OBJECT_MANA_INFO [1][object index, unique][max][mana], as the client keeps it
+		/// (mManaInfo 0 the max, 1 the mana).</summary>
+		static void SendMana(Session session)
+		{
+			WorldObject me = session.Object;
+			session.Send(new Reply(PACKET_REPLY_ID.R_OBJECT_MANA_INFO).Int(1).Int(me.ObjectIndex).Int(me.UniqueNumber).Int(me.Avatar.ManaMax).Int(me.Avatar.Mana));
+		}
+
+		/// <summary>A learned skill's grade; 0 = not learned.</summary>
+		static int SkillGrade(Avatar avatar, int skill)
+		{
+			int grade = 0;
+			for (int i = 0; i < 100 && skill != 0; i++)
+			{
+				if (avatar.Skills[i, 0] == skill)
+				{
+					grade = avatar.Skills[i, 1];
+				}
+			}
+			return grade;
 		}
 
 		/// <summary>A learned skill's raises at its grade, each told to the zone [1][object index, unique]
@@ -72,14 +122,7 @@ namespace GameServer
 		void Buff(Session session, int skill)
 		{
 			WorldObject me = session.Object;
-			int grade = 0;
-			for (int i = 0; i < 100; i++)
-			{
-				if (me.Avatar.Skills[i, 0] == skill)
-				{
-					grade = me.Avatar.Skills[i, 1];
-				}
-			}
+			int grade = SkillGrade(me.Avatar, skill);
 			if (grade == 0)
 			{
 				return;
@@ -116,13 +159,13 @@ namespace GameServer
 			return grade <= need ? first : first + (int)((grade - need) * ((float)(last - first) / (SkillTable.Value(skill, "MAX_UPGRADE_PT") - need)));
 		}
 
-		/// <summary>The item, if it is still there and fits the bag, goes into it (R_INVENTORY_INFO
-		/// position 3) and leaves the zone (R_DELETE_ITEM_OBJECT to all).</summary>
+		/// <summary>The item, if it is still there, waits no more and fits the bag, goes into it whole
+		/// (R_INVENTORY_INFO position 3) and leaves the zone (R_DELETE_ITEM_OBJECT to all).</summary>
 		void PickUp(Session session, int index, int unique)
 		{
 			Zone zone = GetZone(session.ZoneNumber);
 			WorldObject item = zone.Objects.Find(o => o.Sort == WorldObject.ITEM && o.ObjectIndex == index && o.UniqueNumber == unique);
-			if (item == null || !Give(session, new Item { Index = item.Index }, POSITION_PICKUP))
+			if (item == null || item.Action == ITEM_WAIT || !Give(session, item.Item, POSITION_PICKUP))
 			{
 				return;
 			}
@@ -137,9 +180,32 @@ namespace GameServer
 			{
 				if (Dice.Next(1000) < MonsterTable.Value(monster.Index, "DROP_EXTRA", i + 1))
 				{
-					SendZone(zone, Insert(Place(zone, new WorldObject { Sort = WorldObject.ITEM, Index = MonsterTable.Value(monster.Index, "DROP_EXTRA", i), Front = monster.Front, X = monster.X, Y = monster.Y, Z = monster.Z })));
+					int index = MonsterTable.Value(monster.Index, "DROP_EXTRA", i);
+					SendZone(zone, Insert(Place(zone, new WorldObject { Sort = WorldObject.ITEM, Index = index, Item = new Item { Index = index }, Front = monster.Front, X = monster.X, Y = monster.Y, Z = monster.Z })));
 				}
 			}
+		}
+
+		/// <summary>An item a player lays down (T_INVENTORY_TO_WORLD) lies waiting (action 1: the client
+		/// picks up no waiting item, so its own pick-up does not take it straight back); after
+		/// DropWaitMs it lies free to all (action 3, R_G_ACTION_INFO_OK to the zone).</summary>
+		void LayDown(int zone, WorldObject item)
+		{
+			item.Action = ITEM_WAIT;
+			SendZone(zone, Insert(Place(zone, item)));
+			Timer timer = null;
+			timer = new Timer(_ =>
+			{
+				lock (this)
+				{
+					if (GetZone(zone).Objects.Contains(item))
+					{
+						item.Action = ITEM_FREE;
+						SendZone(zone, ActionReply(item, ITEM_FREE, item.Front, item.X, item.Y, item.Z, item.X, item.Y, item.Z, 0f, 0, 0, 0, 0));
+					}
+				}
+				timer.Dispose();
+			}, null, DropWaitMs, Timeout.Infinite);
 		}
 	}
 }

@@ -511,7 +511,7 @@ namespace GameServer
 		// ---- the bag
 		/// <summary>A potion's effect: type 2 restores life, 4 mana, by its amount (POTION = (type)(amount)).
 		/// Life goes to everyone in the zone (R_OBJECT_LIFE_INFO [1][object][unique][max][life]), mana
-		/// to the drinker (R_OBJECT_MANA_INFO [1][object][unique][mana][max]).</summary>
+		/// to the drinker (R_OBJECT_MANA_INFO).</summary>
 		void Drink(Session session, int index)
 		{
 			WorldObject self = session.Object;
@@ -530,7 +530,7 @@ namespace GameServer
 			else if (type == 4)
 			{
 				self.Avatar.Mana = Math.Min(self.Avatar.ManaMax, self.Avatar.Mana + amount);
-				session.Send(new Reply(PACKET_REPLY_ID.R_OBJECT_MANA_INFO).Int(1).Int(self.ObjectIndex).Int(self.UniqueNumber).Int(self.Avatar.Mana).Int(self.Avatar.ManaMax));
+				SendMana(session);
 			}
 		}
 
@@ -720,14 +720,7 @@ namespace GameServer
 			{
 				Item item = Take(session, slot, count);
 				WorldObject self = session.Object;
-				WorldObject drop = Place(session.ZoneNumber, new WorldObject { Sort = WorldObject.ITEM, Index = item.Index, Front = self.Front, X = self.X, Y = self.Y, Z = self.Z });
-				foreach (WorldObject other in GetZone(session.ZoneNumber).Objects)
-				{
-					if (other.Session != null)
-					{
-						other.Session.Send(Insert(drop));
-					}
-				}
+				LayDown(session.ZoneNumber, new WorldObject { Sort = WorldObject.ITEM, Index = item.Index, Item = item, Front = self.Front, X = self.X, Y = self.Y, Z = self.Z });
 				result = 0;
 			}
 			session.Send(new Reply(PACKET_REPLY_ID.R_INVENTORY_TO_WORLD_OK).Int(result).Int(slot == -1 ? THROW_SILVER : THROW_ITEM).Int(slot));

@@ -303,8 +303,8 @@ namespace GameServer
 			}
 			else
 			{
-				// item factor: index, duplication, then improve .. experience; owner type and name
-				reply.Int(obj.Index).Int(1).Zero(36).Int(0).Str(string.Empty, 21);
+				// item factor; owner type and name
+				WriteItem(reply, obj.Item).Int(0).Str(string.Empty, 21);
 				WriteAction(reply, obj);
 			}
 		}

@@ -51,6 +51,8 @@ namespace GameServer
 		public float Front;
 		public float X, Y, Z;
 		public int Life, LifeMax;
+		/// <summary>For an item: the item, its count and the rest of its factor.</summary>
+		public Item Item;
 		/// <summary>For an avatar: its player and character.</summary>
 		public Session Session;
 		public Avatar Avatar;

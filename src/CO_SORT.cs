@@ -3,5 +3,5 @@
 /// </summary>
 public enum CO_SORT
 {
-    TRADE = 3,
+    TRADE = 6,
 }

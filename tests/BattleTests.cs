@@ -57,13 +57,14 @@ public class BattleTests : IDisposable
 	}
 
 	// #43: another player asks for a duel; the client takes it in the response popup; both get the
-	// start, the START banner and the count-down run to the fight, and when the client falls it sees LOSE.
+	// start, the START banner and the count-down run to the fight; the client's blow lands on the
+	// challenger, and when the client falls it sees LOSE and the duel is over.
 	[Fact]
 	public void Duel_Accept_CountDown_Lose()
 	{
 		mHost.Server.DuelTickMs = 100;
 		mHost.EnterWorld("duel43", "Defender");
-		Meet("Challenger");
+		PlayerActor challenger = Meet("Challenger");
 		PlayerActor me = InGameManager.Instance.Players[0];
 		mPeer.Send(38, Peer.I(1), Peer.I(me.ObjectIndex), Peer.I(me.UniqueNumber));
 		mHost.Until(() => UIController.Instance.IsActiveCommunityResponsePopup(), "duel response popup");
@@ -77,6 +78,8 @@ public class BattleTests : IDisposable
 		Assert.False(UIController.Instance.IsActiveCommunityResponsePopup());
 		Assert.True(me.CombatMode);
 		Assert.True(Shown(TestHost.Message(469)));
+		Assert.Equal(new[] { 3, challenger.ObjectIndex, challenger.UniqueNumber }, new[] { me.AvatarInfo.mCommunityObjectInfo[0], me.AvatarInfo.mCommunityObjectInfo[2], me.AvatarInfo.mCommunityObjectInfo[3] });
+		mHost.Until(() => { mHost.Press<UIInGame>("OnClickNormalATTACK"); return challenger.AvatarInfo.mLifeInfo[1] < challenger.AvatarInfo.mLifeInfo[0]; }, "the client's blow on the challenger");
 
 		// The challenger strikes until the client falls.
 		for (int i = 0; i < 200 && !mPeer.Got("R_COMMUNITY_OK", 0, 13); i++)
@@ -87,6 +90,7 @@ public class BattleTests : IDisposable
 		mHost.Until(() => pvp.PvpSpr[4].gameObject.activeSelf, "LOSE banner");
 		Assert.False(pvp.PvpSpr[3].gameObject.activeSelf);
 		Assert.False(me.CombatMode);
+		mHost.Until(() => me.AvatarInfo.mCommunityObjectInfo[0] == 0, "the duel over");
 	}
 
 	// #43, the asking side: the client picks a player and asks for a duel; the request goes out and

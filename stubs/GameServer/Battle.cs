@@ -16,6 +16,8 @@ namespace GameServer
 		const int PVP = 1, PVP_REJECT = 2, PVP_OK = 3, PVP_ACCEPT = 1;
 		// R_COMMUNITY_OK PVP_OK results: started (5 the asker, 6 the asked), count-down 5..1 (7..11), fight (12), end (13).
 		const int DUEL_STARTED = 5, DUEL_COUNT_FIRST = 7, DUEL_FIGHT = 12, DUEL_END = 13;
+		/// <summary>The community kind the client reads as duelling (only the opponent may be struck).</summary>
+		const int CO_DUEL = 3;
 
 		/// <summary>Open duel requests: the asked session -> the asker.</summary>
 		readonly Dictionary<Session, Session> mDuelAsk = new Dictionary<Session, Session>();
@@ -66,6 +68,7 @@ namespace GameServer
 					mDuels[session] = asker;
 					SendCommunity(asker, DUEL_STARTED, PVP_OK, session);
 					SendCommunity(session, DUEL_STARTED + 1, PVP_OK, asker);
+					SendDuelState(asker, session, true);
 					DuelCount(asker, session, DUEL_COUNT_FIRST);
 				}
 			}
@@ -125,6 +128,22 @@ namespace GameServer
 			mDuels.Remove(winner);
 			SendCommunity(winner, DUEL_END, PVP_OK, winner);
 			SendCommunity(loser, DUEL_END, PVP_OK, winner);
+			SendDuelState(winner, loser, false);
+		}
+
+		/// <summary>R_OBJECT_COMMUNITY_INFO of both duellists to both: kind 3 with the opponent while
+		/// the duel runs, kind 0 once it is over (to those still in the world).</summary>
+		void SendDuelState(Session a, Session b, bool on)
+		{
+			if (a.Object == null || b.Object == null)
+			{
+				return;
+			}
+			foreach (Reply reply in new[] { CommunityInfo(a.Object, CO_DUEL, 0, on ? b.Object : null), CommunityInfo(b.Object, CO_DUEL, 0, on ? a.Object : null) })
+			{
+				a.Send(reply);
+				b.Send(reply);
+			}
 		}
 
 		// ---------------------------------------------------------------- the world's battle state

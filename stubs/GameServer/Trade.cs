@@ -1,6 +1,6 @@
 // Stand-in for the game's servers: the end of a player trade. Each side marks its offer done
 // (T_COMMUNITY 8), then approves (7); once both have approved, the offers change hands. Both players
-// see each side's step through R_OBJECT_COMMUNITY_INFO: kind 3 (trade), stage 0 open, 1 done,
+// see each side's step through R_OBJECT_COMMUNITY_INFO: kind 6 (trade), stage 0 open, 1 done,
 // 2 approved, and the partner's object index and unique number.
 namespace GameServer
 {
@@ -12,8 +12,9 @@ namespace GameServer
 
 	public partial class Server
 	{
-		// T_COMMUNITY trade kinds (S03_DATA_OBJECT.eCommunity) after the window opens; CO_SORT.TRADE.
-		const int TRADE_EXCHANGE = 7, TRADE_REGISTER = 8, CO_TRADE = 3;
+		// T_COMMUNITY trade kinds (S03_DATA_OBJECT.eCommunity) after the window opens; CO_SORT.TRADE,
+		// the community kind the client reads as trading (its hit handler reads 6 with the trade partner).
+		const int TRADE_EXCHANGE = 7, TRADE_REGISTER = 8, CO_TRADE = 6;
 
 		/// <summary>T_COMMUNITY 8: the offer is done. Result 1 = done already; -1 = no trade open.</summary>
 		void TradeRegister(Session session)
@@ -65,12 +66,18 @@ namespace GameServer
 		void SendTradeState(Session session, Session partner)
 		{
 			Avatar avatar = Me(session);
-			WorldObject other = avatar.TradePartner == null ? null : partner.Object;
-			Reply reply = new Reply(PACKET_REPLY_ID.R_OBJECT_COMMUNITY_INFO).Int(session.Object.ObjectIndex).Int(session.Object.UniqueNumber)
-				.Int(other == null ? 0 : other.ObjectIndex).Int(other == null ? 0 : CO_TRADE).Int(avatar.TradeStage).Int(other == null ? 0 : other.UniqueNumber)
-				.Str(string.Empty, 21).Float(session.Object.X).Float(session.Object.Y).Float(session.Object.Z);
+			Reply reply = CommunityInfo(session.Object, CO_TRADE, avatar.TradeStage, avatar.TradePartner == null ? null : partner.Object);
 			session.Send(reply);
 			partner.Send(reply);
+		}
+
+		/// <summary>R_OBJECT_COMMUNITY_INFO [object index, unique][partner's object index][kind][stage]
+		/// [partner's unique][name 21][position]: kind 0 without a partner.</summary>
+		static Reply CommunityInfo(WorldObject obj, int kind, int stage, WorldObject other)
+		{
+			return new Reply(PACKET_REPLY_ID.R_OBJECT_COMMUNITY_INFO).Int(obj.ObjectIndex).Int(obj.UniqueNumber)
+				.Int(other == null ? 0 : other.ObjectIndex).Int(other == null ? 0 : kind).Int(stage).Int(other == null ? 0 : other.UniqueNumber)
+				.Str(string.Empty, 21).Float(obj.X).Float(obj.Y).Float(obj.Z);
 		}
 	}
 }

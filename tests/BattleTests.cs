@@ -21,23 +21,22 @@ public class BattleTests : IDisposable
 
 	static bool Shown(string text) { return TestHost.Labels().Exists(l => l.Contains(text)); }
 
-	// A new user enters the world in the zone given with a character the server has raised to the level,
-	// holding the items given (index, count pairs); the battle clock is the test's.
-	void EnterWorld(string id, string name, int level, int zone, params int[] items)
+	// A new user enters the world (zone 1), and the operator raises the character to the level and
+	// gives it the item (if any); the battle clock is the test's.
+	void EnterWorld(string id, string name, int level, int item = 0)
 	{
 		mHost.Server.BattleTickMs = System.Threading.Timeout.Infinite;
-		mHost.LogIn(id, "pw");
-		mHost.Connect();
-		mHost.Create(name);
-		GameServer.Avatar avatar = Array.Find(mHost.Server.Accounts[id].Avatars, a => a != null);
-		avatar.Level = level;
-		avatar.Zone = zone;
-		for (int i = 0; i < items.Length; i += 2)
-			avatar.Inventory[Array.IndexOf(avatar.Inventory, null)] = new GameServer.Item { Index = items[i], Duplication = items[i + 1] };
-		mHost.Press<CHARSELECTPanelUI>("OnClickPLAYGAME");
-		Arrive(zone);
+		mHost.EnterWorld(id, name);
+		Arrive(1);
 		mHost.Press<UIGuideWindow>("OnClickClose_GuideWindow");
+		Command("level " + name + " " + level);
+		if (item != 0)
+			Command("item " + name + " " + item);
+		mHost.Until(() => Me.mLevel == level && (item == 0 || Array.Exists(Me.mInventoryInfo, i => i.mIndex == item)), "level and item");
 	}
+
+	// A line on the operator's console, answered ok.
+	void Command(string line) { Assert.Equal("ok", mHost.Server.Command(line)); }
 
 	// Into another zone, its HUD up and the character in it.
 	void Arrive(int zone)
@@ -117,10 +116,11 @@ public class BattleTests : IDisposable
 	// reaches the raid map.
 	void ToRaidMap(string id, string name, int gold = 0)
 	{
-		EnterWorld(id, name, 113, 1, 1514, 1);
-		mHost.Server.Accounts[id].GoldMoney = gold;
+		EnterWorld(id, name, 113, 1514);
+		if (gold > 0)
+			Command("gold " + name + " " + gold);
 		int tribe = Me.mTribe[0];
-		mHost.Server.OpenRaid(tribe);
+		Command("raid " + tribe);
 		mHost.Until(() => UIInGame.Instance.ObjRaidIcon.activeSelf, "raid icon");
 		Assert.True(Shown("레이드 입장 가능합니다."));
 		mHost.Press<UIInGame>("OnclickRaidButton");
@@ -146,7 +146,7 @@ public class BattleTests : IDisposable
 	public void Raid_Enter_BossBar()
 	{
 		ToRaidMap("raid46", "Raider");
-		mHost.Server.BattleClock(2);
+		Command("step battle 2");
 		UIRaidBossStausBar bar = UIInGame.Instance.UIRaidBossStatus;
 		mHost.Until(() => bar._raidTimerObj.activeSelf && bar._timerLabel.text == "09:59", "raid time left");
 		EnemyActor boss = null;
@@ -164,8 +164,8 @@ public class BattleTests : IDisposable
 	[Fact]
 	public void LevelBattle_Enter_Score_End()
 	{
-		EnterWorld("level44", "Warrior", 30, 1);
-		mHost.Server.OpenLevelBattle(0);
+		EnterWorld("level44", "Warrior", 30);
+		Command("battle 0");
 		mHost.Until(() => UIInGame.Instance.LevelCombatIcon.gameObject.activeSelf, "level battle icon");
 		Assert.True(Shown("5분 후 세력전이 시작됩니다."));
 		mHost.Press<UIInGame>("OnClickLevelCombatIcon");
@@ -175,14 +175,14 @@ public class BattleTests : IDisposable
 		int tribe = Me.mTribe[0] % 3 + 1;
 		mPeer = new Peer(mHost.Server.Port, "Rival", tribe);
 		mHost.Until(() => mPeer.Got("R_ZONE_2_OK"), "the rival in the world");
-		mHost.Server.Accounts["Rival"].Avatars[0].Level = 30;
+		Command("level Rival 30");
 		mPeer.Send(4, Peer.I(5), Peer.I(0));
 		mHost.Until(() => mPeer.Got("R_ZONE_1_OK", 4, 80), "the rival sent to the battlefield");
 		mPeer.Send(5, Peer.S("Rival", 101));
 		PlayerActor me = InGameManager.Instance.Players[0];
 		mHost.Until(() => Array.Exists(InGameManager.Instance.Players, p => p.mValidState && p.AvatarInfo.mAvatarName == "Rival"), "the rival in view");
 
-		mHost.Server.BattleClock(300);
+		Command("step battle 300");
 		UICombat page = null;
 		mHost.Until(() => (page = TestHost.Active<UICombat>()) != null && page.LB_Level_RemainTime.text == "10:00", "battle page with the time left");
 		Assert.True(TestHost.Active<CombatObjectManager>().Anim.IsPlaying("CombatStart"));
@@ -195,9 +195,9 @@ public class BattleTests : IDisposable
 		mHost.Until(() => page.LB_Level_Score[tribe - 1].text == "1", "the rival's tribe scored");
 		Assert.Equal("0", page.LB_Level_Score[Me.mTribe[0] - 1].text);
 
-		mHost.Server.BattleClock(60);
+		Command("step battle 60");
 		mHost.Until(() => page.LB_Level_RemainTime.text == "09:00", "a minute later");
-		mHost.Server.BattleClock(540);
+		Command("step battle 540");
 		mHost.Until(() => page.Grp_Result.activeSelf, "result");
 		Assert.Equal(UtilitySetting.Get_TribeFlagSpriteName(tribe), page.Img_TribeFlag.spriteName);
 		Assert.Empty(EngineHost.Exceptions);
@@ -215,9 +215,7 @@ public class BattleTests : IDisposable
 		UI_Popup_Raid_Auction window = TestHost.Active<UI_Popup_Raid_Auction>();
 		Assert.Equal("잠시 후 경매가 시작됩니다.", window.AuctionMsg.text);
 
-		mHost.Server.BattleClock(1);
-		lock (mHost.Server)
-			mHost.Server.Zones[S01_GLOBAL_OBJECT.Instance.mZONE_NUMBER].Objects.Find(o => o.Index == 3 && o.Sort == GameServer.WorldObject.MONSTER).Life = 1;
+		Command("step battle 1");
 		EnemyActor boss = null;
 		mHost.Until(() => (boss = Array.Find(InGameManager.Instance.Enemys, e => e.mValidState && e.MonsterInfo.mIndex == 3)) != null, "the boss in view");
 		mHost.Press<UIInGame>("Onclick_ChangeTarget");
@@ -231,9 +229,9 @@ public class BattleTests : IDisposable
 		mHost.Until(() => window.Lb_CurBidder.text == "Bidder", "the best bid is the client's");
 		Assert.Equal("110", window.Lb_MaxPrice.text);
 
-		mHost.Server.BattleClock(30);
+		Command("step battle 30");
 		mHost.Until(() => Me.mGoldMoney == 890 && UtilitySetting.GetMAXAmountPotionItem(1514) == 2, "the lot paid and in the bag");
-		mHost.Server.BattleClock(30);
+		Command("step battle 30");
 		mHost.Until(() => window.AuctionMsg.text.StartsWith("모든 아이템의 경매가 종료되었습니다."), "auction closed");
 		Assert.True(Shown("입찰자가 없어 해당 아이템은 소멸됩니다."));
 		Assert.Empty(EngineHost.Exceptions);
@@ -245,13 +243,22 @@ public class BattleTests : IDisposable
 	[Fact]
 	public void DragonBattle_Occupy_Contest_Win()
 	{
-		mHost.Server.OpenDragon();
-		EnterWorld("dragon45", "Holder", 113, 22);
-		UICombat page = TestHost.Active<UICombat>();
+		EnterWorld("dragon45", "Holder", 113);
+		Command("dragon");
+		// The world map's move to the altar's zone, four zones off.
+		Command("silver Holder 5000");
+		mHost.Until(() => Me.mInventorySilverMoney == 6000, "the fare");
+		mHost.Press<UIInGameMiniMap>("OnClickActiveWorldMap");
+		UIMap map = mHost.Press<UIMap>("OnClickActiveWorldMap");
+		mHost.Press(map.WorldMapInfo, "OnClickZone", map.WorldMapInfo.transform.Find("22").gameObject);
+		mHost.Press<UIMapDescription>("OnClickMoveZone");
+		Arrive(22);
+		UICombat page = null;
+		mHost.Until(() => (page = TestHost.Active<UICombat>()) != null, "the battle page");
 		Assert.True(page.Grp_DragonCombat.activeSelf);
 		YongpokjinObjectManager altar = TestHost.Active<YongpokjinObjectManager>();
 
-		mHost.Server.BattleClock(2);
+		Command("step battle 2");
 		mHost.Until(() => page.LB_GuageText.text == "179초", "occupation under way");
 		Assert.True(Shown("<Holder>님이\n용폭진을 점령을 시작하였습니다."));
 		Assert.True(altar.Eff_Yongpokjin_Start.activeSelf && altar.Eff_Yongpokjin_Loop.activeSelf);
@@ -262,13 +269,13 @@ public class BattleTests : IDisposable
 		mHost.Until(() => mPeer.Got("R_ZONE_1_OK", 4, 22), "the other tribe's player sent to the altar");
 		mPeer.Send(5, Peer.S("Raider", 101));
 		mHost.Until(() => Array.Exists(InGameManager.Instance.Players, p => p.mValidState && p.AvatarInfo.mAvatarName == "Raider"), "the other tribe at the altar");
-		mHost.Server.BattleClock(1);
+		Command("step battle 1");
 		mHost.Until(() => !page.Dragon_Gauge.activeSelf && !altar.Eff_Yongpokjin_Start.activeSelf, "occupation broken");
 
 		mPeer.Dispose();
 		mPeer = null;
 		mHost.Until(() => !Array.Exists(InGameManager.Instance.Players, p => p.mValidState && p.AvatarInfo.mAvatarName == "Raider"), "the other tribe gone");
-		mHost.Server.BattleClock(1 + mHost.Server.OccupationSeconds);
+		Command("step battle " + (1 + mHost.Server.OccupationSeconds));
 		mHost.Until(() => !page.Grp_DragonCombat.activeSelf, "the battle page closed");
 		mHost.Until(() => Shown("<Holder>님이\n용폭진을 점령하였습니다."), "the win told");
 		Assert.True(altar.Eff_Yongpokjin_End.activeSelf);

@@ -16,8 +16,8 @@ public class TravelTests : IDisposable
 
 	static G_AVATAR_INFO Me { get { return Global.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX]; } }
 
-	// A new character, set up on the server (its zone, silver, bag) before it enters the world, past
-	// the first-run guide.
+	// A new character (its zone set up on the server first, if asked) enters the world, past the
+	// first-run guide.
 	GameServer.Avatar Enter(string id, string name, Action<GameServer.Avatar> setup = null, string tribe = "OnclickSAPABtn")
 	{
 		mHost.LogIn(id, "pw");
@@ -43,12 +43,29 @@ public class TravelTests : IDisposable
 		lock (mHost.Server) return mHost.Server.Sessions.Exists(s => s.Object != null && s.ZoneNumber % 100 == zone);
 	}
 
+	// A line on the operator's console, answered ok.
+	void Command(string line) { Assert.Equal("ok", mHost.Server.Command(line)); }
+
+	// The world map's paid move to zone 4, a zone off, with the fare the operator gives.
+	void ToZone4(string name)
+	{
+		Command("silver " + name + " 500");
+		mHost.Until(() => Me.mInventorySilverMoney == 1500, "the fare");
+		mHost.Press<UIInGameMiniMap>("OnClickActiveWorldMap");
+		UIMap map = mHost.Press<UIMap>("OnClickActiveWorldMap");
+		mHost.Press(map.WorldMapInfo, "OnClickZone", map.WorldMapInfo.transform.Find("4").gameObject);
+		mHost.Press<UIMapDescription>("OnClickMoveZone");
+		InWorld(4);
+	}
+
 	// #40: the minimap's button opens the map, its world map shows zone 4's description with the cost
 	// of one zone crossed, and the move takes the silver and loads zone 4.
 	[Fact]
 	public void WorldMap_PaidMove()
 	{
-		Enter("map40", "Mapper", a => a.Silver = 5000);
+		Enter("map40", "Mapper");
+		Command("silver Mapper 4000");
+		mHost.Until(() => Me.mInventorySilverMoney == 5000, "silver given");
 		mHost.Press<UIInGameMiniMap>("OnClickActiveWorldMap");
 		UIMap map = mHost.Press<UIMap>("OnClickActiveWorldMap");
 		Assert.True(map.WorldMapInfo.gameObject.activeSelf);
@@ -80,7 +97,10 @@ public class TravelTests : IDisposable
 	public void WorldMap_PremiumDungeon()
 	{
 		mHost.Server.PremiumTickMs = System.Threading.Timeout.Infinite;
-		Enter("dungeon40", "Delver", a => { a.Level = 51; a.PremiumDungeonTime = 100; });
+		Enter("dungeon40", "Delver");
+		Command("level Delver 51");
+		Command("premium Delver 100");
+		mHost.Until(() => Me.mLevel == 51 && Me.mPremiumDungeonTime == 100, "level and premium time given");
 		mHost.Press<UIInGameMiniMap>("OnClickActiveWorldMap");
 		UIMap map = mHost.Press<UIMap>("OnClickActiveWorldMap");
 		mHost.Press(map.WorldMapInfo, "OnClickZone", map.WorldMapInfo.transform.Find("5").gameObject);
@@ -92,7 +112,7 @@ public class TravelTests : IDisposable
 		UIToolTip tooltip = UIInGame.Instance.Obj_PremiumDungeon.GetComponentInChildren<UIToolTip>(true);
 		tooltip.gameObject.SetActive(true);
 		Assert.Equal("1시간 40분", tooltip.Lb_TooltipContent2.text);
-		lock (mHost.Server) mHost.Server.PremiumClock();
+		Command("step premium 1");
 		mHost.Until(() => tooltip.Lb_TooltipContent2.text == "1시간 39분", "a minute less");
 		Assert.Equal(99, Me.mPremiumDungeonTime);
 	}
@@ -101,7 +121,9 @@ public class TravelTests : IDisposable
 	[Fact]
 	public void WorldMap_PremiumDungeonRefused()
 	{
-		Enter("dungeon40b", "Outsider", a => a.Level = 51);
+		Enter("dungeon40b", "Outsider");
+		Command("level Outsider 51");
+		mHost.Until(() => Me.mLevel == 51, "level given");
 		mHost.Press<UIInGameMiniMap>("OnClickActiveWorldMap");
 		UIMap map = mHost.Press<UIMap>("OnClickActiveWorldMap");
 		mHost.Press(map.WorldMapInfo, "OnClickZone", map.WorldMapInfo.transform.Find("5").gameObject);
@@ -116,7 +138,8 @@ public class TravelTests : IDisposable
 	public void Channel_Change()
 	{
 		UtilitySetting.DELTA_CHANNEL_CHANGE_T = 0f;
-		Enter("chan39", "Channeler", a => a.Zone = 4);
+		Enter("chan39", "Channeler");
+		ToZone4("Channeler");
 		UIInGameMiniMap minimap = mHost.Press<UIInGameMiniMap>("OnClickSelectChannel");
 		Assert.True(minimap.Obj_Channel.activeSelf);
 		mHost.Press(minimap.ChannelSet[1], "OnClickCurrChannel");
@@ -126,12 +149,6 @@ public class TravelTests : IDisposable
 		mHost.Press(UIInGame.Instance.UIMiniMap.ChannelSet[2], "OnClickCurrChannel");
 		Assert.Contains(TestHost.Message(544), TestHost.Labels());
 		UtilitySetting.DELTA_CHANNEL_CHANGE_T = 0f;
-	}
-
-	// Puts an item into the first free bag slot of a character.
-	static void Give(GameServer.Avatar avatar, int index)
-	{
-		avatar.Inventory[Array.IndexOf(avatar.Inventory, null)] = new GameServer.Item { Index = index };
 	}
 
 	static int Count(int index)
@@ -144,8 +161,10 @@ public class TravelTests : IDisposable
 	[Fact]
 	public void TeleportScroll_GoesHome()
 	{
-		Enter("scroll38", "Reader", a => { a.Zone = 4; Give(a, 1041); }, "OnClickJUNGPABtn");
-		Assert.Equal(1, Count(1041));
+		Enter("scroll38", "Reader", tribe: "OnClickJUNGPABtn");
+		ToZone4("Reader");
+		Command("item Reader 1041");
+		mHost.Until(() => Count(1041) == 1, "the scroll given");
 		mHost.Press<UICommonSkill>("OnClick_COMMONSKILL_3");
 		InWorld(1);
 		Assert.Equal(0, Count(1041));
@@ -155,38 +174,45 @@ public class TravelTests : IDisposable
 	[Fact]
 	public void TeleportScroll_RefusedInOtherSectsZone()
 	{
-		Enter("scroll38b", "Stranger", a => Give(a, 1041));
+		Enter("scroll38b", "Stranger");
+		Command("item Stranger 1041");
+		mHost.Until(() => Count(1041) == 1, "the scroll given");
 		mHost.Press<UICommonSkill>("OnClick_COMMONSKILL_3");
 		Assert.Contains("타세력 지역에서는 순간이동 주문서를 사용할 수 없습니다.", TestHost.Labels());
 		Assert.Equal(1, Count(1041));
 	}
 
-	// #34: the wild boar fells the character, and the death takes a tenth of the level's experience;
-	// with no guardian charm the charm revive is refused, and the perfect revive takes the heaven charm,
-	// gives the experience back and revives it where it fell.
+	// #34: two field rats give 20 experience; the wild boar fells the character, and the death takes a
+	// tenth of the level's experience; with no guardian charm the charm revive is refused, and the
+	// perfect revive takes the heaven charm, gives the experience back and revives it where it fell.
 	[Fact]
 	public void Revive_WithCharm()
 	{
 		mHost.Server.ReviveTickMs = 20;
-		Enter("charm34", "Charmed", a => { a.Life = 1; a.Experience = 50; Give(a, 1037); });
+		mHost.Server.MonsterRespawnMs = 100;
+		Enter("charm34", "Charmed");
+		Command("item Charmed 1037");
 		PlayerActor me = InGameManager.Instance.Players[0];
 		InGameManager g = InGameManager.Instance;
-		mHost.Until(() => Array.Exists(g.Enemys, e => e.mValidState && e.MonsterInfo.mIndex == 2), "the boar in view");
-		mHost.Until(() =>
+		// Fights monster `index` (its kind picked with the target button) until the condition holds.
+		Action<int, Func<bool>, string> fight = (index, done, what) => mHost.Until(() =>
 		{
-			if (g.TargetForActorObjectSort != 3 || g.Enemys[g.GET_OBJECT_CLIENT_INDEX(3, g.TargetForActorObjectIndex, g.TargetForActorObjectUniqNumber)].MonsterInfo.mIndex != 2)
+			int target = g.TargetForActorObjectSort != 3 ? -1 : g.GET_OBJECT_CLIENT_INDEX(3, g.TargetForActorObjectIndex, g.TargetForActorObjectUniqNumber);
+			if (target < 0 || g.Enemys[target].MonsterInfo.mIndex != index)
 				mHost.Press<UIInGame>("Onclick_ChangeTarget");
-			else if (me.AvatarInfo.mLifeInfo[1] > 0)
+			else if (!done())
 				mHost.Press<UIInGame>("OnClickNormalATTACK");
-			return me.AvatarInfo.mLifeInfo[1] == 0;
-		}, "felled");
+			return done();
+		}, what);
+		fight(1, () => Me.mExperience == 20, "two rats' experience");
+		fight(2, () => me.AvatarInfo.mLifeInfo[1] == 0, "felled");
 		mHost.Until(() => TestHost.Active<UIDeadPopup>() != null && TestHost.Active<UIDeadPopup>().perfectReviveBtnCollider.enabled, "revive open");
-		Assert.Equal(40, Me.mExperience);
+		Assert.Equal(10, Me.mExperience);
 		Vector3 fell = me.GetCoord1();
 		mHost.Press<UIDeadPopup>("OnClick_EXPERT_REVIVE");
 		Assert.Contains(TestHost.Message(513), TestHost.Labels());
 		mHost.Press<UIDeadPopup>("OnClick_PERFECT_REVIVE");
-		mHost.Until(() => me.AvatarInfo.mLifeInfo[1] == 100 && Count(1037) == 0 && Me.mExperience == 50, "revived");
+		mHost.Until(() => me.AvatarInfo.mLifeInfo[1] == 100 && Count(1037) == 0 && Me.mExperience == 20, "revived");
 		Assert.NotEqual(Vector3.zero, fell);
 		Assert.Equal(fell, me.GetCoord1());
 	}
@@ -210,7 +236,8 @@ public class TravelTests : IDisposable
 	[Fact]
 	public void QuestAutoMove_CrossesZones()
 	{
-		Enter("quest37", "Seeker", a => a.Zone = 4, "OnClickJUNGPABtn");
+		Enter("quest37", "Seeker", tribe: "OnClickJUNGPABtn");
+		ToZone4("Seeker");
 		mHost.Press<UIQuestInfo>("OnClickQuestAction");
 		Assert.True(Global.mAUTO_MOVE_STATE);
 		InWorld(1);
@@ -220,7 +247,9 @@ public class TravelTests : IDisposable
 	// Zone 1 with the tower keeper (NPC 428) a few steps off, for a character of the given level.
 	void EnterByTowerKeeper(string id, int level)
 	{
-		Enter(id, "Climber" + level, a => { a.Level = level; lock (mHost.Server) mHost.Server.Place(1, new GameServer.WorldObject { Sort = GameServer.WorldObject.NPC, Index = 428, Action = 1, X = 3f, Z = -3f }); });
+		Enter(id, "Climber" + level, a => { lock (mHost.Server) mHost.Server.Place(1, new GameServer.WorldObject { Sort = GameServer.WorldObject.NPC, Index = 428, Action = 1, X = 3f, Z = -3f }); });
+		Command("level Climber" + level + " " + level);
+		mHost.Until(() => Me.mLevel == level, "level given");
 		InGameManager g = InGameManager.Instance;
 		mHost.Until(() => Array.Exists(g.Npcs, n => n.mValidState && n.NpcInfo.mIndex == 428), "the tower keeper in view");
 		g.SetPickingTarget(UtilitySetting.ACTIVE_OBJECT_SORT.NPC, Array.Find(g.Npcs, n => n.mValidState && n.NpcInfo.mIndex == 428).gameObject);

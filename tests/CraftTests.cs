@@ -16,25 +16,37 @@ public class CraftTests : IDisposable
 
 	static int Count(int item) { return Me.mInventoryInfo.Where(i => i.mIndex == item).Sum(i => i.mDuplication); }
 
-	// A new character, given the items (index, count) in its bag.
+	string mName;
+	int[] mItems;
+
+	// A new character on character select; the operator gives it the items (index, count) once it is
+	// in the world.
 	GameServer.Avatar Make(string name, params int[] items)
 	{
 		mHost.LogIn(name.ToLower(), "pw");
 		mHost.Connect();
 		mHost.Create(name);
-		GameServer.Avatar avatar = Array.Find(mHost.Server.Accounts[name.ToLower()].Avatars, a => a != null);
-		for (int i = 0; i < items.Length; i += 2)
-			avatar.Inventory[Array.IndexOf(avatar.Inventory, null)] = new GameServer.Item { Index = items[i], Duplication = items[i + 1] };
-		return avatar;
+		mName = name;
+		mItems = items;
+		return Array.Find(mHost.Server.Accounts[name.ToLower()].Avatars, a => a != null);
 	}
 
-	// Into zone 1, with the NPC (if any) a few steps off.
+	// A line on the operator's console, answered ok.
+	void Command(string line) { Assert.Equal("ok", mHost.Server.Command(line)); }
+
+	// Into zone 1, with the NPC (if any) a few steps off, and the items given.
 	void Play(int npc)
 	{
 		if (npc != 0)
 			lock (mHost.Server) mHost.Server.Place(1, new GameServer.WorldObject { Sort = GameServer.WorldObject.NPC, Index = npc, Action = 1, X = 3f, Z = -3f });
 		mHost.Press<CHARSELECTPanelUI>("OnClickPLAYGAME");
 		mHost.Until(() => TestHost.Active<UIInGame>() != null && UtilitySetting.isCheckAnimationIdle(), "character standing");
+		for (int i = 0; i < mItems.Length; i += 2)
+		{
+			int item = mItems[i], had = Count(item), count = mItems[i + 1];
+			Command("item " + mName + " " + item + " " + count);
+			mHost.Until(() => Count(item) == had + count, "item given");
+		}
 	}
 
 	// Taps the NPC, as the touch on it does.
@@ -86,8 +98,11 @@ public class CraftTests : IDisposable
 	public void Gacha_BagFull()
 	{
 		GameServer.Avatar avatar = Make("Fullbag", 2001, 1);
-		avatar.InventorySize = Array.FindLastIndex(avatar.Inventory, i => i != null) + 3;
 		Play(0);
+		// The bag filled with shoes but for two slots.
+		int shoes = avatar.InventorySize - avatar.Inventory.Count(i => i != null) - 2;
+		Command("item Fullbag 4001 " + shoes);
+		mHost.Until(() => Count(4001) == shoes, "the bag filled");
 		Use(2001);
 		mHost.Until(() => TestHost.Labels().Contains("행낭이 가득찼습니다."), "bag full");
 		Assert.Equal(1, Count(2001));
@@ -169,12 +184,14 @@ public class CraftTests : IDisposable
 	[Fact]
 	public void Costume_Combine()
 	{
-		GameServer.Avatar avatar = Make("Tailor", 6181, 1, 6181, 1);
-		GameServer.Item[] costumes = Array.FindAll(avatar.Inventory, i => i != null && i.Index == 6181);
-		costumes[0].Experience = 100000000;
-		costumes[1].Experience = 10000;
-		mHost.Server.Accounts["tailor"].GoldMoney = 5000;
+		GameServer.Avatar avatar = Make("Tailor");
+		// Costumes with options come from no job the stand-in runs: they are put in the bag with their
+		// options (the experience field) before the character enters.
+		avatar.Inventory[Array.IndexOf(avatar.Inventory, null)] = new GameServer.Item { Index = 6181, Experience = 100000000 };
+		avatar.Inventory[Array.IndexOf(avatar.Inventory, null)] = new GameServer.Item { Index = 6181, Experience = 10000 };
 		Play(207);
+		Command("gold Tailor 5000");
+		mHost.Until(() => Me.mGoldMoney == 5000, "gold given");
 		Pick(207);
 		mHost.Until(() => TestHost.Active<UICostumeCombine>() != null, "combine window");
 		UICostumeCombine ui = TestHost.Active<UICostumeCombine>();

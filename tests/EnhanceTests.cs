@@ -32,9 +32,10 @@ public class EnhanceTests : IDisposable
 		mHost.LogIn(name.ToLower(), "pw");
 		mHost.Connect();
 		mHost.Create(name);
-		Array.Find(mHost.Server.Accounts[name.ToLower()].Avatars, a => a != null).Silver = silver;
 		mHost.Press<CHARSELECTPanelUI>("OnClickPLAYGAME");
 		mHost.Until(() => TestHost.Active<UIInGame>() != null && UtilitySetting.isCheckAnimationIdle(), "character standing");
+		Assert.Equal("ok", mHost.Server.Command("silver " + name + " " + (silver - Me.mInventorySilverMoney)));
+		mHost.Until(() => Me.mInventorySilverMoney == silver, "silver given");
 		foreach (int item in buy)
 		{
 			int had = Count(item);

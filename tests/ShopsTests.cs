@@ -20,6 +20,9 @@ public class ShopsTests : IDisposable
 		mHost.Until(() => TestHost.Active<UIShop>() != null && TestHost.Active<UIShop>().ListGoldShopItem.Count > 0, "shop lists");
 	}
 
+	// A line on the operator's console, answered ok.
+	void Command(string line) { Assert.Equal("ok", mHost.Server.Command(line)); }
+
 	void OpenSilverShop(string name)
 	{
 		OpenShop(name);
@@ -114,12 +117,13 @@ public class ShopsTests : IDisposable
 	}
 
 	// #74: a package's row opens the buy popup; buying takes its gold and puts the potions in the bag.
-	// The account holds gold from before (a purchase the billing stand-in never makes).
+	// The operator gives the gold (a purchase the billing stand-in never makes).
 	[Fact]
 	public void GoldShop_Buy()
 	{
-		mHost.Server.Accounts["goldbuy"] = new GameServer.Account { Id = "goldbuy", Password = "pw", GoldMoney = 5 };
 		OpenShop("Goldbuy");
+		Command("gold Goldbuy 5");
+		mHost.Until(() => Me.mGoldMoney == 5, "gold given");
 		mHost.Press<UIShop>("OnClickGoldShop");
 		mHost.Press<UIShop_Gold>("Onclick_Tab_Package");
 		int potions = Count(10);
@@ -151,8 +155,9 @@ public class ShopsTests : IDisposable
 	[Fact]
 	public void EventShop_Buy_SoldOut()
 	{
-		mHost.Server.Accounts["eventbuy"] = new GameServer.Account { Id = "eventbuy", Password = "pw", GoldMoney = 5 };
 		OpenShop("Eventbuy");
+		Command("gold Eventbuy 5");
+		mHost.Until(() => Me.mGoldMoney == 5, "gold given");
 		int ore = Count(13);
 		mHost.Press<UIShop>("OnClickEventShop");
 		UIShopItem row = UnityEngine.Object.FindObjectsOfType<UIShopItem>().First(r => r.Lb_ItemName.text == "Iron Ore x3");
@@ -245,23 +250,23 @@ public class ShopsTests : IDisposable
 		Assert.Empty(mHost.Server.Listings);
 	}
 
-	// #78: a guild member's guild page, shop tab: the ore of the shop's first step opens the buy popup;
-	// buying takes its contribution points and puts the ore in the bag; with too few points left the
-	// popup refuses.
+	// #78: a guild master's guild page (the guild founded with the level and silver the operator gave),
+	// shop tab: the ore of the shop's first step opens the buy popup; buying takes its contribution
+	// points and puts the ore in the bag; with too few points left the popup refuses.
 	[Fact]
 	public void GuildShop_Buy()
 	{
-		GameServer.Guild guild = new GameServer.Guild { Name = "Traders", Master = "Guildbuy", Tribe = 1 };
-		guild.Members.Add(new GameServer.GuildMember { Name = "Guildbuy", Level = 1 });
-		mHost.Server.Guilds.Add(guild);
-		mHost.EnterWorld("guildbuy", "Guildbuy", setup: avatar =>
-		{
-			avatar.Contribution = 80;
-			avatar.Guild = guild;
-		});
+		mHost.EnterWorld("guildbuy", "Guildbuy");
+		Command("level Guildbuy " + UtilitySetting.GUILD_CREATE_LV);
+		Command("silver Guildbuy " + (UtilitySetting.GUILD_CREATE_SILVER - Me.mInventorySilverMoney));
+		Command("contribution Guildbuy 80");
+		mHost.Until(() => Me.mLevel == UtilitySetting.GUILD_CREATE_LV && Me.mInventorySilverMoney == UtilitySetting.GUILD_CREATE_SILVER && Me.mContributionPoint == 80, "level, silver and points given");
 		int ore = Count(13);
 		mHost.Press<UIInGame>("OpenMainMenu");
 		mHost.Press<UIMainMenu>("OpenGuildPage");
+		mHost.Press<UIGuildJoinCreate>("OnClick_GuildCreate");
+		mHost.Type<UIGuildCreate>("Input_Name", "Traders");
+		mHost.Press<UIGuildCreate>("OnClick_CreateButton");
 		mHost.Press<UIGuildTotalInfo>("OnClick_ShopTab");
 		UIGuildShopItem row = UnityEngine.Object.FindObjectsOfType<UIGuildShopItem>().First(r => r.LBName.text.StartsWith("Iron Ore"));
 		mHost.Press(row, "OnClickShopItem_New");

@@ -13,18 +13,22 @@ public class GuildTests : IDisposable
 
 	static G_AVATAR_INFO Me { get { return S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX]; } }
 
-	// A new user enters the world with a character the server has raised to the level and silver given
-	// (and put in the guild given).
+	// A new user enters the world, and the operator raises the character to the level and gives it the
+	// silver and contribution given. The master of a kept guild (given) and days of gold bought (a
+	// purchase the billing stand-in never makes) are set on the server before it enters.
 	void EnterWorld(string id, string name, int level, int silver, int contribution = 0, int dayGoldBuyDate = 0, GameServer.Guild guild = null)
 	{
 		mHost.EnterWorld(id, name, setup: avatar =>
 		{
-			avatar.Level = level;
-			avatar.Silver = silver;
-			avatar.Contribution = contribution;
 			avatar.DayGoldBuyDate = dayGoldBuyDate;
 			avatar.Guild = guild;
 		});
+		Assert.Equal("ok", mHost.Server.Command("level " + name + " " + level));
+		if (silver > 0)
+			Assert.Equal("ok", mHost.Server.Command("silver " + name + " " + (silver - Me.mInventorySilverMoney)));
+		if (contribution > 0)
+			Assert.Equal("ok", mHost.Server.Command("contribution " + name + " " + contribution));
+		mHost.Until(() => Me.mLevel == level && (silver == 0 || Me.mInventorySilverMoney == silver) && Me.mContributionPoint == contribution, "level, silver and contribution given");
 	}
 
 	// The main menu's guild page, as its button opens it.
@@ -264,13 +268,15 @@ public class GuildTests : IDisposable
 	[Fact]
 	public void News_RareFindAndEnhance()
 	{
-		mHost.EnterWorld("news126", "Finder", setup: avatar =>
-			avatar.Inventory[Array.FindIndex(avatar.Inventory, i => i == null)] = new GameServer.Item { Index = 1104, Duplication = 1 });
+		mHost.Server.DropWaitMs = 100;
+		mHost.EnterWorld("news126", "Finder");
+		Assert.Equal("ok", mHost.Server.Command("item Finder 1104"));
+		mHost.Until(() => Array.Exists(Me.mInventoryInfo, i => i.mIndex == 1104), "the robe given");
 		using Peer peer = new Peer(mHost.Server.Port, "Watcher", Me.mTribe[0]);
 		mHost.Until(() => mHost.Server.Sessions.Exists(s => s.Object != null && s.Object.Avatar.Name == "Watcher"), "watcher in the world");
 
 		S02_NETWORK_OBJECT.Instance.T_INVENTORY_TO_WORLD(Array.FindIndex(Me.mInventoryInfo, i => i.mIndex == 1104), 1);
-		mHost.Until(() => Array.Exists(InGameManager.Instance.Items, i => i.mValidState), "robe on the ground");
+		mHost.Until(() => Array.Exists(InGameManager.Instance.Items, i => i.mValidState && i.CHECK_PICK_POSSIBLE()), "robe lying free");
 		mHost.Press<UIInGame>("OnClickItemPickUp");
 		string found = "[Finder]님이 " + UtilitySetting.GetItemGradeColor_Hex(1104) + "Dragon Robe[-] 획득!! ";
 		mHost.Until(() => UIController.Instance.PopUpCommonMsg3.LBMsg.text == found && UIController.Instance.PopUpCommonMsg3.gameObject.activeSelf, "find told");

@@ -73,7 +73,10 @@ public class NetworkTests : IDisposable
 	[Fact]
 	public void WrongPasswordClosesTheSocket()
 	{
-		mServer.Accounts["user2"] = new GameServer.Account { Id = "user2", Password = "right" };
+		// The account is made by its first login, with the right password.
+		Login("user2", "right");
+		mNet.Close();
+		S01_GLOBAL_OBJECT.Instance.mPLAYER_LIMIT_NUM = 0;
 		Login("user2", "wrong");
 
 		// R_LOAD_OK cleared the wait before its error branch, so false here means no socket.

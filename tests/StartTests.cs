@@ -88,8 +88,8 @@ public class StartTests : IDisposable
 		mHost.Connect();
 		Assert.NotNull(TestHost.Active<TribeSelect>());
 
-		mHost.Server.Accounts["user5"].Avatars[0] = new GameServer.Avatar { Name = "Five", Tribe = 1, Gender = 1, Head = 1, Face = 1, Weapon = 1 };
-		mHost.Press<CHARCREATEPanelUI>("OnClickBackBtn");
+		mHost.Create("Five");
+		mHost.Press<CHARSELECTPanelUI>("OnClickBackBtn");
 		mHost.Until(() => TestHost.Active<TitleConnect>() != null, "title screen");
 		mHost.Connect();
 		Assert.NotNull(TestHost.Active<CHARSELECTPanelUI>());
@@ -136,12 +136,13 @@ public class StartTests : IDisposable
 	[Fact]
 	public void ChooseSlot()
 	{
-		mHost.Server.Accounts["user10"] = new GameServer.Account { Id = "user10", Password = "pw" };
 		mHost.LogIn("user10", "pw");
-		mHost.Server.Accounts["user10"].Avatars[0] = new GameServer.Avatar { Name = "First", Tribe = 1, Gender = 1, Head = 1, Face = 1, Weapon = 1 };
-		mHost.Server.Accounts["user10"].Avatars[1] = new GameServer.Avatar { Name = "Second", Tribe = 3, Gender = 2, Head = 2, Face = 2, Weapon = 2, Level = 7 };
 		mHost.Connect();
+		mHost.Create("First", "OnClickJUNGPABtn");
+		mHost.Press<CHARSELECTPanelUI>("OnClickCharacterCreate");
+		mHost.Create("Second", "OnClickMAGYOBtn");
 		CHARSELECTPanelUI select = TestHost.Active<CHARSELECTPanelUI>();
+		mHost.Press(select.CharacterBtnUiInfo[0], "OnClickCharacterSelect");
 		Assert.Equal("First", select.CharNameLabel.text);
 
 		mHost.Press(select.CharacterBtnUiInfo[1], "OnClickCharacterSelect");

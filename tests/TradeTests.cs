@@ -129,7 +129,7 @@ public class TradeTests : IDisposable
 	public void Trade_PartnerBagFull_NothingMoves()
 	{
 		OpenTrade("trade88", "Seller");
-		Buyer.InventorySize = Buyer.Inventory.Count(i => i != null);
+		Assert.Equal("ok", mHost.Server.Command("item Buyer 4001 " + (Buyer.InventorySize - Buyer.Inventory.Count(i => i != null))));
 		int potions = Count(10);
 		UITrade window = Window();
 		mHost.Press(window.GetComponentsInChildren<UIInvenItem>().First(r => r.GetCurrItemIndex == 10), "OnSelectItem");

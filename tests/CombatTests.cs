@@ -124,7 +124,7 @@ public class CombatTests : IDisposable
 	}
 
 	// #26: the first tribe's Righteous Sweep (skill 4), learned and put on the first hotkey, is pressed
-	// with the field rat picked: the server's hit takes the rat's life.
+	// with the field rat picked: the server's hit takes the rat's life, and each cast the skill's mana.
 	[Fact]
 	public void Skill_HitsMonster()
 	{
@@ -139,5 +139,7 @@ public class CombatTests : IDisposable
 		EnemyActor rat = Target(1);
 		mHost.Until(() => { if (rat.MonsterInfo.mLifeInfo[1] == 50) mHost.Press(button, "OnClickSkillBtnAction"); return rat.MonsterInfo.mLifeInfo[1] < 50; }, "rat hit by the skill");
 		Assert.Equal(4, Me.AvatarInfo.mG_ACTION_INFO.mSkillIndex);
+		mHost.Until(() => MyObject.Avatar.Mana < 100 && UIInGame.Instance.UICharacterInfo.LBMp.text == MyObject.Avatar.Mana + "/100", "the casts' mana taken");
+		Assert.Equal(0, (100 - MyObject.Avatar.Mana) % S03_DATA_OBJECT.Instance.GetManaSize(4, 1));
 	}
 }

@@ -71,9 +71,9 @@ namespace GameServer
 		}
 
 		/// <summary>T_G_ACTION_INFO_1: [action][front][position][destination][speed][skill][target sort,
-		/// index, unique number]. The avatar takes the action and pays the mana of the skills it uses
-		/// (R_OBJECT_MANA_INFO); a dead one, or one short of that mana, takes none
-		/// (R_INVALID_T_G_ACTION_INFO_1). Everyone in the zone sees it.</summary>
+		/// index, unique number]. The avatar takes the action, everyone in the zone sees it, then it pays
+		/// the mana of the skills it uses (R_OBJECT_MANA_INFO); a dead one, or one short of that mana,
+		/// takes none (R_INVALID_T_G_ACTION_INFO_1).</summary>
 		void Action1(Session session, Request request)
 		{
 			WorldObject me = session.Object;
@@ -87,15 +87,15 @@ namespace GameServer
 				session.Send(new Reply(PACKET_REPLY_ID.R_INVALID_T_G_ACTION_INFO_1));
 				return;
 			}
+			me.Action = action;
+			me.Front = front;
+			me.X = x; me.Y = y; me.Z = z;
+			SendZone(session.ZoneNumber, ActionReply(me, me.Action, me.Front, me.X, me.Y, me.Z, x2, y2, z2, speed, skill, sort, index, unique));
 			if (mana > 0)
 			{
 				me.Avatar.Mana -= mana;
 				SendMana(session);
 			}
-			me.Action = action;
-			me.Front = front;
-			me.X = x; me.Y = y; me.Z = z;
-			SendZone(session.ZoneNumber, ActionReply(me, me.Action, me.Front, me.X, me.Y, me.Z, x2, y2, z2, speed, skill, sort, index, unique));
 			Act(session, skill, sort, index, unique);
 		}
 

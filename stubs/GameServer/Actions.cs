@@ -82,11 +82,11 @@ namespace GameServer
 		/// grade. An approach (7..9 by weapon) carries the skill it goes to use and takes none.</summary>
 		static int ManaCost(Avatar avatar, int action, int skill)
 		{
-			int mana = 0;
 			if (action >= ACTION_APPROACH && action < ACTION_APPROACH + 3)
 			{
 				return 0;
 			}
+			int mana = 0;
 			foreach (int used in ActionSkills(avatar, action, skill))
 			{
 				int grade = SkillGrade(avatar, used);

@@ -28,11 +28,9 @@ public class CraftTests : IDisposable
 		return avatar;
 	}
 
-	// Into zone 1, with the NPC (if any) a few steps off.
-	void Play(int npc)
+	// Into zone 1, where the server's NPCs stand a few steps off.
+	void Play()
 	{
-		if (npc != 0)
-			lock (mHost.Server) mHost.Server.Place(1, new GameServer.WorldObject { Sort = GameServer.WorldObject.NPC, Index = npc, Action = 1, X = 3f, Z = -3f });
 		mHost.Press<CHARSELECTPanelUI>("OnClickPLAYGAME");
 		mHost.Until(() => TestHost.Active<UIInGame>() != null && UtilitySetting.isCheckAnimationIdle(), "character standing");
 	}
@@ -63,7 +61,7 @@ public class CraftTests : IDisposable
 	public void Gacha_OpenAndRetry()
 	{
 		Make("Boxer", 2001, 2);
-		Play(0);
+		Play();
 		int items = Me.mInventoryInfo.Count(i => i.mIndex != 0);
 		Use(2001);
 		mHost.Until(() => TestHost.Active<UIGacha>() != null && TestHost.Active<UIGacha>().Result.AppearItemCount == 3, "three cards down");
@@ -87,7 +85,7 @@ public class CraftTests : IDisposable
 	{
 		GameServer.Avatar avatar = Make("Fullbag", 2001, 1);
 		avatar.InventorySize = Array.FindLastIndex(avatar.Inventory, i => i != null) + 3;
-		Play(0);
+		Play();
 		Use(2001);
 		mHost.Until(() => TestHost.Labels().Contains("행낭이 가득찼습니다."), "bag full");
 		Assert.Equal(1, Count(2001));
@@ -99,7 +97,7 @@ public class CraftTests : IDisposable
 	public void Raid_ExchangeTicket()
 	{
 		Make("Raider", 1513, 25);
-		Play(427);
+		Play();
 		Pick(427);
 		mHost.Until(() => TestHost.Active<UIItemExchange>() != null, "exchange window");
 		UIExchangeItem offer = TestHost.Active<UIItemExchange>().ExchangeItem[0];
@@ -119,7 +117,7 @@ public class CraftTests : IDisposable
 	public void SectChange_Draft()
 	{
 		Make("Sectchange", 1402, 1, 1401, 1, 13, 5);
-		Play(0);
+		Play();
 		Assert.Equal(2, Me.mTribe[0]);
 		Use(1402);
 		Assert.Contains("요구 세력이 맞지 않아 사용할 수 없습니다.", TestHost.Labels());
@@ -140,7 +138,7 @@ public class CraftTests : IDisposable
 	public void Event_Rewards()
 	{
 		Make("Eventer", 3001, 1, 3003, 3, 3008, 1);
-		Play(425);
+		Play();
 		Pick(425);
 		mHost.Until(() => TestHost.Active<UIEventPage>() != null, "event page");
 		UIEventPage page = TestHost.Active<UIEventPage>();
@@ -174,7 +172,7 @@ public class CraftTests : IDisposable
 		costumes[0].Experience = 100000000;
 		costumes[1].Experience = 10000;
 		mHost.Server.Accounts["tailor"].GoldMoney = 5000;
-		Play(207);
+		Play();
 		Pick(207);
 		mHost.Until(() => TestHost.Active<UICostumeCombine>() != null, "combine window");
 		UICostumeCombine ui = TestHost.Active<UICostumeCombine>();

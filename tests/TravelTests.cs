@@ -217,10 +217,10 @@ public class TravelTests : IDisposable
 		Assert.Equal(1, mHost.Server.Accounts["quest37"].Avatars[0].Zone);
 	}
 
-	// Zone 1 with the tower keeper (NPC 428) a few steps off, for a character of the given level.
+	// Zone 1, where the tower keeper (NPC 428) stands a few steps off, for a character of the given level.
 	void EnterByTowerKeeper(string id, int level)
 	{
-		Enter(id, "Climber" + level, a => { a.Level = level; lock (mHost.Server) mHost.Server.Place(1, new GameServer.WorldObject { Sort = GameServer.WorldObject.NPC, Index = 428, Action = 1, X = 3f, Z = -3f }); });
+		Enter(id, "Climber" + level, a => a.Level = level);
 		InGameManager g = InGameManager.Instance;
 		mHost.Until(() => Array.Exists(g.Npcs, n => n.mValidState && n.NpcInfo.mIndex == 428), "the tower keeper in view");
 		g.SetPickingTarget(UtilitySetting.ACTIVE_OBJECT_SORT.NPC, Array.Find(g.Npcs, n => n.mValidState && n.NpcInfo.mIndex == 428).gameObject);

@@ -18,6 +18,7 @@ namespace GameServer
 	{
 		static readonly DataTable MonsterTable = new DataTable("MONSTER_INFO");
 		static readonly DataTable LevelTable = new DataTable("LEVEL_INFO");
+		static readonly DataTable NpcTable = new DataTable("NPC_INFO");
 
 		/// <summary>Action indices: an avatar appears (1), its death (33); a monster stands (2),
 		/// strikes (5), dies (7). Hit kinds: 1 an avatar hits, 2 a monster hits the sender.</summary>
@@ -41,6 +42,31 @@ namespace GameServer
 			// Zone 1's start: a field rat and a wild boar a few steps off.
 			PlaceMonster(1, 1, 3f, 0f, 3f);
 			PlaceMonster(1, 2, -4f, 0f, 4f);
+			PlaceNpcs();
+		}
+
+		/// <summary>The NPCs of NPC_INFO, which holds no place for them: each in the zone a quest row
+		/// names for it (QUEST_INFO), else in zone 1, where every character starts; in a row behind
+		/// the start, two steps apart, near enough to tap from it.</summary>
+		void PlaceNpcs()
+		{
+			float x = -10f;
+			foreach (int npc in NpcTable.Rows.Keys)
+			{
+				int zone = 1;
+				foreach (int quest in QuestTable.Rows.Keys)
+				{
+					foreach (string part in new[] { "START", "PROC", "END" })
+					{
+						if (QuestTable.Value(quest, part + "_NPC") == npc)
+						{
+							zone = QuestTable.Value(quest, part + "_ZONE");
+						}
+					}
+				}
+				Place(zone, new WorldObject { Sort = WorldObject.NPC, Index = npc, Action = 1, X = x, Z = -6f });
+				x += 2f;
+			}
 		}
 
 		WorldObject PlaceMonster(int zone, int index, float x, float y, float z)

@@ -79,6 +79,49 @@ public static partial class SceneTable
 
 		// A day of the gold attendance grid (bundle mode names it without its folder).
 		UIPrefab("AttendanceItem", () => Make("AttendanceItem", typeof(UIDayAttendanceItem)));
+
+		// The left menu's quest and party tabs.
+		EngineHost.SetArrayLength(typeof(UI_LEFT_MENU), "shortCutMenuTabs", 2);
+	}
+
+	// The left menu's quest panel: the quest's title and goal, and the NPC's speech with its buttons,
+	// whose fifteen lines stand on three pages (six, six and three); the last page holds the five
+	// reward slots, each with its item, silver and experience part.
+	static void QuestPanel(UI_LEFT_MENU menu)
+	{
+		UIQuestInfo quest = Child(menu.gameObject, "questInfo", typeof(UIQuestInfo)).GetComponent<UIQuestInfo>();
+		menu.questInfo = quest;
+		quest.ShortcutInfoRoot = Child(quest.gameObject, "ShortcutInfoRoot").transform;
+		quest.TitleLabel = Child(quest.ShortcutInfoRoot.gameObject, "TitleLabel", typeof(UILabel)).GetComponent<UILabel>();
+		quest.DescriptionLabel = Child(quest.ShortcutInfoRoot.gameObject, "DescriptionLabel", typeof(UILabel)).GetComponent<UILabel>();
+		GameObject speech = Child(quest.gameObject, "SpeechInfoRoot");
+		quest.SpeechInfoRoot = speech.transform;
+		quest.NPCNameLabel = Child(speech, "NPCNameLabel", typeof(UILabel)).GetComponent<UILabel>();
+		quest.ContinueSpeechBtnObj = Child(speech, "ContinueSpeechBtnObj").transform;
+		quest.AcceptingBtnObj = Child(speech, "AcceptingBtnObj").transform;
+		quest.CompleteBtnObj = Child(speech, "CompleteBtnObj").transform;
+		quest.ExitBtnObj = Child(speech, "ExitBtnObj").transform;
+		quest.DescRoots = new GameObject[3];
+		quest.NPCDescriptionLabel = new UILabel[15];
+		for (int page = 0, line = 0; page < 3; page++)
+		{
+			quest.DescRoots[page] = Child(speech, "DescRoot" + page);
+			for (int end = line + (page < 2 ? 6 : 3); line < end; line++)
+				quest.NPCDescriptionLabel[line] = Child(quest.DescRoots[page], "NPCDescriptionLabel" + line, typeof(UILabel)).GetComponent<UILabel>();
+		}
+		quest.questReward = new UIQuestReward[5];
+		for (int i = 0; i < 5; i++)
+		{
+			UIQuestReward slot = Child(quest.DescRoots[2], "questReward" + i, typeof(UIQuestReward)).GetComponent<UIQuestReward>();
+			slot.itemRoot = Child(slot.gameObject, "itemRoot").transform;
+			slot.itemIconSpr = Child(slot.itemRoot.gameObject, "itemIconSpr", typeof(UISprite)).GetComponent<UISprite>();
+			slot.itemAmountLabel = Child(slot.itemRoot.gameObject, "itemAmountLabel", typeof(UILabel)).GetComponent<UILabel>();
+			slot.silverRoot = Child(slot.gameObject, "silverRoot").transform;
+			slot.silverAmountLabel = Child(slot.silverRoot.gameObject, "silverAmountLabel", typeof(UILabel)).GetComponent<UILabel>();
+			slot.expRoot = Child(slot.gameObject, "expRoot").transform;
+			slot.expValueLabel = Child(slot.expRoot.gameObject, "expValueLabel", typeof(UILabel)).GetComponent<UILabel>();
+			quest.questReward[i] = slot;
+		}
 	}
 
 	static void RegisterOptions()

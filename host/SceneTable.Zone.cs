@@ -78,6 +78,7 @@ public static partial class SceneTable
 			ui.UIMiniMap = Child(go, "UIMiniMap", typeof(UIPanel), typeof(UIInGameMiniMap)).GetComponent<UIInGameMiniMap>();
 			// The left menu is built here, so the filler reaches the rows of its party panel.
 			ui.LeftTopMenu = Child(go, "LeftTopMenu", typeof(UI_LEFT_MENU)).GetComponent<UI_LEFT_MENU>();
+			QuestPanel(ui.LeftTopMenu);
 			// The life (1) and mana (2) potion buttons, each with its choice panel: five potions, each
 			// tapped through a trigger whose name holds its place.
 			ui.UIUseItem = Child(go, "UIUseItem", typeof(UIInGameUseItem)).GetComponent<UIInGameUseItem>();

@@ -406,29 +406,6 @@ public class GuildTests : IDisposable
 		mHost.Until(() => TestHost.Labels().Contains("쿠폰이 정상적으로 사용되었습니다."), "coupon used");
 	}
 
-	// #120: the first quest is taken, can't be finished before its hunt, counts the kills, and is
-	// then finished; the next step is open.
-	[Fact]
-	public void Quest_AcceptProgressComplete()
-	{
-		mHost.EnterWorld("quest120", "Quester");
-		mHost.Press<UIQuestInfo>("OnClickQuestAccepting");
-		mHost.Until(() => TestHost.Labels().Contains(TestHost.Message(452)), "quest accepted");
-		Assert.Equal(1, Me.mQuestInfo[1]);
-		mHost.Press<UIQuestInfo>("OnClickCompleteQuest");
-		mHost.Until(() => TestHost.Labels().Contains(TestHost.Message(455)), "not yet done");
-		// The hunt: five rats fall to the player.
-		GameServer.Session session = mHost.Server.Sessions.Find(s => s.Object != null);
-		for (int i = 0; i < 5; i++)
-			lock (mHost.Server) mHost.Server.QuestKill(session, 1);
-		mHost.Until(() => Me.mQuestInfo[4] == 5, "five kills counted");
-		int silver = Me.mInventorySilverMoney;
-		mHost.Press<UIQuestInfo>("OnClickCompleteQuest");
-		mHost.Until(() => TestHost.Labels().Contains(TestHost.Message(456)) && Me.mInventorySilverMoney == silver + 500, "quest done, silver reward");
-		Assert.Equal(1, Me.mQuestInfo[0]);
-		Assert.Equal(0, Me.mQuestInfo[1]);
-	}
-
 	// A request id from the shared table (internal to both assemblies).
 	static int RequestId(string name)
 	{

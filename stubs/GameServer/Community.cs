@@ -52,7 +52,8 @@ namespace GameServer
 		public int DayGoldBuyDate;
 		/// <summary>Per day of the 20, the time its gold was taken (0 = not taken).</summary>
 		public int[] DayGoldAddDate = new int[20];
-		/// <summary>Quests: steps done, 1 while one runs, its type, (unused), its count so far.</summary>
+		/// <summary>Quests: the last step taken (the running one's while one runs), 1 while one runs,
+		/// its type, (unused), its count so far.</summary>
 		public int[] QuestInfo = new int[5];
 		/// <summary>Contribution points, which the player may donate to its guild.</summary>
 		public int Contribution;
@@ -1524,12 +1525,14 @@ namespace GameServer
 		/// <summary>The quest table the client reads too.</summary>
 		static readonly DataTable QuestTable = new DataTable("QUEST_INFO");
 
-		/// <summary>The character's next quest (its tribe's, one step on): its row key; 0 = none.</summary>
+		/// <summary>The character's running quest, else its next (its tribe's, one step on): its row
+		/// key; 0 = none.</summary>
 		static int QuestFor(Avatar avatar)
 		{
+			int step = avatar.QuestInfo[1] != 0 ? avatar.QuestInfo[0] : avatar.QuestInfo[0] + 1;
 			foreach (int key in QuestTable.Rows.Keys)
 			{
-				if (QuestTable.Value(key, "TRIBE") == avatar.Tribe && QuestTable.Value(key, "STEP") == avatar.QuestInfo[0] + 1)
+				if (QuestTable.Value(key, "TRIBE") == avatar.Tribe && QuestTable.Value(key, "STEP") == step)
 				{
 					return key;
 				}
@@ -1566,6 +1569,7 @@ namespace GameServer
 				update = quest == 0 || info[1] != 0 || avatar.Level < QuestTable.Value(quest, "LEVEL") ? 2 : 1;
 				if (update == 1)
 				{
+					info[0]++;
 					info[1] = 1;
 					info[2] = QuestTable.Value(quest, "TYPE");
 					info[4] = 0;
@@ -1576,7 +1580,6 @@ namespace GameServer
 				update = quest == 0 || info[1] == 0 || (info[2] == 1 && info[4] < QuestTable.Value(quest, "SOLUTION", 1)) ? 4 : 3;
 				if (update == 3)
 				{
-					info[0]++;
 					info[1] = info[2] = info[3] = info[4] = 0;
 					QuestReward(session, quest);
 				}
@@ -1588,8 +1591,8 @@ namespace GameServer
 			session.Send(QuestInfo(update, avatar));
 		}
 
-		/// <summary>The quest's five rewards, [kind][value][count] each (QuestRewardType): experience,
-		/// silver, or that many of an item into the bag.</summary>
+		/// <summary>The quest's five rewards, [kind][value][item] each, as the reward slots show them
+		/// (QuestRewardType): experience (4), silver (3), or that many of the item into the bag (2).</summary>
 		void QuestReward(Session session, int quest)
 		{
 			for (int r = 0; r < 5; r++)
@@ -1599,14 +1602,14 @@ namespace GameServer
 				{
 					GainExperience(session.ZoneNumber, session.Object, value);
 				}
-				else if (kind == 1)
+				else if (kind == 3)
 				{
 					session.Object.Avatar.Silver += value;
 					SendSilver(session);
 				}
 				else if (kind == 2)
 				{
-					Give(session, new Item { Index = value, Duplication = QuestTable.Value(quest, "REWARD", r * 3 + 2) });
+					Give(session, new Item { Index = QuestTable.Value(quest, "REWARD", r * 3 + 2), Duplication = value });
 				}
 			}
 		}

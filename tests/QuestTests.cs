@@ -89,5 +89,6 @@ public class QuestTests : IDisposable
 			&& Potions() == potions + 5, "quest done, its rewards");
 		Assert.Equal(1, Me.mQuestInfo[0]);
 		Assert.Equal(0, Me.mQuestInfo[1]);
+		Assert.Empty(EngineHost.Exceptions);
 	}
 }

@@ -34,11 +34,9 @@ public class CraftTests : IDisposable
 	// A line on the operator's console, answered ok.
 	void Command(string line) { Assert.Equal("ok", mHost.Server.Command(line)); }
 
-	// Into zone 1, with the NPC (if any) a few steps off, and the items given.
-	void Play(int npc)
+	// Into zone 1, where the server's NPCs stand a few steps off, with the items given.
+	void Play()
 	{
-		if (npc != 0)
-			lock (mHost.Server) mHost.Server.Place(1, new GameServer.WorldObject { Sort = GameServer.WorldObject.NPC, Index = npc, Action = 1, X = 3f, Z = -3f });
 		mHost.Press<CHARSELECTPanelUI>("OnClickPLAYGAME");
 		mHost.Until(() => TestHost.Active<UIInGame>() != null && UtilitySetting.isCheckAnimationIdle(), "character standing");
 		for (int i = 0; i < mItems.Length; i += 2)
@@ -75,7 +73,7 @@ public class CraftTests : IDisposable
 	public void Gacha_OpenAndRetry()
 	{
 		Make("Boxer", 2001, 2);
-		Play(0);
+		Play();
 		int items = Me.mInventoryInfo.Count(i => i.mIndex != 0);
 		Use(2001);
 		mHost.Until(() => TestHost.Active<UIGacha>() != null && TestHost.Active<UIGacha>().Result.AppearItemCount == 3, "three cards down");
@@ -98,7 +96,7 @@ public class CraftTests : IDisposable
 	public void Gacha_BagFull()
 	{
 		GameServer.Avatar avatar = Make("Fullbag", 2001, 1);
-		Play(0);
+		Play();
 		// The bag filled with shoes but for two slots.
 		int shoes = avatar.InventorySize - avatar.Inventory.Count(i => i != null) - 2;
 		Command("item Fullbag 4001 " + shoes);
@@ -114,7 +112,7 @@ public class CraftTests : IDisposable
 	public void Raid_ExchangeTicket()
 	{
 		Make("Raider", 1513, 25);
-		Play(427);
+		Play();
 		Pick(427);
 		mHost.Until(() => TestHost.Active<UIItemExchange>() != null, "exchange window");
 		UIExchangeItem offer = TestHost.Active<UIItemExchange>().ExchangeItem[0];
@@ -134,7 +132,7 @@ public class CraftTests : IDisposable
 	public void SectChange_Draft()
 	{
 		Make("Sectchange", 1402, 1, 1401, 1, 13, 5);
-		Play(0);
+		Play();
 		Assert.Equal(2, Me.mTribe[0]);
 		Use(1402);
 		Assert.Contains("요구 세력이 맞지 않아 사용할 수 없습니다.", TestHost.Labels());
@@ -155,7 +153,7 @@ public class CraftTests : IDisposable
 	public void Event_Rewards()
 	{
 		Make("Eventer", 3001, 1, 3003, 3, 3008, 1);
-		Play(425);
+		Play();
 		Pick(425);
 		mHost.Until(() => TestHost.Active<UIEventPage>() != null, "event page");
 		UIEventPage page = TestHost.Active<UIEventPage>();
@@ -189,7 +187,7 @@ public class CraftTests : IDisposable
 		// options (the experience field) before the character enters.
 		avatar.Inventory[Array.IndexOf(avatar.Inventory, null)] = new GameServer.Item { Index = 6181, Experience = 100000000 };
 		avatar.Inventory[Array.IndexOf(avatar.Inventory, null)] = new GameServer.Item { Index = 6181, Experience = 10000 };
-		Play(207);
+		Play();
 		Command("gold Tailor 5000");
 		mHost.Until(() => Me.mGoldMoney == 5000, "gold given");
 		Pick(207);

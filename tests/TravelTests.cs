@@ -244,10 +244,10 @@ public class TravelTests : IDisposable
 		Assert.Equal(1, mHost.Server.Accounts["quest37"].Avatars[0].Zone);
 	}
 
-	// Zone 1 with the tower keeper (NPC 428) a few steps off, for a character of the given level.
+	// Zone 1, where the tower keeper (NPC 428) stands a few steps off, for a character of the given level.
 	void EnterByTowerKeeper(string id, int level)
 	{
-		Enter(id, "Climber" + level, a => { lock (mHost.Server) mHost.Server.Place(1, new GameServer.WorldObject { Sort = GameServer.WorldObject.NPC, Index = 428, Action = 1, X = 3f, Z = -3f }); });
+		Enter(id, "Climber" + level);
 		Command("level Climber" + level + " " + level);
 		mHost.Until(() => Me.mLevel == level, "level given");
 		InGameManager g = InGameManager.Instance;

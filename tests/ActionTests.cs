@@ -196,13 +196,17 @@ public class ActionTests : IDisposable
 		Act(UIInGame.Instance, "OnClickLJump", 51);
 	}
 
-	// #29: greet, charge sign, cheer, drink, sit and stand each play for all to see.
+	// #29: greet, charge sign, cheer, drink, sit and stand each play for all to see; the avatar then
+	// holds its pose (greet, charge sign, cheer, sitting) or goes back to its stance or to standing.
 	[Fact]
 	public void Emotes()
 	{
 		Enter("emote29", "Greeter");
-		foreach (var e in new[] { ("OnClickEmotionGreet", 48), ("OnClickEmotionChargeSign", 58), ("OnClickEmotionCheer", 54), ("OnClickEmotionDrink", 46), ("OnClickEmotionSitDown", 42), ("OnClickEmotionSitDown", 44) })
+		foreach (var e in new[] { ("OnClickEmotionGreet", 48, 49), ("OnClickEmotionChargeSign", 58, 59), ("OnClickEmotionCheer", 34, 35), ("OnClickEmotionDrink", 46, 2 + MyInfo.mWeapon), ("OnClickEmotionSitDown", 42, 43), ("OnClickEmotionSitDown", 44, 2) })
+		{
 			Act(UIInGame.Instance, e.Item1, e.Item2);
+			mHost.Until(() => Me.AvatarInfo.mG_ACTION_INFO.mIndex == e.Item3, e.Item1 + " pose held");
+		}
 	}
 
 	// #33: with the Life Elixir (23) on the life hotkey and its panel's auto ratio at 90%, the boar's

@@ -3,7 +3,7 @@
 /// </summary>
 public enum E_EQUIP_SLOT
 {
-    GLOVE = 7,
+    GLOVE = 4,
     STONE_1 = 10,
     STONE_2 = 11,
     STONE_3 = 12,

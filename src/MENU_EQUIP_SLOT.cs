@@ -5,10 +5,10 @@
 /// </summary>
 public enum MENU_EQUIP_SLOT
 {
-    HEADGEAR = 6,
-    ARMOR = 1,
+    HEADGEAR = 1,
+    ARMOR = 2,
     GLOVES = 4,
-    PANTS = 2,
+    PANTS = 6,
     ACCESSORY = 3,
     LEFT_WEAPON = 5,
     RIGHT_WEAPON = 12,

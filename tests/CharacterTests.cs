@@ -113,28 +113,36 @@ public class CharacterTests : IDisposable
 		return robe;
 	}
 
-	// #51, #53: the robe, tapped in the bag, is worn with the equip button; its slot's unequip button
-	// puts it back in the bag. The weapon in hand cannot be taken off.
+	// #51, #53: with the glove slot chosen (the robe's second type is a glove), the robe tapped in the
+	// bag is worn from its details panel; that slot cannot be bared. At level 10 the festival costume,
+	// tapped in the bag, is worn with the equip button and taken off from its slot's details panel.
 	[Fact]
 	public void Equip_AndUnequip()
 	{
 		UICharacterPanel panel = OpenCharacter("Equiprobe");
-		SelectRobe(panel);
-		Assert.True(panel.Equipment.NormalEquipButton.activeSelf);
-		mHost.Press(panel.Equipment, "OnClickEquipMainWeapon");
 		int slot = UtilitySetting.GetItemEquipmentSlotIndex(12);
+		mHost.Press(panel.Equipment.Slots[slot], "OnClickSlotItem");
+		mHost.Press(BagRows(panel).Single(r => r.GetCurrItemIndex == 12), "OnSelectItem");
+		mHost.Press(panel.Equipment.equipmentItemInfo, "OnClickBtn_Use");
 		mHost.Until(() => Me.mEquipInfo[slot].mIndex == 12, "robe worn");
 		Assert.DoesNotContain(Me.mInventoryInfo, i => i.mIndex == 12);
 		Shows(392);
-
-		mHost.Press(panel.Equipment.Slots[5], "OnClickSlotItem");
+		mHost.Press(panel.Equipment.Slots[slot], "OnClickSlotItem");
 		mHost.Press(panel.Equipment, "OnClickUnEqupmentItem");
 		Shows(540);
-		mHost.Press(panel.Equipment.Slots[slot], "OnClickSlotItem");
-		Assert.True(panel.Equipment.UnEquipMentButton.activeSelf);
-		mHost.Press(panel.Equipment, "OnClickUnEqupmentItem");
-		mHost.Until(() => Me.mEquipInfo[slot].mIndex == 0, "robe taken off");
-		Assert.Contains(Me.mInventoryInfo, i => i.mIndex == 12);
+
+		mHost.Server.Command("level Equiprobe 10");
+		mHost.Server.Command("item Equiprobe 6181");
+		mHost.Until(() => Me.mLevel == 10 && Count(6181) == 1, "costume in the bag");
+		mHost.Press(panel.Equipment, "OnClickInvenTypeButton", panel.Equipment.LB_InvenTypeButton[3].gameObject);
+		mHost.Press(panel.Equipment, "OnClickInvenTypeButton", panel.Equipment.LB_InvenTypeButton[1].gameObject);
+		mHost.Press(BagRows(panel).Single(r => r.GetCurrItemIndex == 6181), "OnSelectItem");
+		mHost.Press(panel.Equipment, "OnClickEquipMainWeapon");
+		int costume = UtilitySetting.GetItemEquipmentSlotIndex(6181);
+		mHost.Until(() => Me.mEquipInfo[costume].mIndex == 6181, "costume worn");
+		mHost.Press(panel.Equipment.Slots[costume], "OnClickSlotItem");
+		mHost.Press(panel.Equipment.equipmentItemInfo, "OnClickUnEquip");
+		mHost.Until(() => Me.mEquipInfo[costume].mIndex == 0 && Count(6181) == 1, "costume taken off");
 		Assert.Empty(EngineHost.Exceptions);
 	}
 

@@ -212,12 +212,12 @@ namespace GameServer
 			int type = ItemValue(index, "TYPE", 1);
 			switch (type)
 			{
-				case 6: return 11;
+				case 6: return 8;
 				case 7: return 6;
-				case 8: return 7;
-				case 9: return 3;
+				case 8: return 4;
+				case 9: return 11;
 				case 10: return 2;
-				case 11: return 4;
+				case 11: return 3;
 				case 12: return 1;
 				case 22: return 10;
 				case 29: return 9;

@@ -253,6 +253,8 @@ public class TITLEPanelUI : UIObj
                 {
                     S02_NETWORK_OBJECT.Instance.Close();
                 }
+                // The ID/PASSWORD screen again, as AccountLogin shows it on its own errors.
+                TitleController.Instance.ChangeTitleStep(UtilitySetting.E_TITLESCENE_UI_TYPE.LOGIN);
                 break;
             case 2:
                 if (null != curobj1)

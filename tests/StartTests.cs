@@ -47,6 +47,23 @@ public class StartTests : IDisposable
 		Assert.Equal("user2", PlayerPrefs.GetString("mI_ID"));
 		Assert.Equal("pw2", PlayerPrefs.GetString("mI_PASSWORDID"));
 		Assert.Null(TestHost.Active<AccountLogin>());
+
+		// Connecting makes the account. On a device with no saved login a wrong password for it is
+		// refused with its message and the ID/PASSWORD screen comes back; the right one loads it.
+		mHost.Connect();
+		mHost.Press<CHARCREATEPanelUI>("OnClickBackBtn");
+		PlayerPrefs.DeleteKey("mI_ID");
+		mHost.Press<TitleConnect>("OnClickConnect");
+		mHost.Type<AccountLogin>("IdInput", "user2");
+		mHost.Type<AccountLogin>("PwInput", "wrong");
+		mHost.Press<AccountLogin>("OnClickAccountLogin");
+		mHost.Press<TitleConnect>("OnClickConnect");
+		mHost.Until(() => TestHost.Active<AccountLogin>() != null, "the ID/PASSWORD screen again");
+		Assert.Contains(TestHost.Message(31), TestHost.Labels());
+		mHost.Type<AccountLogin>("PwInput", "pw2");
+		mHost.Press<AccountLogin>("OnClickAccountLogin");
+		mHost.Connect();
+		Assert.NotNull(TestHost.Active<TribeSelect>());
 	}
 
 	// #3: with platform sign-in, a missing account leads to the login screen, whose button signs in

@@ -164,16 +164,25 @@ public class CHARCREATEPanelUI : UIObj
 	/// <summary>
 	/// Server reply to T_CREATE_AVATAR: result 0 and the 1-based slot the avatar was made in. The
 	/// new avatar becomes the selected one and character select opens on it; any other result
-	/// keeps the name input open with an error.
+	/// keeps the name input open with an error: 1 the name is taken, 2 the slot is not free.
 	/// </summary>
 	public void R_CREATE_AVATAR_OK(int tResult, int tSlotNumber, G_AVATAR_INFO tG_AVATAR_INFO)
 	{
 		if (tResult != 0)
 		{
+			string message = S03_DATA_OBJECT.Instance.GET_MESSAGE(12);
+			if (tResult == 1)
+			{
+				message = "이미 사용중인 이름입니다.";
+			}
+			else if (tResult == 2)
+			{
+				message = "더 이상 캐릭터를 생성할 수 없습니다.";
+			}
 			COMMONPanelUI commonPanel = UIController.Instance.FindCurrentSceneActivatUIObjByName(UtilitySetting.E_SCENE_TYPE.TITLE, "COMMON").CurrSceneUIObj.GetComponent<COMMONPanelUI>();
 			if (null != commonPanel)
 			{
-				commonPanel.SetLabelText(S03_DATA_OBJECT.Instance.GET_MESSAGE(12), Color.red);
+				commonPanel.SetLabelText(message, Color.red);
 			}
 			return;
 		}

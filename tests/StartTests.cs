@@ -113,7 +113,8 @@ public class StartTests : IDisposable
 		Assert.Contains("Five", TestHost.Labels());
 	}
 
-	// #8: a name too long gets its message; a good one makes the character and opens character select.
+	// #8: a name too long gets its message; a good one makes the character and opens character select;
+	// the same name again is refused as taken.
 	[Fact]
 	public void CreateCharacter()
 	{
@@ -133,6 +134,16 @@ public class StartTests : IDisposable
 		GameServer.Avatar made = mHost.Server.Accounts["user8"].Avatars[0];
 		Assert.Equal(2, made.Tribe);
 		Assert.Equal("Eight", S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[0].mAvatarName);
+
+		mHost.Press<CHARSELECTPanelUI>("OnClickCharacterCreate");
+		mHost.Press<TribeSelect>("OnclickSAPABtn");
+		mHost.Press<CHARCREATEPanelUI>("OnClickNextBtn");
+		mHost.Press<CharCustomizing>("OnClickNickNameInput");
+		mHost.Type<CharNickName>("InputUserNickName", "Eight");
+		mHost.Press<CharNickName>("OnClickInputOk");
+		mHost.Until(() => TestHost.Labels().Contains("이미 사용중인 이름입니다."), "taken name message");
+		Assert.NotNull(TestHost.Active<CharNickName>());
+		Assert.Null(mHost.Server.Accounts["user8"].Avatars[1]);
 	}
 
 	// #9: the preview shows the motion names and marks the chosen one.

@@ -97,6 +97,11 @@ public class GameUseServicePanel : MonoBehaviour
 		setAllAgreeBtnLabel();
 		setGameStartBtnLabel();
 		UseAgree.SetActive(true);
+		// Terms accepted on an earlier start: the panel stays hidden.
+		if (!AssetBundleManager.Instance.mState)
+		{
+			reset();
+		}
 	}
 
 	private void initialize()

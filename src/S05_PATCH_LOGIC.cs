@@ -63,9 +63,9 @@ public class S05_PATCH_LOGIC : MonoBehaviour
 		{
 			this.mLOGIC_STEP_TIME = this.mLOGIC_STEP_TIME + Time.deltaTime;
 
-			// Holds for 2 seconds after the fade-in finishes, then reactivates the overlay and
-			// starts the fade-out.
-			if (this.mLOGIC_STEP_TIME > 2.0f)
+			// Holds for 2 seconds after the fade-in finishes, and until the terms are accepted
+			// (AssetBundleManager.mState), then reactivates the overlay and starts the fade-out.
+			if (this.mLOGIC_STEP_TIME > 2.0f && false == AssetBundleManager.Instance.mState)
 			{
 				this.mUI_BACKGROUND_T_000.SetActive(true);
 

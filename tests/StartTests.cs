@@ -10,13 +10,16 @@ public class StartTests : IDisposable
 
 	public void Dispose() { mHost.Dispose(); }
 
-	// #1: the terms screen wants the three required ticks, then starts the download.
+	// #1: the terms screen wants the three required ticks, and the patch scene holds until the
+	// download starts; a second start of the game, the terms accepted, goes past them.
 	[Fact]
 	public void Terms_NeedAgreement_ThenStartDownload()
 	{
 		GameUseServicePanel terms = mHost.Press<GameUseServicePanel>("OnClickGameStart");
 		Assert.Contains(" 게임을 진행 하기 위하여 동의가 필요 합니다. ", TestHost.Labels());
 		Assert.False(terms.DownLoad.activeSelf);
+		for (int i = 0; i < 300; i++) EngineHost.Step();
+		Assert.Equal("M01_PATCH", EngineHost.ActiveScene);
 
 		mHost.Press(terms, "OnClickAllAgree");
 		Assert.True(terms.DownLoad.activeSelf);
@@ -26,6 +29,14 @@ public class StartTests : IDisposable
 		Assert.False(AssetBundleManager.Instance.mState);
 		mHost.ToTitle();
 		Assert.Equal("M02_LOGIN", EngineHost.ActiveScene);
+
+		EngineHost.Reset();
+		SceneTable.Register();
+		EngineHost.LoadFirstScene();
+		mHost.Until(() => EngineHost.ActiveScene == "M01_PATCH", "patch scene");
+		EngineHost.Step();
+		Assert.Null(TestHost.Active<GameUseServicePanel>());
+		mHost.Until(() => EngineHost.ActiveScene == "M02_LOGIN", "login scene");
 	}
 
 	// #2: an empty ID or password gets its message; a filled one stores them and returns to the title.

@@ -78,9 +78,16 @@ public sealed class TestHost : IDisposable
 
 	// ---- the way a new user goes -------------------------------------------------------------------
 
-	// Logo and patch scenes, then the title screen (a first run opens on the server list).
+	// Logo and patch scenes (a first run accepts the terms there), then the title screen (a first run
+	// opens on the server list).
 	public void ToTitle()
 	{
+		Until(() => Active<GameUseServicePanel>() != null || Active<TitleServerSelect>() != null || Active<TitleConnect>() != null, "terms or title screen");
+		if (Active<GameUseServicePanel>() != null)
+		{
+			Press<GameUseServicePanel>("OnClickAllAgree");
+			Press<GameUseServicePanel>("StartDownLoad");
+		}
 		Until(() => Active<TitleServerSelect>() != null || Active<TitleConnect>() != null, "title screen");
 	}
 

@@ -12,6 +12,9 @@ public static partial class SceneTable
 		EngineHost.RegisterScene("M01_PATCH", () =>
 		{
 			Make("PATCH_LOGIC", typeof(S05_PATCH_LOGIC));
+			// The sign-in kind the scene's bundle manager carries: the platform account with the env var
+			// GAME_PLATFORM_LOGIN=1 or the PlayerPrefs key PLATFORM_LOGIN = 1, else ID/PASSWORD.
+			AssetBundleManager.Instance.GOOGLE_LOGIN_CHECK = Environment.GetEnvironmentVariable("GAME_PLATFORM_LOGIN") == "1" || PlayerPrefs.GetInt("PLATFORM_LOGIN") == 1;
 			GameObject root = Make("UI Root", typeof(UIPanel));
 			Child(root, "UI_BACKGROUND_T_000", typeof(UITexture));
 			Child(root, "Logo", typeof(UITexture));

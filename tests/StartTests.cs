@@ -83,7 +83,7 @@ public class StartTests : IDisposable
 	public void LogIn_WithPlatformAccount()
 	{
 		PlayerPrefs.SetString("PLATFORM_ACCOUNT", "player@example");
-		AssetBundleManager.Instance.GOOGLE_LOGIN_CHECK = true;
+		PlayerPrefs.SetInt("PLATFORM_LOGIN", 1);
 		mHost.ToTitle();
 		mHost.Press<TitleServerSelect>("OnClickExit");
 		mHost.Press<TitleConnect>("OnClickConnect");

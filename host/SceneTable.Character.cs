@@ -57,6 +57,15 @@ public static partial class SceneTable
 				skill.SelectMenuSpr[i] = Child(Child(skill.gameObject, "Tab" + (i + 1), typeof(UIButton)), "Select", typeof(UISprite)).GetComponent<UISprite>();
 			skill.SkillScrollView = ScrollList<UISkillScrollView>(skill.gameObject, GlobalEnumList.E_UI_DETAIL_TYPE.E_SKILL_COMMON, typeof(UISkillItem_New));
 			equip.equipmentItemInfo = ItemInfoPanel(equip.gameObject);
+			// The small stat panel slides on its position tween (still until a button plays it), which
+			// hands back to it when done; its open and close buttons each carry a collider.
+			equip.StatMinimum = Child(equip.gameObject, "StatMinimum", typeof(UIStatMinimum), typeof(TweenPosition)).GetComponent<UIStatMinimum>();
+			TweenPosition slide = equip.StatMinimum.GetComponent<TweenPosition>();
+			slide.enabled = false;
+			slide.onFinished.Add(new EventDelegate(equip.StatMinimum, "OnFinished_Tween"));
+			equip.StatMinimum.TweenPosButton = new GameObject[2];
+			for (int i = 0; i < 2; i++)
+				equip.StatMinimum.TweenPosButton[i] = Child(equip.StatMinimum.gameObject, "TweenPosButton" + (i + 1), typeof(BoxCollider));
 			// The enhance, upgrade and melt windows.
 			equip.EnhanceInfo = EnhanceWindow<UIChar_Enhance>(equip.gameObject, "EnhanceInfo", GlobalEnumList.E_UI_DETAIL_TYPE.E_INVEN_ENHANCE_MATERIAL);
 			equip.UpwardInfo = EnhanceWindow<UIChar_Upward>(equip.gameObject, "UpwardInfo", GlobalEnumList.E_UI_DETAIL_TYPE.E_INVEN_UP_DOWN_MATERIAL);
@@ -84,7 +93,5 @@ public static partial class SceneTable
 		EngineHost.SetArrayLength(typeof(UIEquiment_new), "Img_InvenTypeButton", 4);
 		// The material lists' atlases, one per equip info (1-9) of the items listed.
 		EngineHost.SetArrayLength(typeof(UICharacterEnhanceScrollView), "itemAtlas", 9);
-		// The small stat panel's open and close buttons.
-		EngineHost.SetArrayLength(typeof(UIStatMinimum), "TweenPosButton", 2);
 	}
 }

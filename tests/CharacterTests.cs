@@ -30,12 +30,21 @@ public class CharacterTests : IDisposable
 		mHost.Until(() => TestHost.Labels().Contains(TestHost.Message(message)), "message " + TestHost.Message(message));
 	}
 
-	// #16: the character menu opens on the equipment tab; the stat and skill tabs switch.
+	// #16: the character menu opens on the equipment tab, whose small stat panel slides up with its open
+	// button and back with its close button; the stat and skill tabs switch.
 	[Fact]
 	public void CharacterPanels_SwitchTabs()
 	{
 		UICharacterPanel panel = OpenCharacter("Charpanels");
 		Assert.True(panel.Equipment.gameObject.activeSelf);
+		UIStatMinimum stats = panel.Equipment.StatMinimum;
+		mHost.Press(stats, "Open_Tween");
+		mHost.Until(() => stats.TweenPosButton[1].activeSelf, "close button shown");
+		Assert.Equal(50f, stats.transform.localPosition.y);
+		Assert.False(stats.TweenPosButton[0].activeSelf);
+		mHost.Press(stats, "Close_Tween");
+		mHost.Until(() => stats.TweenPosButton[0].activeSelf, "open button shown");
+		Assert.Equal(0f, stats.transform.localPosition.y);
 		mHost.Press(panel, "OnClickStatMenu");
 		Assert.True(panel.Stat.gameObject.activeSelf);
 		Assert.False(panel.Equipment.gameObject.activeSelf);

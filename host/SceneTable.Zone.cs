@@ -91,6 +91,16 @@ public static partial class SceneTable
 					Child(btn.PotionOption.gameObject, "Potion" + k, typeof(UIEventTrigger)).GetComponent<UIEventTrigger>().onClick.Add(new EventDelegate(btn.PotionOption, "Onclick_Potion"));
 				ui.UIUseItem.ItemHotkeyBtns[i] = btn;
 			}
+			// The hotbar's skill list, which a long press on a skill button opens: its scroll view holds the
+			// list itself (a row's tap asks the row's parent for it) and an inactive row of a skill.
+			ui.UISkillBtns = Child(go, "UISkillBtns", typeof(UIInGameSkill)).GetComponent<UIInGameSkill>();
+			ui.UISkillBtns.WeaponSkillLists = Child(ui.UISkillBtns.gameObject, "WeaponSkillLists", typeof(UIWeaponSkillList)).GetComponent<UIWeaponSkillList>();
+			UIWeaponScrollView skills = Child(ui.UISkillBtns.WeaponSkillLists.gameObject, "ScrollView", typeof(UIPanel), typeof(UIListView), typeof(UIWeaponScrollView)).GetComponent<UIWeaponScrollView>();
+			skills.ListView = skills.GetComponent<UIListView>();
+			skills.ListView.E_UI_DetilType = GlobalEnumList.E_UI_DETAIL_TYPE.E_SKILL_ATK;
+			skills.ListView.m_ItemPrefab = Child(skills.gameObject, "Item", typeof(UIWeaponSkillItem));
+			skills.ListView.m_ItemPrefab.SetActive(false);
+			ui.UISkillBtns.WeaponSkillLists.ScrollView = skills;
 			// The premium dungeon icon, whose press shows its tooltip of the time left.
 			ui.Obj_PremiumDungeon = Child(go, "Obj_PremiumDungeon");
 			GameObject tip = Child(ui.Obj_PremiumDungeon, "ToolTip", typeof(UIToolTip));

@@ -222,6 +222,19 @@ public class CharacterTests : IDisposable
 		Assert.True(panel.Skill.QuickSlotManager.gameObject.activeSelf);
 		mHost.Press(panel.Skill.QuickSlotManager.QuickSlots[0], "OnClickSelectSkillQuickSlot");
 		mHost.Until(() => Me.mSkillHotkeyInfo[(Me.mWeapon - 1) * 4] == 4, "skill on the hotkey");
+
+		// On the HUD a long press on that skill's button lists the class's other attack skill, the
+		// common strike; its row's tap is refused, as that skill is not put on hotkeys.
+		mHost.Press(UIInGame.Instance.Mainmenu, "SetMenuClose");
+		UIInGameSkill hotbar = UIInGame.Instance.UISkillBtns;
+		mHost.Until(() => hotbar.SkillHotBtn[0].currSkillIndex == 4, "the skill on the HUD's first button");
+		mHost.Press(hotbar.SkillHotBtn[0], "OnPressed");
+		mHost.Until(() => hotbar.WeaponSkillLists.gameObject.activeSelf, "skill list open");
+		UIWeaponSkillItem skillRow = Assert.Single(hotbar.WeaponSkillLists.ScrollView.ListView.m_listItem).m_GameObject.GetComponent<UIWeaponSkillItem>();
+		Assert.Equal("003_00001.IMG", skillRow.WeaponSkillIcon.spriteName);
+		mHost.Press(skillRow, "OnSelectCurrSkill");
+		Shows(410);
+		Assert.Equal(4, Me.mSkillHotkeyInfo[(Me.mWeapon - 1) * 4]);
 		Assert.Empty(EngineHost.Exceptions);
 	}
 

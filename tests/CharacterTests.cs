@@ -30,12 +30,21 @@ public class CharacterTests : IDisposable
 		mHost.Until(() => TestHost.Labels().Contains(TestHost.Message(message)), "message " + TestHost.Message(message));
 	}
 
-	// #16: the character menu opens on the equipment tab; the stat and skill tabs switch.
+	// #16: the character menu opens on the equipment tab, whose small stat panel slides up with its open
+	// button and back with its close button; the stat and skill tabs switch.
 	[Fact]
 	public void CharacterPanels_SwitchTabs()
 	{
 		UICharacterPanel panel = OpenCharacter("Charpanels");
 		Assert.True(panel.Equipment.gameObject.activeSelf);
+		UIStatMinimum stats = panel.Equipment.StatMinimum;
+		mHost.Press(stats, "Open_Tween");
+		mHost.Until(() => stats.TweenPosButton[1].activeSelf, "close button shown");
+		Assert.Equal(50f, stats.transform.localPosition.y);
+		Assert.False(stats.TweenPosButton[0].activeSelf);
+		mHost.Press(stats, "Close_Tween");
+		mHost.Until(() => stats.TweenPosButton[0].activeSelf, "open button shown");
+		Assert.Equal(0f, stats.transform.localPosition.y);
 		mHost.Press(panel, "OnClickStatMenu");
 		Assert.True(panel.Stat.gameObject.activeSelf);
 		Assert.False(panel.Equipment.gameObject.activeSelf);
@@ -113,28 +122,36 @@ public class CharacterTests : IDisposable
 		return robe;
 	}
 
-	// #51, #53: the robe, tapped in the bag, is worn with the equip button; its slot's unequip button
-	// puts it back in the bag. The weapon in hand cannot be taken off.
+	// #51, #53: with the glove slot chosen (the robe's second type is a glove), the robe tapped in the
+	// bag is worn from its details panel; that slot cannot be bared. At level 10 the festival costume,
+	// tapped in the bag, is worn with the equip button and taken off from its slot's details panel.
 	[Fact]
 	public void Equip_AndUnequip()
 	{
 		UICharacterPanel panel = OpenCharacter("Equiprobe");
-		SelectRobe(panel);
-		Assert.True(panel.Equipment.NormalEquipButton.activeSelf);
-		mHost.Press(panel.Equipment, "OnClickEquipMainWeapon");
 		int slot = UtilitySetting.GetItemEquipmentSlotIndex(12);
+		mHost.Press(panel.Equipment.Slots[slot], "OnClickSlotItem");
+		mHost.Press(BagRows(panel).Single(r => r.GetCurrItemIndex == 12), "OnSelectItem");
+		mHost.Press(panel.Equipment.equipmentItemInfo, "OnClickBtn_Use");
 		mHost.Until(() => Me.mEquipInfo[slot].mIndex == 12, "robe worn");
 		Assert.DoesNotContain(Me.mInventoryInfo, i => i.mIndex == 12);
 		Shows(392);
-
-		mHost.Press(panel.Equipment.Slots[5], "OnClickSlotItem");
+		mHost.Press(panel.Equipment.Slots[slot], "OnClickSlotItem");
 		mHost.Press(panel.Equipment, "OnClickUnEqupmentItem");
 		Shows(540);
-		mHost.Press(panel.Equipment.Slots[slot], "OnClickSlotItem");
-		Assert.True(panel.Equipment.UnEquipMentButton.activeSelf);
-		mHost.Press(panel.Equipment, "OnClickUnEqupmentItem");
-		mHost.Until(() => Me.mEquipInfo[slot].mIndex == 0, "robe taken off");
-		Assert.Contains(Me.mInventoryInfo, i => i.mIndex == 12);
+
+		mHost.Server.Command("level Equiprobe 10");
+		mHost.Server.Command("item Equiprobe 6181");
+		mHost.Until(() => Me.mLevel == 10 && Count(6181) == 1, "costume in the bag");
+		mHost.Press(panel.Equipment, "OnClickInvenTypeButton", panel.Equipment.LB_InvenTypeButton[3].gameObject);
+		mHost.Press(panel.Equipment, "OnClickInvenTypeButton", panel.Equipment.LB_InvenTypeButton[1].gameObject);
+		mHost.Press(BagRows(panel).Single(r => r.GetCurrItemIndex == 6181), "OnSelectItem");
+		mHost.Press(panel.Equipment, "OnClickEquipMainWeapon");
+		int costume = UtilitySetting.GetItemEquipmentSlotIndex(6181);
+		mHost.Until(() => Me.mEquipInfo[costume].mIndex == 6181, "costume worn");
+		mHost.Press(panel.Equipment.Slots[costume], "OnClickSlotItem");
+		mHost.Press(panel.Equipment.equipmentItemInfo, "OnClickUnEquip");
+		mHost.Until(() => Me.mEquipInfo[costume].mIndex == 0 && Count(6181) == 1, "costume taken off");
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
@@ -205,6 +222,19 @@ public class CharacterTests : IDisposable
 		Assert.True(panel.Skill.QuickSlotManager.gameObject.activeSelf);
 		mHost.Press(panel.Skill.QuickSlotManager.QuickSlots[0], "OnClickSelectSkillQuickSlot");
 		mHost.Until(() => Me.mSkillHotkeyInfo[(Me.mWeapon - 1) * 4] == 4, "skill on the hotkey");
+
+		// On the HUD a long press on that skill's button lists the class's other attack skill, the
+		// common strike; its row's tap is refused, as that skill is not put on hotkeys.
+		mHost.Press(UIInGame.Instance.Mainmenu, "SetMenuClose");
+		UIInGameSkill hotbar = UIInGame.Instance.UISkillBtns;
+		mHost.Until(() => hotbar.SkillHotBtn[0].currSkillIndex == 4, "the skill on the HUD's first button");
+		mHost.Press(hotbar.SkillHotBtn[0], "OnPressed");
+		mHost.Until(() => hotbar.WeaponSkillLists.gameObject.activeSelf, "skill list open");
+		UIWeaponSkillItem skillRow = Assert.Single(hotbar.WeaponSkillLists.ScrollView.ListView.m_listItem).m_GameObject.GetComponent<UIWeaponSkillItem>();
+		Assert.Equal("003_00001.IMG", skillRow.WeaponSkillIcon.spriteName);
+		mHost.Press(skillRow, "OnSelectCurrSkill");
+		Shows(410);
+		Assert.Equal(4, Me.mSkillHotkeyInfo[(Me.mWeapon - 1) * 4]);
 		Assert.Empty(EngineHost.Exceptions);
 	}
 

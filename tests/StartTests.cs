@@ -10,13 +10,16 @@ public class StartTests : IDisposable
 
 	public void Dispose() { mHost.Dispose(); }
 
-	// #1: the terms screen wants the three required ticks, then starts the download.
+	// #1: the terms screen wants the three required ticks, and the patch scene holds until the
+	// download starts; a second start of the game, the terms accepted, goes past them.
 	[Fact]
 	public void Terms_NeedAgreement_ThenStartDownload()
 	{
 		GameUseServicePanel terms = mHost.Press<GameUseServicePanel>("OnClickGameStart");
 		Assert.Contains(" 게임을 진행 하기 위하여 동의가 필요 합니다. ", TestHost.Labels());
 		Assert.False(terms.DownLoad.activeSelf);
+		for (int i = 0; i < 300; i++) EngineHost.Step();
+		Assert.Equal("M01_PATCH", EngineHost.ActiveScene);
 
 		mHost.Press(terms, "OnClickAllAgree");
 		Assert.True(terms.DownLoad.activeSelf);
@@ -26,6 +29,14 @@ public class StartTests : IDisposable
 		Assert.False(AssetBundleManager.Instance.mState);
 		mHost.ToTitle();
 		Assert.Equal("M02_LOGIN", EngineHost.ActiveScene);
+
+		EngineHost.Reset();
+		SceneTable.Register();
+		EngineHost.LoadFirstScene();
+		mHost.Until(() => EngineHost.ActiveScene == "M01_PATCH", "patch scene");
+		EngineHost.Step();
+		Assert.Null(TestHost.Active<GameUseServicePanel>());
+		mHost.Until(() => EngineHost.ActiveScene == "M02_LOGIN", "login scene");
 	}
 
 	// #2: an empty ID or password gets its message; a filled one stores them and returns to the title.
@@ -47,6 +58,23 @@ public class StartTests : IDisposable
 		Assert.Equal("user2", PlayerPrefs.GetString("mI_ID"));
 		Assert.Equal("pw2", PlayerPrefs.GetString("mI_PASSWORDID"));
 		Assert.Null(TestHost.Active<AccountLogin>());
+
+		// Connecting makes the account. On a device with no saved login a wrong password for it is
+		// refused with its message and the ID/PASSWORD screen comes back; the right one loads it.
+		mHost.Connect();
+		mHost.Press<CHARCREATEPanelUI>("OnClickBackBtn");
+		PlayerPrefs.DeleteKey("mI_ID");
+		mHost.Press<TitleConnect>("OnClickConnect");
+		mHost.Type<AccountLogin>("IdInput", "user2");
+		mHost.Type<AccountLogin>("PwInput", "wrong");
+		mHost.Press<AccountLogin>("OnClickAccountLogin");
+		mHost.Press<TitleConnect>("OnClickConnect");
+		mHost.Until(() => TestHost.Active<AccountLogin>() != null, "the ID/PASSWORD screen again");
+		Assert.Contains(TestHost.Message(31), TestHost.Labels());
+		mHost.Type<AccountLogin>("PwInput", "pw2");
+		mHost.Press<AccountLogin>("OnClickAccountLogin");
+		mHost.Connect();
+		Assert.NotNull(TestHost.Active<TribeSelect>());
 	}
 
 	// #3: with platform sign-in, a missing account leads to the login screen, whose button signs in
@@ -55,7 +83,7 @@ public class StartTests : IDisposable
 	public void LogIn_WithPlatformAccount()
 	{
 		PlayerPrefs.SetString("PLATFORM_ACCOUNT", "player@example");
-		AssetBundleManager.Instance.GOOGLE_LOGIN_CHECK = true;
+		PlayerPrefs.SetInt("PLATFORM_LOGIN", 1);
 		mHost.ToTitle();
 		mHost.Press<TitleServerSelect>("OnClickExit");
 		mHost.Press<TitleConnect>("OnClickConnect");
@@ -96,7 +124,8 @@ public class StartTests : IDisposable
 		Assert.Contains("Five", TestHost.Labels());
 	}
 
-	// #8: a name too long gets its message; a good one makes the character and opens character select.
+	// #8: a name too long gets its message; a good one makes the character and opens character select;
+	// the same name again is refused as taken.
 	[Fact]
 	public void CreateCharacter()
 	{
@@ -116,6 +145,16 @@ public class StartTests : IDisposable
 		GameServer.Avatar made = mHost.Server.Accounts["user8"].Avatars[0];
 		Assert.Equal(2, made.Tribe);
 		Assert.Equal("Eight", S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[0].mAvatarName);
+
+		mHost.Press<CHARSELECTPanelUI>("OnClickCharacterCreate");
+		mHost.Press<TribeSelect>("OnclickSAPABtn");
+		mHost.Press<CHARCREATEPanelUI>("OnClickNextBtn");
+		mHost.Press<CharCustomizing>("OnClickNickNameInput");
+		mHost.Type<CharNickName>("InputUserNickName", "Eight");
+		mHost.Press<CharNickName>("OnClickInputOk");
+		mHost.Until(() => TestHost.Labels().Contains("이미 사용중인 이름입니다."), "taken name message");
+		Assert.NotNull(TestHost.Active<CharNickName>());
+		Assert.Null(mHost.Server.Accounts["user8"].Avatars[1]);
 	}
 
 	// #9: the preview shows the motion names and marks the chosen one.

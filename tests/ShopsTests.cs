@@ -193,9 +193,12 @@ public class ShopsTests : IDisposable
 	[Fact]
 	public void Market_SearchAndBuy()
 	{
-		mHost.Server.Listings.Add(new GameServer.Listing { Number = 900, Seller = "Someone", Item = new GameServer.Item { Index = 13, Duplication = 5 }, Silver = 60, Period = int.MaxValue });
 		mHost.EnterWorld("market", "Marketbuy");
 		int silver = Me.mInventorySilverMoney, ore = Count(13);
+		// Another new player of the tribe (its kit in the slots of the client's) lists its five ore for 60.
+		using Peer peer = new Peer(mHost.Server.Port, "Someone", Me.mTribe[0]);
+		peer.Send(50, Peer.I(Array.FindIndex(Me.mInventoryInfo, i => i.mIndex == 13)), Peer.I(5), Peer.I(0), Peer.I(60));
+		mHost.Until(() => peer.Got("R_MARKET_REGISTER_OK", 0, 0), "ore listed");
 		OpenMarket();
 		// #80: the filter starts on the character's tribe: a Sapa's weapons.
 		UIMarketSearchFilter filter = TestHost.Active<UIMarketSearchFilter>();
@@ -240,20 +243,25 @@ public class ShopsTests : IDisposable
 	[Fact]
 	public void Market_Collect()
 	{
-		mHost.Server.Listings.Add(new GameServer.Listing { Number = 1, State = GameServer.Listing.SOLD, Seller = "Marketcoll", Item = new GameServer.Item { Index = 10 }, Silver = 100, Period = int.MaxValue });
-		mHost.Server.Listings.Add(new GameServer.Listing { Number = 2, Seller = "Marketcoll", Item = new GameServer.Item { Index = 13, Duplication = 5 }, Silver = 60, Period = int.MaxValue });
 		mHost.EnterWorld("marketcoll", "Marketcoll");
-		int silver = Me.mInventorySilverMoney, ore = Count(13);
+		int silver = Me.mInventorySilverMoney, ore = Count(13), free = Array.FindIndex(Me.mInventoryInfo, i => i.mIndex == 0);
 		OpenMarket();
 		mHost.Press<UIMarketPage>("OnClickRegistTab");
-		mHost.Until(() => MyListings().Length == 2, "my listings");
+		List(10, "1", "100");
+		List(13, "5", "12");
+		// Another new player of the tribe (its bag as the client's was) buys the potion.
+		using Peer peer = new Peer(mHost.Server.Port, "Buyer", Me.mTribe[0]);
+		peer.Send(52, Peer.I(S02_NETWORK_OBJECT.Instance.ListMarketItemInfo.Find(l => l.mItemFactor.mIndex == 10).mMarketInfoIndex), Peer.I(free));
+		mHost.Until(() => peer.Got("R_MARKET_BUY_OK", 0, 0), "potion bought");
+		mHost.Press<UIMarketPage>("OnClickRegistTab");
+		mHost.Until(() => MyListings().Length == 2 && S02_NETWORK_OBJECT.Instance.ListMarketItemInfo.Exists(l => l.mState == 3), "my listings, one sold");
 		mHost.Press<UIMarketRegistItemList>("OnClick_AllCalculate");
 		mHost.Until(() => TestHost.Labels().Contains("정산 완료."), "settled");
 		Assert.Equal(silver + 90, Me.mInventorySilverMoney);
 		mHost.Until(() => MyListings().Length == 1, "one listing left");
 		mHost.Press(MyListings().Single(), "OnClickSellCancel");
 		mHost.Until(() => TestHost.Labels().Contains("판매 취소 완료."), "cancelled");
-		mHost.Until(() => Count(13) == ore + 5, "ore back in the bag");
+		mHost.Until(() => Count(13) == ore, "ore back in the bag");
 		Assert.Empty(mHost.Server.Listings);
 	}
 
@@ -284,6 +292,19 @@ public class ShopsTests : IDisposable
 		mHost.Press(row, "OnClickShopItem_New");
 		mHost.Press<UIGuildShopBuyPopup>("OnClick_Buy");
 		Assert.Contains("개인 기여도가 부족합니다.", TestHost.Labels());
+	}
+
+	// On the listing tab: a bag item of the fourth tab listed, its amount and price of one keyed in.
+	void List(int item, string amount, string price)
+	{
+		mHost.Press<UIMarketInven>("OnclickInvenType", new GameObject("Tab3"));
+		mHost.Press(TestHost.Active<UIMarketInven>().GetComponentsInChildren<UIInvenItem>().First(r => r.GetCurrItemIndex == item), "OnSelectItem");
+		foreach (char key in amount) mHost.Press<UIMarketCalculator>("OnClick_KeyPad", new GameObject(key.ToString()));
+		UIMarketRegistPopup popup = TestHost.Active<UIMarketRegistPopup>();
+		mHost.Press(popup, "OnClickInputSilver");
+		foreach (char key in price) mHost.Press<UIMarketCalculator>("OnClick_KeyPad", new GameObject(key.ToString()));
+		mHost.Press(popup, "OnClick_RegistItem");
+		mHost.Until(() => !popup.gameObject.activeSelf && S02_NETWORK_OBJECT.Instance.ListMarketItemInfo.Exists(l => l.mItemFactor.mIndex == item), "listed");
 	}
 
 	static UIMarketItem[] MyListings() { return TestHost.Active<UIMarketRegistItemList>().GetComponentsInChildren<UIMarketItem>(); }

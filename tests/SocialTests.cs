@@ -284,14 +284,21 @@ public class SocialTests : IDisposable
 	public void Friends_Delete()
 	{
 		mHost.EnterWorld("friend102", "Parter");
-		mHost.Server.Friends["Parter"] = new string[30];
-		mHost.Server.Friends["Parter"][0] = "Gone";
+		Peer peer = Meet("Gone");
+		UIInGame.Instance.UIActorInfo.SetActive_PICK_PlayerActor(Actor("Gone"), 0);
+		mHost.Press<UIInGameActorInfo>("OnClickFriend");
+		mHost.Press<UIPopUpCommon>("OnClickOK");
+		mHost.Until(() => peer.Got("R_COMMUNITY_OK", 0, 4), "request at the other player");
+		peer.Send(38, Peer.I(12), Peer.I(1), Peer.I(0));
+		mHost.Until(() => !S01_GLOBAL_OBJECT.Instance.IsPlayerOccupiedByNetwork && peer.Got("R_FRIEND_INFO", 0, 5), "request taken");
 		UIInGame.Instance.OpenMainMenu();
 		mHost.Press<UIMainMenu>("OpenFriendListPage");
-		mHost.Until(() => Shown("Gone"), "friend row");
+		Func<bool> row = () => Array.Exists(UnityEngine.Object.FindObjectsOfType<UIParty_Friends_Item>(), r => r.LBName.text == "Gone");
+		mHost.Until(row, "friend row");
 		mHost.Press<UIParty_Friends_Item>("OnClickRemoveFriend");
-		mHost.Until(() => !Shown("Gone"), "row removed");
+		mHost.Until(() => !row(), "row removed");
 		Assert.Null(mHost.Server.Friends["Parter"][0]);
+		mHost.Until(() => peer.Got("R_FRIEND_INFO", 0, 3), "removed from the other list");
 	}
 }
 

@@ -287,14 +287,10 @@ public class BattleTests : IDisposable
 	[Fact]
 	public void Pet_GrowsWithKill_ModelChanges()
 	{
-		mHost.LogIn("pet133", "pw");
-		mHost.Connect();
-		mHost.Create("Tamer");
-		GameServer.Avatar avatar = Array.Find(mHost.Server.Accounts["pet133"].Avatars, a => a != null);
-		avatar.Equip[0] = new GameServer.Item { Index = 1002, Experience = 10000000 - 5 };
-		mHost.Press<CHARSELECTPanelUI>("OnClickPLAYGAME");
+		mHost.EnterWorld("pet133", "Tamer");
 		Arrive(1);
 		mHost.Press<UIGuideWindow>("OnClickClose_GuideWindow");
+		Command("pet Tamer 1002 " + (10000000 - 5));
 		PlayerActor me = InGameManager.Instance.Players[0];
 		mHost.Until(() => me.mPET != null, "the pet along");
 		Assert.Equal("P_002_G_001", me.mPET.name.Replace("(Clone)", ""));

@@ -184,14 +184,13 @@ public class CraftTests : IDisposable
 	[Fact]
 	public void Costume_Combine()
 	{
-		GameServer.Avatar avatar = Make("Tailor");
-		// Costumes with options come from no job the stand-in runs: they are put in the bag with their
-		// options (the experience field) before the character enters.
-		avatar.Inventory[Array.IndexOf(avatar.Inventory, null)] = new GameServer.Item { Index = 6181, Experience = 100000000 };
-		avatar.Inventory[Array.IndexOf(avatar.Inventory, null)] = new GameServer.Item { Index = 6181, Experience = 10000 };
+		Make("Tailor");
 		Play(207);
+		// The operator gives the costumes with their options (the experience field), and the gold.
+		Command("item Tailor 6181 1 100000000");
+		Command("item Tailor 6181 1 10000");
 		Command("gold Tailor 5000");
-		mHost.Until(() => Me.mGoldMoney == 5000, "gold given");
+		mHost.Until(() => Me.mGoldMoney == 5000 && Count(6181) == 2, "costumes and gold given");
 		Pick(207);
 		mHost.Until(() => TestHost.Active<UICostumeCombine>() != null, "combine window");
 		UICostumeCombine ui = TestHost.Active<UICostumeCombine>();

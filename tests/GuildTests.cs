@@ -9,20 +9,22 @@ public class GuildTests : IDisposable
 {
 	readonly TestHost mHost = new TestHost();
 
-	public void Dispose() { mHost.Dispose(); }
+	readonly System.Collections.Generic.List<Peer> mPeers = new System.Collections.Generic.List<Peer>();
+
+	public void Dispose()
+	{
+		mPeers.ForEach(p => p.Dispose());
+		mHost.Dispose();
+	}
 
 	static G_AVATAR_INFO Me { get { return S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX]; } }
 
 	// A new user enters the world, and the operator raises the character to the level and gives it the
-	// silver and contribution given. The master of a kept guild (given) and days of gold bought (a
-	// purchase the billing stand-in never makes) are set on the server before it enters.
-	void EnterWorld(string id, string name, int level, int silver, int contribution = 0, int dayGoldBuyDate = 0, GameServer.Guild guild = null)
+	// silver and contribution given.
+	void EnterWorld(string id, string name, int level, int silver, int contribution = 0, int dayGoldBuyDate = 0)
 	{
-		mHost.EnterWorld(id, name, setup: avatar =>
-		{
-			avatar.DayGoldBuyDate = dayGoldBuyDate;
-			avatar.Guild = guild;
-		});
+		// Days of gold bought are what a paid purchase gives; the billing stand-in never pays, so they are set.
+		mHost.EnterWorld(id, name, setup: avatar => avatar.DayGoldBuyDate = dayGoldBuyDate);
 		Assert.Equal("ok", mHost.Server.Command("level " + name + " " + level));
 		if (silver > 0)
 			Assert.Equal("ok", mHost.Server.Command("silver " + name + " " + (silver - Me.mInventorySilverMoney)));
@@ -109,26 +111,61 @@ public class GuildTests : IDisposable
 		Assert.True(TestHost.Active<UIGuildInfoTab>() != null);
 	}
 
-	// A guild the server keeps, of as many members as a war needs, under its master.
-	GameServer.Guild KeptGuild(string name, string master)
+	// Another player of the character's tribe, in the world.
+	Peer Player(string name)
 	{
-		GameServer.Guild guild = new GameServer.Guild { Name = name, Master = master, Tribe = 1 };
-		guild.Members.Add(new GameServer.GuildMember { Name = master, Level = 60 });
-		for (int i = 1; i < UtilitySetting.GUILD_WAR_MEMBER_LIMIT; i++)
-			guild.Members.Add(new GameServer.GuildMember { Name = name + i, Level = 10 });
-		mHost.Server.Guilds.Add(guild);
-		return guild;
+		Peer peer = new Peer(mHost.Server.Port, name, Me.mTribe[0]);
+		mPeers.Add(peer);
+		mHost.Until(() => mHost.Server.Sessions.Exists(s => s.Object != null && s.Object.Avatar.Name == name), name + " in the world");
+		return peer;
 	}
 
-	// The master of a kept guild on its war tab's declare page, listing the guilds found.
-	void OpenDeclarePage(string id, GameServer.Guild guild)
+	// Another player founds a guild, with the level and silver the operator gave it.
+	Peer Founder(string guild, string master)
 	{
-		EnterWorld(id, guild.Master, 1, 0, 0, 0, guild);
-		OpenGuildPage();
+		Peer peer = Player(master);
+		Assert.Equal("ok", mHost.Server.Command("level " + master + " " + UtilitySetting.GUILD_CREATE_LV));
+		Assert.Equal("ok", mHost.Server.Command("silver " + master + " " + UtilitySetting.GUILD_CREATE_SILVER));
+		peer.Send(RequestId("T_GUILD_CREATE"), Peer.S(guild, 21), Peer.I(0), Peer.I(0));
+		mHost.Until(() => peer.Got("R_GUILD_CREATE_OK", 0, 0), guild + " founded");
+		return peer;
+	}
+
+	// Other players apply to the guild until it has as many members as a war needs; its master (the
+	// other player given, else the character, as the applicants list's OK) takes each in.
+	void Fill(string guild, Peer master = null)
+	{
+		for (int i = 1; i < UtilitySetting.GUILD_WAR_MEMBER_LIMIT; i++)
+		{
+			Peer member = Player(guild + i);
+			member.Send(RequestId("T_GUILD_PERMIT"), Peer.S(guild, 21));
+			mHost.Until(() => member.Got("R_GUILD_PERMIT_OK", 0, 0), member.Name + " applied");
+			bool sent = false;
+			if (master != null)
+				master.Send(RequestId("T_GUILD_PERMIT_ANSWER"), Peer.S(member.Name, 21), Peer.I(1));
+			else
+				mHost.Until(() => sent || (sent = S02_NETWORK_OBJECT.Instance.T_GUILD_PERMIT_ANSWER(member.Name, 1)), member.Name + " taken in");
+			mHost.Until(() => member.Got("R_OBJECT_GUILD_INFO", 8, 1), member.Name + " a member");
+		}
+	}
+
+	// The guilds found on the war tab's declare page of the character's guild (its page open).
+	void OpenDeclarePage()
+	{
 		mHost.Press<UIGuildTotalInfo>("OnClick_WarTab");
 		mHost.Press<UIGuildWarTab>("Onclick_SubWarDeclare");
 		mHost.Until(() => TestHost.Active<UIGuildSubDeclare>() != null && FoundRow("Warriors") != null, "guilds found");
 	}
+
+	// The master of a guild of ten (founded on the create page) in the world.
+	void Warlord(string id)
+	{
+		EnterWorld(id, "Warlord", UtilitySetting.GUILD_CREATE_LV, UtilitySetting.GUILD_CREATE_SILVER);
+		CreateGuild("Warriors");
+		Fill("Warriors");
+	}
+
+	GameServer.Guild Kept(string name) { return mHost.Server.Guilds.Find(g => g.Name == name); }
 
 	// The declare page's row of a guild.
 	static UIGuildWarSearchItem FoundRow(string guild)
@@ -144,8 +181,10 @@ public class GuildTests : IDisposable
 	[Fact]
 	public void GuildWar_Declare()
 	{
-		GameServer.Guild rivals = KeptGuild("Rivals", "Rival");
-		OpenDeclarePage("war117", KeptGuild("Warriors", "Warlord"));
+		Warlord("war117");
+		Fill("Rivals", Founder("Rivals", "Rival"));
+		OpenDeclarePage();
+		GameServer.Guild rivals = Kept("Rivals");
 		UIGuildWarSearchItem row = FoundRow("Rivals");
 		Assert.Equal(1, Button(row));
 		Assert.Equal(-1, Button(FoundRow("Warriors")));
@@ -173,8 +212,6 @@ public class GuildTests : IDisposable
 		return !(bool)typeof(S02_NETWORK_OBJECT).GetField("mWaitForPacketResult", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(S02_NETWORK_OBJECT.Instance);
 	}
 
-	static int DaysAgo(int days) { return (int)DateTimeOffset.UtcNow.AddDays(-days).ToUnixTimeSeconds(); }
-
 	// The war state tab's row of a war.
 	static UIGuildWarStateItem WarRow(int slot) { return TestHost.Active<UIGuildSubWarState>().Arr_WarStateItem[slot]; }
 
@@ -183,13 +220,21 @@ public class GuildTests : IDisposable
 	[Fact]
 	public void GuildWar_AcceptAndCancel()
 	{
-		GameServer.Guild warriors = KeptGuild("Warriors", "Warlord"), rivals = KeptGuild("Rivals", "Rival"), elders = KeptGuild("Elders", "Elder");
-		rivals.Wars.Sent.Add(new GameServer.GuildLink { Name = "Warriors", Time = DaysAgo(0) });
-		warriors.Wars.Received.Add(new GameServer.GuildLink { Name = "Rivals", Time = DaysAgo(0) });
-		warriors.Wars.Sent.Add(new GameServer.GuildLink { Name = "Elders", Time = DaysAgo(2) });
-		elders.Wars.Received.Add(new GameServer.GuildLink { Name = "Warriors", Time = DaysAgo(2) });
-		OpenDeclarePage("war117b", warriors);
-		Assert.Equal(3, Button(FoundRow("Rivals")));
+		Warlord("war117b");
+		Peer rival = Founder("Rivals", "Rival");
+		Fill("Rivals", rival);
+		Fill("Elders", Founder("Elders", "Elder"));
+		GameServer.Guild warriors = Kept("Warriors"), rivals = Kept("Rivals"), elders = Kept("Elders");
+		// The master declares war on Elders; two days on, Rivals declares war on Warriors.
+		OpenDeclarePage();
+		mHost.Press(FoundRow("Elders"), "Onclick_Declare");
+		mHost.Press<UIPopUpCommon>("OnClickOK");
+		mHost.Until(() => Button(FoundRow("Elders")) == 2 && Idle(), "declared");
+		Assert.Equal("ok", mHost.Server.Command("step war 2"));
+		rival.Send(RequestId("T_GUILD_WAR_ASK"), Peer.S("Warriors", 21));
+		mHost.Until(() => S01_GLOBAL_OBJECT.Instance.mG_GUILD_INFO.mRecvWarName[0] == "Rivals", "war declared on the guild");
+		mHost.Press<UIGuildSubDeclare>("Onclick_Search");
+		mHost.Until(() => FoundRow("Rivals") != null && Button(FoundRow("Rivals")) == 3, "accept offered");
 		Assert.Equal(2, Button(FoundRow("Elders")));
 
 		mHost.Press(FoundRow("Elders"), "Onclick_CancelDeclare");
@@ -216,25 +261,29 @@ public class GuildTests : IDisposable
 	[Fact]
 	public void GuildWar_KillThenSurrender()
 	{
-		GameServer.Guild warriors = KeptGuild("Warriors", "Warlord"), rivals = KeptGuild("Rivals", "Rival");
-		warriors.Wars.Agreed.Add(new GameServer.GuildLink { Name = "Rivals", Time = DaysAgo(2), Kill = 3, Death = 1 });
-		rivals.Wars.Agreed.Add(new GameServer.GuildLink { Name = "Warriors", Time = DaysAgo(2), Kill = 1, Death = 3 });
-		EnterWorld("war118", "Warlord", 1, 0, 0, 0, warriors);
-		using Peer peer = new Peer(mHost.Server.Port, "Rival", Me.mTribe[0]);
-		OpenGuildPage();
+		Warlord("war118");
+		Peer peer = Founder("Rivals", "Rival");
+		Fill("Rivals", peer);
+		GameServer.Guild rivals = Kept("Rivals");
+		// Rivals declares war, the master takes it up, and two days pass.
+		peer.Send(RequestId("T_GUILD_WAR_ASK"), Peer.S("Warriors", 21));
+		mHost.Until(() => S01_GLOBAL_OBJECT.Instance.mG_GUILD_INFO.mRecvWarName[0] == "Rivals", "war declared on the guild");
+		bool sent = false;
+		mHost.Until(() => sent || (sent = S02_NETWORK_OBJECT.Instance.T_GUILD_WAR_ANSWER("Rivals")), "war taken up");
+		mHost.Until(() => S01_GLOBAL_OBJECT.Instance.mG_GUILD_INFO.mWarName[0] == "Rivals", "at war");
+		Assert.Equal("ok", mHost.Server.Command("step war 2"));
 		mHost.Press<UIGuildTotalInfo>("OnClick_WarTab");
 		mHost.Until(() => TestHost.Active<UIGuildSubWarState>() != null && WarRow(0).Lb_GuildBoss.text == "Rival", "war row");
-		Assert.Equal("3 킬/1 데스", WarRow(0).Lb_KillDeath.text);
+		Assert.Equal("0 킬/0 데스", WarRow(0).Lb_KillDeath.text);
 
 		// The enemy strikes until the master falls.
 		PlayerActor me = InGameManager.Instance.Players[0];
-		mHost.Until(() => mHost.Server.Sessions.Exists(s => s.Object != null && s.Object.Avatar.Name == "Rival"), "the enemy in the world");
-		for (int i = 0; i < 200 && rivals.Wars.Agreed[0].Kill == 1; i++)
+		for (int i = 0; i < 200 && rivals.Wars.Agreed[0].Kill == 0; i++)
 		{
 			peer.Send(9, Peer.I(1), Peer.I(0), Peer.I(0), Peer.I(0), Peer.I(1), Peer.I(me.ObjectIndex), Peer.I(me.UniqueNumber), Peer.I(1), Peer.I(0));
 			System.Threading.Thread.Sleep(2);
 		}
-		mHost.Until(() => WarRow(0).Lb_KillDeath.text == "3 킬/2 데스", "death counted");
+		mHost.Until(() => WarRow(0).Lb_KillDeath.text == "0 킬/1 데스", "death counted");
 		Assert.Contains("Warlord님이 <Rivals>Rival님에게 처치당해", UIInGame.Instance.UIIngameChat.SmallChatTextList[UtilitySetting.CHAT_TEXTLIST_GUILD_INDEX].textLabel.text);
 
 		mHost.Press(WarRow(0), "Onclick_Surrender");
@@ -251,10 +300,10 @@ public class GuildTests : IDisposable
 	[Fact]
 	public void GuildAlliance_AskAgreeBreak()
 	{
-		GameServer.Guild rivals = KeptGuild("Rivals", "Rival");
-		EnterWorld("ally", "Warlord", 1, 0, 0, 0, KeptGuild("Warriors", "Warlord"));
-		using Peer peer = new Peer(mHost.Server.Port, "Rival", Me.mTribe[0]);
-		mHost.Until(() => mHost.Server.Sessions.Exists(s => s.Object != null && s.Object.Avatar.Name == "Rival"), "the other master in the world");
+		EnterWorld("ally", "Warlord", UtilitySetting.GUILD_CREATE_LV, UtilitySetting.GUILD_CREATE_SILVER);
+		CreateGuild("Warriors");
+		Peer peer = Founder("Rivals", "Rival");
+		GameServer.Guild rivals = Kept("Rivals");
 		G_GUILD_INFO mine = S01_GLOBAL_OBJECT.Instance.mG_GUILD_INFO;
 		Assert.True(S02_NETWORK_OBJECT.Instance.T_GUILD_ALLIANCE_ASK("Rivals"));
 		mHost.Until(() => mine.mSendAllianceName[0] == "Rivals" && peer.Got("R_OBJECT_GUILD_INFO", 8, 23), "alliance asked");
@@ -312,9 +361,7 @@ public class GuildTests : IDisposable
 	public void Ranking_ShowsPlayersAndGuilds()
 	{
 		mHost.EnterWorld("rank123", "Ranker");
-		GameServer.Guild guild = new GameServer.Guild { Name = "Rankers", Master = "Ranker", Tribe = Me.mTribe[0] };
-		guild.Members.Add(new GameServer.GuildMember { Name = "Ranker", Level = 1 });
-		mHost.Server.Guilds.Add(guild);
+		Founder("Rankers", "Ranked");
 		mHost.Press<UIInGame>("OpenMainMenu");
 		mHost.Press<UIMainMenu>("OpenRankingPage");
 		mHost.Until(() => TestHost.Active<UIRank_Player>() != null, "player ranking");
@@ -455,9 +502,8 @@ public class GuildTests : IDisposable
 	public void SearchApplyCancel()
 	{
 		mHost.EnterWorld("guild107", "Seeker");
-		GameServer.Guild guild = new GameServer.Guild { Name = "Elders", Master = "Elder", Tribe = Me.mTribe[0] };
-		guild.Members.Add(new GameServer.GuildMember { Name = "Elder", Level = 60 });
-		mHost.Server.Guilds.Add(guild);
+		Founder("Elders", "Elder");
+		GameServer.Guild guild = Kept("Elders");
 		OpenGuildPage();
 		mHost.Press<UIGuildJoinCreate>("OnClick_GuildJoin");
 		mHost.Until(() => TestHost.Labels().Contains("Elders " + UtilitySetting.Get_GuildGradeName(1)), "guild found");

@@ -121,9 +121,8 @@ public class CraftTests : IDisposable
 		Assert.Equal("Raid Ticket Piece", offer.ArrLbMaterialName[0].text);
 		Assert.Equal("조합 가능 개수 : 2", offer.LbExchangeAmount.text);
 		mHost.Press(offer, "Onclick_Exchange");
-		mHost.Until(() => Count(1514) == 1, "ticket made");
+		mHost.Until(() => Count(1514) == 1 && TestHost.Labels().Contains("교환 성공!"), "ticket made");
 		Assert.Equal(15, Count(1513));
-		Assert.Contains("교환 성공!", TestHost.Labels());
 		Assert.Equal("조합 가능 개수 : 1", offer.LbExchangeAmount.text);
 		Assert.Empty(EngineHost.Exceptions);
 	}

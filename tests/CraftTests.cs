@@ -119,9 +119,8 @@ public class CraftTests : IDisposable
 		Assert.Equal("Raid Ticket Piece", offer.ArrLbMaterialName[0].text);
 		Assert.Equal("조합 가능 개수 : 2", offer.LbExchangeAmount.text);
 		mHost.Press(offer, "Onclick_Exchange");
-		mHost.Until(() => Count(1514) == 1, "ticket made");
+		mHost.Until(() => Count(1514) == 1 && TestHost.Labels().Contains("교환 성공!"), "ticket made");
 		Assert.Equal(15, Count(1513));
-		Assert.Contains("교환 성공!", TestHost.Labels());
 		Assert.Equal("조합 가능 개수 : 1", offer.LbExchangeAmount.text);
 		Assert.Empty(EngineHost.Exceptions);
 	}
@@ -182,14 +181,13 @@ public class CraftTests : IDisposable
 	[Fact]
 	public void Costume_Combine()
 	{
-		GameServer.Avatar avatar = Make("Tailor");
-		// Costumes with options come from no job the stand-in runs: they are put in the bag with their
-		// options (the experience field) before the character enters.
-		avatar.Inventory[Array.IndexOf(avatar.Inventory, null)] = new GameServer.Item { Index = 6181, Experience = 100000000 };
-		avatar.Inventory[Array.IndexOf(avatar.Inventory, null)] = new GameServer.Item { Index = 6181, Experience = 10000 };
+		Make("Tailor");
 		Play();
+		// The operator gives the costumes with their options (the experience field), and the gold.
+		Command("item Tailor 6181 1 100000000");
+		Command("item Tailor 6181 1 10000");
 		Command("gold Tailor 5000");
-		mHost.Until(() => Me.mGoldMoney == 5000, "gold given");
+		mHost.Until(() => Me.mGoldMoney == 5000 && Count(6181) == 2, "costumes and gold given");
 		Pick(207);
 		mHost.Until(() => TestHost.Active<UICostumeCombine>() != null, "combine window");
 		UICostumeCombine ui = TestHost.Active<UICostumeCombine>();

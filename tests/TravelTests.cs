@@ -16,15 +16,13 @@ public class TravelTests : IDisposable
 
 	static G_AVATAR_INFO Me { get { return Global.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX]; } }
 
-	// A new character (its zone set up on the server first, if asked) enters the world, past the
-	// first-run guide.
-	GameServer.Avatar Enter(string id, string name, Action<GameServer.Avatar> setup = null, string tribe = "OnclickSAPABtn")
+	// A new character enters the world, past the first-run guide.
+	GameServer.Avatar Enter(string id, string name, string tribe = "OnclickSAPABtn")
 	{
 		mHost.LogIn(id, "pw");
 		mHost.Connect();
 		mHost.Create(name, tribe);
 		GameServer.Avatar avatar = mHost.Server.Accounts[id].Avatars[0];
-		if (setup != null) setup(avatar);
 		mHost.Press<CHARSELECTPanelUI>("OnClickPLAYGAME");
 		InWorld(avatar.Zone);
 		mHost.Press<UIGuideWindow>("OnClickClose_GuideWindow");

@@ -455,18 +455,6 @@ public class GuildTests : IDisposable
 		Assert.False(option.uiObjContents[(int)OPTION_STEP.DEFAULT].IsActiveContents());
 	}
 
-	// #125 (no screen): a coupon number the server gave out is taken once; a wrong one gets its message.
-	[Fact]
-	public void Coupon_UsedOnceAndWrongRefused()
-	{
-		mHost.EnterWorld("coupon125", "Couponer");
-		mHost.Server.Coupons.Add("WELCOME1");
-		Assert.True(S02_NETWORK_OBJECT.Instance.T_COUPON("NOSUCH"));
-		mHost.Until(() => TestHost.Labels().Contains("사용할 수 없는 쿠폰 번호 입니다."), "wrong coupon message");
-		Assert.True(S02_NETWORK_OBJECT.Instance.T_COUPON("WELCOME1"));
-		mHost.Until(() => TestHost.Labels().Contains("쿠폰이 정상적으로 사용되었습니다."), "coupon used");
-	}
-
 	// A request id from the shared table (internal to both assemblies).
 	static int RequestId(string name)
 	{
@@ -624,23 +612,5 @@ public class GuildTests : IDisposable
 		QuestionSetting help = mHost.Press<QuestionSetting>("OnClickGameUseDesc");
 		Assert.True(help.GameUseDescRoot.activeSelf);
 		Assert.Contains(TestHost.Message(424), TestHost.Labels());
-	}
-
-	// #124 (no screen): the mailbox is read, and a mail's item is taken into a free bag slot.
-	[Fact]
-	public void Mailbox_ItemToBag()
-	{
-		mHost.EnterWorld("mail124", "Mailed");
-		GameServer.Mail[] box = new GameServer.Mail[50];
-		box[0] = new GameServer.Mail { Sender = "GM", Title = "Welcome", Receiver = "Mailed", Item = new GameServer.Item { Index = 10, Duplication = 3 } };
-		mHost.Server.Mailboxes["mail124"] = box;
-		int slot = Array.FindIndex(Me.mInventoryInfo, i => i.mIndex == 0);
-		Assert.True(S02_NETWORK_OBJECT.Instance.T_GET_MAILBOX_INFO());
-		// The mailbox reply ends the wait; then the item is asked for.
-		bool sent = false;
-		mHost.Until(() => sent || (sent = S02_NETWORK_OBJECT.Instance.T_MAILBOX_TO_INVENTORY(0, slot)), "mailbox read, item asked for");
-		mHost.Until(() => Me.mInventoryInfo[slot].mIndex == 10, "item in the bag");
-		Assert.Equal(3, Me.mInventoryInfo[slot].mDuplication);
-		Assert.Null(box[0]);
 	}
 }

@@ -222,7 +222,7 @@ public class ActionTests : IDisposable
 		mHost.Press(button.PotionOption, "Onclick_Close");
 		mHost.Until(() => MyInfo.mAutoRecoveryLifeRatio == 90, "ratio saved");
 		Target(2);
-		mHost.Until(() => { if (Count(23) == 10) mHost.Press<UIInGame>("OnClickNormalATTACK"); return Count(23) < 10; }, "a potion drunk");
-		mHost.Until(() => button.ItemCntLabel.text == Count(23).ToString(), "the button's count");
+		mHost.Until(() => { if (Count(23) == 10) mHost.Press<UIInGame>("OnClickNormalATTACK"); return Count(23) < 10 && Me.isCoolTime; }, "a potion drunk, both replies in");
+		Assert.Equal(Count(23).ToString(), button.ItemCntLabel.text);
 	}
 }

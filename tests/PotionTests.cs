@@ -59,7 +59,7 @@ public class PotionTests : IDisposable
 		mHost.Until(() => { if (me.AvatarInfo.mLifeInfo[1] == me.AvatarInfo.mLifeInfo[0]) mHost.Press<UIInGame>("OnClickNormalATTACK"); return me.AvatarInfo.mLifeInfo[1] < me.AvatarInfo.mLifeInfo[0]; }, "hurt");
 		int life = me.AvatarInfo.mLifeInfo[1];
 		mHost.Press(Button(0), "OnClickUseHotKeyItem");
-		mHost.Until(() => Count(23) == 9, "potion drunk");
+		mHost.Until(() => Count(23) == 9 && me.isCoolTime, "potion drunk, both replies in");
 		Assert.Equal("9", Button(0).ItemCntLabel.text);
 		mHost.Until(() => me.AvatarInfo.mLifeInfo[1] > life || me.AvatarInfo.mLifeInfo[1] == me.AvatarInfo.mLifeInfo[0], "life up");
 	}

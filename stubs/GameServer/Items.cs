@@ -491,7 +491,8 @@ namespace GameServer
 		}
 
 		/// <summary>T_USE_ITEM_HOTKEY: [hotkey 1..2]. Drinks one of the potion on that hotkey from the
-		/// bag. Result 1 = none left.</summary>
+		/// bag. Result 1 = none left. The reply goes before the bag update: the client counts the
+		/// button down on the reply, and the update then sets it from the bag.</summary>
 		void UseItemHotkey(Session session, Request request)
 		{
 			Avatar avatar = Me(session);
@@ -501,11 +502,11 @@ namespace GameServer
 			}
 			int pos = request.Int();
 			int slot = pos < 1 || pos > 2 ? -1 : FindItem(avatar, avatar.ItemHotkeys[pos - 1]);
+			session.Send(new Reply(PACKET_REPLY_ID.R_USE_ITEM_HOTKEY_OK).Int(slot >= 0 ? 0 : 1).Int(pos));
 			if (slot >= 0)
 			{
 				Drink(session, Take(session, slot, 1).Index);
 			}
-			session.Send(new Reply(PACKET_REPLY_ID.R_USE_ITEM_HOTKEY_OK).Int(slot >= 0 ? 0 : 1).Int(pos));
 		}
 
 		// ---- the bag

@@ -159,17 +159,23 @@ public class SocialTests : IDisposable
 		mHost.Until(() => S01_GLOBAL_OBJECT.Instance.mG_PARTY_INFO.mMemberNum == 4, "size kept");
 	}
 
-	// #91, #92, #96: the search lists another player's open party; joining it shows its leader's row.
+	// #91, #92, #96: the search lists another player's open party; joining it shows its leader's row,
+	// with the leader's life bar as hurt by the boar.
 	[Fact]
 	public void Party_SearchAndJoin()
 	{
 		mHost.EnterWorld("party91", "Seeker");
 		Peer peer = Meet("Host");
+		EnemyActor boar = Array.Find(InGameManager.Instance.Enemys, e => e.mValidState && e.MonsterInfo.mIndex == 2);
+		peer.Send(9, Peer.I(2), Peer.I(0), Peer.I(0), Peer.I(0), Peer.I(3), Peer.I(boar.ObjectIndex), Peer.I(boar.UniqueNumber), Peer.I(5), Peer.I(0));
+		mHost.Until(() => Actor("Host").AvatarInfo.mLifeInfo[1] < Actor("Host").AvatarInfo.mLifeInfo[0], "leader hurt");
 		peer.Send(39, Peer.I(5), Peer.I(1), Peer.I(1));
 		mHost.Press<UINonePartyState>("OnClickPartySearch");
 		mHost.Until(() => TestHost.Active<UIPartySearchingItem>() != null, "party list");
 		mHost.Press<UIPartySearchingItem>("OnClickPartyEnter");
-		mHost.Until(() => PartyName == "Host" && Row("Host") != null, "leader's row");
+		PlayerActor host = Actor("Host");
+		float hurt = (float)host.AvatarInfo.mLifeInfo[1] / host.AvatarInfo.mLifeInfo[0];
+		mHost.Until(() => PartyName == "Host" && Row("Host") != null && Math.Abs(Row("Host").hpProgressBar.value - hurt) < 0.001f, "leader's row and life bar");
 		Assert.True(Shown("동행 가입 성공"));
 	}
 

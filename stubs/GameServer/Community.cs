@@ -626,7 +626,7 @@ namespace GameServer
 		}
 
 		/// <summary>R_PARTY_MEMBER_INFO: [party name 21][member name 21][tribe][tribe 2][level][zone]
-		/// [x][y][z][life][life max] (as UIPartyMatching.UpdatePartyMemberInfo takes them).</summary>
+		/// [x][y][z][life max][life] (as UIPartyMatching.UpdatePartyMemberInfo takes them).</summary>
 		Reply MemberInfo(Party party, string member)
 		{
 			Session s = InWorld(member);
@@ -636,7 +636,7 @@ namespace GameServer
 				return reply.Zero(36);
 			}
 			WorldObject obj = s.Object;
-			return reply.Int(obj.Avatar.Tribe).Int(0).Int(obj.Avatar.Level).Int(s.ZoneNumber).Float(obj.X).Float(obj.Y).Float(obj.Z).Int(obj.Life).Int(obj.LifeMax);
+			return reply.Int(obj.Avatar.Tribe).Int(0).Int(obj.Avatar.Level).Int(s.ZoneNumber).Float(obj.X).Float(obj.Y).Float(obj.Z).Int(obj.LifeMax).Int(obj.Life);
 		}
 
 		/// <summary>T_PARTY_SEARCH: each open party with room (kind 4, then its members); 1 = in a party

@@ -209,6 +209,25 @@ public class SocialTests : IDisposable
 		mHost.Until(() => peer.Got("R_PARTY_SUMMON_ASK", 0, 1), "summons at the guest");
 	}
 
+	// #94, #100: invited by another player to its party, then asked to be friends, the character takes
+	// each: the response popup closes and the character is free, in the party and in the friend list.
+	[Fact]
+	public void Invitations_Taken()
+	{
+		mHost.EnterWorld("party94b", "Invitee");
+		Peer peer = Meet("Asker");
+		PlayerActor me = InGameManager.Instance.Players[0];
+		peer.Send(39, Peer.I(5), Peer.I(1), Peer.I(1));
+		foreach (int kind in new[] { 15, 10 })
+		{
+			peer.Send(38, Peer.I(kind), Peer.I(me.ObjectIndex), Peer.I(me.UniqueNumber));
+			mHost.Until(() => UIController.Instance.IsActiveCommunityResponsePopup(), "the invitation's popup");
+			mHost.Press<UIPopUpCommon>("OnClickOK");
+			mHost.Until(() => !UIController.Instance.IsActiveCommunityResponsePopup() && !S01_GLOBAL_OBJECT.Instance.IsPlayerOccupiedByNetwork, "popup closed");
+		}
+		mHost.Until(() => PartyName == "Asker" && Array.IndexOf(mHost.Server.Friends["Invitee"], "Asker") >= 0, "in the party and a friend");
+	}
+
 	// #95: recruiting starts the gather time; a second call while it runs gives its message.
 	[Fact]
 	public void Party_Gather()

@@ -455,10 +455,11 @@ namespace GameServer
 			return reply.Str(guild == null ? string.Empty : guild.Name, 21).Int(guild == null ? 0 : guild.MarkSort).Int(guild == null ? 0 : guild.MarkColor);
 		}
 
-		/// <summary>The invited player answers (T_COMMUNITY 12, 1 = yes). Yes: 0 to the answerer, 1 to the
-		/// inviter (now friends), each gets the other in a free slot (state 1 names the slot, state 5
-		/// the details); already friends: 6 to the answerer, 5 to the inviter; a list filled meanwhile:
-		/// 4 and 3. No: 2 to the answerer, 5 of the request (refused) to the inviter.</summary>
+		/// <summary>The invited player answers (T_COMMUNITY 12, 1 = yes). Yes: 6 to the answerer (its
+		/// response popup closes), 1 to the inviter (now friends), each gets the other in a free slot
+		/// (state 1 names the slot, state 5 the details); already friends: 6 to the answerer, 5 to the
+		/// inviter; a list filled meanwhile: 4 and 3. No: 2 to the answerer, 5 of the request (refused)
+		/// to the inviter.</summary>
 		void FriendAnswer(Session session, bool yes)
 		{
 			Session inviter = TakeAsk(mFriendAsk, session);
@@ -489,7 +490,7 @@ namespace GameServer
 			int slot = FreeSlot(name), otherSlot = FreeSlot(other);
 			FriendsOf(name)[slot] = other;
 			FriendsOf(other)[otherSlot] = name;
-			SendCommunity(session, 0, FRIEND_REQUEST_OK, inviter);
+			SendCommunity(session, 6, FRIEND_REQUEST_OK, inviter);
 			SendCommunity(inviter, 1, FRIEND_REQUEST_OK, session);
 			session.Send(FriendInfo(1, slot, other));
 			session.Send(FriendInfo(5, slot, other));
@@ -810,10 +811,10 @@ namespace GameServer
 			}
 		}
 
-		/// <summary>The invited player answers a party invitation (T_COMMUNITY 17, 1 = yes). Yes: 0 to the
-		/// answerer and the join; an inviter without a party makes one of five. 1 to the inviter / 2 to
-		/// the answerer when the party is full or the answerer already in one. No: 7 to the answerer,
-		/// 4 of the request to the inviter (refused).</summary>
+		/// <summary>The invited player answers a party invitation (T_COMMUNITY 17, 1 = yes). Yes: 4 to the
+		/// answerer (its response popup closes) and the join; an inviter without a party makes one of
+		/// five. 1 to the inviter / 2 to the answerer when the party is full or the answerer already in
+		/// one. No: 7 to the answerer, 4 of the request to the inviter (refused).</summary>
 		void PartyAnswer(Session session, bool yes)
 		{
 			Session inviter = TakeAsk(mPartyAsk, session);
@@ -835,7 +836,7 @@ namespace GameServer
 				SendCommunity(inviter, 1, PARTY_REQUEST_OK, session);
 				return;
 			}
-			SendCommunity(session, 0, PARTY_REQUEST_OK, inviter);
+			SendCommunity(session, 4, PARTY_REQUEST_OK, inviter);
 			if (party == null)
 			{
 				party = new Party { Name = NameOf(inviter), MemberNum = PARTY_SLOTS, ItemRule = 1, SearchRule = 1 };

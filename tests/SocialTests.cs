@@ -209,23 +209,26 @@ public class SocialTests : IDisposable
 		mHost.Until(() => peer.Got("R_PARTY_SUMMON_ASK", 0, 1), "summons at the guest");
 	}
 
-	// #94, #100: invited by another player to its party, then asked to be friends, the character takes
-	// each: the response popup closes and the character is free, in the party and in the friend list.
+	// Another player invites the character (T_COMMUNITY kind 15 party, 10 friend); the character takes
+	// it, and its response popup closes with the character free again.
+	void TakeInvitation(Peer peer, int kind)
+	{
+		PlayerActor me = InGameManager.Instance.Players[0];
+		peer.Send(38, Peer.I(kind), Peer.I(me.ObjectIndex), Peer.I(me.UniqueNumber));
+		mHost.Until(() => UIController.Instance.IsActiveCommunityResponsePopup(), "the invitation's popup");
+		mHost.Press<UIPopUpCommon>("OnClickOK");
+		mHost.Until(() => !UIController.Instance.IsActiveCommunityResponsePopup() && !S01_GLOBAL_OBJECT.Instance.IsPlayerOccupiedByNetwork, "popup closed");
+	}
+
+	// #94: invited by another player to its party, the character takes it and is in that party.
 	[Fact]
-	public void Invitations_Taken()
+	public void Party_Invitation_Taken()
 	{
 		mHost.EnterWorld("party94b", "Invitee");
 		Peer peer = Meet("Asker");
-		PlayerActor me = InGameManager.Instance.Players[0];
 		peer.Send(39, Peer.I(5), Peer.I(1), Peer.I(1));
-		foreach (int kind in new[] { 15, 10 })
-		{
-			peer.Send(38, Peer.I(kind), Peer.I(me.ObjectIndex), Peer.I(me.UniqueNumber));
-			mHost.Until(() => UIController.Instance.IsActiveCommunityResponsePopup(), "the invitation's popup");
-			mHost.Press<UIPopUpCommon>("OnClickOK");
-			mHost.Until(() => !UIController.Instance.IsActiveCommunityResponsePopup() && !S01_GLOBAL_OBJECT.Instance.IsPlayerOccupiedByNetwork, "popup closed");
-		}
-		mHost.Until(() => PartyName == "Asker" && Array.IndexOf(mHost.Server.Friends["Invitee"], "Asker") >= 0, "in the party and a friend");
+		TakeInvitation(peer, 15);
+		mHost.Until(() => PartyName == "Asker", "in the party");
 	}
 
 	// #95: recruiting starts the gather time; a second call while it runs gives its message.
@@ -269,7 +272,8 @@ public class SocialTests : IDisposable
 	}
 
 	// #100, #101: a friend request to a picked player; once it is taken, the friend list from the main
-	// menu shows the friend in the world (its zone's name in yellow).
+	// menu shows the friend in the world (its zone's name in yellow); back in the world after the friend
+	// has left, the list shows it offline (grey).
 	[Fact]
 	public void Friends_Request_ThenList()
 	{
@@ -286,20 +290,30 @@ public class SocialTests : IDisposable
 		mHost.Until(() => TestHost.Active<UIParty_Friends_Item>() != null && TestHost.Active<UIParty_Friends_Item>().LBName.text == "Buddy", "friend row");
 		Assert.Equal(TestHost.Message(265), TestHost.Active<UIParty_Friends_Item>().LBConectionArea.text);
 		Assert.Equal(Color.yellow, TestHost.Active<UIParty_Friends_Item>().LBConectionArea.color);
+		peer.Dispose();
+		mHost.Press<UIInGame>("OnClickLogOut");
+		mHost.Connect();
+		mHost.Press<CHARSELECTPanelUI>("OnClickPLAYGAME");
+		mHost.Until(() => TestHost.Active<UIInGame>() != null, "back in the world");
+		UIInGame.Instance.OpenMainMenu();
+		mHost.Press<UIMainMenu>("OpenFriendListPage");
+		mHost.Until(() => TestHost.Active<UIParty_Friends_Item>() != null && TestHost.Active<UIParty_Friends_Item>().LBName.text == "Buddy" && !UIController.Instance.IsActiveSetActiveServerLoadingSequence(), "friend row again, list synced");
+		Assert.Equal(TestHost.Message(161), TestHost.Active<UIParty_Friends_Item>().LBConectionArea.text);
 	}
 
-	// #102: a friend's row removes it from both lists.
+	// #100, #102: asked by another player, the character takes it; the new friend's row removes it
+	// from both lists.
 	[Fact]
 	public void Friends_Delete()
 	{
 		mHost.EnterWorld("friend102", "Parter");
-		mHost.Server.Friends["Parter"] = new string[30];
-		mHost.Server.Friends["Parter"][0] = "Gone";
+		TakeInvitation(Meet("Gone"), 10);
 		UIInGame.Instance.OpenMainMenu();
 		mHost.Press<UIMainMenu>("OpenFriendListPage");
-		mHost.Until(() => Shown("Gone"), "friend row");
+		Func<bool> row = () => Array.Exists(UnityEngine.Object.FindObjectsOfType<UIParty_Friends_Item>(), r => r.LBName.text == "Gone");
+		mHost.Until(() => row() && !UIController.Instance.IsActiveSetActiveServerLoadingSequence(), "friend row, list synced");
 		mHost.Press<UIParty_Friends_Item>("OnClickRemoveFriend");
-		mHost.Until(() => !Shown("Gone"), "row removed");
+		mHost.Until(() => !row(), "row removed");
 		Assert.Null(mHost.Server.Friends["Parter"][0]);
 	}
 }

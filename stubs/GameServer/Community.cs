@@ -524,21 +524,18 @@ namespace GameServer
 			}
 		}
 
-		/// <summary>T_COMMUNITY(14): every friend in its slot (state 1), and one in the world also with its
-		/// zone, level and guild (state 5).</summary>
+		/// <summary>T_COMMUNITY(14): each friend in the world in its slot (state 1) and with its zone, level
+		/// and guild (state 5); the client lists the others, offline, from the names it got at login.</summary>
 		void FriendList(Session session)
 		{
 			string[] friends = FriendsOf(NameOf(session));
 			SendCommunity(session, 0, FRIEND_JOIN_LIST_DISPLAY, null);
 			for (int i = 0; i < FRIEND_SLOTS; i++)
 			{
-				if (friends[i] != null)
+				if (friends[i] != null && InWorld(friends[i]) != null)
 				{
 					session.Send(FriendInfo(1, i, friends[i]));
-					if (InWorld(friends[i]) != null)
-					{
-						session.Send(FriendInfo(5, i, friends[i]));
-					}
+					session.Send(FriendInfo(5, i, friends[i]));
 				}
 			}
 		}

@@ -314,9 +314,9 @@ namespace GameServer
 		}
 
 		/// <summary>G_AVATAR_INFO from the experience to the end (48 + 16095 bytes): points, skills,
-		/// equipment, secondary weapon, money, bag, trade window, hotkeys; quests, options, friends
-		/// and guild as zeros.</summary>
-		public static void WriteAvatarState(Reply reply, Avatar avatar)
+		/// equipment, secondary weapon, money, bag, trade window, hotkeys; quests, options, friends'
+		/// names and guild.</summary>
+		public void WriteAvatarState(Reply reply, Avatar avatar)
 		{
 			reply.Int(avatar.Experience).Int(0).Int(avatar.StatPoint).Int(avatar.Vitality).Int(avatar.Ki).Int(avatar.Strength).Int(avatar.Wisdom);
 			reply.Zero(16).Int(avatar.SkillPoint);
@@ -346,7 +346,9 @@ namespace GameServer
 			foreach (int value in avatar.QuestInfo) reply.Int(value);
 			foreach (int value in avatar.CommunityOption) reply.Int(value);
 			foreach (int value in avatar.AutoHunt) reply.Int(value);
-			reply.Zero(360 + 4 + 630 + 42);
+			reply.Zero(360 + 4);
+			foreach (string friend in FriendsOf(avatar.Name)) reply.Str(friend ?? string.Empty, 21);
+			reply.Zero(42);
 			WriteAvatarGuild(reply, avatar);
 		}
 

@@ -258,7 +258,7 @@ namespace GameServer
 		/// <summary>G_AVATAR_INFO, 16501 bytes; all zero for an empty slot. From the deletion time to
 		/// the level the fields are the character's; skills, equipment, inventory and the rest follow
 		/// as zeros (bytes 406..16501).</summary>
-		static void WriteAvatarInfo(Reply reply, Account account, Avatar avatar)
+		void WriteAvatarInfo(Reply reply, Account account, Avatar avatar)
 		{
 			if (avatar == null)
 			{

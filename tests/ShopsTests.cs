@@ -180,20 +180,30 @@ public class ShopsTests : IDisposable
 		Assert.True(TestHost.Active<WebViewObject>().visibility);
 	}
 
-	// #79-#81: the market NPC opens the market, whose search lists another player's listing; its
-	// purchase popup buys it for its silver.
+	// #79-#81: the market NPC opens the market; another player lists five potions, then a robe. The
+	// armour search (its first sub class, the robe's kind) lists the robe alone, and its purchase popup
+	// buys it for its silver.
 	[Fact]
 	public void Market_SearchAndBuy()
 	{
-		mHost.Server.Listings.Add(new GameServer.Listing { Number = 900, Seller = "Someone", Item = new GameServer.Item { Index = 13, Duplication = 5 }, Silver = 60, Period = int.MaxValue });
 		mHost.EnterWorld("market", "Marketbuy");
-		int silver = Me.mInventorySilverMoney, ore = Count(13);
+		using Peer peer = new Peer(mHost.Server.Port, "Someone", Me.mTribe[0]);
+		peer.Send(50, Peer.I(0), Peer.I(5), Peer.I(0), Peer.I(60));
+		peer.Send(50, Peer.I(2), Peer.I(1), Peer.I(0), Peer.I(80));
+		mHost.Until(() => mHost.Server.Listings.Count == 2, "the other player's listings");
+		int silver = Me.mInventorySilverMoney, robes = Count(12);
 		OpenMarket();
-		mHost.Press<UIMarketItem>("OnclickItem");
-		Assert.Contains(TestHost.Labels(), t => t.Contains("Iron Ore 5개를 구매하시겠습니까?"));
+		UIMarketSearchFilter filter = TestHost.Active<UIMarketSearchFilter>();
+		mHost.Press(filter, "Onclick_ItemTypeSelect");
+		mHost.Press(filter.Popup_ItemType, "Onclick_ClassType", new GameObject("Class2"));
+		mHost.Press(filter.Popup_ItemType, "Onclick_Select");
+		mHost.Press(filter, "OnClickSearch");
+		mHost.Until(() => S02_NETWORK_OBJECT.Instance.ListMarketItemInfo.Select(l => l.mItemFactor.mIndex).SequenceEqual(new[] { 12 }), "the robe alone");
+		mHost.Press(UnityEngine.Object.FindObjectsOfType<UIMarketItem>().First(r => r.Lb_ItemName.text == "Cloth Robe"), "OnclickItem");
+		Assert.Contains(TestHost.Labels(), t => t.Contains("Cloth Robe 1개를 구매하시겠습니까?"));
 		mHost.Press<UIMarketBuyTab>("OnClickPurChaseConfirm");
-		mHost.Until(() => Me.mInventorySilverMoney == silver - 60, "silver paid");
-		mHost.Until(() => Count(13) == ore + 5, "ore in the bag");
+		mHost.Until(() => Me.mInventorySilverMoney == silver - 80, "silver paid");
+		mHost.Until(() => Count(12) == robes + 1, "robe in the bag");
 		Assert.Contains("구매 완료", TestHost.Labels());
 	}
 
@@ -223,8 +233,8 @@ public class ShopsTests : IDisposable
 		Assert.Equal(120, mHost.Server.Listings.Single().Silver);
 	}
 
-	// #84: my listings show a sold listing and one on sale; settling pays the sold one's price less the
-	// market's tenth, and cancelling the other brings its items back to the bag.
+	// #84: my listings show a sold listing and one on sale; cancelling the newer one on sale brings its
+	// items back to the bag, and settling pays the sold one's price less the market's tenth.
 	[Fact]
 	public void Market_Collect()
 	{
@@ -235,13 +245,13 @@ public class ShopsTests : IDisposable
 		OpenMarket();
 		mHost.Press<UIMarketPage>("OnClickRegistTab");
 		mHost.Until(() => MyListings().Length == 2, "my listings");
+		mHost.Press(MyListings().Single(r => r.Obj_SellCancel.activeSelf), "OnClickSellCancel");
+		mHost.Until(() => TestHost.Labels().Contains("판매 취소 완료."), "cancelled");
+		mHost.Until(() => Count(13) == ore + 5, "ore back in the bag");
+		mHost.Until(() => MyListings().Length == 1, "one listing left");
 		mHost.Press<UIMarketRegistItemList>("OnClick_AllCalculate");
 		mHost.Until(() => TestHost.Labels().Contains("정산 완료."), "settled");
 		Assert.Equal(silver + 90, Me.mInventorySilverMoney);
-		mHost.Until(() => MyListings().Length == 1, "one listing left");
-		mHost.Press(MyListings().Single(), "OnClickSellCancel");
-		mHost.Until(() => TestHost.Labels().Contains("판매 취소 완료."), "cancelled");
-		mHost.Until(() => Count(13) == ore + 5, "ore back in the bag");
 		Assert.Empty(mHost.Server.Listings);
 	}
 

@@ -1212,8 +1212,9 @@ namespace GameServer
 
 		/// <summary>T_MARKET_SEARCH: [1 = listings on sale / 2 = my listings][tribe][grade][class]
 		/// [sub class][sub class][lowest level][highest level]. The on-sale search keeps items of a
-		/// level in range (highest 0 = any) whose class fits the tribe (0 = any). Replies START, one
-		/// ITEM per listing, END.</summary>
+		/// level in range (highest 0 = any) whose class fits the tribe (0 = any), of the grade, market
+		/// class and sub class asked (the first sub class field; the make-material and recipe searches
+		/// put theirs second, and no item is of those classes). Replies START, one ITEM per listing, END.</summary>
 		void MarketSearch(Session session, Request request)
 		{
 			Avatar avatar = Me(session);
@@ -1221,18 +1222,16 @@ namespace GameServer
 			{
 				return;
 			}
-			int type = request.Int(), tribe = request.Int();
-			request.Int();
-			request.Int();
-			request.Int();
+			int type = request.Int(), tribe = request.Int(), grade = request.Int(), marketClass = request.Int(), sub = request.Int();
 			request.Int();
 			int low = request.Int(), high = request.Int();
 			session.Send(new Reply(PACKET_REPLY_ID.R_MARKET_SEARCH_START));
 			foreach (Listing listing in Listings)
 			{
-				int level = ItemValue(listing.Item.Index, "LEVEL"), itemClass = ClassOf(listing.Item.Index);
+				int level = ItemValue(listing.Item.Index, "LEVEL"), itemClass = ClassOf(listing.Item.Index), itemSub;
 				bool onSale = listing.State == 0 && listing.Period > Now() && level >= low && (high == 0 || level <= high)
-					&& (tribe == 0 || itemClass == 0 || itemClass + 1 == tribe);
+					&& (tribe == 0 || itemClass == 0 || itemClass + 1 == tribe) && ItemValue(listing.Item.Index, "TYPE") == grade
+					&& MarketClassOf(listing.Item.Index, out itemSub) == marketClass && itemSub == sub;
 				if (type == 2 ? listing.Seller == avatar.Name : onSale)
 				{
 					Reply reply = new Reply(PACKET_REPLY_ID.R_MARKET_SEARCH_ITEM);
@@ -1241,6 +1240,38 @@ namespace GameServer
 				}
 			}
 			session.Send(new Reply(PACKET_REPLY_ID.R_MARKET_SEARCH_END));
+		}
+
+		/// <summary>An item's market class (1 weapon, 2 armour, 3 jewellery, 4 consumable, 5 skill book,
+		/// 6 material, 7 stat potion) and sub class, by the client's own rule (UIMarketPage.GetMarketInvenType
+		/// and GetMarketSubClass): the kind (TYPE second group), then the potion type, then item numbers.</summary>
+		static int MarketClassOf(int index, out int sub)
+		{
+			int kind = ItemValue(index, "TYPE", 1), potion = ItemValue(index, "POTION");
+			int[] armour = { 8, 9, 10, 12 }, jewel = { 7, 11, 22 }, material = { 1019, 1020, 1021, 1025 };
+			int[] consumable = { 1029, 1030, 600, 601, 1106, 1107, 1104, 1134, 1135, 1136 }, consumableSub = { 3, 4, 5, 5, 6, 7, 8, 9, 9, 9 };
+			if (kind >= 13 && kind <= 21)
+			{
+				sub = (kind - 13) % 3 + 1;
+				return 1;
+			}
+			if (Array.IndexOf(armour, kind) >= 0 || Array.IndexOf(jewel, kind) >= 0)
+			{
+				sub = Array.IndexOf(armour, kind) >= 0 ? Array.IndexOf(armour, kind) + 1 : Array.IndexOf(jewel, kind) + 1;
+				return Array.IndexOf(armour, kind) >= 0 ? 2 : 3;
+			}
+			if (potion == 2 || potion == 4 || Array.IndexOf(consumable, index) >= 0)
+			{
+				sub = potion == 2 || potion == 4 ? potion / 2 : consumableSub[Array.IndexOf(consumable, index)];
+				return 4;
+			}
+			if (index / 100 >= 50 && index / 100 <= 58 && index % 100 >= 6 && index % 100 <= 10)
+			{
+				sub = index % 100 - 5;
+				return 5;
+			}
+			sub = Array.IndexOf(material, index) >= 0 ? Array.IndexOf(material, index) + 1 : index >= 506 && index <= 509 ? index - 505 : 0;
+			return Array.IndexOf(material, index) >= 0 ? 6 : 7;
 		}
 
 		/// <summary>T_MARKET_BUY: [listing][bag slot]. Result 1 = no such listing, 2 = expired, 3 = sold,
@@ -1252,8 +1283,8 @@ namespace GameServer
 			{
 				return;
 			}
-			Listing listing = Listings.Find(l => l.Number == request.Int());
-			int slot = request.Int();
+			int number = request.Int(), slot = request.Int();
+			Listing listing = Listings.Find(l => l.Number == number);
 			int result = listing == null ? 1 : listing.State != 0 ? 3 : listing.Period <= Now() ? 2
 				: listing.Seller == avatar.Name || listing.Gold > session.Account.GoldMoney || listing.Silver > avatar.Silver || !Put(session, slot, listing.Item) ? 4 : 0;
 			if (result == 0)
@@ -1278,8 +1309,8 @@ namespace GameServer
 			{
 				return;
 			}
-			Listing listing = Listings.Find(l => l.Number == request.Int());
-			int slot = request.Int();
+			int number = request.Int(), slot = request.Int();
+			Listing listing = Listings.Find(l => l.Number == number);
 			int result = 1;
 			if (listing != null && listing.Seller == avatar.Name && slot == -1 && listing.State == Listing.SOLD)
 			{

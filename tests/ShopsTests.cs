@@ -188,27 +188,33 @@ public class ShopsTests : IDisposable
 		Assert.True(TestHost.Active<WebViewObject>().visibility);
 	}
 
-	// #79-#81: the market NPC opens the market, whose search (on the character's tribe) lists another
-	// player's listing; its purchase popup buys it for its silver.
+	// #79-#81: the market NPC opens the market; another player lists five potions, then a robe. The
+	// filter starts on the character's tribe (#80: a Sapa's weapons); the armour search (its first sub
+	// class, the robe's kind) lists the robe alone, and its purchase popup buys it for its silver.
 	[Fact]
 	public void Market_SearchAndBuy()
 	{
 		mHost.EnterWorld("market", "Marketbuy");
-		int silver = Me.mInventorySilverMoney, ore = Count(13);
-		// Another new player of the tribe (its kit in the slots of the client's) lists its five ore for 60.
+		// Another new player of the tribe (its kit in the slots of the client's) lists them.
 		using Peer peer = new Peer(mHost.Server.Port, "Someone", Me.mTribe[0]);
-		peer.Send(50, Peer.I(Array.FindIndex(Me.mInventoryInfo, i => i.mIndex == 13)), Peer.I(5), Peer.I(0), Peer.I(60));
-		mHost.Until(() => peer.Got("R_MARKET_REGISTER_OK", 0, 0), "ore listed");
+		peer.Send(50, Peer.I(0), Peer.I(5), Peer.I(0), Peer.I(60));
+		peer.Send(50, Peer.I(Array.FindIndex(Me.mInventoryInfo, i => i.mIndex == 12)), Peer.I(1), Peer.I(0), Peer.I(80));
+		mHost.Until(() => mHost.Server.Listings.Count == 2, "the other player's listings");
+		int silver = Me.mInventorySilverMoney, robes = Count(12);
 		OpenMarket();
-		// #80: the filter starts on the character's tribe: a Sapa's weapons.
 		UIMarketSearchFilter filter = TestHost.Active<UIMarketSearchFilter>();
 		Assert.True(filter.Obj_TribeCheck[1].activeSelf);
 		Assert.Equal("태도", filter.Lb_SubClassType.text);
-		mHost.Press<UIMarketItem>("OnclickItem");
-		Assert.Contains(TestHost.Labels(), t => t.Contains("Iron Ore 5개를 구매하시겠습니까?"));
+		mHost.Press(filter, "Onclick_ItemTypeSelect");
+		mHost.Press(filter.Popup_ItemType, "Onclick_ClassType", new GameObject("Class2"));
+		mHost.Press(filter.Popup_ItemType, "Onclick_Select");
+		mHost.Press(filter, "OnClickSearch");
+		mHost.Until(() => S02_NETWORK_OBJECT.Instance.ListMarketItemInfo.Select(l => l.mItemFactor.mIndex).SequenceEqual(new[] { 12 }), "the robe alone");
+		mHost.Press(UnityEngine.Object.FindObjectsOfType<UIMarketItem>().First(r => r.Lb_ItemName.text == "Cloth Robe"), "OnclickItem");
+		Assert.Contains(TestHost.Labels(), t => t.Contains("Cloth Robe 1개를 구매하시겠습니까?"));
 		mHost.Press<UIMarketBuyTab>("OnClickPurChaseConfirm");
-		mHost.Until(() => Me.mInventorySilverMoney == silver - 60, "silver paid");
-		mHost.Until(() => Count(13) == ore + 5, "ore in the bag");
+		mHost.Until(() => Me.mInventorySilverMoney == silver - 80, "silver paid");
+		mHost.Until(() => Count(12) == robes + 1, "robe in the bag");
 		Assert.Contains("구매 완료", TestHost.Labels());
 	}
 
@@ -238,8 +244,8 @@ public class ShopsTests : IDisposable
 		Assert.Equal(120, mHost.Server.Listings.Single().Silver);
 	}
 
-	// #84: my listings show a sold listing and one on sale; settling pays the sold one's price less the
-	// market's tenth, and cancelling the other brings its items back to the bag.
+	// #84: my listings show a sold listing and one on sale; cancelling the newer one on sale brings its
+	// items back to the bag, and settling pays the sold one's price less the market's tenth.
 	[Fact]
 	public void Market_Collect()
 	{

@@ -166,12 +166,15 @@ public class SocialTests : IDisposable
 	}
 
 	// #91, #92, #96: the search lists other players' open parties, each row with its own members;
-	// joining one shows its leader's row.
+	// joining one shows its leader's row, with the leader's life bar as hurt by the boar.
 	[Fact]
 	public void Party_SearchAndJoin()
 	{
 		mHost.EnterWorld("party91", "Seeker");
 		Peer peer = Meet("Host");
+		EnemyActor boar = Array.Find(InGameManager.Instance.Enemys, e => e.mValidState && e.MonsterInfo.mIndex == 2);
+		peer.Send(9, Peer.I(2), Peer.I(0), Peer.I(0), Peer.I(0), Peer.I(3), Peer.I(boar.ObjectIndex), Peer.I(boar.UniqueNumber), Peer.I(5), Peer.I(0));
+		mHost.Until(() => Actor("Host").AvatarInfo.mLifeInfo[1] < Actor("Host").AvatarInfo.mLifeInfo[0], "leader hurt");
 		peer.Send(39, Peer.I(5), Peer.I(1), Peer.I(1));
 		Peer other = Meet("Rival");
 		other.Send(39, Peer.I(3), Peer.I(1), Peer.I(1));
@@ -182,7 +185,9 @@ public class SocialTests : IDisposable
 		Assert.Equal("1/3", FoundParty("Rival").partyMemberCntLabel.text);
 		Assert.Equal("UI_ICON_GROUP_KING", FoundParty("Rival").Icon[0].spriteName);
 		mHost.Press(FoundParty("Host"), "OnClickPartyEnter");
-		mHost.Until(() => PartyName == "Host" && Row("Host") != null, "leader's row");
+		PlayerActor host = Actor("Host");
+		float hurt = (float)host.AvatarInfo.mLifeInfo[1] / host.AvatarInfo.mLifeInfo[0];
+		mHost.Until(() => PartyName == "Host" && Row("Host") != null && Math.Abs(Row("Host").hpProgressBar.value - hurt) < 0.001f, "leader's row and life bar");
 		Assert.True(Shown("동행 가입 성공"));
 	}
 
@@ -214,6 +219,28 @@ public class SocialTests : IDisposable
 		mHost.Until(() => Row("Guest") != null, "guest's row");
 		Assert.True(S02_NETWORK_OBJECT.Instance.T_PARTY_SUMMON("Guest"));
 		mHost.Until(() => peer.Got("R_PARTY_SUMMON_ASK", 0, 1), "summons at the guest");
+	}
+
+	// Another player invites the character (T_COMMUNITY kind 15 party, 10 friend); the character takes
+	// it, and its response popup closes with the character free again.
+	void TakeInvitation(Peer peer, int kind)
+	{
+		PlayerActor me = InGameManager.Instance.Players[0];
+		peer.Send(38, Peer.I(kind), Peer.I(me.ObjectIndex), Peer.I(me.UniqueNumber));
+		mHost.Until(() => UIController.Instance.IsActiveCommunityResponsePopup(), "the invitation's popup");
+		mHost.Press<UIPopUpCommon>("OnClickOK");
+		mHost.Until(() => !UIController.Instance.IsActiveCommunityResponsePopup() && !S01_GLOBAL_OBJECT.Instance.IsPlayerOccupiedByNetwork, "popup closed");
+	}
+
+	// #94: invited by another player to its party, the character takes it and is in that party.
+	[Fact]
+	public void Party_Invitation_Taken()
+	{
+		mHost.EnterWorld("party94b", "Invitee");
+		Peer peer = Meet("Asker");
+		peer.Send(39, Peer.I(5), Peer.I(1), Peer.I(1));
+		TakeInvitation(peer, 15);
+		mHost.Until(() => PartyName == "Asker", "in the party");
 	}
 
 	// #95: recruiting starts the gather time; a second call while it runs gives its message.
@@ -260,7 +287,8 @@ public class SocialTests : IDisposable
 	}
 
 	// #100, #101: a friend request to a picked player; once it is taken, the friend list from the main
-	// menu shows the friend in the world (its zone's name in yellow).
+	// menu shows the friend in the world (its zone's name in yellow); back in the world after the friend
+	// has left, the list shows it offline (grey).
 	[Fact]
 	public void Friends_Request_ThenList()
 	{
@@ -277,24 +305,29 @@ public class SocialTests : IDisposable
 		mHost.Until(() => TestHost.Active<UIParty_Friends_Item>() != null && TestHost.Active<UIParty_Friends_Item>().LBName.text == "Buddy", "friend row");
 		Assert.Equal(TestHost.Message(265), TestHost.Active<UIParty_Friends_Item>().LBConectionArea.text);
 		Assert.Equal(Color.yellow, TestHost.Active<UIParty_Friends_Item>().LBConectionArea.color);
+		peer.Dispose();
+		mHost.Press<UIInGame>("OnClickLogOut");
+		mHost.Connect();
+		mHost.Press<CHARSELECTPanelUI>("OnClickPLAYGAME");
+		mHost.Until(() => TestHost.Active<UIInGame>() != null, "back in the world");
+		UIInGame.Instance.OpenMainMenu();
+		mHost.Press<UIMainMenu>("OpenFriendListPage");
+		mHost.Until(() => TestHost.Active<UIParty_Friends_Item>() != null && TestHost.Active<UIParty_Friends_Item>().LBName.text == "Buddy" && !UIController.Instance.IsActiveSetActiveServerLoadingSequence(), "friend row again, list synced");
+		Assert.Equal(TestHost.Message(161), TestHost.Active<UIParty_Friends_Item>().LBConectionArea.text);
 	}
 
-	// #102: a friend's row removes it from both lists.
+	// #100, #102: asked by another player, the character takes it; the new friend's row removes it
+	// from both lists.
 	[Fact]
 	public void Friends_Delete()
 	{
 		mHost.EnterWorld("friend102", "Parter");
 		Peer peer = Meet("Gone");
-		UIInGame.Instance.UIActorInfo.SetActive_PICK_PlayerActor(Actor("Gone"), 0);
-		mHost.Press<UIInGameActorInfo>("OnClickFriend");
-		mHost.Press<UIPopUpCommon>("OnClickOK");
-		mHost.Until(() => peer.Got("R_COMMUNITY_OK", 0, 4), "request at the other player");
-		peer.Send(38, Peer.I(12), Peer.I(1), Peer.I(0));
-		mHost.Until(() => !S01_GLOBAL_OBJECT.Instance.IsPlayerOccupiedByNetwork && peer.Got("R_FRIEND_INFO", 0, 5), "request taken");
+		TakeInvitation(peer, 10);
 		UIInGame.Instance.OpenMainMenu();
 		mHost.Press<UIMainMenu>("OpenFriendListPage");
 		Func<bool> row = () => Array.Exists(UnityEngine.Object.FindObjectsOfType<UIParty_Friends_Item>(), r => r.LBName.text == "Gone");
-		mHost.Until(row, "friend row");
+		mHost.Until(() => row() && !UIController.Instance.IsActiveSetActiveServerLoadingSequence(), "friend row, list synced");
 		mHost.Press<UIParty_Friends_Item>("OnClickRemoveFriend");
 		mHost.Until(() => !row(), "row removed");
 		Assert.Null(mHost.Server.Friends["Parter"][0]);

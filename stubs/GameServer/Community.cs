@@ -456,10 +456,11 @@ namespace GameServer
 			return reply.Str(guild == null ? string.Empty : guild.Name, 21).Int(guild == null ? 0 : guild.MarkSort).Int(guild == null ? 0 : guild.MarkColor);
 		}
 
-		/// <summary>The invited player answers (T_COMMUNITY 12, 1 = yes). Yes: 0 to the answerer, 1 to the
-		/// inviter (now friends), each gets the other in a free slot (state 1 names the slot, state 5
-		/// the details); already friends: 6 to the answerer, 5 to the inviter; a list filled meanwhile:
-		/// 4 and 3. No: 2 to the answerer, 5 of the request (refused) to the inviter.</summary>
+		/// <summary>The invited player answers (T_COMMUNITY 12, 1 = yes). Yes: 6 to the answerer (its
+		/// response popup closes), 1 to the inviter (now friends), each gets the other in a free slot
+		/// (state 1 names the slot, state 5 the details); already friends: 6 to the answerer, 5 to the
+		/// inviter; a list filled meanwhile: 4 and 3. No: 2 to the answerer, 5 of the request (refused)
+		/// to the inviter.</summary>
 		void FriendAnswer(Session session, bool yes)
 		{
 			Session inviter = TakeAsk(mFriendAsk, session);
@@ -490,7 +491,7 @@ namespace GameServer
 			int slot = FreeSlot(name), otherSlot = FreeSlot(other);
 			FriendsOf(name)[slot] = other;
 			FriendsOf(other)[otherSlot] = name;
-			SendCommunity(session, 0, FRIEND_REQUEST_OK, inviter);
+			SendCommunity(session, 6, FRIEND_REQUEST_OK, inviter);
 			SendCommunity(inviter, 1, FRIEND_REQUEST_OK, session);
 			session.Send(FriendInfo(1, slot, other));
 			session.Send(FriendInfo(5, slot, other));
@@ -524,21 +525,18 @@ namespace GameServer
 			}
 		}
 
-		/// <summary>T_COMMUNITY(14): every friend in its slot (state 1), and one in the world also with its
-		/// zone, level and guild (state 5).</summary>
+		/// <summary>T_COMMUNITY(14): each friend in the world in its slot (state 1) and with its zone, level
+		/// and guild (state 5); the client lists the others, offline, from the names it got at login.</summary>
 		void FriendList(Session session)
 		{
 			string[] friends = FriendsOf(NameOf(session));
 			SendCommunity(session, 0, FRIEND_JOIN_LIST_DISPLAY, null);
 			for (int i = 0; i < FRIEND_SLOTS; i++)
 			{
-				if (friends[i] != null)
+				if (friends[i] != null && InWorld(friends[i]) != null)
 				{
 					session.Send(FriendInfo(1, i, friends[i]));
-					if (InWorld(friends[i]) != null)
-					{
-						session.Send(FriendInfo(5, i, friends[i]));
-					}
+					session.Send(FriendInfo(5, i, friends[i]));
 				}
 			}
 		}
@@ -627,7 +625,7 @@ namespace GameServer
 		}
 
 		/// <summary>R_PARTY_MEMBER_INFO: [party name 21][member name 21][tribe][tribe 2][level][zone]
-		/// [x][y][z][life][life max] (as UIPartyMatching.UpdatePartyMemberInfo takes them).</summary>
+		/// [x][y][z][life max][life] (as UIPartyMatching.UpdatePartyMemberInfo takes them).</summary>
 		Reply MemberInfo(Party party, string member)
 		{
 			Session s = InWorld(member);
@@ -637,7 +635,7 @@ namespace GameServer
 				return reply.Zero(36);
 			}
 			WorldObject obj = s.Object;
-			return reply.Int(obj.Avatar.Tribe).Int(0).Int(obj.Avatar.Level).Int(s.ZoneNumber).Float(obj.X).Float(obj.Y).Float(obj.Z).Int(obj.Life).Int(obj.LifeMax);
+			return reply.Int(obj.Avatar.Tribe).Int(0).Int(obj.Avatar.Level).Int(s.ZoneNumber).Float(obj.X).Float(obj.Y).Float(obj.Z).Int(obj.LifeMax).Int(obj.Life);
 		}
 
 		/// <summary>T_PARTY_SEARCH: each open party with room (kind 4, then its members); 1 = in a party
@@ -811,10 +809,10 @@ namespace GameServer
 			}
 		}
 
-		/// <summary>The invited player answers a party invitation (T_COMMUNITY 17, 1 = yes). Yes: 0 to the
-		/// answerer and the join; an inviter without a party makes one of five. 1 to the inviter / 2 to
-		/// the answerer when the party is full or the answerer already in one. No: 7 to the answerer,
-		/// 4 of the request to the inviter (refused).</summary>
+		/// <summary>The invited player answers a party invitation (T_COMMUNITY 17, 1 = yes). Yes: 4 to the
+		/// answerer (its response popup closes) and the join; an inviter without a party makes one of
+		/// five. 1 to the inviter / 2 to the answerer when the party is full or the answerer already in
+		/// one. No: 7 to the answerer, 4 of the request to the inviter (refused).</summary>
 		void PartyAnswer(Session session, bool yes)
 		{
 			Session inviter = TakeAsk(mPartyAsk, session);
@@ -836,7 +834,7 @@ namespace GameServer
 				SendCommunity(inviter, 1, PARTY_REQUEST_OK, session);
 				return;
 			}
-			SendCommunity(session, 0, PARTY_REQUEST_OK, inviter);
+			SendCommunity(session, 4, PARTY_REQUEST_OK, inviter);
 			if (party == null)
 			{
 				party = new Party { Name = NameOf(inviter), MemberNum = PARTY_SLOTS, ItemRule = 1, SearchRule = 1 };

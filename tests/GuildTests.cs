@@ -498,13 +498,16 @@ public class GuildTests : IDisposable
 		Assert.True(peer.Got("R_OBJECT_GUILD_INFO", 8, 14));
 	}
 
-	// #116, #114: the master gives contribution to the guild (score and safe), which then pays for
-	// the next grade with the master's silver.
+	// #116, #114, #78: the master gives contribution to the guild (score and safe), which then pays for
+	// the next grade with the master's silver and opens the shop's next step, whose potions the shop
+	// tab then sells for contribution.
 	[Fact]
 	public void DonateThenExpand()
 	{
 		int silver = UtilitySetting.GUILD_CREATE_SILVER + UtilitySetting.GUILD_TO_HOE_SILVER;
 		EnterWorld("guild116", "Donor", UtilitySetting.GUILD_CREATE_LV, silver, UtilitySetting.GUILD_TO_HOE_SCORE);
+		mHost.Server.Command("contribution Donor 500");
+		mHost.Until(() => Me.mContributionPoint == UtilitySetting.GUILD_TO_HOE_SCORE + 500, "contribution given");
 		CreateGuild("Givers");
 		mHost.Until(() => Me.mInventorySilverMoney == UtilitySetting.GUILD_TO_HOE_SILVER, "fee paid");
 		mHost.Press<UIGuildInfoTab>("OnClick_GuildExtend");
@@ -517,7 +520,7 @@ public class GuildTests : IDisposable
 		mHost.Press<UIGuild_Contribution>("OnClick_ContributionRequest");
 		mHost.Until(() => TestHost.Labels().Contains("문파 기부 성공!"), "donated");
 		UIGuildInfoTab tab = TestHost.Active<UIGuildInfoTab>();
-		mHost.Until(() => tab.Lb_Contribution.text == UtilitySetting.GUILD_TO_HOE_SCORE.ToString("n0"), "safe shown");
+		mHost.Until(() => tab.Lb_Contribution.text == (UtilitySetting.GUILD_TO_HOE_SCORE + 500).ToString("n0"), "safe shown");
 		Assert.Equal(0, Me.mContributionPoint);
 
 		mHost.Press<UIGuildInfoTab>("OnClick_GuildExtend");
@@ -526,6 +529,19 @@ public class GuildTests : IDisposable
 		Assert.Equal(UtilitySetting.Get_GuildGradeName(2), tab.Lb_Extend.text);
 		Assert.Equal("1/" + UtilitySetting.GUILD_HOE_MEMBERAMOUNT, tab.Lb_MemberAmount.text);
 		mHost.Until(() => Me.mInventorySilverMoney == 0, "silver paid");
+
+		mHost.Press<UIGuildInfoTab>("OnClick_GuildShopExtend");
+		mHost.Press<UIPopUpCommon>("OnClickOK");
+		mHost.Until(() => S01_GLOBAL_OBJECT.Instance.mG_GUILD_INFO.mShopStep == 1, "shop expanded");
+		mHost.Server.Command("contribution Donor 100");
+		mHost.Until(() => Me.mContributionPoint == 100, "contribution given");
+		mHost.Press<UIGuildTotalInfo>("OnClick_ShopTab");
+		Assert.StartsWith("현재 문파상점 1단계", TestHost.Active<UIGuildShopTab>().GuildShopLevelLabel.text);
+		UIGuildShopItem row = Array.Find(UnityEngine.Object.FindObjectsOfType<UIGuildShopItem>(), r => r.LBName.text.StartsWith("Red Potion"));
+		mHost.Press(row, "OnClickShopItem_New");
+		mHost.Press<UIGuildShopBuyPopup>("OnClick_Buy");
+		mHost.Until(() => Me.mContributionPoint == 0, "contribution paid");
+		Assert.Contains("아이템 구매 성공!", TestHost.Labels());
 	}
 
 	// #121: with twenty days of gold bought, today's gold is taken once from the attendance grid.

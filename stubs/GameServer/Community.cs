@@ -20,6 +20,8 @@ namespace GameServer
 	{
 		public string Name, Master, Notice = string.Empty;
 		public int MarkSort, MarkColor, Tribe, Foundation, Grade = 1;
+		/// <summary>The guild shop's step (0..4): its members buy the rows of that SHOP_TYPE.</summary>
+		public int ShopStep;
 		/// <summary>The members' donated contribution: the guild's score, and what is in its safe.</summary>
 		public int Score, Safe;
 		public readonly List<GuildMember> Members = new List<GuildMember>();
@@ -905,7 +907,7 @@ namespace GameServer
 				return;
 			}
 			reply.Str(guild.Name, 21).Int(guild.MarkSort).Int(guild.MarkColor).Int(guild.Tribe).Int(guild.Foundation).Str(guild.Master, 21);
-			reply.Int(guild.Grade).Int(guild.Members.Count).Int(0).Int(guild.Score).Int(guild.Safe).Zero(4 + 12).Str(guild.Notice, 241).Zero(870);
+			reply.Int(guild.Grade).Int(guild.Members.Count).Int(0).Int(guild.Score).Int(guild.Safe).Zero(4 + 8).Int(guild.ShopStep).Str(guild.Notice, 241).Zero(870);
 			for (int i = 0; i < GUILD_PERMIT_SLOTS; i++) reply.Int(i < guild.Permits.Count ? guild.Permits[i].Time : 0);
 			for (int i = 0; i < GUILD_PERMIT_SLOTS; i++) reply.Str(i < guild.Permits.Count ? guild.Permits[i].Name : string.Empty, 21);
 			for (int i = 0; i < GUILD_PERMIT_SLOTS; i++) reply.Int(i < guild.Permits.Count ? guild.Permits[i].Level : 0);
@@ -1125,21 +1127,34 @@ namespace GameServer
 			session.Send(new Reply(replyId).Int(0));
 		}
 
-		/// <summary>T_GUILD_EXPAND: [1 = members, 2 = shop]. Only the master, members up to grade 3, with
+		/// <summary>T_GUILD_EXPAND: [1 = members, 2 = shop]. Only the master. Members up to grade 3, with
 		/// the guild's score and the master's silver for the next grade (100 and 1,000,000, then 500
-		/// and 3,000,000); the silver is paid. Else 1.</summary>
+		/// and 3,000,000); the silver is paid. The shop up to step 4, with the guild's score for the
+		/// next step (500 a step, as the client reckons it). Else 1.</summary>
 		void GuildExpand(Session session, Request request)
 		{
 			int sort = request.Int();
 			Guild guild = GuildOf(NameOf(session));
 			int score = guild == null || guild.Grade == 1 ? 100 : 500, silver = guild == null || guild.Grade == 1 ? 1000000 : 3000000;
-			bool ok = guild != null && guild.Master == NameOf(session) && sort == 1 && guild.Grade < 3 && guild.Score >= score && session.Object.Avatar.Silver >= silver;
+			if (sort == 2)
+			{
+				score = guild == null ? 0 : (guild.ShopStep + 1) * 500;
+				silver = 0;
+			}
+			bool ok = guild != null && guild.Master == NameOf(session) && (sort == 1 && guild.Grade < 3 || sort == 2 && guild.ShopStep < 4) && guild.Score >= score && session.Object.Avatar.Silver >= silver;
 			if (!ok)
 			{
 				session.Send(new Reply(PACKET_REPLY_ID.R_GUILD_EXPAND_OK).Int(1));
 				return;
 			}
-			guild.Grade++;
+			if (sort == 1)
+			{
+				guild.Grade++;
+			}
+			else
+			{
+				guild.ShopStep++;
+			}
 			session.Object.Avatar.Silver -= silver;
 			SendSilver(session);
 			// The guild first: the client's success redraws the info tab from it.

@@ -895,8 +895,8 @@ namespace GameServer
 				price = GoldProductTable.Value(gold, "BUY_COST");
 			}
 			// The guild shop sells to a guild's members for contribution points: the rows of the guild's
-			// shop step (0 so far).
-			int guild = shop != SHOP_GUILD || avatar.Guild == null ? 0 : new List<int>(GuildShopTable.Rows.Keys).Find(r => GuildShopTable.Value(r, "SHOP_TYPE") == 0 && GuildShopTable.Value(r, "ITEM_IDX") == index && GuildShopTable.Value(r, "BUY_COUNT") == count);
+			// shop step.
+			int guild = shop != SHOP_GUILD || avatar.Guild == null ? 0 : new List<int>(GuildShopTable.Rows.Keys).Find(r => GuildShopTable.Value(r, "SHOP_TYPE") == avatar.Guild.ShopStep && GuildShopTable.Value(r, "ITEM_IDX") == index && GuildShopTable.Value(r, "BUY_COUNT") == count);
 			if (guild != 0)
 			{
 				price = GuildShopTable.Value(guild, "COST");

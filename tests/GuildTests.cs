@@ -458,8 +458,8 @@ public class GuildTests : IDisposable
 		Assert.Equal("가입 신청 중인 문파가 없습니다.", TestHost.Active<UIGuildJoin>().Lb_PermitName.text);
 	}
 
-	// #109, #113: another player applies; the master takes them in from the applicants' list, names
-	// their role and call name (no screen), then expels them from the member list.
+	// #109, #113: another player applies; the master takes them in from the applicants' list (its row
+	// goes), names their role and call name (no screen), then expels them from the member list.
 	[Fact]
 	public void ApproveThenExpel()
 	{
@@ -475,6 +475,7 @@ public class GuildTests : IDisposable
 		mHost.Press<UIGuildPermitPlayerItem>("OnClick_OK");
 		mHost.Until(() => Array.IndexOf(S01_GLOBAL_OBJECT.Instance.mG_GUILD_INFO.mMemberName, "Newbie") >= 0, "newbie a member");
 		mHost.Until(() => peer.Got("R_OBJECT_GUILD_INFO", 8, 1), "newbie told");
+		mHost.Until(() => !Array.Exists(UnityEngine.Object.FindObjectsOfType<UIGuildPermitPlayerItem>(), r => r.Lb_CharName.text == "Newbie"), "applicant row gone");
 
 		// No screen: the master names the newcomer's role and call name.
 		int me = Array.IndexOf(S01_GLOBAL_OBJECT.Instance.mG_GUILD_INFO.mMemberName, "Newbie");

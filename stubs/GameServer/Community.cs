@@ -1089,11 +1089,12 @@ namespace GameServer
 					applicant.Send(GuildInfo(applicant.Object, GUILD_TIMES, null, target));
 				}
 			}
-			session.Send(new Reply(PACKET_REPLY_ID.R_GUILD_PERMIT_ANSWER_OK).Int(result));
 			if (result == 0)
 			{
 				TellGuild(guild, GUILD_LIST);
 			}
+			// The guild first: the client's success redraws the applicants' list from it.
+			session.Send(new Reply(PACKET_REPLY_ID.R_GUILD_PERMIT_ANSWER_OK).Int(result));
 		}
 
 		/// <summary>T_GUILD_LEAVE (the player itself) or T_GUILD_BANISH [player 21] (by the master).

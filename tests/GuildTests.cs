@@ -292,8 +292,8 @@ public class GuildTests : IDisposable
 		Assert.Contains("문주", TestHost.Labels());
 	}
 
-	// #123, #119: the ranking opens on the players (the character among them), turns to the guilds,
-	// and shows a guild's details.
+	// #123, #119: the ranking opens on the players (the character among them, with its fighting
+	// power), turns to the guilds, and shows a guild's details.
 	[Fact]
 	public void Ranking_ShowsPlayersAndGuilds()
 	{
@@ -306,6 +306,9 @@ public class GuildTests : IDisposable
 		mHost.Until(() => TestHost.Active<UIRank_Player>() != null, "player ranking");
 		Assert.Contains("Ranker", TestHost.Labels());
 		Assert.Contains("1/1", TestHost.Labels());
+		UIRankPlayerItem mine = Array.Find(UnityEngine.Object.FindObjectsOfType<UIRankPlayerItem>(), r => r.Lb_ItemName.text == "Ranker");
+		Assert.NotEqual("0", mine.Lb_Power.text);
+		Assert.Equal(TestHost.Active<UIRank_Player>().Lb_MyPower.text, mine.Lb_Power.text);
 		mHost.Press<UIRank_New>("Onclick_GuildRankMenu");
 		mHost.Until(() => TestHost.Labels().Contains("Rankers " + UtilitySetting.Get_GuildGradeName(1)), "guild ranking");
 		// #119: the row's info button opens that guild's details.

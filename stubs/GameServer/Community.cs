@@ -1431,10 +1431,85 @@ namespace GameServer
 					}
 					Guild g = GuildOf(a.Name);
 					reply.Int(a.Tribe).Int(0).Str(g == null ? string.Empty : g.Name, 21).Int(g == null ? 0 : g.MarkSort).Int(g == null ? 0 : g.MarkColor);
-					reply.Str(a.Name, 21).Int(a.Level).Int(0);
+					reply.Str(a.Name, 21).Int(a.Level).Int(FightingPower(a));
 				}
 			}
 			session.Send(reply);
+		}
+
+		/// <summary>A character's fighting power as its own ranking panel reckons it from the same state
+		/// (S03_DATA_OBJECT.GET_CHARACTER_FIGHTING_POWER): its stat points, then per group the worn items
+		/// its level allows (ITEM_INFO), their steps and smelts on the slots that count them, the full
+		/// set's bonus, the costume's options (slot 9) and the pet's growth (slot 0), each group cut to a
+		/// whole number.</summary>
+		static int FightingPower(Avatar a)
+		{
+			bool set = Array.TrueForAll(new[] { 2, 3, 4, 5, 6, 8 }, i => a.Equip[i] != null && ItemValue(a.Equip[i].Index, "TYPE") == 4 && a.Equip[i].Improve == 50);
+			float rate = set ? 1.05f : 1f;
+			int[] none = { };
+			int power = a.StatPoint + a.Vitality + a.Ki + a.Strength + a.Wisdom;
+			foreach (string column in new[] { "VIT", "KI", "STR", "WIS" })
+			{
+				power += (int)WornSum(a, column, none, 0f, 0f);
+			}
+			power += (int)(Costume(a, 6, 22f) + Pet(a, new[] { 1005, 1007, 1009, 1012, 1014, 1015, 1016 }, 2000f, 2200f));
+			power += (int)(Costume(a, 5, 20f) + Pet(a, new[] { 1005, 1008, 1013, 1014, 1015, 1016 }, 1800f, 1980f));
+			power += (int)(WornSum(a, "ATK", new[] { 5 }, 0.03f, 0.0042f) * rate + Costume(a, 8, 11f) + Pet(a, new[] { 1002, 1006, 1007, 1008, 1012, 1013, 1014, 1016 }, 1000f, 1100f));
+			power += (int)(WornSum(a, "DEF", new[] { 1, 2, 4, 6 }, 0.025f, 0.0084f) * rate + Costume(a, 7, 22f) + Pet(a, new[] { 1006, 1009, 1012, 1013, 1015, 1016 }, 2000f, 2200f));
+			power += (int)(WornSum(a, "ATK_SUCC", new[] { 4, 5 }, 0.025f, 0.0084f) + Costume(a, 4, 18.75f));
+			power += (int)(WornSum(a, "ATK_BLOCK", new[] { 2, 6 }, 0.025f, 0.0084f) + Costume(a, 3, 18.75f));
+			power += (int)(WornSum(a, "ELEM_ATK", new[] { 8 }, 0.025f, 0.0084f) + Costume(a, 2, 12.5f));
+			power += (int)(WornSum(a, "ELEM_DEF", new[] { 1, 3 }, 0.025f, 0.0084f) + Costume(a, 1, 12.5f));
+			return power + (int)(3 + WornSum(a, "CRIT", none, 0f, 0f) + (set ? 1 : 0));
+		}
+
+		/// <summary>A column summed over the worn items of the character's level (one below the item's
+		/// will do); on the slots given, each step and smelt adds its rate of the value.</summary>
+		static float WornSum(Avatar a, string column, int[] upgraded, float stepRate, float meltRate)
+		{
+			float sum = 0;
+			for (int i = 0; i < a.Equip.Length; i++)
+			{
+				Item item = a.Equip[i];
+				if (item == null || a.Level < ItemValue(item.Index, "LEVEL") - 1)
+				{
+					continue;
+				}
+				int value = ItemValue(item.Index, column);
+				sum += value;
+				if (Array.IndexOf(upgraded, i) >= 0)
+				{
+					sum += value * (item.Improve * stepRate);
+					sum += value * (item.Melt * meltRate);
+				}
+			}
+			return sum;
+		}
+
+		/// <summary>A costume's option (6181..6192): the decimal digit of its experience at that place,
+		/// times the option's share per step, times its steps.</summary>
+		static float Costume(Avatar a, int digit, float perStep)
+		{
+			Item costume = a.Equip[9];
+			if (costume == null || costume.Index < 6181 || costume.Index > 6192)
+			{
+				return 0f;
+			}
+			return (float)(costume.Experience / (int)Math.Pow(10, digit) % 10) * perStep * costume.Improve;
+		}
+
+		/// <summary>A pet's growth toward its full value: experience over the pet's full experience times
+		/// the group's value (1.2 times for 1016); the full value once grown.</summary>
+		static float Pet(Avatar a, int[] pets, float value, float full)
+		{
+			Item pet = a.Equip[0];
+			if (pet == null || Array.IndexOf(pets, pet.Index) < 0 || pet.Experience < 1)
+			{
+				return 0f;
+			}
+			int max = pet.Index == 1016 ? 320000000 : pet.Index >= 1012 ? 160000000 : pet.Index >= 1006 ? 80000000 : 40000000;
+			float scale = pet.Index == 1016 ? 1.2f : 1f;
+			return pet.Experience >= max ? full * scale : (float)pet.Experience / max * (value * scale);
 		}
 
 		/// <summary>Coupon numbers the server gives out (none unless set), and the ones each account used.</summary>

@@ -355,8 +355,8 @@ public class GuildTests : IDisposable
 		Assert.Contains("문주", TestHost.Labels());
 	}
 
-	// #123, #119: the ranking opens on the players (the character among them), turns to the guilds,
-	// and shows a guild's details.
+	// #123, #119: the ranking opens on the players (the character among them, with its fighting
+	// power), turns to the guilds, and shows a guild's details.
 	[Fact]
 	public void Ranking_ShowsPlayersAndGuilds()
 	{
@@ -367,6 +367,9 @@ public class GuildTests : IDisposable
 		mHost.Until(() => TestHost.Active<UIRank_Player>() != null, "player ranking");
 		Assert.Contains("Ranker", TestHost.Labels());
 		Assert.Contains("1/1", TestHost.Labels());
+		UIRankPlayerItem mine = Array.Find(UnityEngine.Object.FindObjectsOfType<UIRankPlayerItem>(), r => r.Lb_ItemName.text == "Ranker");
+		Assert.NotEqual("0", mine.Lb_Power.text);
+		Assert.Equal(TestHost.Active<UIRank_Player>().Lb_MyPower.text, mine.Lb_Power.text);
 		mHost.Press<UIRank_New>("Onclick_GuildRankMenu");
 		mHost.Until(() => TestHost.Labels().Contains("Rankers " + UtilitySetting.Get_GuildGradeName(1)), "guild ranking");
 		// #119: the row's info button opens that guild's details.
@@ -483,8 +486,8 @@ public class GuildTests : IDisposable
 		Assert.Equal("가입 신청 중인 문파가 없습니다.", TestHost.Active<UIGuildJoin>().Lb_PermitName.text);
 	}
 
-	// #109, #113: another player applies; the master takes them in from the applicants' list, names
-	// their role and call name (no screen), then expels them from the member list.
+	// #109, #113: another player applies; the master takes them in from the applicants' list (its row
+	// goes), names their role and call name (no screen), then expels them from the member list.
 	[Fact]
 	public void ApproveThenExpel()
 	{
@@ -500,6 +503,7 @@ public class GuildTests : IDisposable
 		mHost.Press<UIGuildPermitPlayerItem>("OnClick_OK");
 		mHost.Until(() => Array.IndexOf(S01_GLOBAL_OBJECT.Instance.mG_GUILD_INFO.mMemberName, "Newbie") >= 0, "newbie a member");
 		mHost.Until(() => peer.Got("R_OBJECT_GUILD_INFO", 8, 1), "newbie told");
+		mHost.Until(() => !Array.Exists(UnityEngine.Object.FindObjectsOfType<UIGuildPermitPlayerItem>(), r => r.Lb_CharName.text == "Newbie"), "applicant row gone");
 
 		// No screen: the master names the newcomer's role and call name.
 		int me = Array.IndexOf(S01_GLOBAL_OBJECT.Instance.mG_GUILD_INFO.mMemberName, "Newbie");
@@ -523,13 +527,16 @@ public class GuildTests : IDisposable
 		Assert.True(peer.Got("R_OBJECT_GUILD_INFO", 8, 14));
 	}
 
-	// #116, #114: the master gives contribution to the guild (score and safe), which then pays for
-	// the next grade with the master's silver.
+	// #116, #114, #78: the master gives contribution to the guild (score and safe), which then pays for
+	// the next grade with the master's silver and opens the shop's next step, whose potions the shop
+	// tab then sells for contribution.
 	[Fact]
 	public void DonateThenExpand()
 	{
 		int silver = UtilitySetting.GUILD_CREATE_SILVER + UtilitySetting.GUILD_TO_HOE_SILVER;
 		EnterWorld("guild116", "Donor", UtilitySetting.GUILD_CREATE_LV, silver, UtilitySetting.GUILD_TO_HOE_SCORE);
+		mHost.Server.Command("contribution Donor 500");
+		mHost.Until(() => Me.mContributionPoint == UtilitySetting.GUILD_TO_HOE_SCORE + 500, "contribution given");
 		CreateGuild("Givers");
 		mHost.Until(() => Me.mInventorySilverMoney == UtilitySetting.GUILD_TO_HOE_SILVER, "fee paid");
 		mHost.Press<UIGuildInfoTab>("OnClick_GuildExtend");
@@ -542,7 +549,7 @@ public class GuildTests : IDisposable
 		mHost.Press<UIGuild_Contribution>("OnClick_ContributionRequest");
 		mHost.Until(() => TestHost.Labels().Contains("문파 기부 성공!"), "donated");
 		UIGuildInfoTab tab = TestHost.Active<UIGuildInfoTab>();
-		mHost.Until(() => tab.Lb_Contribution.text == UtilitySetting.GUILD_TO_HOE_SCORE.ToString("n0"), "safe shown");
+		mHost.Until(() => tab.Lb_Contribution.text == (UtilitySetting.GUILD_TO_HOE_SCORE + 500).ToString("n0"), "safe shown");
 		Assert.Equal(0, Me.mContributionPoint);
 
 		mHost.Press<UIGuildInfoTab>("OnClick_GuildExtend");
@@ -551,6 +558,19 @@ public class GuildTests : IDisposable
 		Assert.Equal(UtilitySetting.Get_GuildGradeName(2), tab.Lb_Extend.text);
 		Assert.Equal("1/" + UtilitySetting.GUILD_HOE_MEMBERAMOUNT, tab.Lb_MemberAmount.text);
 		mHost.Until(() => Me.mInventorySilverMoney == 0, "silver paid");
+
+		mHost.Press<UIGuildInfoTab>("OnClick_GuildShopExtend");
+		mHost.Press<UIPopUpCommon>("OnClickOK");
+		mHost.Until(() => S01_GLOBAL_OBJECT.Instance.mG_GUILD_INFO.mShopStep == 1, "shop expanded");
+		mHost.Server.Command("contribution Donor 100");
+		mHost.Until(() => Me.mContributionPoint == 100, "contribution given");
+		mHost.Press<UIGuildTotalInfo>("OnClick_ShopTab");
+		Assert.StartsWith("현재 문파상점 1단계", TestHost.Active<UIGuildShopTab>().GuildShopLevelLabel.text);
+		UIGuildShopItem row = Array.Find(UnityEngine.Object.FindObjectsOfType<UIGuildShopItem>(), r => r.LBName.text.StartsWith("Red Potion"));
+		mHost.Press(row, "OnClickShopItem_New");
+		mHost.Press<UIGuildShopBuyPopup>("OnClick_Buy");
+		mHost.Until(() => Me.mContributionPoint == 0, "contribution paid");
+		Assert.Contains("아이템 구매 성공!", TestHost.Labels());
 	}
 
 	// #121: with twenty days of gold bought, the HUD's icon shows the day; today's gold is taken once

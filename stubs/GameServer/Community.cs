@@ -20,6 +20,8 @@ namespace GameServer
 	{
 		public string Name, Master, Notice = string.Empty;
 		public int MarkSort, MarkColor, Tribe, Foundation, Grade = 1;
+		/// <summary>The guild shop's step (0..4): its members buy the rows of that SHOP_TYPE.</summary>
+		public int ShopStep;
 		/// <summary>The members' donated contribution: the guild's score, and what is in its safe.</summary>
 		public int Score, Safe;
 		public readonly List<GuildMember> Members = new List<GuildMember>();
@@ -906,7 +908,7 @@ namespace GameServer
 				return;
 			}
 			reply.Str(guild.Name, 21).Int(guild.MarkSort).Int(guild.MarkColor).Int(guild.Tribe).Int(guild.Foundation).Str(guild.Master, 21);
-			reply.Int(guild.Grade).Int(guild.Members.Count).Int(0).Int(guild.Score).Int(guild.Safe).Zero(4 + 12).Str(guild.Notice, 241).Zero(870);
+			reply.Int(guild.Grade).Int(guild.Members.Count).Int(0).Int(guild.Score).Int(guild.Safe).Zero(4 + 8).Int(guild.ShopStep).Str(guild.Notice, 241).Zero(870);
 			for (int i = 0; i < GUILD_PERMIT_SLOTS; i++) reply.Int(i < guild.Permits.Count ? guild.Permits[i].Time : 0);
 			for (int i = 0; i < GUILD_PERMIT_SLOTS; i++) reply.Str(i < guild.Permits.Count ? guild.Permits[i].Name : string.Empty, 21);
 			for (int i = 0; i < GUILD_PERMIT_SLOTS; i++) reply.Int(i < guild.Permits.Count ? guild.Permits[i].Level : 0);
@@ -1088,11 +1090,12 @@ namespace GameServer
 					applicant.Send(GuildInfo(applicant.Object, GUILD_TIMES, null, target));
 				}
 			}
-			session.Send(new Reply(PACKET_REPLY_ID.R_GUILD_PERMIT_ANSWER_OK).Int(result));
 			if (result == 0)
 			{
 				TellGuild(guild, GUILD_LIST);
 			}
+			// The guild first: the client's success redraws the applicants' list from it.
+			session.Send(new Reply(PACKET_REPLY_ID.R_GUILD_PERMIT_ANSWER_OK).Int(result));
 		}
 
 		/// <summary>T_GUILD_LEAVE (the player itself) or T_GUILD_BANISH [player 21] (by the master).
@@ -1126,21 +1129,34 @@ namespace GameServer
 			session.Send(new Reply(replyId).Int(0));
 		}
 
-		/// <summary>T_GUILD_EXPAND: [1 = members, 2 = shop]. Only the master, members up to grade 3, with
+		/// <summary>T_GUILD_EXPAND: [1 = members, 2 = shop]. Only the master. Members up to grade 3, with
 		/// the guild's score and the master's silver for the next grade (100 and 1,000,000, then 500
-		/// and 3,000,000); the silver is paid. Else 1.</summary>
+		/// and 3,000,000); the silver is paid. The shop up to step 4, with the guild's score for the
+		/// next step (500 a step, as the client reckons it). Else 1.</summary>
 		void GuildExpand(Session session, Request request)
 		{
 			int sort = request.Int();
 			Guild guild = GuildOf(NameOf(session));
 			int score = guild == null || guild.Grade == 1 ? 100 : 500, silver = guild == null || guild.Grade == 1 ? 1000000 : 3000000;
-			bool ok = guild != null && guild.Master == NameOf(session) && sort == 1 && guild.Grade < 3 && guild.Score >= score && session.Object.Avatar.Silver >= silver;
+			if (sort == 2)
+			{
+				score = guild == null ? 0 : (guild.ShopStep + 1) * 500;
+				silver = 0;
+			}
+			bool ok = guild != null && guild.Master == NameOf(session) && (sort == 1 && guild.Grade < 3 || sort == 2 && guild.ShopStep < 4) && guild.Score >= score && session.Object.Avatar.Silver >= silver;
 			if (!ok)
 			{
 				session.Send(new Reply(PACKET_REPLY_ID.R_GUILD_EXPAND_OK).Int(1));
 				return;
 			}
-			guild.Grade++;
+			if (sort == 1)
+			{
+				guild.Grade++;
+			}
+			else
+			{
+				guild.ShopStep++;
+			}
 			session.Object.Avatar.Silver -= silver;
 			SendSilver(session);
 			// The guild first: the client's success redraws the info tab from it.
@@ -1416,10 +1432,85 @@ namespace GameServer
 					}
 					Guild g = GuildOf(a.Name);
 					reply.Int(a.Tribe).Int(0).Str(g == null ? string.Empty : g.Name, 21).Int(g == null ? 0 : g.MarkSort).Int(g == null ? 0 : g.MarkColor);
-					reply.Str(a.Name, 21).Int(a.Level).Int(0);
+					reply.Str(a.Name, 21).Int(a.Level).Int(FightingPower(a));
 				}
 			}
 			session.Send(reply);
+		}
+
+		/// <summary>A character's fighting power as its own ranking panel reckons it from the same state
+		/// (S03_DATA_OBJECT.GET_CHARACTER_FIGHTING_POWER): its stat points, then per group the worn items
+		/// its level allows (ITEM_INFO), their steps and smelts on the slots that count them, the full
+		/// set's bonus, the costume's options (slot 9) and the pet's growth (slot 0), each group cut to a
+		/// whole number.</summary>
+		static int FightingPower(Avatar a)
+		{
+			bool set = Array.TrueForAll(new[] { 2, 3, 4, 5, 6, 8 }, i => a.Equip[i] != null && ItemValue(a.Equip[i].Index, "TYPE") == 4 && a.Equip[i].Improve == 50);
+			float rate = set ? 1.05f : 1f;
+			int[] none = { };
+			int power = a.StatPoint + a.Vitality + a.Ki + a.Strength + a.Wisdom;
+			foreach (string column in new[] { "VIT", "KI", "STR", "WIS" })
+			{
+				power += (int)WornSum(a, column, none, 0f, 0f);
+			}
+			power += (int)(Costume(a, 6, 22f) + Pet(a, new[] { 1005, 1007, 1009, 1012, 1014, 1015, 1016 }, 2000f, 2200f));
+			power += (int)(Costume(a, 5, 20f) + Pet(a, new[] { 1005, 1008, 1013, 1014, 1015, 1016 }, 1800f, 1980f));
+			power += (int)(WornSum(a, "ATK", new[] { 5 }, 0.03f, 0.0042f) * rate + Costume(a, 8, 11f) + Pet(a, new[] { 1002, 1006, 1007, 1008, 1012, 1013, 1014, 1016 }, 1000f, 1100f));
+			power += (int)(WornSum(a, "DEF", new[] { 1, 2, 4, 6 }, 0.025f, 0.0084f) * rate + Costume(a, 7, 22f) + Pet(a, new[] { 1006, 1009, 1012, 1013, 1015, 1016 }, 2000f, 2200f));
+			power += (int)(WornSum(a, "ATK_SUCC", new[] { 4, 5 }, 0.025f, 0.0084f) + Costume(a, 4, 18.75f));
+			power += (int)(WornSum(a, "ATK_BLOCK", new[] { 2, 6 }, 0.025f, 0.0084f) + Costume(a, 3, 18.75f));
+			power += (int)(WornSum(a, "ELEM_ATK", new[] { 8 }, 0.025f, 0.0084f) + Costume(a, 2, 12.5f));
+			power += (int)(WornSum(a, "ELEM_DEF", new[] { 1, 3 }, 0.025f, 0.0084f) + Costume(a, 1, 12.5f));
+			return power + (int)(3 + WornSum(a, "CRIT", none, 0f, 0f) + (set ? 1 : 0));
+		}
+
+		/// <summary>A column summed over the worn items of the character's level (one below the item's
+		/// will do); on the slots given, each step and smelt adds its rate of the value.</summary>
+		static float WornSum(Avatar a, string column, int[] upgraded, float stepRate, float meltRate)
+		{
+			float sum = 0;
+			for (int i = 0; i < a.Equip.Length; i++)
+			{
+				Item item = a.Equip[i];
+				if (item == null || a.Level < ItemValue(item.Index, "LEVEL") - 1)
+				{
+					continue;
+				}
+				int value = ItemValue(item.Index, column);
+				sum += value;
+				if (Array.IndexOf(upgraded, i) >= 0)
+				{
+					sum += value * (item.Improve * stepRate);
+					sum += value * (item.Melt * meltRate);
+				}
+			}
+			return sum;
+		}
+
+		/// <summary>A costume's option (6181..6192): the decimal digit of its experience at that place,
+		/// times the option's share per step, times its steps.</summary>
+		static float Costume(Avatar a, int digit, float perStep)
+		{
+			Item costume = a.Equip[9];
+			if (costume == null || costume.Index < 6181 || costume.Index > 6192)
+			{
+				return 0f;
+			}
+			return (float)(costume.Experience / (int)Math.Pow(10, digit) % 10) * perStep * costume.Improve;
+		}
+
+		/// <summary>A pet's growth toward its full value: experience over the pet's full experience times
+		/// the group's value (1.2 times for 1016); the full value once grown.</summary>
+		static float Pet(Avatar a, int[] pets, float value, float full)
+		{
+			Item pet = a.Equip[0];
+			if (pet == null || Array.IndexOf(pets, pet.Index) < 0 || pet.Experience < 1)
+			{
+				return 0f;
+			}
+			int max = pet.Index == 1016 ? 320000000 : pet.Index >= 1012 ? 160000000 : pet.Index >= 1006 ? 80000000 : 40000000;
+			float scale = pet.Index == 1016 ? 1.2f : 1f;
+			return pet.Experience >= max ? full * scale : (float)pet.Experience / max * (value * scale);
 		}
 
 		/// <summary>Coupon numbers the server gives out (none unless set), and the ones each account used.</summary>

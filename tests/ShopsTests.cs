@@ -260,7 +260,7 @@ public class ShopsTests : IDisposable
 		peer.Send(52, Peer.I(S02_NETWORK_OBJECT.Instance.ListMarketItemInfo.Find(l => l.mItemFactor.mIndex == 10).mMarketInfoIndex), Peer.I(free));
 		mHost.Until(() => peer.Got("R_MARKET_BUY_OK", 0, 0), "potion bought");
 		mHost.Press<UIMarketPage>("OnClickRegistTab");
-		mHost.Until(() => MyListings().Length == 2 && S02_NETWORK_OBJECT.Instance.ListMarketItemInfo.Exists(l => l.mState == 3), "my listings, one sold");
+		mHost.Until(() => MyListings().Length == 2 && S02_NETWORK_OBJECT.Instance.ListMarketItemInfo.Exists(l => l.mState == 3) && TestHost.Idle(), "my listings, one sold");
 		mHost.Press<UIMarketRegistItemList>("OnClick_AllCalculate");
 		mHost.Until(() => TestHost.Labels().Contains("정산 완료."), "settled");
 		Assert.Equal(silver + 90, Me.mInventorySilverMoney);
@@ -303,6 +303,7 @@ public class ShopsTests : IDisposable
 	// On the listing tab: a bag item of the fourth tab listed, its amount and price of one keyed in.
 	void List(int item, string amount, string price)
 	{
+		mHost.Until(TestHost.Idle, "the list's search done");
 		mHost.Press<UIMarketInven>("OnclickInvenType", new GameObject("Tab3"));
 		mHost.Press(TestHost.Active<UIMarketInven>().GetComponentsInChildren<UIInvenItem>().First(r => r.GetCurrItemIndex == item), "OnSelectItem");
 		foreach (char key in amount) mHost.Press<UIMarketCalculator>("OnClick_KeyPad", new GameObject(key.ToString()));

@@ -74,6 +74,9 @@ public sealed class TestHost : IDisposable
 		return texts;
 	}
 
+	// No request waits for its reply (the client sends no other till then, as a busy button does nothing).
+	public static bool Idle() { return !(bool)typeof(S02_NETWORK_OBJECT).GetField("mWaitForPacketResult", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(S02_NETWORK_OBJECT.Instance); }
+
 	public static string Message(int index) { return S03_DATA_OBJECT.Instance.GET_MESSAGE(index); }
 
 	// ---- the way a new user goes -------------------------------------------------------------------

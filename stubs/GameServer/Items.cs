@@ -654,7 +654,7 @@ namespace GameServer
 		}
 
 		/// <summary>Uses the recipe in a slot: its materials (RES1..7 x CNT1..7) and the recipe go, and
-		/// at its RATE % the RESULT item comes into the bag.</summary>
+		/// at its RATE (in 0.0001 %, as the recipe window reads it) the RESULT item comes into the bag.</summary>
 		int MakeRecipe(Session session, int slot)
 		{
 			Avatar avatar = Me(session);
@@ -691,7 +691,7 @@ namespace GameServer
 					}
 				}
 			}
-			if (Dice.Next(100) >= RecipeTable.Value(recipe, "RATE"))
+			if (Dice.Next(1000000) >= RecipeTable.Value(recipe, "RATE"))
 			{
 				return 2;
 			}

@@ -245,9 +245,9 @@ public class ShopsTests : IDisposable
 		Assert.Empty(mHost.Server.Listings);
 	}
 
-	// #78: a guild member's guild page, shop tab: the ore of the shop's first step opens the buy popup;
-	// buying takes its contribution points and puts the ore in the bag; with too few points left the
-	// popup refuses.
+	// #78: a guild member's guild page, shop tab: the shop's first step shows its goods (the next step's
+	// blocked), each with its name and type; the scrolls open the buy popup; buying takes their
+	// contribution points and puts them in the bag; with too few points left the popup refuses.
 	[Fact]
 	public void GuildShop_Buy()
 	{
@@ -259,15 +259,20 @@ public class ShopsTests : IDisposable
 			avatar.Contribution = 80;
 			avatar.Guild = guild;
 		});
-		int ore = Count(13);
+		int scrolls = Count(1041);
 		mHost.Press<UIInGame>("OpenMainMenu");
 		mHost.Press<UIMainMenu>("OpenGuildPage");
 		mHost.Press<UIGuildTotalInfo>("OnClick_ShopTab");
-		UIGuildShopItem row = UnityEngine.Object.FindObjectsOfType<UIGuildShopItem>().First(r => r.LBName.text.StartsWith("Iron Ore"));
+		UIGuildShopItem[] rows = UnityEngine.Object.FindObjectsOfType<UIGuildShopItem>();
+		Assert.Equal(8, rows.Length);
+		Assert.Equal(4, rows.Count(r => r.BlockObj.activeSelf));
+		Assert.DoesNotContain(rows, r => r.LBName.text.StartsWith("(") || r.LBType.text == TestHost.Message(181));
+		UIGuildShopItem row = rows.First(r => r.LBName.text.StartsWith("Teleport Scroll"));
+		Assert.Equal(TestHost.Message(191), row.LBType.text);
 		mHost.Press(row, "OnClickShopItem_New");
 		mHost.Press<UIGuildShopBuyPopup>("OnClick_Buy");
 		mHost.Until(() => Me.mContributionPoint == 30, "contribution paid");
-		mHost.Until(() => Count(13) == ore + 5, "ore in the bag");
+		mHost.Until(() => Count(1041) == scrolls + 5, "scrolls in the bag");
 		Assert.Contains("아이템 구매 성공!", TestHost.Labels());
 		mHost.Press(row, "OnClickShopItem_New");
 		mHost.Press<UIGuildShopBuyPopup>("OnClick_Buy");

@@ -232,6 +232,25 @@ public class CharacterTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
+	// #133: the pet, given by the operator, is listed on the bag's accessory tab with the pet slot chosen,
+	// and its details panel's button puts it in that slot; it comes along.
+	[Fact]
+	public void Pet_Worn()
+	{
+		UICharacterPanel panel = OpenCharacter("Petwearer");
+		mHost.Server.Command("item Petwearer 1002 1");
+		mHost.Until(() => Count(1002) == 1, "pet in the bag");
+		mHost.Press(panel.Equipment.Slots[0], "OnClickSlotItem");
+		mHost.Press(panel.Equipment, "OnClickInvenTypeButton", panel.Equipment.LB_InvenTypeButton[2].gameObject);
+		mHost.Press(BagRows(panel).Single(r => r.GetCurrItemIndex == 1002), "OnSelectItem");
+		Assert.True(panel.Equipment.equipmentItemInfo.BtnRoot.gameObject.activeSelf);
+		mHost.Press(panel.Equipment.equipmentItemInfo, "OnClickBtn_Use");
+		mHost.Until(() => Me.mEquipInfo[0].mIndex == 1002, "pet worn");
+		Assert.Equal(0, Count(1002));
+		mHost.Until(() => InGameManager.Instance.Players[0].mPET != null, "the pet along");
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
 	// #63 (no screen offers it): the socket request sets a piece of iron ore from the bag into the
 	// robe's first socket; the bag shows the robe with it and one ore fewer.
 	[Fact]

@@ -37,7 +37,8 @@ public class ShopsTests : IDisposable
 
 	static UIShopSilverItem[] ShopRows() { return UnityEngine.Object.FindObjectsOfType<UIShopSilverItem>(); }
 
-	// #70: the shop shortcut opens the shop; the silver shop's potion tab lists the potions on sale.
+	// #70: the shop shortcut opens the shop; the silver shop's potion tab lists the potions on sale, its
+	// armour tab the sect's robes, its Etc tab the enhance and jade stones.
 	[Fact]
 	public void SilverShop_Browse()
 	{
@@ -46,6 +47,11 @@ public class ShopsTests : IDisposable
 		Assert.Contains(TestHost.Labels(), t => t.StartsWith("Red Potion"));
 		Assert.Contains(TestHost.Labels(), t => t.StartsWith("Blue Potion"));
 		Assert.Equal(2, ShopRows().Length);
+		mHost.Press<UIShop>("OnClickShopWeapon");
+		Assert.Equal(new[] { "Padded Robe", "Quilted Robe", "Silk Robe" }, ShopRows().Select(r => r.LBName.text.Split('(')[0]).OrderBy(n => n));
+		mHost.Press<UIShop>("OnClickShopEtc");
+		Assert.Contains(ShopRows(), r => r.LBName.text.StartsWith("Enhance Stone"));
+		Assert.Contains(ShopRows(), r => r.LBName.text.StartsWith("Jade Stone"));
 	}
 
 	// #71: a potion's row opens the buy popup; buying takes its price in silver and puts it in the bag.

@@ -155,7 +155,7 @@ namespace GameServer
 		/// <summary>R_INVENTORY_TO_WORLD_OK slot types: silver (the client refreshes the money) or an item.</summary>
 		const int THROW_SILVER = 1, THROW_ITEM = 0;
 		const int MAX_DUPLICATION = 999, WEAPON_SLOT = 5, SECONDARY_SLOT = 12, MAIN_WEAPON_SWAP = 300;
-		const int SHOP_SILVER = 1, SHOP_GOLD = 2, SHOP_GUILD = 3, MARKET_DAYS = 7;
+		const int SHOP_SILVER = 1, SHOP_GOLD = 2, SHOP_GUILD = 3, SHOP_ETC = 6, MARKET_DAYS = 7;
 
 		public static readonly DataTable ItemTable = new DataTable("ITEM_INFO");
 		static readonly DataTable GoldProductTable = new DataTable("SHOP_GOLD_INFO");
@@ -243,10 +243,13 @@ namespace GameServer
 			return ItemValue(index, "EQUIP", 1) == 1;
 		}
 
+		/// <summary>The pet's slot (0) takes the items the client's pet slot lists: second equip value 10.</summary>
+		const int PET_SLOT = 0, PET_EQUIP = 10;
+
 		static bool CanEquip(Avatar avatar, Item item, int slot)
 		{
 			int itemSlot = EquipSlotOf(item.Index);
-			return (itemSlot == slot || (slot == SECONDARY_SLOT && itemSlot == WEAPON_SLOT))
+			return (itemSlot == slot || (slot == SECONDARY_SLOT && itemSlot == WEAPON_SLOT) || (slot == PET_SLOT && ItemValue(item.Index, "EQUIP", 1) == PET_EQUIP))
 				&& (ClassOf(item.Index) == 0 || ClassOf(item.Index) == avatar.Tribe)
 				&& avatar.Level >= ItemValue(item.Index, "LEVEL");
 		}
@@ -814,14 +817,15 @@ namespace GameServer
 		// ---- shops
 
 		/// <summary>T_DEMAND_SHOP_SILVER_INFO: the NPC shop sells every item the table prices
-		/// (300 entries of [shop index][shop type 1][item], zero after the last).</summary>
+		/// (300 entries of [shop index][shop type][item], zero after the last). Shop type 6 puts an
+		/// item that is neither gear nor potion on the shop's Etc tab (UIShopSubTab); the others 1.</summary>
 		void ShopSilverInfo(Session session, Request request)
 		{
 			Reply reply = new Reply(PACKET_REPLY_ID.R_SHOP_SILVER_INFO_OK).Int(0);
 			int n = 0;
 			foreach (int index in SilverShopItems())
 			{
-				reply.Int(++n).Int(SHOP_SILVER).Int(index);
+				reply.Int(++n).Int(EquipSlotOf(index) < 0 && ItemValue(index, "POTION") == 0 ? SHOP_ETC : SHOP_SILVER).Int(index);
 			}
 			session.Send(reply.Zero((300 - n) * 12));
 		}

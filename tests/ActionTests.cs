@@ -171,7 +171,8 @@ public class ActionTests : IDisposable
 	}
 
 	// #24: the run button (the second common skill, the tribe's run) turns fast run on and keeps the
-	// choice for the next zone; the pad then runs (action 50); a second press turns it off.
+	// choice for the next zone; the pad then runs (action 50) faster than a walk (5); a second press
+	// turns it off.
 	[Fact]
 	public void Run_Toggle()
 	{
@@ -181,6 +182,7 @@ public class ActionTests : IDisposable
 		Assert.Equal(1, PlayerPrefs.GetInt("IsRunState"));
 		MoveController pad = UIInGame.Instance.MoveControl;
 		mHost.Until(() => { pad.mMOVE_TOUCH_STATE = true; pad.mMOVE_TOUCH_ANGLE = 90f; return MyObject.Action == 50; }, "running");
+		Assert.Equal(8f, Me.AvatarInfo.mG_ACTION_INFO.mSpeed, 3);
 		pad.OnReleasedMoveTouch();
 		mHost.Press(UIInGame.Instance.UICommonSKills, "OnClick_COMMONSKILL_1");
 		Assert.False(InGameManager.Instance.mFAST_RUN_STATE);

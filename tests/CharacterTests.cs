@@ -192,7 +192,7 @@ public class CharacterTests : IDisposable
 		mHost.Press(panel, "OnClickSkillMenu");
 		mHost.Press(panel.Skill, "OnClick_ATTACK_Skill");
 		UISkillItem_New row = panel.Skill.SkillScrollView.ListView.m_listItem.Select(r => r.m_GameObject.GetComponent<UISkillItem_New>()).Single(r => r.CurrSkillIndex == 4);
-		Assert.Equal("Righteous Sweep", row.SkillName.text);
+		Assert.Equal("Pressure Strike", row.SkillName.text);
 		Assert.True(row.NotLearn_Status_Obj.activeSelf);
 		int points = Me.mSkillPoint;
 		mHost.Press(row, "OnClickLearnCurrSelectSkill");
@@ -205,6 +205,49 @@ public class CharacterTests : IDisposable
 		Assert.True(panel.Skill.QuickSlotManager.gameObject.activeSelf);
 		mHost.Press(panel.Skill.QuickSlotManager.QuickSlots[0], "OnClickSelectSkillQuickSlot");
 		mHost.Until(() => Me.mSkillHotkeyInfo[(Me.mWeapon - 1) * 4] == 4, "skill on the hotkey");
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	// The rows of the skill tab's group now shown.
+	static UISkillItem_New[] SkillRows(UICharacterPanel panel)
+	{
+		return panel.Skill.SkillScrollView.ListView.m_listItem.Select(r => r.m_GameObject.GetComponent<UISkillItem_New>()).ToArray();
+	}
+
+	// #19, #27 for each tribe: the common group shows the tribe's recovery, run and jump by their names;
+	// every row of the attack group is named, and the first attack of the weapon in hand is learned; in
+	// the buff group, the weapon's buff shows the attack it raises.
+	[Theory]
+	[InlineData("OnClickJUNGPABtn")]
+	[InlineData("OnclickSAPABtn")]
+	[InlineData("OnClickMAGYOBtn")]
+	public void SkillTabs_EachTribe(string tribeButton)
+	{
+		UICharacterPanel panel = OpenCharacter("Skilltabs" + tribeButton.Length, tribeButton);
+		S03_DATA_OBJECT data = S03_DATA_OBJECT.Instance;
+		int tribe = Me.mTribe[0], weapon = Me.mWeapon;
+		mHost.Press(panel, "OnClickSkillMenu");
+		mHost.Press(panel.Skill, "OnClick_COMMON_Skill");
+		Assert.Equal(new[] { "Leap", "Steady Breath", "Swift Run" }, SkillRows(panel).Where(r => r.gameObject.activeSelf).Select(r => r.SkillName.text).OrderBy(n => n));
+		Assert.Equal("Swift Run", data.GET_NAME_WITH_SKILL_DATA(data.GetRunSkillIndex(tribe)));
+		Assert.Equal("Leap", data.GET_NAME_WITH_SKILL_DATA(data.GetJumpSkillIndex(tribe)));
+
+		mHost.Press(panel.Skill, "OnClick_ATTACK_Skill");
+		UISkillItem_New[] rows = SkillRows(panel).Where(r => r.gameObject.activeSelf).ToArray();
+		Assert.Equal(5, rows.Length);
+		Assert.DoesNotContain(rows, r => r.SkillName.text == "");
+		int attack = data.GetAttack01SkillIndex(tribe, weapon);
+		mHost.Press(rows.Single(r => r.CurrSkillIndex == attack), "OnClickLearnCurrSelectSkill");
+		mHost.Until(() => UtilitySetting.GetCurrSkillLv(attack) == 1, "attack learned");
+		Shows(385);
+
+		mHost.Press(panel.Skill, "OnClick_BUFF_Skill");
+		rows = SkillRows(panel).Where(r => r.gameObject.activeSelf).ToArray();
+		Assert.Equal(3, rows.Length);
+		Assert.DoesNotContain(rows, r => r.SkillName.text == "");
+		mHost.Press(rows.Single(r => r.CurrSkillIndex == data.GetWeaponBuffSkillIndex(tribe, weapon)), "OnClickSelectSkillItem");
+		Assert.Equal(TestHost.Message(326), panel.Skill.UiSkillInfoSet.SelectedSkillOptionLabels[0].text);
+		Assert.Equal("5(%)", panel.Skill.UiSkillInfoSet.SelectedSkillOptionValueLabels[0].text);
 		Assert.Empty(EngineHost.Exceptions);
 	}
 

@@ -123,21 +123,23 @@ public class CombatTests : IDisposable
 		Assert.Contains("Green Meadow", TestHost.Labels());
 	}
 
-	// #26: the first tribe's Righteous Sweep (skill 4), learned and put on the first hotkey, is pressed
-	// with the field rat picked: the server's hit takes the rat's life.
+	// #26: the first tribe's region skill (the third attack of its weapon, which InGameManager casts
+	// around the avatar), learned and put on the first hotkey, is pressed with the field rat in reach:
+	// the server's hit takes the rat's life.
 	[Fact]
 	public void Skill_HitsMonster()
 	{
 		mHost.EnterWorld("skill26", "Caster", "OnClickJUNGPABtn");
 		mHost.Press<UIGuideWindow>("OnClickClose_GuideWindow");
-		S02_NETWORK_OBJECT.Instance.T_USE_SKILL_POINT(1, 4);
-		mHost.Until(() => UtilitySetting.GetCurrSkillLv(4) == 1, "skill learned");
+		int skill = S03_DATA_OBJECT.Instance.GetAttack03SkillIndex(1, Me.AvatarInfo.mWeapon);
+		S02_NETWORK_OBJECT.Instance.T_USE_SKILL_POINT(1, skill);
+		mHost.Until(() => UtilitySetting.GetCurrSkillLv(skill) == 1, "skill learned");
 		UISkillHotBtn button = UIInGame.Instance.UISkillBtns.SkillHotBtn[0];
 		bool sent = false;
-		mHost.Until(() => sent || (sent = S02_NETWORK_OBJECT.Instance.T_SET_SKILL_HOTKEY(1, 4)), "hotkey sent once the learning is done");
-		mHost.Until(() => button.currSkillIndex == 4, "skill on the hotkey button");
+		mHost.Until(() => sent || (sent = S02_NETWORK_OBJECT.Instance.T_SET_SKILL_HOTKEY(1, skill)), "hotkey sent once the learning is done");
+		mHost.Until(() => button.currSkillIndex == skill, "skill on the hotkey button");
 		EnemyActor rat = Target(1);
 		mHost.Until(() => { if (rat.MonsterInfo.mLifeInfo[1] == 50) mHost.Press(button, "OnClickSkillBtnAction"); return rat.MonsterInfo.mLifeInfo[1] < 50; }, "rat hit by the skill");
-		Assert.Equal(4, Me.AvatarInfo.mG_ACTION_INFO.mSkillIndex);
+		Assert.Equal(skill, Me.AvatarInfo.mG_ACTION_INFO.mSkillIndex);
 	}
 }

@@ -95,6 +95,10 @@ public static partial class SceneTable
 				Child(go, "QuestionSetting", typeof(QuestionSetting)).GetComponent<UIObjContents>(),
 				Child(go, "AccountOptionSetting", typeof(UIObjContents)).GetComponent<UIObjContents>(),
 			};
+			// The auto-hunt tab's skill list: its rows are skill rows, its scroll view reads the list above it.
+			AutoHuntingOptionSetting hunt = (AutoHuntingOptionSetting)go.GetComponent<UIOption>().uiObjContents[2];
+			hunt.UiOptionSkillList = Child(hunt.gameObject, "UiOptionSkillList", typeof(UIOptionSkillList)).GetComponent<UIOptionSkillList>();
+			hunt.UiOptionSkillList.ScrollView = ScrollList<UIOptionSkillScrollView>(hunt.UiOptionSkillList.gameObject, GlobalEnumList.E_UI_DETAIL_TYPE.E_SKILL_ATK, typeof(UISkillItem_New));
 			return go;
 		});
 		EngineHost.SetArrayLength(typeof(UIOption), "SelectMenuTabSpr", 5);
@@ -108,5 +112,8 @@ public static partial class SceneTable
 		EngineHost.SetArrayLength(typeof(AutoHuntingOptionSetting), "ItemLootingConditionBGSprs", 4);
 		EngineHost.SetArrayLength(typeof(AutoHuntingOptionSetting), "ItemlootingConditionLabel", 4);
 		EngineHost.SetArrayLength(typeof(AutoHuntingOptionSetting), "atlasDatas", 2);
+		// A skill row's option rows: damage (shown or not) and radius.
+		EngineHost.SetArrayLength(typeof(UISkillItem_New), "SelectedSkillOptionLabels", 3);
+		EngineHost.SetArrayLength(typeof(UISkillItem_New), "SelectedSkillOptionValueLabels", 3);
 	}
 }

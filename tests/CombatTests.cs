@@ -1,6 +1,7 @@
 // The world jobs (notes/jobs.md §3) from a character in zone 1: moving, fighting a monster, dying and
 // reviving, auto-hunt and a portal, against the server stand-in.
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -104,6 +105,37 @@ public class CombatTests : IDisposable
 		mHost.Press<UIInGame>("OnClickAutoCombat");
 		Assert.False(InGameManager.Instance.mAUTO_COMBAT_STATE);
 		Assert.Equal(0, PlayerPrefs.GetInt("IsAutoState"));
+	}
+
+	// #131: the region skill, learned on the skill tab, is listed for the auto-hunt's area slot and picked
+	// there; the hunt then casts it, and loots the rat's potion with the loot switches as they start.
+	[Fact]
+	public void AutoHunt_PickedSkillAndLoot()
+	{
+		Enter("auto131", "Picker");
+		G_AVATAR_INFO me = S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX];
+		int skill = S03_DATA_OBJECT.Instance.GetAttack03SkillIndex(me.mTribe[0], me.mWeapon), potions = Array.FindAll(me.mInventoryInfo, i => i.mIndex == 10).Sum(i => i.mDuplication);
+		mHost.Press<UIInGame>("OnClickShortCutCharacterMenu");
+		UICharacterPanel panel = mHost.Press<UICharacterPanel>("OnClickSkillMenu");
+		mHost.Press(panel.Skill, "OnClick_ATTACK_Skill");
+		mHost.Press(panel.Skill.SkillScrollView.ListView.m_listItem.Select(r => r.m_GameObject.GetComponent<UISkillItem_New>()).Single(r => r.CurrSkillIndex == skill), "OnClickLearnCurrSelectSkill");
+		mHost.Until(() => UtilitySetting.GetCurrSkillLv(skill) == 1, "skill learned");
+		mHost.Press(UIInGame.Instance.Mainmenu, "SetMenuClose");
+
+		mHost.Press<UIInGame>("OpenMainMenu");
+		mHost.Press<UIMainMenu>("OpenSystemOptionPage");
+		mHost.Press<UIOption>("OnClickAutoHuntingOptionSetting");
+		AutoHuntingOptionSetting hunt = mHost.Press<AutoHuntingOptionSetting>("OnClickMultiTargetSkillSet");
+		UISkillItem_New row = Assert.Single(hunt.UiOptionSkillList.ScrollView.ListView.m_listItem).m_GameObject.GetComponent<UISkillItem_New>();
+		Assert.Equal(S03_DATA_OBJECT.Instance.GET_NAME_WITH_SKILL_DATA(skill), row.SkillName.text);
+		mHost.Press(row, "OnClickRegistrationSelectedSkillItem");
+		mHost.Until(() => me.mAutoHuntInfo[(me.mWeapon - 1) * 2 + 1] == skill, "area skill set");
+		mHost.Press(UIInGame.Instance.Mainmenu, "SetMenuClose");
+
+		mHost.Press<UIInGame>("OnClickAutoCombat");
+		mHost.Until(() => Me.AvatarInfo.mG_ACTION_INFO.mSkillIndex == skill, "the hunt casts the skill");
+		mHost.Until(() => Array.FindAll(me.mInventoryInfo, i => i.mIndex == 10).Sum(i => i.mDuplication) == potions + 1, "the rat's potion looted");
+		Assert.Empty(EngineHost.Exceptions);
 	}
 
 	// #36: running into zone 1's portal (Z001_PORTAL, to zone 2) loads zone 2.

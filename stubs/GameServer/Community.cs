@@ -47,7 +47,9 @@ namespace GameServer
 	{
 		/// <summary>Community refusals (slot 1 duel, 2 trade, 3 friend ...); 1 = requests come through.</summary>
 		public int[] CommunityOption = { 1, 1, 1, 1, 1, 1, 1 };
-		public int[] AutoHunt = new int[12];
+		/// <summary>Auto-hunt options as the client reads its defaults: no skills in the six skill slots,
+		/// fight in place (1), the fewest targets (1), loot switches on (1) but the third off (2).</summary>
+		public int[] AutoHunt = { 0, 0, 0, 0, 0, 0, 1, 1, 1, 1, 2, 1 };
 		/// <summary>Last day (yyyyMMdd) of the bought 20-day gold attendance; 0 = none bought.</summary>
 		public int DayGoldBuyDate;
 		/// <summary>Per day of the 20, the time its gold was taken (0 = not taken).</summary>

@@ -14,7 +14,7 @@ public class RecipeTests : IDisposable
 	static G_AVATAR_INFO Me { get { return S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX]; } }
 
 	// #64: the robe recipe, tapped in the bag, opens the recipe window with its materials (5 iron ore)
-	// at hand and its sure rate (RATE in 0.0001 %); combine makes the cloth robe from them.
+	// at hand; combine makes the cloth robe from them.
 	[Fact]
 	public void Recipe_CombineRobe()
 	{
@@ -30,7 +30,7 @@ public class RecipeTests : IDisposable
 		Assert.NotNull(window);
 		Assert.Equal("5", window.ArrLbMaterialCount[0].text);
 		Assert.False(window.ObjBlockMaterial[0].activeSelf);
-		Assert.Equal("성공 확률 : 100 % ", window.LbRate.text);
+		Assert.Equal("성공 확률 : 100 % ", window.LbRate.text);   // RATE in 0.0001 %: a sure recipe
 		int robes = Me.mInventoryInfo.Count(i => i.mIndex == 12);
 		mHost.Press(window, "OnclickCombine");
 		mHost.Until(() => Me.mInventoryInfo.Count(i => i.mIndex == 12) == robes + 1, "robe made");

@@ -108,7 +108,8 @@ public class CombatTests : IDisposable
 	}
 
 	// #131: the region skill, learned on the skill tab, is listed for the auto-hunt's area slot and picked
-	// there; the hunt then casts it, and loots the rat's potion with the loot switches as they start.
+	// there; the hunt then casts it (it hits both monsters), and loots the rat's potion with the loot
+	// switches as they start.
 	[Fact]
 	public void AutoHunt_PickedSkillAndLoot()
 	{
@@ -133,7 +134,7 @@ public class CombatTests : IDisposable
 		mHost.Press(UIInGame.Instance.Mainmenu, "SetMenuClose");
 
 		mHost.Press<UIInGame>("OnClickAutoCombat");
-		mHost.Until(() => Me.AvatarInfo.mG_ACTION_INFO.mSkillIndex == skill, "the hunt casts the skill");
+		mHost.Until(() => Array.TrueForAll(Array.FindAll(InGameManager.Instance.Enemys, e => e.mValidState), e => e.MonsterInfo.mLifeInfo[1] < e.MonsterInfo.mLifeInfo[0]), "both monsters hit by the hunt's area skill");
 		mHost.Until(() => Array.FindAll(me.mInventoryInfo, i => i.mIndex == 10).Sum(i => i.mDuplication) == potions + 1, "the rat's potion looted");
 		Assert.Empty(EngineHost.Exceptions);
 	}
@@ -157,7 +158,7 @@ public class CombatTests : IDisposable
 
 	// #26: the first tribe's region skill (the third attack of its weapon, which InGameManager casts
 	// around the avatar), learned and put on the first hotkey, is pressed with the field rat in reach:
-	// the server's hit takes the rat's life.
+	// the server's hits take the life of the rat and of the boar beside it.
 	[Fact]
 	public void Skill_HitsMonster()
 	{
@@ -172,6 +173,7 @@ public class CombatTests : IDisposable
 		mHost.Until(() => button.currSkillIndex == skill, "skill on the hotkey button");
 		EnemyActor rat = Target(1);
 		mHost.Until(() => { if (rat.MonsterInfo.mLifeInfo[1] == 50) mHost.Press(button, "OnClickSkillBtnAction"); return rat.MonsterInfo.mLifeInfo[1] < 50; }, "rat hit by the skill");
-		Assert.Equal(skill, Me.AvatarInfo.mG_ACTION_INFO.mSkillIndex);
+		EnemyActor boar = Array.Find(InGameManager.Instance.Enemys, e => e.mValidState && e.MonsterInfo.mIndex == 2);
+		mHost.Until(() => boar.MonsterInfo.mLifeInfo[1] < boar.MonsterInfo.mLifeInfo[0], "the boar hit by the same cast");
 	}
 }

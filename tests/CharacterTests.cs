@@ -209,7 +209,7 @@ public class CharacterTests : IDisposable
 		mHost.Press(panel, "OnClickSkillMenu");
 		mHost.Press(panel.Skill, "OnClick_ATTACK_Skill");
 		UISkillItem_New row = panel.Skill.SkillScrollView.ListView.m_listItem.Select(r => r.m_GameObject.GetComponent<UISkillItem_New>()).Single(r => r.CurrSkillIndex == 4);
-		Assert.Equal("Righteous Sweep", row.SkillName.text);
+		Assert.Equal("Pressure Strike", row.SkillName.text);
 		Assert.True(row.NotLearn_Status_Obj.activeSelf);
 		int points = Me.mSkillPoint;
 		mHost.Press(row, "OnClickLearnCurrSelectSkill");
@@ -223,18 +223,64 @@ public class CharacterTests : IDisposable
 		mHost.Press(panel.Skill.QuickSlotManager.QuickSlots[0], "OnClickSelectSkillQuickSlot");
 		mHost.Until(() => Me.mSkillHotkeyInfo[(Me.mWeapon - 1) * 4] == 4, "skill on the hotkey");
 
-		// On the HUD a long press on that skill's button lists the class's other attack skill, the
-		// common strike; its row's tap is refused, as that skill is not put on hotkeys.
+		// With level 2's point the free skill (5) is learned too. On the HUD a long press on the first
+		// button lists that other attack skill; its row's tap puts it on the button.
+		mHost.Server.Command("level Learnskill 2");
+		mHost.Until(() => Me.mSkillPoint == points, "level 2's point");
+		mHost.Press(SkillRows(panel).Single(r => r.CurrSkillIndex == 5), "OnClickLearnCurrSelectSkill");
+		mHost.Until(() => UtilitySetting.GetCurrSkillLv(5) == 1, "free skill learned");
 		mHost.Press(UIInGame.Instance.Mainmenu, "SetMenuClose");
 		UIInGameSkill hotbar = UIInGame.Instance.UISkillBtns;
 		mHost.Until(() => hotbar.SkillHotBtn[0].currSkillIndex == 4, "the skill on the HUD's first button");
 		mHost.Press(hotbar.SkillHotBtn[0], "OnPressed");
 		mHost.Until(() => hotbar.WeaponSkillLists.gameObject.activeSelf, "skill list open");
 		UIWeaponSkillItem skillRow = Assert.Single(hotbar.WeaponSkillLists.ScrollView.ListView.m_listItem).m_GameObject.GetComponent<UIWeaponSkillItem>();
-		Assert.Equal("003_00001.IMG", skillRow.WeaponSkillIcon.spriteName);
+		Assert.Equal("003_00005.IMG", skillRow.WeaponSkillIcon.spriteName);
 		mHost.Press(skillRow, "OnSelectCurrSkill");
-		Shows(410);
-		Assert.Equal(4, Me.mSkillHotkeyInfo[(Me.mWeapon - 1) * 4]);
+		mHost.Until(() => Me.mSkillHotkeyInfo[(Me.mWeapon - 1) * 4] == 5, "the free skill on the button");
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	// The rows of the skill tab's group now shown.
+	static UISkillItem_New[] SkillRows(UICharacterPanel panel)
+	{
+		return panel.Skill.SkillScrollView.ListView.m_listItem.Select(r => r.m_GameObject.GetComponent<UISkillItem_New>()).ToArray();
+	}
+
+	// #19, #27 for each tribe: the common group shows the tribe's recovery, run and jump by their names;
+	// every row of the attack group is named, and the first attack of the weapon in hand is learned; in
+	// the buff group, the weapon's buff shows the attack it raises.
+	[Theory]
+	[InlineData("OnClickJUNGPABtn")]
+	[InlineData("OnclickSAPABtn")]
+	[InlineData("OnClickMAGYOBtn")]
+	public void SkillTabs_EachTribe(string tribeButton)
+	{
+		UICharacterPanel panel = OpenCharacter("Skilltabs" + tribeButton.Length, tribeButton);
+		S03_DATA_OBJECT data = S03_DATA_OBJECT.Instance;
+		int tribe = Me.mTribe[0], weapon = Me.mWeapon;
+		mHost.Press(panel, "OnClickSkillMenu");
+		mHost.Press(panel.Skill, "OnClick_COMMON_Skill");
+		Assert.Equal(new[] { "Leap", "Steady Breath", "Swift Run" }, SkillRows(panel).Where(r => r.gameObject.activeSelf).Select(r => r.SkillName.text).OrderBy(n => n));
+		Assert.Equal("Swift Run", data.GET_NAME_WITH_SKILL_DATA(data.GetRunSkillIndex(tribe)));
+		Assert.Equal("Leap", data.GET_NAME_WITH_SKILL_DATA(data.GetJumpSkillIndex(tribe)));
+
+		mHost.Press(panel.Skill, "OnClick_ATTACK_Skill");
+		UISkillItem_New[] rows = SkillRows(panel).Where(r => r.gameObject.activeSelf).ToArray();
+		Assert.Equal(5, rows.Length);
+		Assert.DoesNotContain(rows, r => r.SkillName.text == "");
+		int attack = data.GetAttack01SkillIndex(tribe, weapon);
+		mHost.Press(rows.Single(r => r.CurrSkillIndex == attack), "OnClickLearnCurrSelectSkill");
+		mHost.Until(() => UtilitySetting.GetCurrSkillLv(attack) == 1, "attack learned");
+		Shows(385);
+
+		mHost.Press(panel.Skill, "OnClick_BUFF_Skill");
+		rows = SkillRows(panel).Where(r => r.gameObject.activeSelf).ToArray();
+		Assert.Equal(3, rows.Length);
+		Assert.DoesNotContain(rows, r => r.SkillName.text == "");
+		mHost.Press(rows.Single(r => r.CurrSkillIndex == data.GetWeaponBuffSkillIndex(tribe, weapon)), "OnClickSelectSkillItem");
+		Assert.Equal(TestHost.Message(326), panel.Skill.UiSkillInfoSet.SelectedSkillOptionLabels[0].text);
+		Assert.Equal("5(%)", panel.Skill.UiSkillInfoSet.SelectedSkillOptionValueLabels[0].text);
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
@@ -259,6 +305,25 @@ public class CharacterTests : IDisposable
 		mHost.Press(UIInGame.Instance.Mainmenu, "SetMenuClose");
 		mHost.Press<UISecondaryWeaponSet>("OnClickSecondaryWeaponSet");
 		mHost.Until(() => Me.mEquipInfo[5].mIndex == other && Me.mWeaponInfo.mIndex == hand, "weapons swapped");
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
+	// #133: the pet, given by the operator, is listed on the bag's accessory tab with the pet slot chosen,
+	// and its details panel's button puts it in that slot; it comes along.
+	[Fact]
+	public void Pet_Worn()
+	{
+		UICharacterPanel panel = OpenCharacter("Petwearer");
+		mHost.Server.Command("item Petwearer 1002 1");
+		mHost.Until(() => Count(1002) == 1, "pet in the bag");
+		mHost.Press(panel.Equipment.Slots[0], "OnClickSlotItem");
+		mHost.Press(panel.Equipment, "OnClickInvenTypeButton", panel.Equipment.LB_InvenTypeButton[2].gameObject);
+		mHost.Press(BagRows(panel).Single(r => r.GetCurrItemIndex == 1002), "OnSelectItem");
+		Assert.True(panel.Equipment.equipmentItemInfo.BtnRoot.gameObject.activeSelf);
+		mHost.Press(panel.Equipment.equipmentItemInfo, "OnClickBtn_Use");
+		mHost.Until(() => Me.mEquipInfo[0].mIndex == 1002, "pet worn");
+		Assert.Equal(0, Count(1002));
+		mHost.Until(() => InGameManager.Instance.Players[0].mPET != null, "the pet along");
 		Assert.Empty(EngineHost.Exceptions);
 	}
 

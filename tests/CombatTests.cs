@@ -1,6 +1,7 @@
 // The world jobs (notes/jobs.md §3) from a character in zone 1: moving, fighting a monster, dying and
 // reviving, auto-hunt and a portal, against the server stand-in.
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -106,6 +107,38 @@ public class CombatTests : IDisposable
 		Assert.Equal(0, PlayerPrefs.GetInt("IsAutoState"));
 	}
 
+	// #131: the region skill, learned on the skill tab, is listed for the auto-hunt's area slot and picked
+	// there; the hunt then casts it (it hits both monsters), and loots the rat's potion with the loot
+	// switches as they start.
+	[Fact]
+	public void AutoHunt_PickedSkillAndLoot()
+	{
+		Enter("auto131", "Picker");
+		G_AVATAR_INFO me = S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX];
+		int skill = S03_DATA_OBJECT.Instance.GetAttack03SkillIndex(me.mTribe[0], me.mWeapon), potions = Array.FindAll(me.mInventoryInfo, i => i.mIndex == 10).Sum(i => i.mDuplication);
+		mHost.Press<UIInGame>("OnClickShortCutCharacterMenu");
+		UICharacterPanel panel = mHost.Press<UICharacterPanel>("OnClickSkillMenu");
+		mHost.Press(panel.Skill, "OnClick_ATTACK_Skill");
+		mHost.Press(panel.Skill.SkillScrollView.ListView.m_listItem.Select(r => r.m_GameObject.GetComponent<UISkillItem_New>()).Single(r => r.CurrSkillIndex == skill), "OnClickLearnCurrSelectSkill");
+		mHost.Until(() => UtilitySetting.GetCurrSkillLv(skill) == 1, "skill learned");
+		mHost.Press(UIInGame.Instance.Mainmenu, "SetMenuClose");
+
+		mHost.Press<UIInGame>("OpenMainMenu");
+		mHost.Press<UIMainMenu>("OpenSystemOptionPage");
+		mHost.Press<UIOption>("OnClickAutoHuntingOptionSetting");
+		AutoHuntingOptionSetting hunt = mHost.Press<AutoHuntingOptionSetting>("OnClickMultiTargetSkillSet");
+		UISkillItem_New row = Assert.Single(hunt.UiOptionSkillList.ScrollView.ListView.m_listItem).m_GameObject.GetComponent<UISkillItem_New>();
+		Assert.Equal(S03_DATA_OBJECT.Instance.GET_NAME_WITH_SKILL_DATA(skill), row.SkillName.text);
+		mHost.Press(row, "OnClickRegistrationSelectedSkillItem");
+		mHost.Until(() => me.mAutoHuntInfo[(me.mWeapon - 1) * 2 + 1] == skill, "area skill set");
+		mHost.Press(UIInGame.Instance.Mainmenu, "SetMenuClose");
+
+		mHost.Press<UIInGame>("OnClickAutoCombat");
+		mHost.Until(() => Array.TrueForAll(Array.FindAll(InGameManager.Instance.Enemys, e => e.mValidState), e => e.MonsterInfo.mLifeInfo[1] < e.MonsterInfo.mLifeInfo[0]), "both monsters hit by the hunt's area skill");
+		mHost.Until(() => Array.FindAll(me.mInventoryInfo, i => i.mIndex == 10).Sum(i => i.mDuplication) == potions + 1, "the rat's potion looted");
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
 	// #36: running into zone 1's portal (Z001_PORTAL, to zone 2) loads zone 2.
 	[Fact]
 	public void Portal_LoadsNextZone()
@@ -123,23 +156,26 @@ public class CombatTests : IDisposable
 		Assert.Contains("Green Meadow", TestHost.Labels());
 	}
 
-	// #26: the first tribe's Righteous Sweep (skill 4), learned and put on the first hotkey, is pressed
-	// with the field rat picked: the server's hit takes the rat's life, and each cast the skill's mana.
+	// #26: the first tribe's region skill (the third attack of its weapon, which InGameManager casts
+	// around the avatar), learned and put on the first hotkey, is pressed with the field rat in reach:
+	// the server's hits take the life of the rat and of the boar beside it.
 	[Fact]
 	public void Skill_HitsMonster()
 	{
 		mHost.EnterWorld("skill26", "Caster", "OnClickJUNGPABtn");
 		mHost.Press<UIGuideWindow>("OnClickClose_GuideWindow");
-		S02_NETWORK_OBJECT.Instance.T_USE_SKILL_POINT(1, 4);
-		mHost.Until(() => UtilitySetting.GetCurrSkillLv(4) == 1, "skill learned");
+		int skill = S03_DATA_OBJECT.Instance.GetAttack03SkillIndex(1, Me.AvatarInfo.mWeapon);
+		S02_NETWORK_OBJECT.Instance.T_USE_SKILL_POINT(1, skill);
+		mHost.Until(() => UtilitySetting.GetCurrSkillLv(skill) == 1, "skill learned");
 		UISkillHotBtn button = UIInGame.Instance.UISkillBtns.SkillHotBtn[0];
 		bool sent = false;
-		mHost.Until(() => sent || (sent = S02_NETWORK_OBJECT.Instance.T_SET_SKILL_HOTKEY(1, 4)), "hotkey sent once the learning is done");
-		mHost.Until(() => button.currSkillIndex == 4, "skill on the hotkey button");
+		mHost.Until(() => sent || (sent = S02_NETWORK_OBJECT.Instance.T_SET_SKILL_HOTKEY(1, skill)), "hotkey sent once the learning is done");
+		mHost.Until(() => button.currSkillIndex == skill, "skill on the hotkey button");
 		EnemyActor rat = Target(1);
 		mHost.Until(() => { if (rat.MonsterInfo.mLifeInfo[1] == 50) mHost.Press(button, "OnClickSkillBtnAction"); return rat.MonsterInfo.mLifeInfo[1] < 50; }, "rat hit by the skill");
-		Assert.Equal(4, Me.AvatarInfo.mG_ACTION_INFO.mSkillIndex);
+		EnemyActor boar = Array.Find(InGameManager.Instance.Enemys, e => e.mValidState && e.MonsterInfo.mIndex == 2);
+		mHost.Until(() => boar.MonsterInfo.mLifeInfo[1] < boar.MonsterInfo.mLifeInfo[0], "the boar hit by the same cast");
 		mHost.Until(() => MyObject.Avatar.Mana < 100 && UIInGame.Instance.UICharacterInfo.LBMp.text == MyObject.Avatar.Mana + "/100", "the casts' mana taken");
-		Assert.Equal(0, (100 - MyObject.Avatar.Mana) % S03_DATA_OBJECT.Instance.GetManaSize(4, 1));
+		Assert.Equal(0, (100 - MyObject.Avatar.Mana) % S03_DATA_OBJECT.Instance.GetManaSize(skill, 1));
 	}
 }

@@ -31,7 +31,7 @@ public class RecipeTests : IDisposable
 		Assert.NotNull(window);
 		Assert.Equal("5", window.ArrLbMaterialCount[0].text);
 		Assert.False(window.ObjBlockMaterial[0].activeSelf);
-		Assert.StartsWith("성공 확률", window.LbRate.text);
+		Assert.Equal("성공 확률 : 100 % ", window.LbRate.text);   // RATE in 0.0001 %: a sure recipe
 		int robes = Me.mInventoryInfo.Count(i => i.mIndex == 12);
 		mHost.Press(window, "OnclickCombine");
 		mHost.Until(() => Me.mInventoryInfo.Count(i => i.mIndex == 12) == robes + 1, "robe made");

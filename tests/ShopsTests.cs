@@ -40,7 +40,8 @@ public class ShopsTests : IDisposable
 
 	static UIShopSilverItem[] ShopRows() { return UnityEngine.Object.FindObjectsOfType<UIShopSilverItem>(); }
 
-	// #70: the shop shortcut opens the shop; the silver shop's potion tab lists the potions on sale.
+	// #70: the shop shortcut opens the shop; the silver shop's potion tab lists the potions on sale, its
+	// armour tab the sect's robes, its Etc tab the enhance and jade stones.
 	[Fact]
 	public void SilverShop_Browse()
 	{
@@ -49,6 +50,11 @@ public class ShopsTests : IDisposable
 		Assert.Contains(TestHost.Labels(), t => t.StartsWith("Red Potion"));
 		Assert.Contains(TestHost.Labels(), t => t.StartsWith("Blue Potion"));
 		Assert.Equal(2, ShopRows().Length);
+		mHost.Press<UIShop>("OnClickShopWeapon");
+		Assert.Equal(new[] { "Padded Robe", "Quilted Robe", "Silk Robe" }, ShopRows().Select(r => r.LBName.text.Split('(')[0]).OrderBy(n => n));
+		mHost.Press<UIShop>("OnClickShopEtc");
+		Assert.Contains(ShopRows(), r => r.LBName.text.StartsWith("Enhance Stone"));
+		Assert.Contains(ShopRows(), r => r.LBName.text.StartsWith("Jade Stone"));
 	}
 
 	// #71: a potion's row opens the buy popup; buying takes its price in silver and puts it in the bag.
@@ -272,8 +278,9 @@ public class ShopsTests : IDisposable
 	}
 
 	// #78: a guild master's guild page (the guild founded with the level and silver the operator gave),
-	// shop tab: the ore of the shop's first step opens the buy popup; buying takes its contribution
-	// points and puts the ore in the bag; with too few points left the popup refuses.
+	// shop tab: the shop's first step shows its goods (the next step's blocked), each with its name and
+	// type; the scrolls open the buy popup; buying takes their contribution points and puts them in the
+	// bag; with too few points left the popup refuses.
 	[Fact]
 	public void GuildShop_Buy()
 	{
@@ -282,18 +289,23 @@ public class ShopsTests : IDisposable
 		Command("silver Guildbuy " + (UtilitySetting.GUILD_CREATE_SILVER - Me.mInventorySilverMoney));
 		Command("contribution Guildbuy 80");
 		mHost.Until(() => Me.mLevel == UtilitySetting.GUILD_CREATE_LV && Me.mInventorySilverMoney == UtilitySetting.GUILD_CREATE_SILVER && Me.mContributionPoint == 80, "level, silver and points given");
-		int ore = Count(13);
+		int scrolls = Count(1041);
 		mHost.Press<UIInGame>("OpenMainMenu");
 		mHost.Press<UIMainMenu>("OpenGuildPage");
 		mHost.Press<UIGuildJoinCreate>("OnClick_GuildCreate");
 		mHost.Type<UIGuildCreate>("Input_Name", "Traders");
 		mHost.Press<UIGuildCreate>("OnClick_CreateButton");
 		mHost.Press<UIGuildTotalInfo>("OnClick_ShopTab");
-		UIGuildShopItem row = UnityEngine.Object.FindObjectsOfType<UIGuildShopItem>().First(r => r.LBName.text.StartsWith("Iron Ore"));
+		UIGuildShopItem[] rows = UnityEngine.Object.FindObjectsOfType<UIGuildShopItem>();
+		Assert.Equal(8, rows.Length);
+		Assert.Equal(4, rows.Count(r => r.BlockObj.activeSelf));
+		Assert.DoesNotContain(rows, r => r.LBName.text.StartsWith("(") || r.LBType.text == TestHost.Message(181));
+		UIGuildShopItem row = rows.First(r => r.LBName.text.StartsWith("Teleport Scroll"));
+		Assert.Equal(TestHost.Message(191), row.LBType.text);
 		mHost.Press(row, "OnClickShopItem_New");
 		mHost.Press<UIGuildShopBuyPopup>("OnClick_Buy");
 		mHost.Until(() => Me.mContributionPoint == 30, "contribution paid");
-		mHost.Until(() => Count(13) == ore + 5, "ore in the bag");
+		mHost.Until(() => Count(1041) == scrolls + 5, "scrolls in the bag");
 		Assert.Contains("아이템 구매 성공!", TestHost.Labels());
 		mHost.Press(row, "OnClickShopItem_New");
 		mHost.Press<UIGuildShopBuyPopup>("OnClick_Buy");

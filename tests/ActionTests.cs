@@ -58,7 +58,7 @@ public class ActionTests : IDisposable
 		EnemyActor rat = Target(1);
 		mHost.Until(() => { if (rat.MonsterInfo.mLifeInfo[1] > 0) mHost.Press<UIInGame>("OnClickNormalATTACK"); return rat.MonsterInfo.mLifeInfo[1] == 0; }, "rat dead");
 		mHost.Until(() => Count(10) == 11, "the rat's drop picked up");
-		Assert.Contains(UtilitySetting.GetItemMsg(10, 1), TestHost.Labels());
+		mHost.Until(() => TestHost.Labels().Contains(UtilitySetting.GetItemMsg(10, 1)), "the reply's message");
 		mHost.Until(() => !InGameManager.Instance.Items.Any(i => i.mValidState), "the item gone from the ground");
 
 		S02_NETWORK_OBJECT.Instance.T_INVENTORY_TO_WORLD(Array.FindIndex(MyInfo.mInventoryInfo, i => i.mIndex == 10), 5);

@@ -152,8 +152,10 @@ public class CombatTests : IDisposable
 			EngineHost.Step();
 		}
 		pad.OnReleasedMoveTouch();
-		mHost.Until(() => S01_GLOBAL_OBJECT.Instance.mZONE_NUMBER == 2 && TestHost.Active<UIInGame>() != null && InGameManager.Instance.Players[0].mValidState, "zone 2");
-		Assert.Contains("Green Meadow", TestHost.Labels());
+		// Zone 1's HUD shows its name, Green Meadow, until zone 2's scene replaces it.
+		mHost.Until(() => TestHost.Labels().Contains("East Village"), "zone 2's HUD");
+		Assert.Equal(2, S01_GLOBAL_OBJECT.Instance.mZONE_NUMBER);
+		Assert.True(InGameManager.Instance.Players[0].mValidState);
 	}
 
 	// #26: the first tribe's region skill (the third attack of its weapon, which InGameManager casts

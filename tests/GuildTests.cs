@@ -206,12 +206,6 @@ public class GuildTests : IDisposable
 		Assert.Equal(UtilitySetting.GUILD_WAR_MEMBER_LIMIT, Array.FindAll(details.GetComponentsInChildren<UIGuildMemberItem>(), m => m.Lb_CharName.text.StartsWith("Riva")).Length);
 	}
 
-	// Whether the client has its last request's reply (it sends no other request before).
-	static bool Idle()
-	{
-		return !(bool)typeof(S02_NETWORK_OBJECT).GetField("mWaitForPacketResult", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(S02_NETWORK_OBJECT.Instance);
-	}
-
 	// The war state tab's row of a war.
 	static UIGuildWarStateItem WarRow(int slot) { return TestHost.Active<UIGuildSubWarState>().Arr_WarStateItem[slot]; }
 
@@ -229,7 +223,7 @@ public class GuildTests : IDisposable
 		OpenDeclarePage();
 		mHost.Press(FoundRow("Elders"), "Onclick_Declare");
 		mHost.Press<UIPopUpCommon>("OnClickOK");
-		mHost.Until(() => Button(FoundRow("Elders")) == 2 && Idle(), "declared");
+		mHost.Until(() => Button(FoundRow("Elders")) == 2 && TestHost.Idle(), "declared");
 		Assert.Equal("ok", mHost.Server.Command("step war 2"));
 		rival.Send(RequestId("T_GUILD_WAR_ASK"), Peer.S("Warriors", 21));
 		mHost.Until(() => S01_GLOBAL_OBJECT.Instance.mG_GUILD_INFO.mRecvWarName[0] == "Rivals", "war declared on the guild");
@@ -238,14 +232,14 @@ public class GuildTests : IDisposable
 		Assert.Equal(2, Button(FoundRow("Elders")));
 
 		mHost.Press(FoundRow("Elders"), "Onclick_CancelDeclare");
-		mHost.Until(() => elders.Wars.Received.Count == 0 && Idle(), "declaration taken back");
+		mHost.Until(() => elders.Wars.Received.Count == 0 && TestHost.Idle(), "declaration taken back");
 		mHost.Press<UIGuildSubDeclare>("Onclick_Search");
 		mHost.Until(() => FoundRow("Elders") != null && Button(FoundRow("Elders")) == 1, "declare offered again");
 
 		mHost.Press(FoundRow("Rivals"), "Onclick_AcceptWar");
 		mHost.Until(() => Button(FoundRow("Rivals")) == 4, "at war");
 		Assert.Equal("Warriors", rivals.Wars.Agreed[0].Name);
-		mHost.Until(() => UIController.Instance.PopUpCommonMsg2.LBMsg.text.Contains("<Rivals>문파와 <Warriors>문파의 전쟁이 시작되었습니다."), "the world told");
+		mHost.Until(() => UIController.Instance.PopUpCommonMsg2.LBMsg.text.Contains("<Rivals>문파와 <Warriors>문파의 전쟁이 시작되었습니다.") && TestHost.Idle(), "the world told");
 		mHost.Press<UIGuildWarTab>("Onclick_SubWarState");
 		mHost.Until(() => WarRow(0).Lb_GuildBoss.text == "Rival", "war row");
 		Assert.Equal("0 킬/0 데스", WarRow(0).Lb_KillDeath.text);
@@ -270,7 +264,7 @@ public class GuildTests : IDisposable
 		mHost.Until(() => S01_GLOBAL_OBJECT.Instance.mG_GUILD_INFO.mRecvWarName[0] == "Rivals", "war declared on the guild");
 		bool sent = false;
 		mHost.Until(() => sent || (sent = S02_NETWORK_OBJECT.Instance.T_GUILD_WAR_ANSWER("Rivals")), "war taken up");
-		mHost.Until(() => S01_GLOBAL_OBJECT.Instance.mG_GUILD_INFO.mWarName[0] == "Rivals", "at war");
+		mHost.Until(() => S01_GLOBAL_OBJECT.Instance.mG_GUILD_INFO.mWarName[0] == "Rivals" && TestHost.Idle(), "at war");
 		Assert.Equal("ok", mHost.Server.Command("step war 2"));
 		mHost.Press<UIGuildTotalInfo>("OnClick_WarTab");
 		mHost.Until(() => TestHost.Active<UIGuildSubWarState>() != null && WarRow(0).Lb_GuildBoss.text == "Rival", "war row");
@@ -549,7 +543,7 @@ public class GuildTests : IDisposable
 		mHost.Press<UIGuild_Contribution>("OnClick_ContributionRequest");
 		mHost.Until(() => TestHost.Labels().Contains("문파 기부 성공!"), "donated");
 		UIGuildInfoTab tab = TestHost.Active<UIGuildInfoTab>();
-		mHost.Until(() => tab.Lb_Contribution.text == (UtilitySetting.GUILD_TO_HOE_SCORE + 500).ToString("n0"), "safe shown");
+		mHost.Until(() => tab.Lb_Contribution.text == (UtilitySetting.GUILD_TO_HOE_SCORE + 500).ToString("n0") && TestHost.Idle(), "safe shown");
 		Assert.Equal(0, Me.mContributionPoint);
 
 		mHost.Press<UIGuildInfoTab>("OnClick_GuildExtend");
@@ -570,7 +564,7 @@ public class GuildTests : IDisposable
 		mHost.Press(row, "OnClickShopItem_New");
 		mHost.Press<UIGuildShopBuyPopup>("OnClick_Buy");
 		mHost.Until(() => Me.mContributionPoint == 0, "contribution paid");
-		Assert.Contains("아이템 구매 성공!", TestHost.Labels());
+		mHost.Until(() => TestHost.Labels().Contains("아이템 구매 성공!"), "the reply's message");
 	}
 
 	// #121: with twenty days of gold bought, the HUD's icon shows the day; today's gold is taken once

@@ -68,7 +68,7 @@ public class ShopsTests : IDisposable
 		mHost.Press<UIShopSilverBuyPopup>("Onclick_BuyButton");
 		mHost.Until(() => Me.mInventorySilverMoney == silver - 20, "silver paid");
 		mHost.Until(() => Count(10) == potions + 1, "potion in the bag");
-		Assert.Contains("아이템 구매 성공!", TestHost.Labels());
+		mHost.Until(() => TestHost.Labels().Contains("아이템 구매 성공!"), "the reply's message");
 		Assert.Null(TestHost.Active<UIShopSilverBuyPopup>());
 	}
 
@@ -137,7 +137,7 @@ public class ShopsTests : IDisposable
 		mHost.Press<UIShopGoldBuyPopup>("Onclick_Buy");
 		mHost.Until(() => Me.mGoldMoney == 3, "gold paid");
 		mHost.Until(() => Count(10) == potions + 10, "potions in the bag");
-		Assert.Contains(TestHost.Message(381), TestHost.Labels());
+		mHost.Until(() => TestHost.Labels().Contains(TestHost.Message(381)), "the reply's message");
 	}
 
 	// #75: a gold product asks for confirmation, and the store's answer (the billing stand-in never
@@ -221,7 +221,7 @@ public class ShopsTests : IDisposable
 		mHost.Press<UIMarketBuyTab>("OnClickPurChaseConfirm");
 		mHost.Until(() => Me.mInventorySilverMoney == silver - 80, "silver paid");
 		mHost.Until(() => Count(12) == robes + 1, "robe in the bag");
-		Assert.Contains("구매 완료", TestHost.Labels());
+		mHost.Until(() => TestHost.Labels().Contains("구매 완료"), "the purchase's reply");
 	}
 
 	// #82, #83: on the listing tab a bag item opens the listing popup; an empty amount is refused; with
@@ -306,7 +306,7 @@ public class ShopsTests : IDisposable
 		mHost.Press<UIGuildShopBuyPopup>("OnClick_Buy");
 		mHost.Until(() => Me.mContributionPoint == 30, "contribution paid");
 		mHost.Until(() => Count(1041) == scrolls + 5, "scrolls in the bag");
-		Assert.Contains("아이템 구매 성공!", TestHost.Labels());
+		mHost.Until(() => TestHost.Labels().Contains("아이템 구매 성공!"), "the reply's message");
 		mHost.Press(row, "OnClickShopItem_New");
 		mHost.Press<UIGuildShopBuyPopup>("OnClick_Buy");
 		Assert.Contains("개인 기여도가 부족합니다.", TestHost.Labels());

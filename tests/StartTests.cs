@@ -70,7 +70,7 @@ public class StartTests : IDisposable
 		mHost.Press<AccountLogin>("OnClickAccountLogin");
 		mHost.Press<TitleConnect>("OnClickConnect");
 		mHost.Until(() => TestHost.Active<AccountLogin>() != null, "the ID/PASSWORD screen again");
-		Assert.Contains(TestHost.Message(31), TestHost.Labels());
+		mHost.Until(() => TestHost.Labels().Contains(TestHost.Message(31)), "the reply's message");
 		mHost.Type<AccountLogin>("PwInput", "pw2");
 		mHost.Press<AccountLogin>("OnClickAccountLogin");
 		mHost.Connect();

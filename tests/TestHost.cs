@@ -28,7 +28,8 @@ public sealed class TestHost : IDisposable
 		EngineHost.Reset();
 	}
 
-	// Steps frames until the condition holds, at most 40 s of game time.
+	// Steps frames until the condition holds, at most 40 s of game time; then one frame more, so the
+	// replies the server sent with the one that made it hold are handled too.
 	public void Until(Func<bool> done, string what)
 	{
 		for (int i = 0; i < 1200 && !done(); i++)
@@ -37,14 +38,17 @@ public sealed class TestHost : IDisposable
 			Thread.Sleep(1);
 		}
 		Assert.True(done(), "never: " + what);
+		Thread.Sleep(5);
+		EngineHost.Step();
 	}
 
 	public static T Active<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
 
-	// Waits until a T is shown, then calls its method as the button would, and runs one frame.
+	// Waits until a T is shown and no request waits for its reply (as a user waits out a busy screen),
+	// then calls its method as the button would, and runs one frame.
 	public T Press<T>(string method, params object[] args) where T : Component
 	{
-		Until(() => Active<T>() != null, typeof(T).Name + " shown");
+		Until(() => Active<T>() != null && Idle(), typeof(T).Name + " shown");
 		T target = Active<T>();
 		Press(target, method, args);
 		return target;

@@ -85,7 +85,7 @@ public class TradeTests : IDisposable
 		mHost.Until(() => window.AcceptDesc.gameObject.activeSelf, "waiting for the partner's approval");
 		mPeer.Send(38, Peer.I(7), Peer.I(0), Peer.I(0));
 		mHost.Until(() => Window() == null, "window closed");
-		Assert.Contains(TestHost.Message(486), TestHost.Labels());
+		mHost.Until(() => TestHost.Labels().Contains(TestHost.Message(486)), "the reply's message");
 		mHost.Until(() => Me.mInventorySilverMoney == silver - 50 + 30, "silver exchanged");
 		Assert.Equal(ore + 2, Count(13));
 		Assert.Equal(potions - 3, Count(10));
@@ -120,7 +120,7 @@ public class TradeTests : IDisposable
 
 		mHost.Press(tab.TradeDatas[0], "OnClickUnRegistrationItem");
 		mHost.Until(() => Count(10) == potions && Me.mTradeInfo[0].mIndex == 0, "potions back in the bag");
-		Assert.Contains(TestHost.Message(401), TestHost.Labels());
+		mHost.Until(() => TestHost.Labels().Contains(TestHost.Message(401)), "the reply's message");
 		Assert.False(cartSlot.CheckRegisterItem());
 		Assert.False(cartSlot.ItemIconSpr.gameObject.activeSelf);
 		mHost.Press(tab, "OnClickGetSilverMoney");
@@ -150,7 +150,7 @@ public class TradeTests : IDisposable
 		mHost.Press(window, "OnClickTradeRegisterdItemComplete");
 		mPeer.Send(38, Peer.I(7), Peer.I(0), Peer.I(0));
 		mHost.Until(() => Window() == null, "window closed");
-		Assert.Contains("상대방의 " + TestHost.Message(474), TestHost.Labels());
+		mHost.Until(() => TestHost.Labels().Contains("상대방의 " + TestHost.Message(474)), "the reply's message");
 		mHost.Until(() => Count(10) == potions, "the potion back in my bag");
 	}
 }

@@ -20,11 +20,16 @@ public class QuestTests : IDisposable
 	// Red potions (item 10) in the bag.
 	static int Potions() { return Me.mInventoryInfo.Where(item => item.mIndex == 10).Sum(item => item.mDuplication); }
 
-	// The quest panel's goal button: the avatar walks to the quest's NPC, whose speech opens.
+	// The quest panel's goal button: the avatar walks to the quest's NPC, whose speech opens (pressed
+	// again if a blow of the last fight stops the walk).
 	void GoToNpc()
 	{
-		mHost.Press(Quest, "OnClickQuestAction");
-		mHost.Until(() => Quest.SpeechInfoRoot.gameObject.activeSelf, "the NPC's speech");
+		mHost.Until(() =>
+		{
+			if (!S01_GLOBAL_OBJECT.Instance.mAUTO_MOVE_STATE && !Quest.SpeechInfoRoot.gameObject.activeSelf)
+				mHost.Press(Quest, "OnClickQuestAction");
+			return Quest.SpeechInfoRoot.gameObject.activeSelf;
+		}, "the NPC's speech");
 		Assert.Equal("Village Elder", Quest.NPCNameLabel.text);
 	}
 
@@ -40,7 +45,8 @@ public class QuestTests : IDisposable
 			return target() != null && target().MonsterInfo.mIndex == 1 && target().MonsterInfo.mLifeInfo[1] > 0;
 		}, "a living rat picked");
 		EnemyActor rat = target();
-		mHost.Until(() => { if (rat.MonsterInfo.mLifeInfo[1] > 0) mHost.Press<UIInGame>("OnClickNormalATTACK"); return rat.MonsterInfo.mLifeInfo[1] == 0; }, "rat dead");
+		int unique = rat.UniqueNumber;   // with the quick respawn a rat may fall and come back between two frames
+		mHost.Until(() => { if (rat.UniqueNumber == unique && rat.MonsterInfo.mLifeInfo[1] > 0) mHost.Press<UIInGame>("OnClickNormalATTACK"); return rat.UniqueNumber != unique || rat.MonsterInfo.mLifeInfo[1] == 0; }, "rat dead");
 	}
 
 	// #120, for each tribe: the first quest is taken at its NPC after its speech, which shows the

@@ -56,7 +56,7 @@ public class ActionTests : IDisposable
 		mHost.Server.DropWaitMs = 500;
 		Enter("pick32", "Picker");
 		EnemyActor rat = Target(1);
-		mHost.Until(() => { if (rat.MonsterInfo.mLifeInfo[1] > 0) mHost.Press<UIInGame>("OnClickNormalATTACK"); return rat.MonsterInfo.mLifeInfo[1] == 0; }, "rat dead");
+		mHost.Kill(rat);
 		mHost.Until(() => Count(10) == 11, "the rat's drop picked up");
 		mHost.Until(() => TestHost.Labels().Contains(UtilitySetting.GetItemMsg(10, 1)), "the reply's message");
 		mHost.Until(() => !InGameManager.Instance.Items.Any(i => i.mValidState), "the item gone from the ground");
@@ -155,7 +155,7 @@ public class ActionTests : IDisposable
 
 		EnemyActor rat = Target(1);
 		int unique = rat.UniqueNumber;
-		mHost.Until(() => { if (rat.UniqueNumber == unique && rat.MonsterInfo.mLifeInfo[1] > 0) mHost.Press<UIInGame>("OnClickNormalATTACK"); return rat.UniqueNumber != unique || rat.MonsterInfo.mLifeInfo[1] == 0; }, "rat dead");
+		mHost.Kill(rat);
 		mHost.Until(() => InGameManager.Instance.Enemys.Any(e => e.mValidState && e.MonsterInfo.mIndex == 1 && e.UniqueNumber != unique && e.MonsterInfo.mLifeInfo[1] == 50), "a new rat");
 		Assert.DoesNotContain(InGameManager.Instance.Enemys, e => e.mValidState && e.UniqueNumber == unique);
 	}
@@ -173,8 +173,7 @@ public class ActionTests : IDisposable
 		{
 			EnemyActor rat = null;
 			mHost.Until(() => (rat = Target(1)) != null && rat.MonsterInfo.mIndex == 1 && rat.MonsterInfo.mLifeInfo[1] > 0, "a rat picked");
-			int unique = rat.UniqueNumber;   // with the quick respawn a rat may fall and come back between two frames
-			mHost.Until(() => { if (rat.UniqueNumber == unique && rat.MonsterInfo.mLifeInfo[1] > 0) mHost.Press<UIInGame>("OnClickNormalATTACK"); return rat.UniqueNumber != unique || rat.MonsterInfo.mLifeInfo[1] == 0; }, "rat dead");
+			mHost.Kill(rat);
 		}
 		mHost.Until(() => MyInfo.mLevel == 2 && UIInGame.Instance.UIExp.ExpLabel.text == "0.00%", "level 2");
 		Assert.Equal(2, Me.AvatarInfo.mLevel);

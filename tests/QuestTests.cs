@@ -45,8 +45,7 @@ public class QuestTests : IDisposable
 			return target() != null && target().MonsterInfo.mIndex == 1 && target().MonsterInfo.mLifeInfo[1] > 0;
 		}, "a living rat picked");
 		EnemyActor rat = target();
-		int unique = rat.UniqueNumber;   // with the quick respawn a rat may fall and come back between two frames
-		mHost.Until(() => { if (rat.UniqueNumber == unique && rat.MonsterInfo.mLifeInfo[1] > 0) mHost.Press<UIInGame>("OnClickNormalATTACK"); return rat.UniqueNumber != unique || rat.MonsterInfo.mLifeInfo[1] == 0; }, "rat dead");
+		mHost.Kill(rat);
 	}
 
 	// #120, for each tribe: the first quest is taken at its NPC after its speech, which shows the

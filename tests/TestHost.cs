@@ -42,6 +42,14 @@ public sealed class TestHost : IDisposable
 		EngineHost.Step();
 	}
 
+	// Presses the attack button until the monster falls; with a quick respawn it may fall and come back
+	// between two frames, so a new unique number counts as fallen.
+	public void Kill(EnemyActor monster)
+	{
+		int unique = monster.UniqueNumber;
+		Until(() => { if (monster.UniqueNumber == unique && monster.MonsterInfo.mLifeInfo[1] > 0) Press<UIInGame>("OnClickNormalATTACK"); return monster.UniqueNumber != unique || monster.MonsterInfo.mLifeInfo[1] == 0; }, "monster dead");
+	}
+
 	public static T Active<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
 
 	// Waits until a T is shown and no request waits for its reply (as a user waits out a busy screen),

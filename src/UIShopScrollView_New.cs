@@ -129,8 +129,9 @@ public class UIShopScrollView_New : MonoBehaviour
                 break;
             }
 
-            // Only entries whose shop type equals the selected tab are shown.
-            if (listFactor[cnt].mShopType == (int)tabType)
+            // Only entries whose shop type equals the selected tab are shown; the pay tab also
+            // shows shop type 8, the store's other products, paid the same way.
+            if (listFactor[cnt].mShopType == (int)tabType || (tabType == GOLD_TAB_TYPE.PAY_TYPE && listFactor[cnt].mShopType == 8))
             {
                 ShopItem_Info shopInfo = new ShopItem_Info();
                 shopInfo.ShopIndex = listFactor[cnt].mShopIndex;

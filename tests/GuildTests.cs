@@ -21,10 +21,9 @@ public class GuildTests : IDisposable
 
 	// A new user enters the world, and the operator raises the character to the level and gives it the
 	// silver and contribution given.
-	void EnterWorld(string id, string name, int level, int silver, int contribution = 0, int dayGoldBuyDate = 0)
+	void EnterWorld(string id, string name, int level, int silver, int contribution = 0)
 	{
-		// Days of gold bought are what a paid purchase gives; the billing stand-in never pays, so they are set.
-		mHost.EnterWorld(id, name, setup: avatar => avatar.DayGoldBuyDate = dayGoldBuyDate);
+		mHost.EnterWorld(id, name);
 		Assert.Equal("ok", mHost.Server.Command("level " + name + " " + level));
 		if (silver > 0)
 			Assert.Equal("ok", mHost.Server.Command("silver " + name + " " + (silver - Me.mInventorySilverMoney)));
@@ -567,21 +566,36 @@ public class GuildTests : IDisposable
 		mHost.Until(() => TestHost.Labels().Contains("아이템 구매 성공!"), "the reply's message");
 	}
 
-	// #121: with twenty days of gold bought, the HUD's icon shows the day; today's gold is taken once
-	// from the attendance grid.
+	// #121: the daily-gold pass bought on the gold shop's pay tab (through a store that takes the
+	// payment), the pass cannot be bought again while it runs, and the HUD's icon shows the first of
+	// its twenty days; today's gold is taken once from the attendance grid.
 	[Fact]
 	public void DayGold_TakenOnce()
 	{
-		EnterWorld("gold121", "Attender", 1, 0, 0, int.Parse(DateTime.Today.AddDays(10).ToString("yyyyMMdd")));
+		EnterWorld("gold121", "Attender", 1, 0);
+		mHost.Press<UIInGame>("OnClickShortCutShopMenu");
+		mHost.Until(() => TestHost.Active<UIShop>() != null && TestHost.Active<UIShop>().ListGoldShopItem.Count > 0, "shop lists");
+		mHost.Press<UIShop>("OnClickGoldShop");
+		UIShopItem pass = Array.Find(UnityEngine.Object.FindObjectsOfType<UIShopItem>(), r => r.Lb_ItemName.text == "Daily Gold Pass");
+		using (new PaidStore())
+		{
+			mHost.Press(pass, "Onclick_ShopItem");
+			mHost.Press<UIShopGoldBuyPopup>("Onclick_Buy");
+			mHost.Press<UIPopUpCommon>("OnClickOK");
+			mHost.Until(() => TestHost.Labels().Contains(" 금화 정액권(20일) 구매 성공 "), "pass bought");
+		}
+		mHost.Press<UIPopUpCommon>("OnClickOK");
+		Assert.True(pass.Obj_ImpossibleBuy.activeSelf);
+		mHost.Press(UIInGame.Instance.Mainmenu, "SetMenuBack");
 		// The HUD shows the untaken icon with today's day of the twenty.
 		Assert.True(UIInGame.Instance.DayGold_Obj.activeSelf);
 		Assert.False(UIInGame.Instance.OffDayGold_Obj.activeSelf);
-		Assert.Equal("10일", UIInGame.Instance.DayGold_Obj.GetComponentInChildren<UILabel>().text);
+		Assert.Equal("1일", UIInGame.Instance.DayGold_Obj.GetComponentInChildren<UILabel>().text);
 		int gold = Me.mGoldMoney;
 		mHost.Press<UIInGame>("OnClickDayGoldButton");
 		UIDayAttendance grid = mHost.Press<UIDayAttendance>("Confirm");
 		mHost.Until(() => TestHost.Labels().Contains("금화를 받았습니다."), "gold taken");
-		Assert.NotEqual(0, Me.mDayGoldAddDate[9]);
+		Assert.NotEqual(0, Me.mDayGoldAddDate[0]);
 		Assert.False(grid.ReceiveBtnObj.activeSelf);
 		mHost.Until(() => Me.mGoldMoney == gold + 200, "gold added");
 		Assert.Equal(20, grid.grid.transform.childCount);

@@ -141,7 +141,8 @@ public class ShopsTests : IDisposable
 	}
 
 	// #75: a gold product asks for confirmation, and the store's answer (the billing stand-in never
-	// takes a payment) ends in the failure popup; no gold is added.
+	// takes a payment) ends in the failure popup; no gold is added. The store's other products on the
+	// pay tab go the same way: the daily-gold pass, unpaid, gives no days of gold.
 	[Fact]
 	public void GoldShop_BuyGoldWithMoney_Unpaid()
 	{
@@ -153,6 +154,13 @@ public class ShopsTests : IDisposable
 		mHost.Press<UIPopUpCommon>("OnClickOK");
 		mHost.Until(() => TestHost.Labels().Contains(" 지급 승인 거부로 인한 구매 실패 "), "failure popup");
 		Assert.Equal(0, Me.mGoldMoney);
+		mHost.Press<UIPopUpCommon>("OnClickOK");
+		mHost.Press(UnityEngine.Object.FindObjectsOfType<UIShopItem>().First(r => r.Lb_ItemName.text == "Daily Gold Pass"), "Onclick_ShopItem");
+		mHost.Press<UIShopGoldBuyPopup>("Onclick_Buy");
+		Assert.Contains(TestHost.Labels(), t => t.Contains("금화 정액권(20일)을 11,000원에"));
+		mHost.Press<UIPopUpCommon>("OnClickOK");
+		mHost.Until(() => TestHost.Labels().Contains(" 지급 승인 거부로 인한 구매 실패 "), "failure popup");
+		Assert.Equal(0, Me.mDayGoldBuyDate);
 	}
 
 	// #76: the event shop lists the server's event stock; a row opens the buy popup and buying takes

@@ -139,14 +139,12 @@ public sealed class TestHost : IDisposable
 		Until(() => Active<CHARSELECTPanelUI>() != null, "character select");
 	}
 
-	// A new user makes a character (set up on the server's side first, if asked) and enters the world with it.
-	public void EnterWorld(string id, string name, string tribe = "OnclickSAPABtn", Action<GameServer.Avatar> setup = null)
+	// A new user makes a character and enters the world with it.
+	public void EnterWorld(string id, string name, string tribe = "OnclickSAPABtn")
 	{
 		LogIn(id, "pw");
 		Connect();
 		Create(name, tribe);
-		if (setup != null)
-			setup(Array.Find(Server.Accounts[id].Avatars, a => a != null));
 		Press<CHARSELECTPanelUI>("OnClickPLAYGAME");
 		Until(() => EngineHost.ActiveScene == "M06_LOADING", "loading scene");
 		Until(() => Active<UIInGame>() != null, "in-game HUD");

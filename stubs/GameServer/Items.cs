@@ -843,7 +843,8 @@ namespace GameServer
 		}
 
 		/// <summary>The gold shop is its table (SHOP_GOLD_INFO, keyed by shop index): each row's type is
-		/// the tab it stands on (0 = gold bought with money in the store, 1 = packages bought with gold).</summary>
+		/// the tab it stands on (0 = gold bought with money in the store, 1 = packages bought with gold;
+		/// 8 = the store's other products, on the pay tab with the gold).</summary>
 		static List<int> GoldShopItems()
 		{
 			List<int> items = new List<int>(GoldProductTable.Rows.Keys);
@@ -889,7 +890,7 @@ namespace GameServer
 			{
 				price = ItemValue(index, "BUY") * count;
 			}
-			int gold = GoldShopItems().Find(r => GoldProductTable.Value(r, "TYPE") != 0 && GoldProductTable.Value(r, "ITEM") == index && GoldProductTable.Value(r, "COUNT") == count);
+			int gold = GoldShopItems().Find(r => GoldProductTable.Value(r, "TYPE") is not (0 or 8) && GoldProductTable.Value(r, "ITEM") == index && GoldProductTable.Value(r, "COUNT") == count);
 			if (shop == SHOP_GOLD && gold != 0)
 			{
 				price = GoldProductTable.Value(gold, "BUY_COST");
@@ -951,8 +952,13 @@ namespace GameServer
 
 		/// <summary>T_BUY_GOLD_MONEY: [gold][product id 101][purchase token 1001], sent once the store
 		/// has taken the payment. The gold (and its bonus) of the gold product (SHOP_GOLD_INFO type 0)
-		/// with that count is added. The reply's result is read as the popup's kind: 1 = gold, with
-		/// command 0 = bought, 1 = failed; 2 = no such product (or no token).</summary>
+		/// with that count is added. The store's other products come with gold 0 and are known by their
+		/// id: dtime_N adds N hours of premium dungeon minutes (told by R_PREMIUM_DUNGEON_TIME), ddate_N
+		/// opens the premium dungeons N days more (Unix time), daygold buys the day gold's twenty days
+		/// from today (its last day, yyyyMMdd), none taken yet. The reply's result is read as the popup's
+		/// kind: 1 = gold, 2 = premium dungeon hours, 3 = premium dungeon days (and the date, which the
+		/// client keeps), 4 = day gold (and its last day), with command 0 = bought; result 2 with
+		/// command 1 = no such product (or no token).</summary>
 		void BuyGoldMoney(Session session, Request request)
 		{
 			Avatar avatar = Me(session);
@@ -961,7 +967,7 @@ namespace GameServer
 				return;
 			}
 			int gold = request.Int();
-			request.Str(101);
+			string id = request.Str(101);
 			string token = request.Str(1001);
 			int product = 0;
 			foreach (int index in GoldProductTable.Rows.Keys)
@@ -971,13 +977,29 @@ namespace GameServer
 					product = index;
 				}
 			}
-			int result = product == 0 || token.Length == 0 ? 2 : 1;
-			if (result == 1)
+			int n, date = 0;
+			int.TryParse(id.Substring(id.IndexOf('_') + 1), out n);
+			int kind = token.Length == 0 ? 0 : product != 0 ? 1 : id.StartsWith("dtime_") && n > 0 ? 2 : id.StartsWith("ddate_") && n > 0 ? 3 : id == "daygold" ? 4 : 0;
+			if (kind == 1)
 			{
 				session.Account.GoldMoney += gold + GoldProductTable.Value(product, "BONUS");
 				SendMoney(session, POSITION_GOLD, session.Account.GoldMoney);
 			}
-			session.Send(new Reply(PACKET_REPLY_ID.R_BUY_GOLD_MONEY_OK).Int(result).Int(result == 1 ? 0 : 1).Int(0));
+			else if (kind == 2)
+			{
+				avatar.PremiumDungeonTime += n * 60;
+				session.Send(new Reply(PACKET_REPLY_ID.R_PREMIUM_DUNGEON_TIME).Int(avatar.PremiumDungeonTime));
+			}
+			else if (kind == 3)
+			{
+				date = avatar.PremiumDungeonDate = Math.Max(avatar.PremiumDungeonDate, Now()) + n * 86400;
+			}
+			else if (kind == 4)
+			{
+				date = avatar.DayGoldBuyDate = int.Parse(DateTime.Today.AddDays(avatar.DayGoldAddDate.Length - 1).ToString("yyyyMMdd"));
+				Array.Clear(avatar.DayGoldAddDate);
+			}
+			session.Send(new Reply(PACKET_REPLY_ID.R_BUY_GOLD_MONEY_OK).Int(kind == 0 ? 2 : kind).Int(kind == 0 ? 1 : 0).Int(date));
 		}
 
 		/// <summary>T_NEWS: [kind][item][improve][melt][experience], sent by a client that improved or

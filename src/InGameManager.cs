@@ -1593,8 +1593,8 @@ public class InGameManager : MonoBehaviour	//	SingleTon
 			S02_NETWORK_OBJECT.Instance.Close();
 			SceneManager.LoadScene("M06_LOADING");
 
-			// Adds 100 to the auto-move destination once the zone change has started. Other code
-			// reads this offset value.
+			// Adds 100 to the auto-move destination once the zone change has started: PlayerActor
+			// plans no auto-move while it is on, and R_ZONE_2_OK takes it off.
 			global.mAUTO_MOVE_DEST_ZONE_NUMBER += 100;
 		} else if (tResult == 1) {
 			global.SHOW_MESSAGE_2(dataObject.GET_MESSAGE(15), Color.red);
@@ -1612,6 +1612,12 @@ public class InGameManager : MonoBehaviour	//	SingleTon
 	{
 		// Restarts the frame clock so the first Update delta does not include the load time.
 		deltaT = Time.realtimeSinceStartup;
+
+		// The new zone is entered: the offset R_ZONE_1_OK put on the auto-move destination comes
+		// off, so the move goes on in this zone.
+		if (global.mAUTO_MOVE_DEST_ZONE_NUMBER >= 100) {
+			global.mAUTO_MOVE_DEST_ZONE_NUMBER -= 100;
+		}
 
 		Players[0].gameObject.layer = 12;
 		// Slot 0 is bound to the local avatar with the object and unique numbers from the global

@@ -66,10 +66,13 @@ public partial class PlayerActor : MonoBehaviour
         if ((s01GlobalObj.mAUTO_MOVE_STATE))
         {
             // A destination in another zone is not planned locally. A zone request is sent
-            // instead, and the method returns without touching the avatar's action. The zone is
-            // read modulo 100, as R_ZONE_1_OK adds 100 to it once the zone change has started.
-            if ((s01GlobalObj.mAUTO_MOVE_DEST_ZONE_NUMBER % 100 != s01GlobalObj.mZONE_NUMBER))
+            // instead, and the method returns without touching the avatar's action.
+            if ((s01GlobalObj.mAUTO_MOVE_DEST_ZONE_NUMBER != s01GlobalObj.mZONE_NUMBER))
             {
+                // While the zone change is under way (R_ZONE_1_OK adds 100 to the destination and
+                // R_ZONE_2_OK takes it off), nothing is planned or sent.
+                if ((s01GlobalObj.mAUTO_MOVE_DEST_ZONE_NUMBER >= 100)) { return; }
+
                 // The camera rotation is saved into s01GlobalObj.preservedCamData before the zone
                 // request. Both the manager and the S12_CAMERA_OBJECT component are null-checked,
                 // so a missing camera only skips the save and the zone request is still sent.
@@ -84,7 +87,7 @@ public partial class PlayerActor : MonoBehaviour
 
                 // Sends the zone request with a first argument of 4 and the destination zone
                 // number. Its return value is ignored, and auto-move stays on.
-                S02_NETWORK_OBJECT.Instance.T_ZONE_1(4, s01GlobalObj.mAUTO_MOVE_DEST_ZONE_NUMBER % 100);
+                S02_NETWORK_OBJECT.Instance.T_ZONE_1(4, s01GlobalObj.mAUTO_MOVE_DEST_ZONE_NUMBER);
 
                 return;
             }

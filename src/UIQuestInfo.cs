@@ -162,7 +162,13 @@ public class UIQuestInfo : MonoBehaviour
 		{
 			// No quest is in progress, so the next quest is looked up from mQuestInfo[0] + 1
 			// instead.
+			// A quest's auto-move under way into this zone keeps its flag, so its talk opens when
+			// the avatar reaches the NPC here.
+			bool isQuestPurpose = S01_GLOBAL_OBJECT.Instance.mAUTO_MOVE_STATE && S01_GLOBAL_OBJECT.Instance.IsCurrQuestPurpose;
+
 			Reset();
+
+			S01_GLOBAL_OBJECT.Instance.IsCurrQuestPurpose = isQuestPurpose;
 		}
 	}
 

@@ -230,8 +230,7 @@ public class TravelTests : IDisposable
 	}
 
 	// #37: in zone 4 the quest panel's action button sets out for the first quest's NPC in zone 1: the
-	// avatar asks for that zone and stands in it, where the move goes on (and ends, as the stand-in
-	// places no NPC there) without asking for another zone.
+	// avatar asks for that zone, and there walks on to the NPC, whose quest talk opens.
 	[Fact]
 	public void QuestAutoMove_CrossesZones()
 	{
@@ -240,10 +239,11 @@ public class TravelTests : IDisposable
 		mHost.Press<UIQuestInfo>("OnClickQuestAction");
 		Assert.True(Global.mAUTO_MOVE_STATE);
 		InWorld(1);
-		mHost.Until(() => !Global.mAUTO_MOVE_STATE, "the move over in zone 1");
+		UIQuestInfo quest = UIInGame.Instance.LeftTopMenu.questInfo;
+		mHost.Until(() => quest.SpeechInfoRoot.gameObject.activeSelf, "the quest talk");
+		Assert.Equal("Village Elder", quest.NPCNameLabel.text);
 		Assert.Equal(1, Global.mZONE_NUMBER);
 		Assert.Equal(1, mHost.Server.Accounts["quest37"].Avatars[0].Zone);
-		Assert.Contains(UtilitySetting.FindMapName(1), TestHost.Labels());
 	}
 
 	// Zone 1, where the tower keeper (NPC 428) stands a few steps off, for a character of the given level.

@@ -112,6 +112,9 @@ public static partial class SceneTable
 			Child(ui.DayGold_Obj, "DayLabel", typeof(UILabel));
 			ui.OffDayGold_Obj = Child(go, "OffDayGold_Obj");
 			Child(ui.OffDayGold_Obj, "DayLabel", typeof(UILabel));
+			// The day-gold popup, hidden till the icon's press shows it (Init); its close hides it again.
+			ui.Obj_DayGoldPopup = Child(go, "Obj_DayGoldPopup", typeof(UIDayAttendance)).GetComponent<UIDayAttendance>();
+			ui.Obj_DayGoldPopup.gameObject.SetActive(false);
 			return go;
 		});
 		// A minimap picture for each zone's map index (the zone number less one, or less seven from 18 on).

@@ -578,6 +578,8 @@ public class GuildTests : IDisposable
 		Assert.False(UIInGame.Instance.OffDayGold_Obj.activeSelf);
 		Assert.Equal("10일", UIInGame.Instance.DayGold_Obj.GetComponentInChildren<UILabel>().text);
 		int gold = Me.mGoldMoney;
+		// The popup is hidden till the icon's press shows it.
+		Assert.Null(TestHost.Active<UIDayAttendance>());
 		mHost.Press<UIInGame>("OnClickDayGoldButton");
 		UIDayAttendance grid = mHost.Press<UIDayAttendance>("Confirm");
 		mHost.Until(() => TestHost.Labels().Contains("금화를 받았습니다."), "gold taken");

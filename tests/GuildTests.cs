@@ -289,6 +289,49 @@ public class GuildTests : IDisposable
 		Assert.True(peer.Got("R_NEWS_INFO", 0, 7));
 	}
 
+	// #118: two guilds at war meet in Red Cliff (zone 4, no safe area), both masters by the world map
+	// with the fare the operator gives; the enemy master comes into view with its guild's badge, the
+	// target button picks it, and the character strikes until it falls: its war row counts the kill,
+	// the enemy's the death.
+	[Fact]
+	public void GuildWar_KillInTheField()
+	{
+		Warlord("war118b");
+		Peer peer = Founder("Rivals", "Rival");
+		Fill("Rivals", peer);
+		peer.Send(RequestId("T_GUILD_WAR_ASK"), Peer.S("Warriors", 21));
+		mHost.Until(() => S01_GLOBAL_OBJECT.Instance.mG_GUILD_INFO.mRecvWarName[0] == "Rivals", "war declared on the guild");
+		OpenDeclarePage();
+		mHost.Until(() => FoundRow("Rivals") != null && Button(FoundRow("Rivals")) == 3, "accept offered");
+		mHost.Press(FoundRow("Rivals"), "Onclick_AcceptWar");
+		mHost.Until(() => Button(FoundRow("Rivals")) == 4 && TestHost.Idle(), "at war");
+		mHost.Press(UIInGame.Instance.Mainmenu, "SetMenuClose");
+
+		Assert.Equal("ok", mHost.Server.Command("silver Warlord 1500"));
+		mHost.Until(() => Me.mInventorySilverMoney == 1500, "the fare");
+		mHost.Press<UIInGameMiniMap>("OnClickActiveWorldMap");
+		UIMap map = mHost.Press<UIMap>("OnClickActiveWorldMap");
+		mHost.Press(map.WorldMapInfo, "OnClickZone", map.WorldMapInfo.transform.Find("4").gameObject);
+		mHost.Press<UIMapDescription>("OnClickMoveZone");
+		mHost.Until(() => S01_GLOBAL_OBJECT.Instance.mZONE_NUMBER == 4 && TestHost.Active<UIInGame>() != null && InGameManager.Instance.Players[0].mValidState, "in zone 4");
+		Assert.Equal("ok", mHost.Server.Command("silver Rival 1500"));
+		peer.Send(4, Peer.I(3), Peer.I(4));
+		mHost.Until(() => peer.Got("R_ZONE_1_OK", 4, 4), "the rival's move");
+		peer.Send(5, Peer.S("Rival", 101));
+		PlayerActor rival = null;
+		mHost.Until(() => (rival = Array.Find(InGameManager.Instance.Players, p => p.mValidState && p.AvatarInfo.mAvatarName == "Rival")) != null, "the rival in view");
+		Assert.Equal("Rivals", rival.AvatarInfo.mGuildName);
+		Assert.True(rival.uiInfo.Obj_GuildIcon.activeSelf);
+
+		mHost.Press<UIInGame>("Onclick_ChangeTarget");
+		Assert.Equal(rival.UniqueNumber, InGameManager.Instance.TargetForActorObjectUniqNumber);
+		mHost.Until(() => { if (rival.AvatarInfo.mLifeInfo[1] > 0) mHost.Press<UIInGame>("OnClickNormalATTACK"); return rival.AvatarInfo.mLifeInfo[1] == 0; }, "the rival fallen");
+		OpenGuildPage();
+		mHost.Press<UIGuildTotalInfo>("OnClick_WarTab");
+		mHost.Until(() => TestHost.Active<UIGuildSubWarState>() != null && WarRow(0).Lb_KillDeath.text == "1 킬/0 데스", "kill counted");
+		Assert.Equal(1, Kept("Rivals").Wars.Agreed[0].Death);
+	}
+
 	// Alliances (no screen): the master asks another guild, whose master (another player) agrees; the
 	// master then breaks it; an ask taken back leaves nothing asked.
 	[Fact]

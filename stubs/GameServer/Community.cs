@@ -891,6 +891,20 @@ namespace GameServer
 				return;
 			}
 			reply.Int(guild.Master == avatar.Name ? guild.Foundation : 0).Int(0).Str(string.Empty, 21).Int(member.Time).Int(0);
+			WriteGuildBadge(reply, avatar);
+		}
+
+		/// <summary>Guild name 21, mark, mark colour, role (1 = master), call name 21, flag state: 58
+		/// bytes, the end of the guild part of G_AVATAR_INFO and its place in G_OBJECT_FOR_AVATAR.</summary>
+		public static void WriteGuildBadge(Reply reply, Avatar avatar)
+		{
+			Guild guild = avatar.Guild;
+			GuildMember member = guild == null ? null : guild.Members.Find(m => m.Name == avatar.Name);
+			if (member == null)
+			{
+				reply.Zero(58);
+				return;
+			}
 			reply.Str(guild.Name, 21).Int(guild.MarkSort).Int(guild.MarkColor).Int(guild.Master == avatar.Name ? 1 : member.Role).Str(member.CallName, 21).Int(0);
 		}
 

@@ -231,7 +231,7 @@ namespace GameServer
 		}
 
 		/// <summary>R_INSERT_*_OBJECT: [object index][unique number][the object].</summary>
-		public static Reply Insert(WorldObject obj)
+		public Reply Insert(WorldObject obj)
 		{
 			int id = obj.Sort == WorldObject.AVATAR ? PACKET_REPLY_ID.R_INSERT_AVATAR_OBJECT
 				: obj.Sort == WorldObject.NPC ? PACKET_REPLY_ID.R_INSERT_NPC_OBJECT
@@ -277,16 +277,20 @@ namespace GameServer
 
 		/// <summary>G_OBJECT_FOR_AVATAR (926), G_OBJECT_FOR_NPC (56), G_OBJECT_FOR_MONSTER (72) or
 		/// G_OBJECT_FOR_ITEM (121), each with its 52-byte action info.</summary>
-		static void WriteObject(Reply reply, WorldObject obj)
+		void WriteObject(Reply reply, WorldObject obj)
 		{
 			if (obj.Sort == WorldObject.AVATAR)
 			{
 				Avatar avatar = obj.Avatar;
 				reply.Str(avatar.Name, 21).Zero(28);
 				reply.Int(avatar.Tribe).Int(0).Int(avatar.Gender).Int(avatar.Head).Int(avatar.Face).Int(avatar.Weapon).Int(avatar.Level);
-				// equipment 12 x 44, then party/unite/guild names .. community coordinates
+				// equipment 12 x 44, party and unite names, the guild's badge, then invincibility ..
+				// community coordinates
 				WriteEquipment(reply, avatar);
-				reply.Zero(253);
+				Party party = PartyOf(avatar.Name);
+				reply.Str(party == null ? string.Empty : party.Name, 21).Str(string.Empty, 21);
+				WriteGuildBadge(reply, avatar);
+				reply.Zero(153);
 				WriteAction(reply, obj);
 				reply.Int(obj.LifeMax).Int(obj.Life).Int(avatar.ManaMax).Int(avatar.Mana);
 			}

@@ -248,10 +248,7 @@ public class BattleTests : IDisposable
 		// The world map's move to the altar's zone, four zones off.
 		Command("silver Holder 5000");
 		mHost.Until(() => Me.mInventorySilverMoney == 6000, "the fare");
-		mHost.Press<UIInGameMiniMap>("OnClickActiveWorldMap");
-		UIMap map = mHost.Press<UIMap>("OnClickActiveWorldMap");
-		mHost.Press(map.WorldMapInfo, "OnClickZone", map.WorldMapInfo.transform.Find("22").gameObject);
-		mHost.Press<UIMapDescription>("OnClickMoveZone");
+		mHost.MoveByWorldMap(22);
 		Arrive(22);
 		UICombat page = null;
 		mHost.Until(() => (page = TestHost.Active<UICombat>()) != null, "the battle page");

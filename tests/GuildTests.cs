@@ -308,10 +308,7 @@ public class GuildTests : IDisposable
 
 		Assert.Equal("ok", mHost.Server.Command("silver Warlord 1500"));
 		mHost.Until(() => Me.mInventorySilverMoney == 1500, "the fare");
-		mHost.Press<UIInGameMiniMap>("OnClickActiveWorldMap");
-		UIMap map = mHost.Press<UIMap>("OnClickActiveWorldMap");
-		mHost.Press(map.WorldMapInfo, "OnClickZone", map.WorldMapInfo.transform.Find("4").gameObject);
-		mHost.Press<UIMapDescription>("OnClickMoveZone");
+		mHost.MoveByWorldMap(4);
 		mHost.Until(() => S01_GLOBAL_OBJECT.Instance.mZONE_NUMBER == 4 && TestHost.Active<UIInGame>() != null && InGameManager.Instance.Players[0].mValidState, "in zone 4");
 		Assert.Equal("ok", mHost.Server.Command("silver Rival 1500"));
 		peer.Send(4, Peer.I(3), Peer.I(4));

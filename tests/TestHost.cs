@@ -69,6 +69,15 @@ public sealed class TestHost : IDisposable
 		EngineHost.Step();
 	}
 
+	// The world map's move to a zone: the minimap opens the world map, the zone is picked and its move pressed.
+	public void MoveByWorldMap(int zone)
+	{
+		Press<UIInGameMiniMap>("OnClickActiveWorldMap");
+		UIMap map = Press<UIMap>("OnClickActiveWorldMap");
+		Press(map.WorldMapInfo, "OnClickZone", map.WorldMapInfo.transform.Find(zone.ToString()).gameObject);
+		Press<UIMapDescription>("OnClickMoveZone");
+	}
+
 	// Types into the UIInput in the field of the shown T.
 	public void Type<T>(string field, string text) where T : Component
 	{

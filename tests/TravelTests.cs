@@ -49,10 +49,7 @@ public class TravelTests : IDisposable
 	{
 		Command("silver " + name + " 500");
 		mHost.Until(() => Me.mInventorySilverMoney == 1500, "the fare");
-		mHost.Press<UIInGameMiniMap>("OnClickActiveWorldMap");
-		UIMap map = mHost.Press<UIMap>("OnClickActiveWorldMap");
-		mHost.Press(map.WorldMapInfo, "OnClickZone", map.WorldMapInfo.transform.Find("4").gameObject);
-		mHost.Press<UIMapDescription>("OnClickMoveZone");
+		mHost.MoveByWorldMap(4);
 		InWorld(4);
 	}
 
@@ -80,10 +77,7 @@ public class TravelTests : IDisposable
 	public void WorldMap_NotEnoughSilver()
 	{
 		Enter("map40b", "Poorman");
-		mHost.Press<UIInGameMiniMap>("OnClickActiveWorldMap");
-		UIMap map = mHost.Press<UIMap>("OnClickActiveWorldMap");
-		mHost.Press(map.WorldMapInfo, "OnClickZone", map.WorldMapInfo.transform.Find("4").gameObject);
-		mHost.Press<UIMapDescription>("OnClickMoveZone");
+		mHost.MoveByWorldMap(4);
 		Assert.Contains(" 소지금이 부족하여 이동할 수 없습니다.", TestHost.Labels());
 		Assert.Equal(1, Global.mZONE_NUMBER);
 	}

@@ -227,9 +227,12 @@ public class ShopsTests : IDisposable
 		mHost.Press(UnityEngine.Object.FindObjectsOfType<UIMarketItem>().First(r => r.Lb_ItemName.text == "Cloth Robe"), "OnclickItem");
 		Assert.Contains(TestHost.Labels(), t => t.Contains("Cloth Robe 1개를 구매하시겠습니까?"));
 		mHost.Press<UIMarketBuyTab>("OnClickPurChaseConfirm");
-		mHost.Until(() => Me.mInventorySilverMoney == silver - 80, "silver paid");
-		mHost.Until(() => Count(12) == robes + 1, "robe in the bag");
+		// The reply's message first: the search it runs again shows its own in the same popup.
 		mHost.Until(() => TestHost.Labels().Contains("구매 완료"), "the purchase's reply");
+		Assert.Equal(silver - 80, Me.mInventorySilverMoney);
+		Assert.Equal(robes + 1, Count(12));
+		mHost.Until(() => TestHost.Labels().Contains("검색 완료"), "the search run again");
+		Assert.DoesNotContain(S02_NETWORK_OBJECT.Instance.ListMarketItemInfo, l => l.mItemFactor.mIndex == 12);
 	}
 
 	// #82, #83: on the listing tab a bag item opens the listing popup; an empty amount is refused; with

@@ -183,8 +183,9 @@ public class CharacterTests : IDisposable
 		SelectRobe(panel);
 		mHost.Press(panel.Equipment, "OnClickSellButton");
 		mHost.Press(panel.Equipment.ItemThrowAwayInfo, "OnClickThrowAwayItem");
-		mHost.Until(() => Count(12) == 0, "robe thrown away");
+		// The reply's message first: once the robe lies free the avatar picks it up again, with its own message.
 		Shows(396);
+		mHost.Until(() => Count(12) == 0, "robe thrown away");
 
 		int silver = Me.mInventorySilverMoney;
 		mHost.Press(panel.Equipment.ItemThrowAwayInfo, "OnClickThrowAwaySilver");

@@ -32,7 +32,10 @@ public class AccountLogin : MonoBehaviour
 				UIObj uIObj = UIController.Instance.FindCurrentSceneActivatUIObjByName(UtilitySetting.E_SCENE_TYPE.TITLE, "BG");
 				bGPanelUI = uIObj.CurrSceneUIObj.GetComponent<BGPanelUI>();
 			}
-			bGPanelUI.ChangeBgTexture(2);
+			if (null != bGPanelUI)
+			{
+				bGPanelUI.ChangeBgTexture(2);
+			}
 		}
 	}
 

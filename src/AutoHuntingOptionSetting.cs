@@ -459,8 +459,7 @@ public class AutoHuntingOptionSetting : UIObjContents
     }
 
     /// <summary>
-    /// This reads the stored plan as 1-based, while setAttackPlanActive stores the 0-based toggle
-    /// index.
+    /// This reads the stored plan as 1-based, which matches what setAttackPlanActive stores.
     /// </summary>
     private void setAttackPlans()
     {
@@ -581,8 +580,8 @@ public class AutoHuntingOptionSetting : UIObjContents
     }
 
     /// <summary>
-    /// Lights exactly one plan toggle and saves idx as given. An idx outside the array range lights
-    /// none of them, but it is still saved.
+    /// Lights exactly one plan toggle and saves idx in its 1-based form. An idx outside the array
+    /// range lights none of them, but it is still saved.
     /// </summary>
     private void setAttackPlanActive(int idx)
     {
@@ -605,13 +604,13 @@ public class AutoHuntingOptionSetting : UIObjContents
 
         if (OptionData.Instance != null && OptionData.Instance.OptionSetting != null)
         {
-            OptionData.Instance.OptionSetting.SetAttackPlaneIdx(idx);// + 1을 하지 않는 이유는, 디비에는 1 이 true 이고, 클라에서는 0부터 시작하므로 0 부터 true
+            OptionData.Instance.OptionSetting.SetAttackPlaneIdx(idx + 1);// + 1 이유는 클라에서는 0부터 시작하고 저장값은 DB 와 같이 1부터 시작하므로 +1
             OptionData.Instance.SaveOptionSettingData();
         }
     }
 
     /// <summary>
-    /// Lights exactly one monster-count toggle and saves the 0-based index. The five count buttons
+    /// Lights exactly one monster-count toggle and saves the index in 1-based form. The five count buttons
     /// send CNT_4 through CNT_8, which come back here as toggles 0 to 4 only if those codes are
     /// consecutive and start at 1.
     /// </summary>
@@ -636,7 +635,7 @@ public class AutoHuntingOptionSetting : UIObjContents
 
         if (OptionData.Instance != null && OptionData.Instance.OptionSetting != null)
         {
-            OptionData.Instance.OptionSetting.SetMultiTargetSkillActiveConditionIndex(cnt);
+            OptionData.Instance.OptionSetting.SetMultiTargetSkillActiveConditionIndex(cnt + 1);
             OptionData.Instance.SaveOptionSettingData();
         }
     }

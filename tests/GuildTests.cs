@@ -476,7 +476,7 @@ public class GuildTests : IDisposable
 		mHost.Press<AutoHuntingOptionSetting>("OnClickMoveHuntingEnable");
 		int plan = (int)GLOBAL_DEFINE.HUNT_ATTACK_PLAN.CHANGE_ATTACK;
 		mHost.Until(() => Me.mAutoHuntInfo[(int)GLOBAL_DEFINE.HUNT_OPTION_TYPE.AUTO_HUNT_ATTACK_PLAN] == plan, "hunt plan");
-		Assert.Equal(plan - 1, OptionData.Instance.OptionSetting.GetAttackPlaneIdx());
+		Assert.Equal(plan, OptionData.Instance.OptionSetting.GetAttackPlaneIdx());
 		Assert.True(TestHost.Active<AutoHuntingOptionSetting>().AutoAttackPlanToggleBGSprs[plan - 1].gameObject.activeSelf);
 	}
 

@@ -20,9 +20,9 @@ public static class BroadCastMessenger
         // Unregistered event ids are silently ignored.
         if (EventDic.ContainsKey(eventType))
         {
-            List<Delegate> tempList = EventDic[eventType];
-            // The list is read live, so a listener that adds or removes on this same id during the
-            // call can shift indices and skip or repeat entries.
+            List<Delegate> tempList = new List<Delegate>(EventDic[eventType]);
+            // A copy of the list is read, so a listener that adds or removes on this same id during the
+            // call does not shift the indices of this broadcast.
             for (int i = 0; i < tempList.Count; i++)
             {
                 // A listener registered with another signature fails the cast; only this
@@ -64,6 +64,7 @@ public static class BroadCastMessenger<T>
         List<Delegate> tempList;
         if (EventDic.TryGetValue(eventType, out tempList))
         {
+            tempList = new List<Delegate>(tempList);
             for (int i = 0; i < tempList.Count; i++)
             {
                 PCallback<T> callback = tempList[i] as PCallback<T>;
@@ -92,6 +93,7 @@ public static class BroadCastMessenger<T, U>
         List<Delegate> tempList;
         if (EventDic.TryGetValue(eventType, out tempList))
         {
+            tempList = new List<Delegate>(tempList);
             for (int i = 0; i < tempList.Count; i++)
             {
                 PCallback<T, U> callback = tempList[i] as PCallback<T, U>;
@@ -121,6 +123,7 @@ public static class BroadCastMessenger<T, U, V>
         List<Delegate> tempList;
         if (EventDic.TryGetValue(eventType, out tempList))
         {
+            tempList = new List<Delegate>(tempList);
             for (int i = 0; i < tempList.Count; i++)
             {
                 PCallback<T, U, V> callback = tempList[i] as PCallback<T, U, V>;
@@ -149,6 +152,7 @@ public static class BroadCastMessenger<T, U, V, W>
         List<Delegate> tempList;
         if (EventDic.TryGetValue(eventType, out tempList))
         {
+            tempList = new List<Delegate>(tempList);
             for (int i = 0; i < tempList.Count; i++)
             {
                 PCallback<T, U, V, W> callback = tempList[i] as PCallback<T, U, V, W>;
@@ -178,6 +182,7 @@ public static class BroadCastMessenger<T, U, V, W, X>
         List<Delegate> tempList;
         if (EventDic.TryGetValue(eventType, out tempList))
         {
+            tempList = new List<Delegate>(tempList);
             for (int i = 0; i < tempList.Count; i++)
             {
                 PCallback<T, U, V, W, X> callback = tempList[i] as PCallback<T, U, V, W, X>;
@@ -206,6 +211,7 @@ public static class BroadCastMessenger<T, U, V, W, X, Y>
         List<Delegate> tempList;
         if (EventDic.TryGetValue(eventType, out tempList))
         {
+            tempList = new List<Delegate>(tempList);
             for (int i = 0; i < tempList.Count; i++)
             {
                 PCallback<T, U, V, W, X, Y> callback = tempList[i] as PCallback<T, U, V, W, X, Y>;

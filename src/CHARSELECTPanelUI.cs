@@ -90,10 +90,10 @@ public class CHARSELECTPanelUI : UIObj
 		int friendCount = 0;
 		// Deletion is refused while the character has any friend entry, a party, a guild, or a
 		// pending guild application. The checks run in that order, so only the first matching
-		// message is shown. They read CURR_AVATAR_INDEX.
-		for (int i = 0; i < S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mFriendInfo.Length; i++)
+		// message is shown. They read the selected slot, charAvatarSlotIndex.
+		for (int i = 0; i < S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[charAvatarSlotIndex].mFriendInfo.Length; i++)
 		{
-			if (!string.IsNullOrEmpty(S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mFriendInfo[i]))
+			if (!string.IsNullOrEmpty(S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[charAvatarSlotIndex].mFriendInfo[i]))
 			{
 				friendCount++;
 			}
@@ -109,7 +109,7 @@ public class CHARSELECTPanelUI : UIObj
 			}
 			return;
 		}
-		if (0 < S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mPartyName.Length)
+		if (0 < S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[charAvatarSlotIndex].mPartyName.Length)
 		{
 			if (null != commonPanel)
 			{
@@ -117,7 +117,7 @@ public class CHARSELECTPanelUI : UIObj
 			}
 			return;
 		}
-		if (0 < S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mGuildName.Length)
+		if (0 < S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[charAvatarSlotIndex].mGuildName.Length)
 		{
 			if (null != commonPanel)
 			{
@@ -125,7 +125,7 @@ public class CHARSELECTPanelUI : UIObj
 			}
 			return;
 		}
-		if (S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mGuildNameForPermit != string.Empty)
+		if (S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[charAvatarSlotIndex].mGuildNameForPermit != string.Empty)
 		{
 			if (null != commonPanel)
 			{
@@ -418,9 +418,10 @@ public class CHARSELECTPanelUI : UIObj
 			{
 				continue;
 			}
-			if (objs[i].GetComponent<Animation>().GetClip(playAnimIndex.ToString()) != null)
+			Animation anim = objs[i].GetComponent<Animation>();
+			if (null != anim && anim.GetClip(playAnimIndex.ToString()) != null)
 			{
-				objs[i].GetComponent<Animation>().Play(playAnimIndex.ToString());
+				anim.Play(playAnimIndex.ToString());
 			}
 		}
 	}

@@ -142,7 +142,7 @@ public class CharPreview : MonoBehaviour
                 continue;
             }
 
-            if (null != objs[i].GetComponent<Animation>().GetClip(playAnimIndex.ToString()))
+            if (null != objs[i].GetComponent<Animation>() && null != objs[i].GetComponent<Animation>().GetClip(playAnimIndex.ToString()))
             {
                 objs[i].GetComponent<Animation>().Play(playAnimIndex.ToString());
                 // Fades idle "2" in over the clip length plus one second; if "2" was never added

@@ -271,8 +271,8 @@ public class CharacterCam : MonoBehaviour {
             if (null == objs[i])
                 continue;
 
-            // Needs an Animation component on every part; a part without one throws here.
-            if (null != objs[i].GetComponent<Animation>().GetClip(playAnimIndex.ToString()))
+            // A part without an Animation component is skipped.
+            if (null != objs[i].GetComponent<Animation>() && null != objs[i].GetComponent<Animation>().GetClip(playAnimIndex.ToString()))
             {
                 objs[i].GetComponent<Animation>().Play(playAnimIndex.ToString());
             }
@@ -292,9 +292,9 @@ public class CharacterCam : MonoBehaviour {
             if (null == objs[i])
                 continue;
 
-            // A clip is added only once per part; a failed load is ignored and that part stays
-            // still.
-            if (null == objs[i].GetComponent<Animation>().GetClip(loadAnimIndex.ToString()))
+            // A clip is added only once per part, and a part without an Animation component is
+            // skipped; a failed load is ignored and that part stays still.
+            if (null != objs[i].GetComponent<Animation>() && null == objs[i].GetComponent<Animation>().GetClip(loadAnimIndex.ToString()))
             {
                 try
                 {

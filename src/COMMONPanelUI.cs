@@ -68,6 +68,7 @@ public class COMMONPanelUI : UIObj
 			ExceptionLabel.text = text;
 			ExceptionLabel.color = color;
 		}
+		deltaTime = 0f;
 		isShowLabel = true;
 	}
 

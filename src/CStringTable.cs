@@ -104,12 +104,13 @@ public static class StrInfoTable
                         val = val.Substring(index + 1, val.Length - index - 1);
                     }
 
-                    // With no further comma, index1 is -1 and the Korean branch throws, which ends
-                    // loading of all later rows.
+                    // With no further comma, index1 is -1 and the Korean branch keeps the whole
+                    // remaining text.
                     int index1 = val.IndexOf(',');
                     if (Application.systemLanguage == SystemLanguage.Korean)
                     {
-                        val = val.Substring(0, index1);
+                        if (index1 >= 0)
+                            val = val.Substring(0, index1);
                         val = val.Replace(";", ","); //; -------> ,
                         val = val.Replace("`", "\""); //` --------->"
                     }

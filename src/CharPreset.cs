@@ -501,7 +501,7 @@ public class CharPreset : MonoBehaviour
                 continue;
             }
 
-            if (null != objs[i].GetComponent<Animation>().GetClip(playAnimIndex.ToString()))
+            if (null != objs[i].GetComponent<Animation>() && null != objs[i].GetComponent<Animation>().GetClip(playAnimIndex.ToString()))
             {
                 objs[i].GetComponent<Animation>().Play(playAnimIndex.ToString());
             }

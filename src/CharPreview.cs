@@ -185,7 +185,10 @@ public class CharPreview : MonoBehaviour
             {
                 // Clips are stored under their number as text, which is the name playCharAnim and
                 // Blend look up.
-                objs[i].GetComponent<Animation>().AddClip(CreateCharacterAniClip(currTribeIndex + 1, currGenderIndex + 1, currAniIndex), currAniIndex.ToString());
+                if (null == objs[i].GetComponent<Animation>().GetClip(currAniIndex.ToString()))
+                {
+                    objs[i].GetComponent<Animation>().AddClip(CreateCharacterAniClip(currTribeIndex + 1, currGenderIndex + 1, currAniIndex), currAniIndex.ToString());
+                }
             }
             catch (System.Exception)
             {

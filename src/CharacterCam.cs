@@ -158,7 +158,7 @@ public class CharacterCam : MonoBehaviour {
             // Hair comes back after the hair-hiding costume is removed, then the flag is cleared.
             if (prevCostumeID == COSTUME_HIDE_HAIR_INDEX)
             {
-                if (null == objs[0])
+                if (null == objs[0] && null == objs[6])
                     objs[0] = loadHair(infoForAvatar.mTribe[0], infoForAvatar.mGender, infoForAvatar.mHead);
 
                 prevCostumeID = 0;

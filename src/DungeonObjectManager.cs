@@ -50,21 +50,17 @@ public class DungeonObjectManager : MonoBehaviour
         AnimBigDoorRight.Play();
 
         // Both coroutines are stopped by name before starting, so a pending close cannot play the
-        // inner door backwards after an open.
+        // big doors backwards after an open.
         StopCoroutine("PlayReverseSecondDoorAnimation");
         StopCoroutine("PlaySecondDoorAnimation");
         StartCoroutine("PlaySecondDoorAnimation");
     }
     void ServerEndRaidEnter()
     {
-        S01_GLOBAL_OBJECT.Instance.PLAY_UI_EFFECT_SOUND(VALUE.SOUND_EFF_417);
-        AnimBigDoorLeft[doorLefeAniName].speed = -1f;
-        AnimBigDoorLeft[doorLefeAniName].normalizedTime = 1f;
-        AnimBigDoorLeft.Play();
-
-        AnimBigDoorRight[doorRightAniName].speed = -1f;
-        AnimBigDoorRight[doorRightAniName].normalizedTime = 1f;
-        AnimBigDoorRight.Play();
+        // Plays backwards from the end; no sound is played for closing the inner door.
+        AnimDoor[doorAniName].speed = -1f;
+        AnimDoor[doorAniName].normalizedTime = 1f;
+        AnimDoor.Play();
 
         StopCoroutine("PlaySecondDoorAnimation");
         StopCoroutine("PlayReverseSecondDoorAnimation");
@@ -83,11 +79,15 @@ public class DungeonObjectManager : MonoBehaviour
     }
     IEnumerator PlayReverseSecondDoorAnimation()
     {
-        yield return new WaitForSeconds(AnimBigDoorLeft.clip.length);
+        yield return new WaitForSeconds(AnimDoor.clip.length);
 
-        // Plays backwards from the end; no sound is played for closing the inner door.
-        AnimDoor[doorAniName].speed = -1f;
-        AnimDoor[doorAniName].normalizedTime = 1f;
-        AnimDoor.Play();
+        S01_GLOBAL_OBJECT.Instance.PLAY_UI_EFFECT_SOUND(VALUE.SOUND_EFF_417);
+        AnimBigDoorLeft[doorLefeAniName].speed = -1f;
+        AnimBigDoorLeft[doorLefeAniName].normalizedTime = 1f;
+        AnimBigDoorLeft.Play();
+
+        AnimBigDoorRight[doorRightAniName].speed = -1f;
+        AnimBigDoorRight[doorRightAniName].normalizedTime = 1f;
+        AnimBigDoorRight.Play();
     }
 }

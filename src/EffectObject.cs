@@ -884,7 +884,7 @@ public class EffectObject : MonoBehaviour
                             if(AssetBundleManager.Instance.ASSETBUNDLE_MODE == true)
                                 path = "invincibility_fx_10";
                             else
-                                path = "INVINCIBILITY/invincibility_fx";
+                                path = "INVINCIBILITY/invincibility_fx_10";
                             break;
                     }
 

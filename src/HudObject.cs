@@ -232,6 +232,7 @@ public class HudObject : MonoBehaviour
         actionType = 3;
 
         state = 0;
+        labelCol.a = 1f;
         isActive = true;
 
         updateScaleSize = initializedScale;

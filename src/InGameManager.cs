@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 
 /// <summary>
@@ -190,23 +191,23 @@ public class InGameManager : MonoBehaviour	//	SingleTon
                 break;
             }
 
-            // Convert.ToSingle uses the current culture's decimal separator and throws on text
-            // that is not a number. It is not inside the try block.
-            S01_GLOBAL_OBJECT.Instance.mWAY_POINT_INFO[S01_GLOBAL_OBJECT.Instance.mWAY_POINT_INFO_NUM, 0] = Convert.ToSingle(mCSV_STRING_ONE_DATA);
+            // Values are parsed with the invariant culture, so '.' is always the decimal separator.
+            // Text that is not a number throws, and it is not inside the try block.
+            S01_GLOBAL_OBJECT.Instance.mWAY_POINT_INFO[S01_GLOBAL_OBJECT.Instance.mWAY_POINT_INFO_NUM, 0] = Convert.ToSingle(mCSV_STRING_ONE_DATA, CultureInfo.InvariantCulture);
 
             tResult = GET_ONE_VALUE_FORM_CSV();
             if (tResult != 0)
             {
                 return false;
             }
-            S01_GLOBAL_OBJECT.Instance.mWAY_POINT_INFO[S01_GLOBAL_OBJECT.Instance.mWAY_POINT_INFO_NUM, 1] = Convert.ToSingle(mCSV_STRING_ONE_DATA);
+            S01_GLOBAL_OBJECT.Instance.mWAY_POINT_INFO[S01_GLOBAL_OBJECT.Instance.mWAY_POINT_INFO_NUM, 1] = Convert.ToSingle(mCSV_STRING_ONE_DATA, CultureInfo.InvariantCulture);
 
             tResult = GET_ONE_VALUE_FORM_CSV();
             if (tResult != 0)
             {
                 return false;
             }
-            S01_GLOBAL_OBJECT.Instance.mWAY_POINT_INFO[S01_GLOBAL_OBJECT.Instance.mWAY_POINT_INFO_NUM, 2] = Convert.ToSingle(mCSV_STRING_ONE_DATA);
+            S01_GLOBAL_OBJECT.Instance.mWAY_POINT_INFO[S01_GLOBAL_OBJECT.Instance.mWAY_POINT_INFO_NUM, 2] = Convert.ToSingle(mCSV_STRING_ONE_DATA, CultureInfo.InvariantCulture);
 
             tResult = GET_ONE_VALUE_FORM_CSV();
             if (tResult != 0)
@@ -266,16 +267,19 @@ public class InGameManager : MonoBehaviour	//	SingleTon
                 i++;
             }
 
-            // The result code is not checked. Loop progress depends only on non-empty cells being
-            // read.
-            GET_ONE_VALUE_FORM_CSV();
+            // The loop stops at end of data, so a short or empty file cannot keep it waiting.
+            // Otherwise progress depends only on non-empty cells being read.
+            if (GET_ONE_VALUE_FORM_CSV() == 2)
+            {
+                break;
+            }
             // Empty cells, such as those between consecutive commas, are skipped and do not take
             // up a matrix position.
             if (string.IsNullOrEmpty(mCSV_STRING_ONE_DATA) == true)
             {
                 continue;
             }
-            S01_GLOBAL_OBJECT.Instance.mWAY_WEIGHT_INFO[i, j] = Convert.ToSingle(mCSV_STRING_ONE_DATA);
+            S01_GLOBAL_OBJECT.Instance.mWAY_WEIGHT_INFO[i, j] = Convert.ToSingle(mCSV_STRING_ONE_DATA, CultureInfo.InvariantCulture);
             j++;
         }
 
@@ -1201,8 +1205,8 @@ public class InGameManager : MonoBehaviour	//	SingleTon
 		} else {
 			portalDataList[idx].remainGuardCount = guardCount;
 
-            // This check for already-tracked portals omits Z086 and the dungeon zones, so later
-            // guard reports for them go through SelcectPortalColor.
+            // Already-tracked portals are routed the same way as on the first report, so Z086 and
+            // the dungeon zones keep their own portal state.
             if ( (global.mZONE_NUMBER == UtilitySetting.ZONE_NUMBER.Z006 || global.mZONE_NUMBER == UtilitySetting.ZONE_NUMBER.Z009 || global.mZONE_NUMBER == UtilitySetting.ZONE_NUMBER.Z012)
                 && global.mG_WORLD_INFO.mTribeOccupationBattleState == 1
 				&& portalDataList[idx].data.mMinimapIcon == 2
@@ -1212,9 +1216,24 @@ public class InGameManager : MonoBehaviour	//	SingleTon
                 || global.mZONE_NUMBER == UtilitySetting.ZONE_NUMBER.Z035)
                 && global.mG_WORLD_INFO.mTribeOccupationBattleState == 1
 				&& portalDataList[idx].data.mMinimapIcon == 1)
+				|| (global.mZONE_NUMBER == UtilitySetting.ZONE_NUMBER.Z086)
                 )
             {
 				CheckDragonCombatPortal();
+				return;
+			}
+			else if ((global.mZONE_NUMBER == UtilitySetting.ZONE_NUMBER.Z026)
+				|| (global.mZONE_NUMBER == UtilitySetting.ZONE_NUMBER.Z027)
+				|| (global.mZONE_NUMBER == UtilitySetting.ZONE_NUMBER.Z028)
+				|| (global.mZONE_NUMBER == UtilitySetting.ZONE_NUMBER.Z032)
+				|| (global.mZONE_NUMBER == UtilitySetting.ZONE_NUMBER.Z033)
+				|| (global.mZONE_NUMBER == UtilitySetting.ZONE_NUMBER.Z034)
+				|| (global.mZONE_NUMBER == UtilitySetting.ZONE_NUMBER.Z038)
+				|| (global.mZONE_NUMBER == UtilitySetting.ZONE_NUMBER.Z039)
+				|| (global.mZONE_NUMBER == UtilitySetting.ZONE_NUMBER.Z040)
+			)
+			{
+				CheckDungeonRaidPortal();
 				return;
 			}
 

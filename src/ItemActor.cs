@@ -238,8 +238,9 @@ public class ItemActor : MonoBehaviour
                 }
 			}
         }
-        catch (System.Exception)
+        catch (System.Exception e)
         {	
+			Debug.LogException(e);
         }
 
 

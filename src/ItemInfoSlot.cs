@@ -559,6 +559,10 @@ public class ItemInfoSlot : MonoBehaviour
                                     currAbilities = string.Format("{0:n0}", findValidAbilitiesValue(i, currItemIndex));
                                 }
                             }
+                            else
+                            {
+                                currAbilities = string.Format("{0:n0}", findValidAbilitiesValue(i, currItemIndex));
+                            }
 
                             setAbilitiesValueLabel(i, currAbilities);
                             setAbilitiesLabelActivate(true, InfoSlotValueLabel[i].gameObject);

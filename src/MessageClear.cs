@@ -13,6 +13,7 @@ public class MessageClear : MonoBehaviour
     {
         this.gameObject.SetActive(true);
         lb.text = text;
+        CancelInvoke("Destroy");
         Invoke("Destroy", 3.0f);
     }
 

@@ -20,7 +20,7 @@ public class MoveController : MonoBehaviour
     private Vector3 tVector;
     private float tAngle;
 
-    float JOYPAD_LIMIT_RADIUS_RATIO;
+    float JOYPAD_LIMIT_RADIUS_RATIO = 0.6f;
     float tXLimit;
     float tYLimit;
 

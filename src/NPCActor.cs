@@ -87,8 +87,9 @@ public class NPCActor : MonoBehaviour
                 sTempObject.SetActive(true);
 			}
         }
-        catch (System.Exception)
+        catch (System.Exception e)
         {
+            Debug.LogException(e);
         }
 
         PLAY_MOTION(false);
@@ -108,8 +109,8 @@ public class NPCActor : MonoBehaviour
             mObject = null;
         }
 
-        // uiInfo is used without a null check here, so Off needs Set to have created the plate.
-        if (uiInfo.UIObj != null)
+        // uiInfo is checked here, so Off also works when Set did not create the plate.
+        if (uiInfo != null && uiInfo.UIObj != null)
         {
             Destroy(uiInfo.UIObj);
             uiInfo.UIObj = null;
@@ -224,7 +225,10 @@ public class NPCActor : MonoBehaviour
 	{
         // Once the move clip has played its full length, the NPC falls back to WAIT and
         // cross-fades into it.
-        float sTempValue = mObject.GetComponent<Animation>().GetClip(MotionToString(NpcInfo.mG_ACTION_INFO.mIndex)).length;
+        AnimationClip sTempClip = mObject.GetComponent<Animation>().GetClip(MotionToString(NpcInfo.mG_ACTION_INFO.mIndex));
+        if (sTempClip == null)
+            return;
+        float sTempValue = sTempClip.length;
         if (TimeForMotion >= sTempValue)
 	    {
             NpcInfo.mG_ACTION_INFO.mIndex = ObjectActionType.WAIT;
@@ -234,6 +238,8 @@ public class NPCActor : MonoBehaviour
 	
 	private void UpdateNpcName()
 	{
+		if (uiInfo == null || uiInfo.UIObj == null)
+			return;
 		Vector3 sGetPosition = new Vector3(GetCoord1().x, GetObjectHeight() + GetCoord1().y, GetCoord1().z);
         // The world point is projected through the main camera into the UI camera. A negative z
         // means the point is behind the camera, and the plate is then hidden.
@@ -294,7 +300,7 @@ public class NPCActor : MonoBehaviour
         }
         // The plate is hidden whenever the shadow option is applied. The next UpdateNpcName shows
         // it again if the NPC is in range.
-        if (null != uiInfo.UIObj && uiInfo.UIObj.activeSelf)
+        if (null != uiInfo && null != uiInfo.UIObj && uiInfo.UIObj.activeSelf)
         {
             UtilitySetting.SET_ACTIVE_GAMEOBJECT(false, uiInfo.UIObj);
         }

@@ -379,23 +379,33 @@ public class OptionData
 
         // Fields absent from an older file keep what the Options constructor set, since the
         // constructor runs before fields are filled.
-        return JsonUtility.FromJson<Options>(jsonText);
+        try
+        {
+            return JsonUtility.FromJson<Options>(jsonText);
+        }
+        catch (Exception ex)
+        {
+            Debug.LogError(String.Format("ParseJsonFile error : {0} fileName {1} ", ex.Message, fileName));
+            return null;
+        }
     }
 
     private void writeOptionData(string text)
     {
         try
         {           
-            // The old file is deleted first; if the write then fails the settings file is lost,
-            // and the error is only logged.
+            // The text is written to a temporary file first, so a failed write leaves the old
+            // file in place; the error is only logged.
+            string tempFullPath = fileFullPath + ".tmp";
+            using (StreamWriter writeColumn = new StreamWriter(tempFullPath))
+            {
+                writeColumn.WriteLine(text);
+            }
             if (File.Exists(fileFullPath))
             {
                 File.Delete(fileFullPath);
             }
-            using (StreamWriter writeColumn = new StreamWriter(fileFullPath))
-            {
-                writeColumn.WriteLine(text);
-            }
+            File.Move(tempFullPath, fileFullPath);
         }
         catch (Exception ex)
         {

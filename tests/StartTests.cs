@@ -39,6 +39,29 @@ public class StartTests : IDisposable
 		mHost.Until(() => EngineHost.ActiveScene == "M02_LOGIN", "login scene");
 	}
 
+	// #1: an options file left broken (a save cut short) does not stop the start; the defaults take
+	// its place.
+	[Fact]
+	public void Start_WithBrokenOptionsFile()
+	{
+		mHost.ToTitle();
+		string file = System.IO.Path.Combine(Application.persistentDataPath, "Data", "OptionSetting.json");
+		string kept = System.IO.File.ReadAllText(file);
+		try
+		{
+			System.IO.File.WriteAllText(file, "{\"EnableShadow\":1,\"Enab");
+			EngineHost.Reset();
+			SceneTable.Register();
+			EngineHost.LoadFirstScene();
+			mHost.ToTitle();
+			Assert.True(OptionData.Instance.OptionSetting.GetEnableShadow());
+		}
+		finally
+		{
+			System.IO.File.WriteAllText(file, kept);
+		}
+	}
+
 	// #2: an empty ID or password gets its message; a filled one stores them and returns to the title.
 	[Fact]
 	public void LogIn_WithIdAndPassword()

@@ -53,6 +53,14 @@ public class PetActor : MonoBehaviour
         }
 
         curState = E_FSMState.e_Idle;
+        StartCoroutine("IdleProc");
+    }
+
+    // A pooled model comes back active without Start, and its routines stopped when it went
+    // inactive, so the idle cycle starts again here.
+    void OnEnable()
+    {
+        if(null != animNames) ChangeState(E_FSMState.e_Idle);
     }
 
     /// <summary>

@@ -741,13 +741,13 @@ public partial class PlayerActor : MonoBehaviour
 
 			// A failed send returns before Assign, so the actor keeps its current action and the
 			// check runs again on the next call.
-			if (!S02_NETWORK_OBJECT.Instance.T_G_ACTION_INFO_1(tActionInfo.mIndex, tActionInfo.mFront,
+			if (ClientIndex == G_OBJECT_CLIENT_INDEX_INFO.MY_CLIENT_INDEX && !S02_NETWORK_OBJECT.Instance.T_G_ACTION_INFO_1(tActionInfo.mIndex, tActionInfo.mFront,
 				tActionInfo.mCoord_1[G_ARRAY_INDEX_INFO.X], tActionInfo.mCoord_1[G_ARRAY_INDEX_INFO.Y], tActionInfo.mCoord_1[G_ARRAY_INDEX_INFO.Z],
 				tActionInfo.mCoord_2[G_ARRAY_INDEX_INFO.X], tActionInfo.mCoord_2[G_ARRAY_INDEX_INFO.Y], tActionInfo.mCoord_2[G_ARRAY_INDEX_INFO.Z],
 				tActionInfo.mSpeed, tActionInfo.mSkillIndex, tActionInfo.mTargetObjectSort, tActionInfo.mTargetObjectServerIndex, tActionInfo.mTargetObjectUniqueNumber)) return;
 
-			// The built action is copied into the live record only after the server has accepted
-			// it.
+			// For the local player, the built action is copied into the live record only after the
+			// server has accepted it; remote actors skip the send and switch straight away.
 			AvatarInfo.mG_ACTION_INFO.Assign(tActionInfo);
 			PLAY_MOTION(true, false, true, false, false);
 

@@ -862,7 +862,7 @@ public partial class PlayerActor : MonoBehaviour
 		}
 		// Battle state clears itself after BATTLE_STATE_CHANNEL_MOVE_DELAY_T of scaled time. This
 		// timer uses Time.deltaTime times GLOBAL_DELTA_T instead of tTime.
-		if (UtilitySetting.AVATAR_IS_BATTLE_STATE)
+		if (ClientIndex == 0 && UtilitySetting.AVATAR_IS_BATTLE_STATE)
 		{
 			UtilitySetting.BATTLE_STATE_CHANNEL_MOVE_DELAY_DELTA_T += Time.deltaTime * UtilitySetting.GLOBAL_DELTA_T;
 			if (UtilitySetting.BATTLE_STATE_CHANNEL_MOVE_DELAY_DELTA_T >= UtilitySetting.BATTLE_STATE_CHANNEL_MOVE_DELAY_T)
@@ -934,7 +934,7 @@ public partial class PlayerActor : MonoBehaviour
 	/// </summary>
 	private void updateForOutLawStateForNameLabel()
 	{
-		if (null == uiInfo.UIObj)
+		if (uiInfo == null || null == uiInfo.UIObj)
 		{
 			return;
 		}

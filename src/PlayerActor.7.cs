@@ -829,7 +829,7 @@ public partial class PlayerActor : MonoBehaviour
                                             c_01 = s03DataObj.GetTribeCommonBuffSkillIndex(AvatarInfo.mTribe[0]);
                                             if (true == CheckSkillExist(c_01))
                                             {
-                                                c_01 = s03DataObj.GetWeaponBuffSkillIndex(AvatarInfo.mTribe[0], AvatarInfo.mWeapon);
+                                                c_01 = s03DataObj.GetTribeCommonBuffSkillIndex(AvatarInfo.mTribe[0]);
                                                 if (true == DO_SKILL(c_01, false, false, 1))
                                                 {
                                                     return;

@@ -262,9 +262,9 @@ public partial class PlayerActor : MonoBehaviour
 		{
 			this.inGameManager.CREATE_EFFECT_OBJECT(13, 1, this.ClientIndex, 1, this.ObjectIndex, this.UniqueNumber, this.AvatarInfo.mG_ACTION_INFO);
 		}
-		// Off reads uiInfo.UIObj directly. The cameras are only cleared when a label object
-		// existed.
-		if (this.uiInfo.UIObj != null)
+		// Off reads uiInfo.UIObj only when uiInfo is set. The cameras are only cleared when a
+		// label object existed.
+		if (this.uiInfo != null && this.uiInfo.UIObj != null)
 		{
 			UnityEngine.Object.Destroy(this.uiInfo.UIObj);
 			this.uiInfo.UIObj = null;

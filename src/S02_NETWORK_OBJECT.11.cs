@@ -200,14 +200,17 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 						UtilitySetting.AVATAR_IS_BATTLE_STATE = true;
 						UtilitySetting.BATTLE_STATE_CHANNEL_MOVE_DELAY_DELTA_T = 0f;
 
-						UI_InGame.UIActorInfo.SetActive_TargetActorInfo(1, PlayerActors[tSubCount].gameObject, tHealthValue);
-						
-						if(tHitActionIndex == 3 || tHitActionIndex == 4)
+						if(tSubCount < 300)
 						{
-							InGameManager.SetBattleEffectHudObject(tHitActionIndex, PlayerActors[tSubCount].gameObject);
+							UI_InGame.UIActorInfo.SetActive_TargetActorInfo(1, PlayerActors[tSubCount].gameObject, tHealthValue);
+							
+							if(tHitActionIndex == 3 || tHitActionIndex == 4)
+							{
+								InGameManager.SetBattleEffectHudObject(tHitActionIndex, PlayerActors[tSubCount].gameObject);
+							}
+							
+							InGameManager.SetBattleHudsObject(tHealthValue, PlayerActors[tSubCount].gameObject, 1, tHitActionIndex);
 						}
-						
-						InGameManager.SetBattleHudsObject(tHealthValue, PlayerActors[tSubCount].gameObject, 1, tHitActionIndex);
 					}
 				}
 			}
@@ -797,12 +800,18 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 			if(PlayerActors[tSelf].AvatarInfo.mLevel < tObjectLevel)
 			{
 				PlayerActors[tSelf].LevelUpAndDown(0);
-				S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mExperience = 0;
+				if(tSelf == 0)
+				{
+					S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mExperience = 0;
+				}
 			}
 			else
 			{
 				PlayerActors[tSelf].LevelUpAndDown(1);	
-				S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mExperience = S03_DATA_OBJECT.Instance.GET_LEVEL_UP_EXPERIENCE_WITH_LEVEL_DATA(S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mLevel);
+				if(tSelf == 0)
+				{
+					S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mExperience = S03_DATA_OBJECT.Instance.GET_LEVEL_UP_EXPERIENCE_WITH_LEVEL_DATA(S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mLevel);
+				}
 			}
 			
 		   PlayerActors[tSelf].AvatarInfo.mLevel = tObjectLevel;

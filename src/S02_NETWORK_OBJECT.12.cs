@@ -36,10 +36,13 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		mWaitForItemPacket = false;
 		if(tReturnValue != 0)
 		{
+			if(null != UIController.Instance)
+			{
+				UIController.Instance.SetActiveServerLoadingSequence(false);
+			}
 			return;
 		}
-		// An out-of-range type returns here without hiding the server loading indicator, just as
-		// the error return above does.
+		// An out-of-range type returns here without hiding the server loading indicator.
 		if(tCommunityTypeValue < 0 || tCommunityTypeValue >= S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mCommunityOptionInfo.Length)
 		{
 			return;

@@ -1397,11 +1397,11 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
                 UIController.Instance.SetActiveServerLoadingSequence(false);
             }
 
-            // This -1 branch does not release mWaitForPacketResult, unlike every other error
-            // branch.
+            // This -1 branch releases mWaitForPacketResult, like every other error branch.
             if (i_mResult == -1)
             {
                 //--- error state ---//
+                mWaitForPacketResult = false;
             }
             else if (i_mResult == 0)
             {

@@ -38,16 +38,14 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 			try
 			{
 				S01_GLOBAL_OBJECT.Instance.SHOW_MESSAGE_1(" 동행 탈퇴 성공 ");
-				// A missing LeftTopMenu or partyMachInfo returns early, which skips hiding the
-				// loading sequence at the end. Exceptions from the UI call are swallowed, and the
-				// loading sequence is still hidden afterwards.
+				// A missing LeftTopMenu or partyMachInfo skips only the UI call. Exceptions from the
+				// UI call are swallowed, and the loading sequence is still hidden afterwards.
 				if (null != UI_InGame)
 				{
-					if (null == UI_InGame.LeftTopMenu || null == UI_InGame.LeftTopMenu.partyMachInfo)
+					if (null != UI_InGame.LeftTopMenu && null != UI_InGame.LeftTopMenu.partyMachInfo)
 					{
-						return;
+						UI_InGame.LeftTopMenu.partyMachInfo.OnConfirmPartyOptionChange();
 					}
-					UI_InGame.LeftTopMenu.partyMachInfo.OnConfirmPartyOptionChange();
 				}
 			}
 			catch (Exception)

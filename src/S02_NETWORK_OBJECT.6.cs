@@ -253,6 +253,10 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
         sSendBufferIndex += sizeof(int);
 
         sTempArr_2 = Encoding.UTF8.GetBytes(tAvatarName);
+        // A name longer than 20 bytes is refused, so the last byte of the slot stays zero.
+        if (sTempArr_2.Length > 20) {
+            return false;
+        }
         Array.Copy(sTempArr_2, 0, sSendBuffer, sSendBufferIndex, sTempArr_2.Length);
         // The name slot is always 21 bytes, so tribe always starts at byte offset 29.
         sSendBufferIndex += (20 + 1);

@@ -119,10 +119,14 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
         Array.Copy(bsendMessage, 0, btempData, index, 4);
         index += 4;
 
-        // Only the encoded bytes are copied. The rest of the 101-byte field stays zero from the
-        // array allocation, and that zero padding ends the text on the wire.
+        // Only the encoded bytes are copied, cut to the 101-byte field on a character boundary. The
+        // rest of the field stays zero from the array allocation, and that zero padding ends the
+        // text on the wire.
         bsendMessageSub_1 = System.Text.Encoding.UTF8.GetBytes(tChatInfo);
-        Array.Copy(bsendMessageSub_1, 0, btempData, index, bsendMessageSub_1.Length);
+        int tChatLength = Math.Min(bsendMessageSub_1.Length, 101);
+        while (tChatLength < bsendMessageSub_1.Length && (bsendMessageSub_1[tChatLength] & 0xC0) == 0x80)
+            tChatLength--;
+        Array.Copy(bsendMessageSub_1, 0, btempData, index, tChatLength);
         // The index moves by the full field width, not by the encoded length, so the next field's
         // offset does not depend on the message text.
         index += 101;
@@ -1194,6 +1198,8 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
         index += 4;
 
         bsendMessageSub_2 = System.Text.Encoding.UTF8.GetBytes(tCoupon);
+        if (bsendMessageSub_2.Length > 21)
+            return false;
         Array.Copy(bsendMessageSub_2, 0, btempData, index, bsendMessageSub_2.Length);
         index += 21;
 //------------------------------------------------------------- Write Identifier

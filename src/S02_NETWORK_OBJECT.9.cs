@@ -85,8 +85,11 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour {
         // The field width is counted in UTF-8 bytes, not characters. One Hangul syllable takes 3
         // bytes, so 7 of them fill the 21-byte field with no zero after them.
         sBuffer = Encoding.UTF8.GetBytes(tGuildName);
-        // A name whose UTF-8 form is longer than the space left in packetBuffer makes Array.Copy
-        // throw. That happens outside the try block, so the exception reaches the caller.
+        // A name whose UTF-8 form is longer than its 21-byte field is refused before the copy,
+        // and the method returns false.
+        if (sBuffer.Length > 21) {
+            return false;
+        }
         Array.Copy(sBuffer, 0, packetBuffer, pBufferOffset, sBuffer.Length);
         // The offset always advances by the full field width, not by the encoded length. The next
         // int therefore always lands at byte 25.
@@ -146,6 +149,9 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour {
         pBufferOffset += 4;
 
         sBuffer = Encoding.UTF8.GetBytes(tGuildName);
+        if (sBuffer.Length > 21) {
+            return false;
+        }
         Array.Copy(sBuffer, 0, packetBuffer, pBufferOffset, sBuffer.Length);
         pBufferOffset += 21;
 
@@ -774,6 +780,9 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour {
         pBufferOffset += 4;
 
         sBuffer = Encoding.UTF8.GetBytes(tNotice);
+        if (sBuffer.Length > 241) {
+            return false;
+        }
         Array.Copy(sBuffer, 0, packetBuffer, pBufferOffset, sBuffer.Length);
         // The offset advances by the full 241 bytes, so the whole zero-padded field is always
         // sent.

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Text;
 using System;
+using System.Globalization;
 
 public partial class S03_DATA_OBJECT : MonoBehaviour
 {
@@ -138,8 +139,7 @@ public partial class S03_DATA_OBJECT : MonoBehaviour
 	/// <summary>
 	/// Reads one cell into mCSV_STRING_ONE_DATA and moves the cursor past it. Returns 0 when a cell
 	/// ended at ',' or "\r\n", 2 at end of text or on a NUL char, and 1 on a lone '\r'. A final
-	/// cell with no trailing ',' or '\r' runs the loop to the end of the string and throws
-	/// IndexOutOfRange instead of returning 2.
+	/// cell with no trailing ',' or '\r' is read up to the end of the string and returns 0.
 	/// </summary>
 	int GET_ONE_VALUE_FORM_CSV()
 	{
@@ -150,6 +150,14 @@ public partial class S03_DATA_OBJECT : MonoBehaviour
 		tValue.Length = 0;
 		while(true)
 		{
+			if(mCSV_STRING_TOTAL_DATA_INDEX >= mCSV_STRING_TOTAL_DATA.Length)
+			{
+				mCSV_STRING_ONE_DATA = tValue.ToString();
+				mCSV_STRING_ONE_DATA_INDEX = 0;
+
+				break;
+			}
+
 			// A NUL char ends the text like the end of the string, but the partial cell is dropped
 			// and mCSV_STRING_ONE_DATA keeps the previous cell.
 			if(mCSV_STRING_TOTAL_DATA[mCSV_STRING_TOTAL_DATA_INDEX] == 0) return 2;
@@ -169,8 +177,8 @@ public partial class S03_DATA_OBJECT : MonoBehaviour
 				mCSV_STRING_ONE_DATA_INDEX = 0;
 
 				mCSV_STRING_TOTAL_DATA_INDEX++;
-				// A '\r' as the last char of the text makes this index read past the end and
-				// throw.
+				// A '\r' as the last char of the text ends the cell like "\r\n".
+				if(mCSV_STRING_TOTAL_DATA_INDEX >= mCSV_STRING_TOTAL_DATA.Length) break;
 				if(mCSV_STRING_TOTAL_DATA[mCSV_STRING_TOTAL_DATA_INDEX] != '\n') return 1;
 				mCSV_STRING_TOTAL_DATA_INDEX++;
 
@@ -401,9 +409,8 @@ public partial class S03_DATA_OBJECT : MonoBehaviour
 			{
 				if(GET_ONE_VALUE_FORM_CSV() != 0) break;	// 끝
 			}
-			// A file with fewer than 10 header cells returns from the whole method, not just this
-			// zone, so all later zones stay null.
-			if(i < 10) return;
+			// A file with fewer than 10 header cells skips only this zone, which stays null.
+			if(i < 10) continue;
 
 			// Capacity is 50 portals per zone. Extra rows are ignored.
 			mPORTAL_INFO[j] = new PORTAL_DATA[50];
@@ -431,21 +438,21 @@ public partial class S03_DATA_OBJECT : MonoBehaviour
 				// still looks unused.
 				if(mPORTAL_INFO[j][k1].mIndex != 0) break;
 
-				// Int32.Parse and Single.Parse use the current culture and throw on empty or
-				// malformed cells, which aborts the rest of Awake.
+				// Int32.Parse uses the current culture and Single.Parse the invariant culture. Both
+				// throw on empty or malformed cells, which aborts the rest of Awake.
 				mPORTAL_INFO[j][k1].mIndex = Int32.Parse(mCSV_STRING_ONE_DATA);
 
 				GET_ONE_VALUE_FORM_CSV();
-				mPORTAL_INFO[j][k1].mPos_X = Single.Parse(mCSV_STRING_ONE_DATA);
+				mPORTAL_INFO[j][k1].mPos_X = Single.Parse(mCSV_STRING_ONE_DATA, CultureInfo.InvariantCulture);
 
 				GET_ONE_VALUE_FORM_CSV();
-				mPORTAL_INFO[j][k1].mPos_Y = Single.Parse(mCSV_STRING_ONE_DATA);
+				mPORTAL_INFO[j][k1].mPos_Y = Single.Parse(mCSV_STRING_ONE_DATA, CultureInfo.InvariantCulture);
 
 				GET_ONE_VALUE_FORM_CSV();
-				mPORTAL_INFO[j][k1].mPos_Z = Single.Parse(mCSV_STRING_ONE_DATA);
+				mPORTAL_INFO[j][k1].mPos_Z = Single.Parse(mCSV_STRING_ONE_DATA, CultureInfo.InvariantCulture);
 
 				GET_ONE_VALUE_FORM_CSV();
-				mPORTAL_INFO[j][k1].mAngle = Single.Parse(mCSV_STRING_ONE_DATA);
+				mPORTAL_INFO[j][k1].mAngle = Single.Parse(mCSV_STRING_ONE_DATA, CultureInfo.InvariantCulture);
 
 				GET_ONE_VALUE_FORM_CSV();
 				mPORTAL_INFO[j][k1].mToZoneIndex = Convert.ToInt32(mCSV_STRING_ONE_DATA);

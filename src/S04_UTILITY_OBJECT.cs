@@ -417,9 +417,9 @@ public class S04_UTILITY_OBJECT : MonoBehaviour
         {
             if (hit.collider.gameObject.layer == (int)Layer.WATER)
             {
-                float waterPositionMaxHeid = Mathf.Abs(hit.collider.transform.localPosition.y) - Mathf.Abs(hit.collider.transform.localPosition.y);
+                float waterPositionMaxHeid = hit.point.y;
 
-                float num = waterPositionMaxHeid - Mathf.Abs(tCURRENT_POSITION.y);
+                float num = Mathf.Abs(tCURRENT_POSITION.y - waterPositionMaxHeid);
                 
                 if( num <= 1.0f)
                 {

@@ -61,7 +61,7 @@ public class TITLEPanelUI : UIObj
 
         if (ServerInfos[currentSelectServerIndex].mServerState == 1)
         {
-            COMMONPanelUI curobj = UIController.Instance.FindCurrentSceneActivatUIObjByName(UtilitySetting.E_SCENE_TYPE.PLAY, "COMMON").CurrSceneUIObj.GetComponent<COMMONPanelUI>();
+            COMMONPanelUI curobj = UIController.Instance.FindCurrentSceneActivatUIObjByName(UtilitySetting.E_SCENE_TYPE.TITLE, "COMMON").CurrSceneUIObj.GetComponent<COMMONPanelUI>();
             if (null != curobj)
             {
                 curobj.SetLabelText(" 점검중엔 입장이 불가능 합니다.", Color.red);
@@ -114,6 +114,11 @@ public class TITLEPanelUI : UIObj
                             if (!string.IsNullOrEmpty(S01_GLOBAL_OBJECT.Instance.UserEmailAdress) && !string.IsNullOrEmpty(S01_GLOBAL_OBJECT.Instance.GoogleID))
                             {
                                 S02_NETWORK_OBJECT.Instance.T_LOAD(S02_NETWORK_OBJECT.Instance.mVERSION_VALUE, 1, S01_GLOBAL_OBJECT.Instance.UserEmailAdress, S01_GLOBAL_OBJECT.Instance.GoogleID, "1234");
+                            }
+                            else
+                            {
+                                S02_NETWORK_OBJECT.Instance.Close();
+                                setConnectBtnColliderEnabler(true);
                             }
                         }
                         else
@@ -382,6 +387,10 @@ public class TITLEPanelUI : UIObj
 
         setServerInfoData();
         setRecommandServer();
+        if (currentSelectServerIndex < 0 || ServerInfos.Length <= currentSelectServerIndex)
+        {
+            currentSelectServerIndex = 0;
+        }
         if (null != TitleConnect)
         {
             TitleConnect.SetCurrentServerInfo(ServerInfos[currentSelectServerIndex].mServerName, ServerInfos[currentSelectServerIndex].mServerState);
@@ -525,7 +534,7 @@ public class TITLEPanelUI : UIObj
 
     int findMinimumServerNumIndex()
     {
-        int rtnValue = 0, tmp = 0;
+        int rtnValue = 0, tmp = 0, activeIdx = -1;
         bool first = true;
 
         #region FIND_RECOMAND_SERVER
@@ -535,11 +544,12 @@ public class TITLEPanelUI : UIObj
             {
                 continue;
             }
+            activeIdx++;
 
             if (first == true)
             {
                 rtnValue = S02_NETWORK_OBJECT.Instance.mLOCATE_INFO[i].mPlayerPresentNum;
-                tmp = i;
+                tmp = activeIdx;
                 first = false;
             }
             else
@@ -547,7 +557,7 @@ public class TITLEPanelUI : UIObj
                 if (rtnValue > S02_NETWORK_OBJECT.Instance.mLOCATE_INFO[i].mPlayerPresentNum)
                 {
                     rtnValue = S02_NETWORK_OBJECT.Instance.mLOCATE_INFO[i].mPlayerPresentNum;
-                    tmp = i;
+                    tmp = activeIdx;
                 }
             }
         }

@@ -131,6 +131,16 @@ public class StartTests : IDisposable
 		Assert.Contains(S03_DATA_OBJECT.Instance.GET_SERVER_NAME(1), TestHost.Labels());
 	}
 
+	// #4: a server saved by an earlier run that is no longer in the list gives way to the first one.
+	[Fact]
+	public void PickServer_SavedPastTheList()
+	{
+		PlayerPrefs.SetInt("SERVER_IDX", 1);
+		mHost.ToTitle();
+		Assert.Contains(S03_DATA_OBJECT.Instance.GET_SERVER_NAME(1), TestHost.Labels());
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
 	// #5: connecting loads the account: a new one goes to character create, one with characters to select.
 	[Fact]
 	public void Connect_LoadsAccount()

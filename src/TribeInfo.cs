@@ -30,6 +30,8 @@ public class TribeInfo :	MonoBehaviour	{
 		if (currSelectTribeIndex < (int)S00_DATA_CONTAINER.EN_Avatar_Consortium.JUNG768)
 			return;
 
+		setActiveTribeUISpr(currSelectTribeIndex);
+		setEffectBlurColor(currSelectTribeIndex);
 		setTribeNameLabel(currSelectTribeIndex);
 		setTribeDescLabel(currSelectTribeIndex);
 	}

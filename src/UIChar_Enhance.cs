@@ -130,6 +130,7 @@ public class UIChar_Enhance : MonoBehaviour
         }
 
         currIsEquip = isEquip;
+        isSubWeapon = false;
         equipIconAtlas = atlas;
 
         SetBodyIcon(atlas, currSelectItemIndex, isEquip, curritemInventoryInfoIndex);
@@ -169,9 +170,13 @@ public class UIChar_Enhance : MonoBehaviour
     public void OnSelectInvenItem_Material(int currSelectItemIndex, int currSelectItemSlotIndex, int currSelectItemInveninfoSlotIndex, UIAtlas atlas)
     {
 
-        // This amount is what the scroll view currently shows, which may already have the
-        // temporary deduction for the selected stone taken off.
+        // The scroll view may already show the temporary deduction for the selected stone, so
+        // it is added back when the same stone is selected again.
         int amount = ScrollView_Material.GetEhanceMaterialAmount(currSelectItemIndex);
+        if (currSelectItemIndex == currMaterialIndex)
+        {
+            amount += prevMaterialCount;
+        }
 
         // The stone count depends on the gear's mImprove band: 38–39, 40–47, and 48 and above.
         // Anything below 38 needs one stone of any kind. Within a band, a stone id not listed in
@@ -407,7 +412,11 @@ public class UIChar_Enhance : MonoBehaviour
     public void OnClickEquipIcon()
     {
         if (currIsEquip) {
-            CurrSelectItemInfo.SetActivate(true, UIEquipmentInfo_new.PAGE_STATE.EQUIP, AvatarInfo_Inven_Equip_Index, -1, equipIconAtlas);
+            if (isSubWeapon) {
+                CurrSelectItemInfo.SetActivate(true, UIEquipmentInfo_new.PAGE_STATE.EQUIP, AvatarInfo_Inven_Equip_Index, -1, equipIconAtlas, true);
+            } else {
+                CurrSelectItemInfo.SetActivate(true, UIEquipmentInfo_new.PAGE_STATE.EQUIP, AvatarInfo_Inven_Equip_Index, -1, equipIconAtlas);
+            }
             
         } else {
             CurrSelectItemInfo.SetActivate(true, UIEquipmentInfo_new.PAGE_STATE.INVEN, -1, AvatarInfo_Inven_Equip_Index, equipIconAtlas);
@@ -945,6 +954,7 @@ public class UIChar_Enhance : MonoBehaviour
             // The new need is taken off the displayed amount again, because Reset(2) rebuilt the
             // scroll view.
             ScrollView_Material.TempChange_Enhance_Material_Amount(currMaterialIndex, -needMaterialCount);
+            prevMaterialCount = needMaterialCount;
 
             Reset(1);
             // The material list is rebuilt, because the need may have changed with the new level.

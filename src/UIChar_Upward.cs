@@ -177,6 +177,12 @@ public class UIChar_Upward : UIObjContents
 
         int nextLevel = S03_DATA_OBJECT.Instance.GET_UPGRADE_LEVEL_WITH_ITEM_DATA(S03_DATA_OBJECT.Instance.GET_UPGRADE_NEXT_INDEX_WITH_ITEM_DATA(tempEquipInfo.mIndex));
         int currItemCount = ScrollView_Material.GetUpwardMaterialAmount(currSelectItemIndex);
+        // The list may already show the need taken off for the selected stone, so it is added back
+        // when the same stone is selected again.
+        if (currSelectItemIndex == currMaterialIndex)
+        {
+            currItemCount += needMaterialCount;
+        }
 
         // The stone count depends on the level of the promotion target: 1 below 122, 2 from 122 to
         // 133, 3 from 134 to 144, and 4 from 145 up. If the chosen stack holds fewer, the method
@@ -333,7 +339,7 @@ public class UIChar_Upward : UIObjContents
         if (currIsEquip)
         {
             //착용
-            CurrSelectItemInfo.SetActivate(true, 0, AvatarInfo_Inven_Equip_Index, -1, equipIconAtlas, false);
+            CurrSelectItemInfo.SetActivate(true, 0, AvatarInfo_Inven_Equip_Index, -1, equipIconAtlas, isSubWeapon);
         }
         else
         {

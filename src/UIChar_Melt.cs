@@ -130,6 +130,7 @@ public class UIChar_Melt : MonoBehaviour
 
 
         currIsEquip = isEquip;
+        isSubWeapon = false;
         equipIconAtlas = atlas;
         //전역변수 정보 갱신
         SetBodyIcon(atlas, currSelectItemIndex, isEquip, curritemInventoryInfoIndex);
@@ -158,7 +159,8 @@ public class UIChar_Melt : MonoBehaviour
         CheckActiveEnhanceBtn();
 
 
-        // Stays true until Reset(-1). The result sequence and the info panel refresh branch on it.
+        // Stays true until Reset(-1) or OnSelectInvenItem. The result sequence and the info panel
+        // refresh branch on it.
         isSubWeapon = true;
 
 

@@ -139,6 +139,7 @@ public class UIChar_Upward : UIObjContents
         }
 
         currIsEquip = isEquip;
+        isSubWeapon = false;
         equipIconAtlas = atlas;
 
         SetBodyIcon(atlas, currSelectItemIndex, isEquip, curritemInventoryInfoIndex);
@@ -163,8 +164,8 @@ public class UIChar_Upward : UIObjContents
 
         CheckActiveEnhanceBtn();
 
-        // This is set after CheckActiveEnhanceBtn, and only Reset(0) clears it. Any later call to
-        // OnSelectInvenItem keeps it unless a full reset happened in between.
+        // This is set after CheckActiveEnhanceBtn. Reset(0) and any later call to
+        // OnSelectInvenItem clear it.
         isSubWeapon = true;
     }
 
@@ -836,17 +837,20 @@ public class UIChar_Upward : UIObjContents
 
             // This deducts for the next promotion with the same stone kind, so the list shows what
             // would remain after one more promotion.
-            ScrollView_Material.TempChange_UpDown_Material_Amount(currMaterialIndex, -needMaterialCount);
+            if (currMaterialIndex >= 0)
+            {
+                ScrollView_Material.TempChange_UpDown_Material_Amount(currMaterialIndex, -needMaterialCount);
 
-            Reset(1);
+                Reset(1);
 
-            SetPacketMaterialList(currMaterialIndex, needMaterialCount);
+                SetPacketMaterialList(currMaterialIndex, needMaterialCount);
+            }
         }
 
         // The material is highlighted again only while some stones of that kind remain.
         if (ScrollView_Material.GetUpwardMaterialAmount(currMaterialIndex) > 0)
         {
-            ScrollView_Material.OnCurrSelectItem(currMaterialIndex);
+            ScrollView_Material.OnCurrSelectItem(currMaterialSlotIndex);
         }
 
         if (currIsEquip)

@@ -82,8 +82,10 @@ public class UICharacterItemScrollView_new : MonoBehaviour
 					break;
 				}
 			}
-			// Returns before the count update and refresh below, so callers see the removal only
-			// on the next refresh.
+			// Updates the count and refreshes here, since the call ends before the code below.
+			currSkillItemMaxCnt = sortItemList.Count;
+			if (null != ListView)
+				ListView.Refresh(0);
 			return;
 		}
 
@@ -101,6 +103,8 @@ public class UICharacterItemScrollView_new : MonoBehaviour
 				break;
 			case GlobalEnumList.E_ITEM_EQUIP_POSITION.ITEM_ACCESSORY_NECK:
 			case GlobalEnumList.E_ITEM_EQUIP_POSITION.ITEM_ACCESSORY_RING:
+			case GlobalEnumList.E_ITEM_EQUIP_POSITION.ITEM_EQUIP_RUNE_0:
+			case GlobalEnumList.E_ITEM_EQUIP_POSITION.ITEM_EQUIP_RUNE_3:
 				tempInvenType = INVEN_TYPE.JEWELRY;
 				break;
 			case GlobalEnumList.E_ITEM_EQUIP_POSITION.ITEM_EQUIP_WEAPON:
@@ -181,6 +185,28 @@ public class UICharacterItemScrollView_new : MonoBehaviour
 			possibleType = S03_DATA_OBJECT.Instance.GET_TYPE_INFO_2_WITH_ITEM_DATA(S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mEquipInfo[currSlotIndex].mIndex);
 
 
+		switch (tempresultItemClassType)
+		{
+			case GlobalEnumList.E_ITEM_EQUIP_POSITION.ITEM_EQUIP_ARMOR:
+			case GlobalEnumList.E_ITEM_EQUIP_POSITION.ITEM_EQUIP_SHOSE:
+			case GlobalEnumList.E_ITEM_EQUIP_POSITION.ITEM_EQUIP_GLOVE:
+			case GlobalEnumList.E_ITEM_EQUIP_POSITION.ITEM_EQUIP_HEADGEAR:
+				currInvenType = INVEN_TYPE.ARMOR;
+				break;
+			case GlobalEnumList.E_ITEM_EQUIP_POSITION.ITEM_ACCESSORY_NECK:
+			case GlobalEnumList.E_ITEM_EQUIP_POSITION.ITEM_ACCESSORY_RING:
+			case GlobalEnumList.E_ITEM_EQUIP_POSITION.ITEM_EQUIP_RUNE_0:
+			case GlobalEnumList.E_ITEM_EQUIP_POSITION.ITEM_EQUIP_RUNE_3:
+				currInvenType = INVEN_TYPE.JEWELRY;
+				break;
+			case GlobalEnumList.E_ITEM_EQUIP_POSITION.ITEM_EQUIP_WEAPON:
+				currInvenType = INVEN_TYPE.WEAPON;
+				break;
+			default:
+				currInvenType = INVEN_TYPE.ETC;
+				break;
+		}
+
 		for (int i = 0; i < S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mInventoryInfo.Length; i++)
 		{
 			// Entries beyond mInventoryInfoSize are skipped even though the array is longer.
@@ -214,8 +240,8 @@ public class UICharacterItemScrollView_new : MonoBehaviour
 						sortItemList.Add(tempInvenItemData);
 					}
 
-					// currInvenType is set on every iteration regardless of match, so an empty
-					// inventory leaves it unchanged from the previous sort.
+					// currInvenType is set on every iteration regardless of match, and also before
+					// the loop, so an empty inventory still updates it.
 					currInvenType = INVEN_TYPE.ARMOR;
 					break;
 

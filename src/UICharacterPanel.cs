@@ -353,7 +353,7 @@ public class UICharacterPanel : UIObj
 	{
 		if (null != SkillLabel)
 		{
-			UtilitySetting.SET_LABEL(SkillLabel, S03_DATA_OBJECT.Instance.GET_MESSAGE(123), Color.white);
+			UtilitySetting.SET_LABEL(SkillLabel, S03_DATA_OBJECT.Instance.GET_MESSAGE(112), Color.white);
 		}
 	}
 
@@ -382,7 +382,7 @@ public class UICharacterPanel : UIObj
                 tween.enabled = false;
                 // Moving the button back to the tween's start makes the next activation replay
                 // from the same place.
-                obj.transform.position = tween.from;
+                obj.transform.localPosition = tween.from;
             }
         }
     }
@@ -429,6 +429,7 @@ public class UICharacterPanel : UIObj
 
 		setMenuStatLabel();
 		setMenuEquipLabel();
+		setMenuSkillLabel();
 
 		this.setactivate(false);
 	}

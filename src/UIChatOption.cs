@@ -21,7 +21,7 @@ public class UIChatOption : MonoBehaviour {
     }
 
     /// <summary>
-    /// Sets checkers 0..4 only; checker 5 for tribe is not refreshed here.
+    /// Sets checkers 0..5 from the saved settings.
     /// </summary>
     private void SetChecker()
     {
@@ -68,6 +68,15 @@ public class UIChatOption : MonoBehaviour {
         else
         {
             Img_Checker[4].gameObject.SetActive(false);
+        }
+
+        if (PlayerPrefs.GetInt("CHAT_OPTION_TRIBE", 1) == 1)
+        {
+            Img_Checker[5].gameObject.SetActive(true);
+        }
+        else
+        {
+            Img_Checker[5].gameObject.SetActive(false);
         }
     }
 

@@ -122,6 +122,7 @@ public class UIChatScrollView : MonoBehaviour
 		{
 			chatList.Clear();
 		}
+		currChatItemMaxIndex = 0;
 
 		if(ListView != null)
 		{

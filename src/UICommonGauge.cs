@@ -92,9 +92,9 @@ public class UICommonGauge : MonoBehaviour
     {
         if (null != progressBar)
         {
-            // Value is scaled by 0.1, so a 10-second delay fills the bar exactly; for example, 4
-            // seconds left shows 0.4.
-            progressBar.value = value * 0.1f;
+            // Value is divided by the stored maximum delay, so the bar shows the remaining fraction;
+            // for example, 4 seconds left of 10 shows 0.4.
+            progressBar.value = maxDelayT > 0f ? value / maxDelayT : 0f;
         }
     }
 

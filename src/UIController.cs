@@ -543,11 +543,13 @@ public class UIController : MonoBehaviour
         }
 
         // Walks Count + 1 children of this transform, skipping any whose name contains "CAMERA".
-        for(int i = 0 ; i < activatedUILists.Count+1 ; ++i)
+        int childIndex = 0;
+        for(int i = 0 ; i < activatedUILists.Count+1 && childIndex < this.transform.childCount ; ++i)
         {
-            GameObject go = this.transform.GetChild(i).gameObject;
+            GameObject go = this.transform.GetChild(childIndex).gameObject;
             if(go.name.Contains("CAMERA"))
             {
+                ++childIndex;
                 continue;
             }
 

@@ -212,6 +212,7 @@ public class UICostumeCombine : UIObj
 			// registered.
 			if( UtilitySetting.IsRegisteredCostumeCombineSameTime( _registerdCombineItemInfoIndexs[0].inventoryInfoItemIndex, _globalObj.mG_AVATAR_INFO[ UtilitySetting.CURR_AVATAR_INDEX ].mInventoryInfo[ _registerdCombineItemInfoIndexs[0].inventoryInfoIndex ].mExperience, _registerdCombineItemInfoIndexs[1].inventoryInfoItemIndex, _globalObj.mG_AVATAR_INFO[ UtilitySetting.CURR_AVATAR_INDEX ].mInventoryInfo[ _registerdCombineItemInfoIndexs[1].inventoryInfoIndex ].mExperience ) )
 			{
+				SetClearSelectItem( UtilitySetting.COSTUME_COMBINE_REGIST_MAIN_SLOT_INDEX );
 				_registerdCombineItemInfoIndexs[0].inventoryInfoIndex 		= -1;
 				_registerdCombineItemInfoIndexs[0].inventoryInfoItemIndex 	= -1;
 				_currCombineStep = 1;
@@ -317,6 +318,7 @@ public class UICostumeCombine : UIObj
 			// waiting for a material while the main costume stays.
 			if( UtilitySetting.IsRegisteredCostumeCombineSameTime( _registerdCombineItemInfoIndexs[0].inventoryInfoItemIndex, _globalObj.mG_AVATAR_INFO[ UtilitySetting.CURR_AVATAR_INDEX ].mInventoryInfo[ _registerdCombineItemInfoIndexs[0].inventoryInfoIndex ].mExperience, _registerdCombineItemInfoIndexs[1].inventoryInfoItemIndex, _globalObj.mG_AVATAR_INFO[ UtilitySetting.CURR_AVATAR_INDEX ].mInventoryInfo[ _registerdCombineItemInfoIndexs[1].inventoryInfoIndex ].mExperience ) )
 			{
+				SetClearSelectItem( UtilitySetting.COSTUME_COMBINE_REGIST_MATERIAL_SLOT_INDEX );
 				_registerdCombineItemInfoIndexs[1].inventoryInfoIndex 		= -1;
 				_registerdCombineItemInfoIndexs[1].inventoryInfoItemIndex 	= -1;
 				_currCombineStep = 2;

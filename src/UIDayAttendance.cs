@@ -77,13 +77,16 @@ public class UIDayAttendance : MonoBehaviour
 				gameObject.transform.localPosition = Vector3.zero;
 				gameObject.transform.localRotation = Quaternion.identity;
 				gameObject.transform.localScale = Vector3.one;
+				UIDayAttendanceItem component = gameObject.GetComponent<UIDayAttendanceItem>();
+				AttendanceItemList.Add(component);
 			}
-			UIDayAttendanceItem component = gameObject.GetComponent<UIDayAttendanceItem>();
-			AttendanceItemList.Add(component);
 		}
 		// Lays out the new children before the recursive UpdateUI fills them.
 		grid.Reposition();
-		UpdateUI();
+		if (grid.transform.childCount > 0)
+		{
+			UpdateUI();
+		}
 	}
 
 	public void Confirm()

@@ -400,9 +400,9 @@ public class UIDeadPopup : MonoBehaviour {
 		//Server에서 각 줄에 인벤토리에 있는 Index가 0인 데이터가 뛰어서 들어오기때문에 예외처리 필요.
 		loseItems.RemoveAll(x => x.mIndex == 0);
 
-		// When there are more lost items than slots, no slot is updated at all and the icons keep
-		// whatever they showed before.
-		if(loseItems.Count <= this.ItemBgIconSpr.Length)
+		// When there are more lost items than slots, only as many items as there are slots are
+		// shown.
+		if(null != this.ItemBgIconSpr)
 		{
 			for(int n = 0; n < this.ItemBgIconSpr.Length; ++n)
 			{

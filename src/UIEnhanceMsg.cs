@@ -36,7 +36,7 @@ public class UIEnhanceMsg : MonoBehaviour
     {
         // Only a message at or above y 0 rises 85 units, fades and triggers the next message. A
         // lower one just replays its position tween.
-        if (transform.position.y >= 0)
+        if (transform.localPosition.y >= 0)
         {
             TweenP.from = new Vector3(0, 0, 0);
             TweenP.to = new Vector3(0, 85, 0);

@@ -358,9 +358,9 @@ public partial class UIEquipmentInfo_new : MonoBehaviour
             int itemInfo = S03_DATA_OBJECT.Instance.GET_EQUIP_INFO_2_WITH_ITEM_DATA(currItemIndex);
 
 
-            // Type-29 items skip the row layout here. The market path lays them out again with the
-            // full item factor.
-            if (currItemType != 29)
+            // Type-29 items in the market view skip the row layout here. The market path lays them
+            // out again with the full item factor.
+            if (currItemType != 29 || currType != (int)E_ShopItemInfoType.MARKET)
             {
                 reOrganizeItemPreset();
             }
@@ -948,7 +948,7 @@ public partial class UIEquipmentInfo_new : MonoBehaviour
                 {
                     if (currIsSubWeapon)
                     {
-                        itemExp = S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mWeaponInfo.mIndex;
+                        itemExp = S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mWeaponInfo.mExperience;
                     }
                     else
                     {

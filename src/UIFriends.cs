@@ -37,7 +37,7 @@ public class UIFriends : UIObj
     /// <summary>
     /// -1 means nothing is selected; Reset sets it and both click handlers return on it.
     /// </summary>
-    private int selectedFriensItemIndex = 0;
+    private int selectedFriensItemIndex = -1;
 
     /// <summary>
     /// On click remove friends.
@@ -48,8 +48,13 @@ public class UIFriends : UIObj
         { return; }
 
         // The name comes from the visible row, so a row scrolled out of the list gives an empty
-        // name and RemoveFriend finds no match.
-        RemoveFriend(scrollView.OnGetItemNickName(selectedFriensItemIndex));
+        // name and nothing is removed.
+        string nickName = scrollView.OnGetItemNickName(selectedFriensItemIndex);
+
+        if (string.IsNullOrEmpty(nickName))
+        { return; }
+
+        RemoveFriend(nickName);
     }
 
     /// <summary>
@@ -153,6 +158,8 @@ public class UIFriends : UIObj
         { return; }
 
         tfidList.RemoveAt(index);
+
+        selectedFriensItemIndex = -1;
 
         if (null != scrollView)
         { scrollView.Reset(); }

@@ -316,8 +316,8 @@ public class SocialTests : IDisposable
 		Assert.Equal(TestHost.Message(161), TestHost.Active<UIParty_Friends_Item>().LBConectionArea.text);
 	}
 
-	// #100, #102: asked by another player, the character takes it; the new friend's row removes it
-	// from both lists.
+	// #100, #102: asked by another player, the character takes it; the panel's delete with no row
+	// picked removes nobody; the new friend's row removes it from both lists.
 	[Fact]
 	public void Friends_Delete()
 	{
@@ -328,6 +328,9 @@ public class SocialTests : IDisposable
 		mHost.Press<UIMainMenu>("OpenFriendListPage");
 		Func<bool> row = () => Array.Exists(UnityEngine.Object.FindObjectsOfType<UIParty_Friends_Item>(), r => r.LBName.text == "Gone");
 		mHost.Until(() => row() && !UIController.Instance.IsActiveSetActiveServerLoadingSequence(), "friend row, list synced");
+		mHost.Press<UIFriends>("OnClickRemoveFriends");
+		mHost.Until(() => !UIController.Instance.IsActiveSetActiveServerLoadingSequence(), "no request waits");
+		Assert.Equal("Gone", mHost.Server.Friends["Parter"][0]);
 		mHost.Press<UIParty_Friends_Item>("OnClickRemoveFriend");
 		mHost.Until(() => !row(), "row removed");
 		Assert.Null(mHost.Server.Friends["Parter"][0]);

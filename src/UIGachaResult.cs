@@ -26,6 +26,7 @@ public class UIGachaResult : MonoBehaviour
     }
     public void ResetItems()
     {
+        AppearItemCount = 0;
         for (int i = 0; i < Items.Length; i++)
         {
             Items[i].Init(this);

@@ -40,11 +40,11 @@ public class UIGuildCreateIconScrollview : MonoBehaviour
 
 	public void Reset()
 	{
+		selectIconIndex = 1;
 		if(ListView != null)
 		{
 			ListView.Refresh(0);
 		}
-		selectIconIndex = 1;
 	}
 
 	public void Reset_ScrollView()
@@ -54,6 +54,7 @@ public class UIGuildCreateIconScrollview : MonoBehaviour
 
 	public void SelectIconItem(int iconIndex)
 	{
+		selectIconIndex = iconIndex;
 		foreach (ListViewItem itemGrid in ListView.m_listItem)
 		{
 			var tempGuildIconItem = itemGrid.m_GameObject.GetComponent<UIGuildIconItem>();

@@ -32,7 +32,8 @@ public class UIGuildInfoTab : MonoBehaviour
 	public GameObject			Obj_Calculator;
 
 	/// <summary>
-	/// Indexed by mShopStep. A step of 6 or more falls outside this six-entry table.
+	/// Indexed by mShopStep. A step of 6 or more falls outside this six-entry table, so the
+	/// expansion is refused there.
 	/// </summary>
 	private int[] ShopStepPointArr = new int[]{500, 1000, 1500, 2000, 2500, 4900};
 
@@ -210,6 +211,11 @@ public class UIGuildInfoTab : MonoBehaviour
 	private void OnClick_GuildShopExtend_Yes()
 	{
 		int shopStep = S01_GLOBAL_OBJECT.Instance.mG_GUILD_INFO.mShopStep;
+		if(shopStep >= ShopStepPointArr.Length)
+		{
+			S01_GLOBAL_OBJECT.Instance.SHOW_MESSAGE_1("문파 상점 확장이 더 이상 불가합니다.");
+			return;
+		}
 		// The cost is taken from the current shop step, so step 0 costs 500.
 		int score = ShopStepPointArr[shopStep];
 		

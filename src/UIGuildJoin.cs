@@ -175,10 +175,10 @@ public class UIGuildJoin : MonoBehaviour
 		// screen is not locked.
 		if(false == S02_NETWORK_OBJECT.Instance.T_GUILD_SEARCH(name, 1, 5 * (currPage - 1) + 1))
 		{
-			Obj_SearchingLabel.SetActive(true);
 			return;
 		}
 		BroadCastMessenger<bool>.Broadcast((int)E_Point.UnLockPoint, true);
+		Obj_SearchingLabel.SetActive(true);
 		listGuildInfo.Clear();
 	}
 
@@ -229,9 +229,13 @@ public class UIGuildJoin : MonoBehaviour
 		else
 		{
 			S01_GLOBAL_OBJECT.Instance.SHOW_MESSAGE_1("문파 가입에 실패하였습니다");
-			// After a failed join, page 1 is searched again unfiltered, but currPage is not reset.
+			// After a failed join, page 1 is searched again unfiltered.
 			if(S02_NETWORK_OBJECT.Instance.T_GUILD_SEARCH(string.Empty, 1, 1))
 			{
+				currPage = 1;
+				Input_SearchName.value = string.Empty;
+				listGuildInfo.Clear();
+				Set_Page();
 				Obj_SearchingLabel.SetActive(true);
 				return;
 			}

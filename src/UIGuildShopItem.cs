@@ -80,7 +80,7 @@ public class UIGuildShopItem : UIShopSilverItem
                 int LeftCount = DateLimitCount - DateCount;
                 if (LeftCount > 0)
                 {
-                    BlockObj.SetActive(false);
+                    BlockObj.SetActive(CurrentGuildShopLevel < ShopType);
                 }
                 else
                 {
@@ -100,8 +100,8 @@ public class UIGuildShopItem : UIShopSilverItem
                 if (li_time.TotalSeconds <= 0)
                 {
                     // Overrides the block set above: once the timer has expired the item can
-                    // always be bought.
-                    BlockObj.SetActive(false);
+                    // be bought unless its tier is still locked.
+                    BlockObj.SetActive(CurrentGuildShopLevel < ShopType);
                 }
                 break;
             }

@@ -148,11 +148,11 @@ public class UIGuildJoin : MonoBehaviour
 	//다음 이전 페이지 셋팅
 	private void Set_Page()
 	{
-		// Page 1 is checked first, so a single-page result greys out only Prev.
+		// Page 1 is checked first; with one page the next arrow is greyed as well.
 		if(currPage == 1)
 		{
 			Sp_PrevPage.color = new Color32(158, 158, 158, 255);
-			Sp_NextPage.color = Color.white;
+			Sp_NextPage.color = (totalPage > 1) ? Color.white : (Color)new Color32(158, 158, 158, 255);
 		}
 		else if (currPage == totalPage)
 		{

@@ -100,11 +100,11 @@ public class UIGuildSubDeclare : MonoBehaviour
 	{
 		Lb_Page.text = string.Format("{0}/{1}", currPage, totalPage);
 
-		// Page 1 is tested first, so with one page the next arrow still shows white.
+		// Page 1 is tested first; with one page the next arrow is greyed as well.
 		if (currPage == 1)
 		{
 			Sp_PrevPage.color = new Color32(158, 158, 158, 255);
-			Sp_NextPage.color = Color.white;
+			Sp_NextPage.color = (totalPage > 1) ? Color.white : (Color)new Color32(158, 158, 158, 255);
 		}
 		else if (currPage == totalPage)
 		{
@@ -120,7 +120,9 @@ public class UIGuildSubDeclare : MonoBehaviour
 
 	public void Onclick_Search()
 	{
+		currPage = 1;
         Server_T_Search(Input_SearchName.value);
+		Set_Page();
 	}
 
 	public void Onclick_PrevPage()

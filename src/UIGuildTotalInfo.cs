@@ -54,7 +54,10 @@ public class UIGuildTotalInfo : MonoBehaviour
 		MemberTab.Init();
 		// Called on the serialized reference; it runs before OnClick_WarTab can load the tab from
 		// a prefab.
-		WarTab.Init();
+		if (null != WarTab)
+		{
+			WarTab.Init();
+		}
 	}
 
 	public void ActivateUI()
@@ -129,6 +132,7 @@ public class UIGuildTotalInfo : MonoBehaviour
 			WarTab = labelObj.GetComponent<UIGuildWarTab>();
             // Set after loadObj, so this offset replaces the zero position that loadObj gives.
             WarTab.transform.localPosition = new Vector3(90, 20);
+            WarTab.Init();
 		}
 		SelectTab(GUILD_TABTYPE.WAR);
 

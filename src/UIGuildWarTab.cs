@@ -19,6 +19,7 @@ public class UIGuildWarTab : MonoBehaviour
     private WARSUBTAB currSubTab = WARSUBTAB.NONE;              // 서브탭 UI 상태
 
     private List<G_GUILD_INFO> listGuildInfo = new List<G_GUILD_INFO>();
+    private bool sliderHidden = false;
     #endregion
 
     #region Public Property
@@ -51,6 +52,12 @@ public class UIGuildWarTab : MonoBehaviour
         BroadCastMessenger.RemoveListener(MESSAGE_TYPE.GS2C_R_SURRENDER, Server_R_Surrender);
         BroadCastMessenger.RemoveListener(MESSAGE_TYPE.GS2C_R_WAR_ACCEPT, Server_R_WarAccept);
         BroadCastMessenger<int, int>.RemoveListener(MESSAGE_TYPE.GS2C_R_GUILDSEARCH_SUCCESS, Server_R_SearchSuccess);
+
+        if (sliderHidden)
+        {
+            sliderHidden = false;
+            BroadCastMessenger<bool>.Broadcast(MESSAGE_TYPE.GAMESLOT_SLIDER_TOGGLES, false);
+        }
     }
 
     #endregion
@@ -107,6 +114,7 @@ public class UIGuildWarTab : MonoBehaviour
         // The slider is hidden for 0.7 seconds while the search runs, then shown again at the end
         // of the coroutine.
         BroadCastMessenger<bool>.Broadcast(MESSAGE_TYPE.GAMESLOT_SLIDER_TOGGLES, true);
+        sliderHidden = true;
 
         // Stopping first keeps a second click from running two overlapping coroutines.
         StopCoroutine("CoOnclick_SubWarDeclare");
@@ -124,6 +132,7 @@ public class UIGuildWarTab : MonoBehaviour
         WarDeclareTab.OpenSubTab();
         OnOffSubTab(1);
 
+        sliderHidden = false;
         BroadCastMessenger<bool>.Broadcast(MESSAGE_TYPE.GAMESLOT_SLIDER_TOGGLES, false);		//슬롯 우편다 미리 보이는거 0.7초동안 안보여주도록 수정
     }
 

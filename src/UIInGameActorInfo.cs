@@ -633,9 +633,10 @@ public class UIInGameActorInfo : MonoBehaviour
         }
         else
         {
-            // Name, level and icons are rebuilt only when the object index changes. Later calls
-            // for the same target refresh HP alone. The unique id is cached but not compared here.
-            if (currTargetObjectIndex != enemyActor.ObjectIndex)
+            // Name, level and icons are rebuilt only when the object index or unique id changes.
+            // Later calls for the same target refresh HP alone.
+            if (currTargetObjectIndex != enemyActor.ObjectIndex ||
+                currTargetObjectUniqId != enemyActor.UniqueNumber)
             {
                 activeTargetInfo(0,
                                  S03_DATA_OBJECT.Instance.GetMonsterLevel(enemyActor.MonsterInfo.mIndex),

@@ -43,17 +43,25 @@ public class UIInGameCharacterInfo : MonoBehaviour {
             if (buffSkillLists[i] == 11 || buffSkillLists[i] == 12) deltaT = 11;
             else deltaT = InGameManager.Instance.Players[0].AvatarInfo.mSkillBuffInfo[buffSkillLists[i], 1];
             col = buffSkillIConSpr[i].color;
-            // At 10 or less the icon blinks. Above 10 the shared blink state is reset and alpha is
-            // left as is.
+            // At 10 or less the icon blinks. Above 10 a faded icon is restored to full alpha and
+            // the shared blink state is reset.
             if (deltaT <= 10) {
                 if (deltaT <= 0) {
                     isFade = false; fadeT = 0;
                     UtilitySetting.SET_ACTIVE_GAMEOBJECT(false, buffSkillIConSpr[i].gameObject);
                     UtilitySetting.SET_ACTIVE_GAMEOBJECT(false, Obj_Buff[i].gameObject);
-                    // Removing the entry shifts every later entry down by one, while their icons
-                    // stay in their old slots. Breaking out here limits removal to one per frame
+                    // Removing the entry shifts every later entry down by one, and their icons
+                    // are moved down a slot to match. Breaking out here limits removal to one per frame
                     // and keeps i from running past the shortened list.
                     buffSkillLists.RemoveAt(i);
+                    for (int j = i; j < buffSkillLists.Count; j++) {
+                        buffSkillIConSpr[j].spriteName = buffSkillIConSpr[j + 1].spriteName;
+                        buffSkillIConSpr[j].color = buffSkillIConSpr[j + 1].color;
+                        UtilitySetting.SET_ACTIVE_GAMEOBJECT(buffSkillIConSpr[j + 1].gameObject.activeSelf, buffSkillIConSpr[j].gameObject);
+                        UtilitySetting.SET_ACTIVE_GAMEOBJECT(Obj_Buff[j + 1].gameObject.activeSelf, Obj_Buff[j].gameObject);
+                    }
+                    UtilitySetting.SET_ACTIVE_GAMEOBJECT(false, buffSkillIConSpr[buffSkillLists.Count].gameObject);
+                    UtilitySetting.SET_ACTIVE_GAMEOBJECT(false, Obj_Buff[buffSkillLists.Count].gameObject);
                     break;
                 }
                 // Alpha changes by the same rate as the HP and MP bars. For example, with a rate
@@ -71,7 +79,7 @@ public class UIInGameCharacterInfo : MonoBehaviour {
                 }
                 buffSkillIConSpr[i].color = col;
             }
-            else { isFade = false; fadeT = 0; }
+            else if (col.a < 1f) { isFade = false; fadeT = 0; col.a = 1f; buffSkillIConSpr[i].color = col; }
         }
     }
 

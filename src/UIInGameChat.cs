@@ -343,6 +343,7 @@ public class UIInGameChat : MonoBehaviour
 			SmallChatTextList[i].RemoveChat_UserKick(nickName);
 		}
 		
+		if (null != uiChat)
 		for (int i = 0; i < uiChat.ChatTextList.Length; i++)	
 		{
 			uiChat.ChatTextList[i].RemoveChat_UserKick(nickName);

@@ -121,11 +121,10 @@ public class UIInGameMiniMap : MonoBehaviour
 	{
 		for(int i = 0; i < enemeyPoint.Length; ++i)
 		{
-			// The slot is activated with its own array index, not enemyIndex, so callers must look
-			// slots up by the index SetActivePoints assigns.
+			// The slot is activated with enemyIndex, so callers look slots up by the enemy's index.
 			if(!enemeyPoint[i].IsActive && enemeyPoint[i].EnemyIndex == -1)
 			{
-				enemeyPoint[i].SetActivePoints(i);
+				enemeyPoint[i].SetActivePoints(enemyIndex);
 				break;
 			}
 		}

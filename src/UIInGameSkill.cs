@@ -258,6 +258,7 @@ public class UIInGameSkill : MonoBehaviour
 	/// </summary>
 	private void setReserveSkillData()
 	{
+		System.Array.Clear(reservationSkillList, 0, reservationSkillList.Length);
 		for (int i = 0; i < S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[(int)UtilitySetting.CURR_AVATAR_INDEX].mSkillHotkeyInfo.Length; i++)
 		{
 			if (checkCurrSkillReservePossible(i) == false)

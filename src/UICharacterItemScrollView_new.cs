@@ -118,7 +118,7 @@ public class UICharacterItemScrollView_new : MonoBehaviour
 		// Items of another tab are ignored, but the count is still reset and the list refreshed.
 		if (currInvenType == tempInvenType)
 		{
-			if (UtilitySetting.IsContainInventoryInfo(item.mIndex, invenIndex))
+			if (sortItemList.Exists(x => x.inventoryInfoIndex == invenIndex && x.inventoryInfoItemIndex == item.mIndex))
 			{
 				for (int i = 0; i < sortItemList.Count; i++)
 				{

@@ -159,8 +159,8 @@ public class UIInven : UIObj
 	/// Each sort type moves items whose secondary type is in its category to the front. Type 1
 	/// picks the category from the avatar's first tribe value: 1 uses 13-15, 2 uses 16-18, 3 uses
 	/// 19-21. Type 2 uses 9, 10 and 12; type 3 uses 7 and 11; type 4 uses 6; type 5 uses 8; type 6
-	/// uses 22. Two matching items compare as 1, not 0, and an unknown type returns 1 for every
-	/// pair, so the order within a group is not fixed.
+	/// uses 22. Two matching items compare as 0, as does every pair under an unknown type, so the
+	/// order within a group is not fixed.
 	/// </summary>
 	private int comparer(tempInvenItemFactor a, tempInvenItemFactor b)
 	{
@@ -178,7 +178,7 @@ public class UIInven : UIObj
 				{
 					if (num2 == 13 || num2 == 14 || num2 == 15)
 					{
-						return 1;
+						return 0;
 					}
 					return -1;
 				}
@@ -194,7 +194,7 @@ public class UIInven : UIObj
 				{
 					if (num2 == 16 || num2 == 17 || num2 == 18)
 					{
-						return 1;
+						return 0;
 					}
 					return -1;
 				}
@@ -210,7 +210,7 @@ public class UIInven : UIObj
 				{
 					if (num2 == 19 || num2 == 20 || num2 == 21)
 					{
-						return 1;
+						return 0;
 					}
 					return -1;
 				}
@@ -220,7 +220,7 @@ public class UIInven : UIObj
 				}
 				return 0;
 			default:
-				return 1;
+				return 0;
 			}
 		case 2:
 			num = S03_DATA_OBJECT.Instance.GET_TYPE_INFO_2_WITH_ITEM_DATA(a.invenItemFactor.mIndex);
@@ -229,7 +229,7 @@ public class UIInven : UIObj
 			{
 				if (num2 == 9 || num2 == 10 || num2 == 12)
 				{
-					return 1;
+					return 0;
 				}
 				return -1;
 			}
@@ -245,7 +245,7 @@ public class UIInven : UIObj
 			{
 				if (num2 == 7 || num2 == 11)
 				{
-					return 1;
+					return 0;
 				}
 				return -1;
 			}
@@ -261,7 +261,7 @@ public class UIInven : UIObj
 			{
 				if (num2 == 6)
 				{
-					return 1;
+					return 0;
 				}
 				return -1;
 			}
@@ -277,7 +277,7 @@ public class UIInven : UIObj
 			{
 				if (num2 == 8)
 				{
-					return 1;
+					return 0;
 				}
 				return -1;
 			}
@@ -293,7 +293,7 @@ public class UIInven : UIObj
 			{
 				if (num2 == 22)
 				{
-					return 1;
+					return 0;
 				}
 				return -1;
 			}
@@ -303,7 +303,7 @@ public class UIInven : UIObj
 			}
 			return 0;
 		default:
-			return 1;
+			return 0;
 		}
 	}
 
@@ -350,8 +350,8 @@ public class UIInven : UIObj
 	}
 
 	/// <summary>
-	/// A stack count of 0 means the slot was emptied, so its entry is removed. An item id already
-	/// in the inventory replaces the factor in the matching slot entry. Any other item is appended
+	/// A stack count of 0 means the slot was emptied, so its entry is removed. A slot that already
+	/// has an entry gets the new factor. Any other slot is appended
 	/// as a new entry. The potion list is rebuilt afterwards in every case.
 	/// </summary>
 	private void updateInvenItemLists(int invenItemInfoSlotIndex, ITEM_FACTOR itemFactor)
@@ -369,7 +369,7 @@ public class UIInven : UIObj
 					}
 				}
 			}
-			else if (UtilitySetting.IsContainInventoryInfo(itemFactor.mIndex, 0))
+			else if (invenItemList.Exists((tempInvenItemFactor x) => x.invenItemSlotIndex == invenItemInfoSlotIndex))
 			{
 				for (int j = 0; j < invenItemList.Count; j++)
 				{

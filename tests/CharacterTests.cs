@@ -113,6 +113,19 @@ public class CharacterTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
+	// #50: with the armour tab open, a second robe that comes into a free slot shows as its own row.
+	[Fact]
+	public void Inventory_NewStackShows()
+	{
+		UICharacterPanel panel = OpenCharacter("Bagnewstack");
+		mHost.Press(panel.Equipment, "OnClickInvenTypeButton", panel.Equipment.LB_InvenTypeButton[1].gameObject);
+		Assert.Single(BagRows(panel), r => r.GetCurrItemIndex == 12);
+		mHost.Server.Command("item Bagnewstack 12");
+		mHost.Until(() => Count(12) == 2, "second robe in the bag");
+		Assert.Equal(2, BagRows(panel).Count(r => r.gameObject.activeSelf && r.GetCurrItemIndex == 12));
+		Assert.Empty(EngineHost.Exceptions);
+	}
+
 	// The robe's row on the bag's armour tab, tapped.
 	UIInvenItem SelectRobe(UICharacterPanel panel)
 	{

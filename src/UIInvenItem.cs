@@ -84,9 +84,11 @@ public class UIInvenItem : MonoBehaviour
 
 		EnhanceLabel.gameObject.SetActive(false);
 		NeedLevelLabel.gameObject.SetActive(false);
-		// SetItemData_New and SetCostumeCombineItemData do not reset LockIcon here. An empty slot
-		// filled through them keeps whatever lock state it had before.
+		// SetItemData_New and SetCostumeCombineItemData reset these markers as well.
 		LockIcon.gameObject.SetActive(false);
+		IsEquipAble.gameObject.SetActive(false);
+		ShopIcon.gameObject.SetActive(false);
+		setActiveCombinedIcon(false);
 
 		// A null atlas marks an empty slot: it hides the icon and grade frame and clears
 		// isActivate, so OnSelectItem ignores taps. The amount label is still switched back on
@@ -594,6 +596,10 @@ public class UIInvenItem : MonoBehaviour
 		SetEquipMentSpr(isequip);
 		SetActiveSelectSpr(isSelectCheck);
 		SetActiveCheckerSpr(isSellCheck);
+		LockIcon.gameObject.SetActive(false);
+		IsEquipAble.gameObject.SetActive(false);
+		ShopIcon.gameObject.SetActive(false);
+		setActiveCombinedIcon(false);
 		
 		AmountLabel.gameObject.SetActive(false);
 		
@@ -672,6 +678,10 @@ public class UIInvenItem : MonoBehaviour
 		SetEquipMentSpr(false);
 		SetActiveSelectSpr(false);
 		SetActiveCheckerSpr(false);
+		LockIcon.gameObject.SetActive(false);
+		IsEquipAble.gameObject.SetActive(false);
+		ShopIcon.gameObject.SetActive(false);
+		setActiveCombinedIcon(false);
 		
 		AmountLabel.gameObject.SetActive(false);
 		

@@ -86,7 +86,7 @@ public class UIMainMenu : UIObj {
 	}
 
 	public void SetShortCutQuestListMenuOpen() {
-		if(null != uiQuestListPanel){
+		if(null != TopMenuUI){
 			TopMenuUI.Setactivate(true);
 		}
 		SetMenuPage((int)UtilitySetting.eMainMenu_TYPE.eQuestList);
@@ -694,9 +694,9 @@ public class UIMainMenu : UIObj {
 			uiMarketPage.OpenPage(openType);
 		}else {
 			var _objPage = loadPanelObj("UIMarket_New");
-			uiMarketPage = _objPage.GetComponent<UIMarketPage>();
 			
 			if(null != _objPage){
+				uiMarketPage = _objPage.GetComponent<UIMarketPage>();
 				uiMarketPage.Init();
 				uiMarketPage.OpenPage(openType);
 			}

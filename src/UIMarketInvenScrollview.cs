@@ -160,7 +160,7 @@ public class UIMarketInvenScrollview : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A count of zero removes the entry for that slot; nothing else is refreshed in that case.
+	/// A count of zero removes the entry for that slot and refreshes the list view.
 	/// </summary>
 	public void Update_ScrollView(ITEM_FACTOR item, int invenIndex )
 	{
@@ -173,6 +173,10 @@ public class UIMarketInvenScrollview : MonoBehaviour
 					listSortItem.RemoveAt(i);
 					break;
 				}	
+			}
+			if (null != ListView)
+			{
+				ListView.Refresh(0);
 			}
 			return;
 		}

@@ -70,9 +70,9 @@ public class UIMarketItemList : MonoBehaviour
         FilterSkillWeapon();
         SortMarketSearchList();
 
-        // Entries with item index 0 aren't counted, but they stay in the list and still take slots
+        // Entries with item index 0 are counted too, since they stay in the list and still take slots
         // in SetPage.
-        recvItemCount = S02_NETWORK_OBJECT.Instance.ListMarketItemInfo.Count(x => x.mItemFactor.mIndex != 0);
+        recvItemCount = S02_NETWORK_OBJECT.Instance.ListMarketItemInfo.Count;
         currentPage = 1;
 
         // Ceiling division, e.g. 12 items give 2 + 1 = 3 pages; an empty result still shows page 1

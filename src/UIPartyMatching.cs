@@ -138,6 +138,16 @@ public class UIPartyMatching : MonoBehaviour
                     }
                 }
 
+                if (S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mAvatarName != memberName)
+                {
+                    int incomingIndex = partyInfoList[tempIndex].MemberList.FindIndex(x => x.tMemberName == memberName);
+
+                    if (incomingIndex < 0)
+                        partyInfoList[tempIndex].MemberList.Add(info);
+                    else
+                        partyInfoList[tempIndex].MemberList[incomingIndex] = info;
+                }
+
                 // isFirst is a local variable, so this reset has no effect after the method
                 // returns.
                 isFirst = false;
@@ -352,7 +362,7 @@ public class UIPartyMatching : MonoBehaviour
     {
         // 리더면 모든 파티원 정보 얻기
         if (S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mPartyName != string.Empty &&
-            S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mPartyName == S01_GLOBAL_OBJECT.Instance.mG_PARTY_INFO.mMemberName[0])
+            S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mAvatarName == S01_GLOBAL_OBJECT.Instance.mG_PARTY_INFO.mMemberName[0])
         {
             if(GetCurPartyMemberNum(S01_GLOBAL_OBJECT.Instance.mG_PARTY_INFO.mMemberName) != 1)
                 S02_NETWORK_OBJECT.Instance.T_PARTY_MEMBER();

@@ -64,9 +64,10 @@ public class UIPartyUserItem : MonoBehaviour
             return;
 
         // The cached index is searched again only when that player no longer has this name. If no
-        // player matches, the old index stays.
+        // player matches, the index is cleared to 0.
         if(InGameManager.Instance.Players[playersAvatarIndex].AvatarInfo.mAvatarName != memberName)
         {
+            playersAvatarIndex = 0;
             for (int i = 0; i < InGameManager.Instance.Players.Length; i++)
             {
                 if (InGameManager.Instance.Players[i].AvatarInfo.mAvatarName == memberName)

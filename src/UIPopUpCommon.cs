@@ -21,12 +21,14 @@ public class UIPopUpCommon : UIPopUpBase
 	public UICommonGauge Guage;
 
 	/// <summary>
-	/// Only replaced when a caller passes a non-null action. A null argument keeps the action from
+	/// Most setters only replace it when a caller passes a non-null action. A null argument keeps the action from
 	/// the previous pop-up, so a new dialog can still fire an older handler.
 	/// </summary>
 	private System.Action confirmCallback;
 
 	private System.Action cancelCallback;
+
+	private int defaultBottomFontSize = 0;
 
 	/// <summary>
 	/// Not read anywhere in this class.
@@ -58,14 +60,8 @@ public class UIPopUpCommon : UIPopUpBase
 		if(null != Guage)
 			Guage.gameObject.SetActive(false);
 
-		if(onConfirmCallback != null)
-		{
-			confirmCallback = onConfirmCallback;
-		}
-		if(onCancelCallback != null)
-		{
-			cancelCallback = onCancelCallback;
-		}
+		confirmCallback = onConfirmCallback;
+		cancelCallback = onCancelCallback;
 		
 		setActiveBtnRoot(true);
 		
@@ -551,8 +547,10 @@ public class UIPopUpCommon : UIPopUpBase
 		setCenterMsg(mCenterMsg, Color.white);
 
 		setBottomMsg("[FF3A3EFF]운영정책 및 모바일 이용약관에 따라 게임사 환불 프로세스를 거치지 않고,\n스토어를 통한 임의 환불은 영구제재 대상입니다.[-]");
-		// The refund warning needs a smaller font. This size is never reset, so later pop-ups that
-		// use this label keep it.
+		// The refund warning needs a smaller font. setBottomMsg puts the label's original size
+		// back for later pop-ups.
+		if(defaultBottomFontSize == 0)
+			defaultBottomFontSize = LBBottomMsg.fontSize;
 		LBBottomMsg.fontSize = 25;
 		setActiveBtnRoot(true);
 		setBtnEnable(true);
@@ -867,7 +865,11 @@ public class UIPopUpCommon : UIPopUpBase
 	private void setBottomMsg(string bottomMessage)
 	{
 		if(null != LBBottomMsg)
+		{
+			if(defaultBottomFontSize != 0)
+				LBBottomMsg.fontSize = defaultBottomFontSize;
 			UtilitySetting.SET_LABEL(LBBottomMsg, bottomMessage, Color.white);		
+		}
 	}
 	
 	//-------------------------------------------------------------------------------

@@ -68,7 +68,7 @@ public class UIPopUpCommonMsg : MonoBehaviour
 	public void SetMessage(string message, Color colr)
 	{
 		LBMsg.text = message;
-		LBMsg.color = Color.white;
+		LBMsg.color = colr;
 		USBG.color = new Color(1f, 1f, 1f, 1f);
 		
 		gameObject.SetActive(true);

@@ -70,7 +70,7 @@ public class UIPopUpCommonMsg3 : MonoBehaviour {
         isExcuteMsg = true;
 
         LBMsg.text = message;
-        LBMsg.color = Color.white;
+        LBMsg.color = colr;
         USBG.color = new Color(1, 1, 1, 1);        
 
         gameObject.SetActive(true);

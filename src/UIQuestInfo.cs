@@ -392,8 +392,8 @@ public class UIQuestInfo : MonoBehaviour
 				message = S03_DATA_OBJECT.Instance.GET_MESSAGE( 453 );
 				color   = Color.black;
 			
-				// After a failed accept, the step goes back to 1 before the panel is redrawn.
-				currQuestInfoStep = 1;
+				// After a failed accept, the step goes back to 0 before the panel is redrawn.
+				currQuestInfoStep = 0;
 
 				reset();
 
@@ -649,11 +649,8 @@ public class UIQuestInfo : MonoBehaviour
 			{
 				SummonNpcIndex = S03_DATA_OBJECT.Instance.GET_END_NPC_NUMBER_WITH_QUEST_DATA( currQuestingStartIndex );
 				summonNpcZone  = S03_DATA_OBJECT.Instance.GET_END_NPC_ZONE_NUMBER_WITH_QUEST_DATA( currQuestingStartIndex );
-				x              = S03_DATA_OBJECT.Instance.GET_END_NPC_NUMBER_WITH_QUEST_DATA( currQuestingStartIndex );
-				y              = S03_DATA_OBJECT.Instance.GET_END_NPC_NUMBER_WITH_QUEST_DATA( currQuestingStartIndex );
-				z              = S03_DATA_OBJECT.Instance.GET_END_NPC_NUMBER_WITH_QUEST_DATA( currQuestingStartIndex );
 
-				setAutoMove( summonNpcZone , SummonNpcIndex , (int)PURPOSE_TYPE.NPC , new Vector3( x , y , z ) );
+				setAutoMove( summonNpcZone , SummonNpcIndex , (int)PURPOSE_TYPE.NPC , getNpcCoord( SummonNpcIndex ) );
 			}
 
 
@@ -683,11 +680,8 @@ public class UIQuestInfo : MonoBehaviour
 			{
 				questTargetIndex           = S03_DATA_OBJECT.Instance.GET_END_NPC_NUMBER_WITH_QUEST_DATA( currQuestingStartIndex );
 				questDestinationZoneNumber = S03_DATA_OBJECT.Instance.GET_END_NPC_ZONE_NUMBER_WITH_QUEST_DATA( currQuestingStartIndex );	
-				x1 = S03_DATA_OBJECT.Instance.GET_END_NPC_NUMBER_WITH_QUEST_DATA( currQuestingStartIndex );
-				y1 = S03_DATA_OBJECT.Instance.GET_END_NPC_NUMBER_WITH_QUEST_DATA( currQuestingStartIndex );
-				z1 = S03_DATA_OBJECT.Instance.GET_END_NPC_NUMBER_WITH_QUEST_DATA( currQuestingStartIndex );
 				
-				setAutoMove( questDestinationZoneNumber , questTargetIndex , (int)PURPOSE_TYPE.NPC , new Vector3( x1 , y1 , z1 ) );
+				setAutoMove( questDestinationZoneNumber , questTargetIndex , (int)PURPOSE_TYPE.NPC , getNpcCoord( questTargetIndex ) );
 			}
 			
 			break;
@@ -771,11 +765,8 @@ public class UIQuestInfo : MonoBehaviour
 			{
 				npcZone  = S03_DATA_OBJECT.Instance.GET_END_NPC_NUMBER_WITH_QUEST_DATA( currQuestingStartIndex );
 				npcIndex = S03_DATA_OBJECT.Instance.GET_END_NPC_ZONE_NUMBER_WITH_QUEST_DATA( currQuestingStartIndex );
-				a        = S03_DATA_OBJECT.Instance.GET_END_NPC_NUMBER_WITH_QUEST_DATA( currQuestingStartIndex );
-				b        = S03_DATA_OBJECT.Instance.GET_END_NPC_NUMBER_WITH_QUEST_DATA( currQuestingStartIndex );
-				c        = S03_DATA_OBJECT.Instance.GET_END_NPC_NUMBER_WITH_QUEST_DATA( currQuestingStartIndex );
 
-				setAutoMove( npcIndex , npcZone , (int)PURPOSE_TYPE.NPC , new Vector3( a , b , c ) );
+				setAutoMove( npcIndex , npcZone , (int)PURPOSE_TYPE.NPC , getNpcCoord( npcZone ) );
 			}
 
 			break;
@@ -944,7 +935,7 @@ public class UIQuestInfo : MonoBehaviour
 					return false;
 				}
 				
-				if( S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mQuestInfo[ 0 ] == 0 )
+				if( S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mQuestInfo[ 1 ] == 0 )
 				{
 					// For tribe 1, the required level is read for quest number mQuestInfo[0] + 1.
 					// For example, quest 4 checks the level of row 5.
@@ -1302,8 +1293,8 @@ public class UIQuestInfo : MonoBehaviour
 
 	/// <summary>
 	/// Completion rule per type. Types 1 and 5 need the kill count to equal the required count
-	/// exactly. Types 2 and 4 need the target item to be present. Type 7 is always complete. An
-	/// unknown type counts as incomplete.
+	/// exactly. Types 2, 3 and 4 need the target item to be present, type 6 both of its items.
+	/// Type 7 is always complete. An unknown type counts as incomplete.
 	/// </summary>
 	private bool getCompleteConditionCurrQuest( int questType )
 	{
@@ -1343,7 +1334,7 @@ public class UIQuestInfo : MonoBehaviour
 			{
 				if( S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mInventoryInfo[ i ].mIndex <= 0 ){ continue; }
 				
-				if( S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mInventoryInfo[ i ].mIndex != S03_DATA_OBJECT.Instance.GET_SOLUTION_1_WITH_QUEST_DATA( currQuestingStartIndex ) )
+				if( S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mInventoryInfo[ i ].mIndex == S03_DATA_OBJECT.Instance.GET_SOLUTION_1_WITH_QUEST_DATA( currQuestingStartIndex ) )
 				{
 					checkTask = true;
 					break;
@@ -1386,7 +1377,7 @@ public class UIQuestInfo : MonoBehaviour
 			{
 				if( S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mInventoryInfo[ i ].mIndex <= 0 ){ continue; }
 				
-				if( S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mInventoryInfo[ i ].mIndex != S03_DATA_OBJECT.Instance.GET_SOLUTION_1_WITH_QUEST_DATA( currQuestingStartIndex ) )
+				if( S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mInventoryInfo[ i ].mIndex == S03_DATA_OBJECT.Instance.GET_SOLUTION_1_WITH_QUEST_DATA( currQuestingStartIndex ) )
 				{
 					check1 = true;
 					break;
@@ -1569,6 +1560,25 @@ public class UIQuestInfo : MonoBehaviour
         {
 			questReward[ index ].Initialize( type , count , reward );
 		}
+	}
+
+	private Vector3 getNpcCoord( int npcIndex )
+	{
+		Vector3 tPos = Vector3.zero;
+
+		if( InGameManager.Instance.Npcs != null )
+		{
+			for( int i=0;i<InGameManager.Instance.Npcs.Length;i++ )
+			{
+				if( npcIndex == InGameManager.Instance.Npcs[ i ].NpcInfo.mIndex )
+				{
+					tPos = InGameManager.Instance.Npcs[ i ].GetCoord1();
+					break;
+				}
+			}
+		}
+
+		return tPos;
 	}
 
 	// EtcFunc

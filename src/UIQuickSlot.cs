@@ -68,13 +68,14 @@ public class UIQuickSlot : MonoBehaviour
     public void SetReadyRegistrationHotSkill(bool isRegistration)
     {
         isRegistrationReady = isRegistration;
-        // The highlight is turned on whatever the flag is, even when the slot is being disarmed.
-        setActiveSelectSpr(true);
+        // The highlight follows the flag, shown when armed and hidden when disarmed.
+        setActiveSelectSpr(isRegistration);
     }
 
     public void Reset()
     {
         isRegistrationReady = false;
+        setActiveSelectSpr(false);
     }
 
     #endregion

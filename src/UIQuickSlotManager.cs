@@ -122,6 +122,7 @@ public class UIQuickSlotManager : MonoBehaviour
     {
         // The weapon value selects which block of the hotkey array belongs to this class.
         int currCharacterJobIndex = S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mWeapon;
+        System.Array.Clear(reservationSkillList, 0, reservationSkillList.Length);
 
         for(int index = 0; index < S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mSkillHotkeyInfo.Length; index++)
         {
@@ -200,7 +201,7 @@ public class UIQuickSlotManager : MonoBehaviour
 
         if(null == reservationSkillList)
         {
-            // Created only once, so a later initialize keeps the earlier values.
+            // Created only once; its values are rebuilt on each refresh.
             reservationSkillList = new int[QuickSlots.Length];
         }
 

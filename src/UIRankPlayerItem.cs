@@ -23,8 +23,8 @@ public class UIRankPlayerItem : MonoBehaviour
 		Lb_ItemName.text = rankinfo.mAvatarName;
 		Lb_Lv.text = string.Format("{0} {1}", UtilitySetting.GetObjectLv(rankinfo.mLevel), UtilitySetting.GetAvatarLevelDesc(rankinfo.mLevel));
         Lb_Power.text = rankinfo.mFightingPower.ToString("n0");
-        // mTribe_2 decides which icons are set; when it is nonzero, Sp_Amblem keeps whatever
-        // sprite an earlier use of this recycled row left.
+        // mTribe_2 decides which icons are set; when it is nonzero, Sp_Amblem shows the
+        // emblem of that tribe.
         if (rankinfo.mTribe_2 == 0) {
             if (rankinfo.mGuildName != string.Empty)
             {
@@ -41,6 +41,7 @@ public class UIRankPlayerItem : MonoBehaviour
         }
         else
         {
+            Sp_Amblem.spriteName = UtilitySetting.Get_TribeAmblemSpriteName(rankinfo.mTribe_2);
             Sp_GuildMark.spriteName = UtilitySetting.Get_GuildIconSpriteName(rankinfo.mMarkSort);
             Sp_GuildMark.color = UtilitySetting.Get_GuildColor(rankinfo.mMarkColor);
         }

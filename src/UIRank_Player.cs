@@ -183,10 +183,11 @@ public class UIRank_Player : MonoBehaviour
     {
 
         currPage = 1;
+        totalPage = 1;
         if (datacount != 0)
         {
             // Ceiling division: 200 rows give 2 pages and 201 rows give 3. With no data totalPage
-            // keeps its previous value.
+            // stays at 1.
             if (datacount % 100 == 0 && datacount != 0) totalPage = datacount / 100;
             else totalPage = (datacount / 100) + 1;
         }        

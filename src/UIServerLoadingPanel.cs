@@ -20,9 +20,8 @@ public class UIServerLoadingPanel : MonoBehaviour
             // delayT accumulates but nothing here reads it; rotation does not depend on it.
             delayT += Time.deltaTime * UtilitySetting.GLOBAL_DELTA_T;
 
-            // Fixed 50 degrees per frame, so spin speed follows frame rate rather than
-            // rotateSpeed.
-            ArrowSpr.transform.Rotate(Vector3.forward, 50);
+            // Spin at rotateSpeed scaled by frame time, independent of frame rate.
+            ArrowSpr.transform.Rotate(Vector3.forward, rotateSpeed * Time.deltaTime * UtilitySetting.GLOBAL_DELTA_T);
         }
     }
 

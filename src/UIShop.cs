@@ -480,7 +480,7 @@ public class UIShop : UIObj
                 if (null != SelectMenuTabSpr)
                 {
                     // setSelectMenuTabSpr picks its array from currShopActiveType, not shopType,
-                    // so both loops here act on the current type's tabs.
+                    // so the gold tabs below are hidden directly.
                     for (int Count = 0; Count < SelectMenuTabSpr.Length; Count++)
                     {
                         setSelectMenuTabSpr(Count, true);
@@ -491,7 +491,7 @@ public class UIShop : UIObj
                 {
                     for (int Count = 0; Count < SelectMenuTabSpr_Gold.Length; Count++)
                     {
-                        setSelectMenuTabSpr(Count, false);
+                        UtilitySetting.SET_ACTIVE_GAMEOBJECT(false, SelectMenuTabSpr_Gold[Count].gameObject);
                     }
                 }
             }

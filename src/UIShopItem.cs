@@ -213,12 +213,14 @@ public class UIShopItem : MonoBehaviour
                 }
                 else
                 {
+                    SoldOutObj.SetActive(false);
                     Lb_RemainCount.text = string.Format("남은수량 : {0:n0}", info.RemainCount);
                     Lb_RemainCount.gameObject.SetActive(true);
                 }
             }
             else
             {
+                SoldOutObj.SetActive(false);
                 Lb_RemainCount.gameObject.SetActive(false);
             }
         }

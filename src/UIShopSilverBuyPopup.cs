@@ -197,12 +197,12 @@ public class UIShopSilverBuyPopup : MonoBehaviour {
         // The cast truncates: with maxAmount 3 and slider 0.5 this gives 1.
         int iTempAmount = (int)(UIProgressBar.current.value * maxAmount);
 
-        // Keeps at least 1 item when buying is possible and pushes the slider back to the last
-        // valid amount.
+        // Keeps at least 1 item when buying is possible and moves the slider to the 1-item
+        // position.
         if (iTempAmount <= 0 && maxAmount >= 1)
         {
             iTempAmount = 1;
-            UIProgressBar.current.value = (float)buyItemAmount / (float)maxAmount;
+            UIProgressBar.current.value = 1f / (float)maxAmount;
         }
 
         if (iTempAmount >= maxAmount)

@@ -77,6 +77,8 @@ public class UIShopSilverItem : MonoBehaviour
 		{
 			setShopItemName(-1);
 			setShopItemSpr(null, -1);
+			if (null != USIcon) USIcon.spriteName = string.Empty;
+			if (null != LBCost) UtilitySetting.SET_LABEL(LBCost, string.Empty, Color.white);
 			setShopItemTypeLabel (-1);
 			setActiveItemGradeSpr(-1);
 		}

@@ -63,9 +63,9 @@ public class UIShop_BuyInfo : MonoBehaviour
         // silver.
         bool _emptyInventory = _inventorySlotIndex < 0;
 
-        // Must be set before SetBuyInfo, which reads and may reset the selection state.
-        currSelectItemIndex = _itemIndex;
+        // Must be set after SetBuyInfo, which may reset the selection state.
         SetBuyInfo(_itemIndex);
+        currSelectItemIndex = _itemIndex;
 
         // Set after SetBuyInfo, which may have turned the amount row on; this overrides it and
         // hides the row when silver is short.
@@ -191,6 +191,7 @@ public class UIShop_BuyInfo : MonoBehaviour
         currSelectItemInvenSlotIndex   = -1;
         currSelectedTradeSlotIndex     = -1;
         currActivatedType              = -1;
+        currSelectedItemAmount         = 0;
 
         Lb_ItemAmount.text             = 0.ToString();
     }

@@ -120,8 +120,8 @@ public class UIShop_SellInfo : MonoBehaviour
     /// </summary>
     public void OnClickBuyItem()
     {
-        // The check uses <=, so silver exactly equal to one unit's price is also refused.
-        if (S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mInventorySilverMoney <= S03_DATA_OBJECT.Instance.GET_BUY_COST_WITH_ITEM_DATA(currSelectShopItemIndex))
+        // The check uses <, so silver exactly equal to one unit's price is accepted.
+        if (S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mInventorySilverMoney < S03_DATA_OBJECT.Instance.GET_BUY_COST_WITH_ITEM_DATA(currSelectShopItemIndex))
         {
             S01_GLOBAL_OBJECT.Instance.SHOW_MESSAGE_2(S03_DATA_OBJECT.Instance.GET_MESSAGE(388), Color.red);
             return;

@@ -148,7 +148,7 @@ public class UISkillHotBtn : MonoBehaviour
     public void OnPressed()
     {
         isPressed = true;
-        setSkillBgSprFillAmount(1.0f);
+        setSkillBgSprFillAmount(0.0f);
     }
 
     public void OnReleased()

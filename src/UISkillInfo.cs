@@ -59,6 +59,14 @@ public class UISkillInfo : MonoBehaviour
 		SkillIcon.spriteName = UtilitySetting.GET_SKILL_2DSPR_NAME( S03_DATA_OBJECT.Instance.GetSKillIconIndex( S03_DATA_OBJECT.Instance.GET_2D_DATA_NUMBER_WITH_SKILL_DATA( currSelectSkillIndex ) ) );
 		setSelectedSkillNameLabel( skillIndex );
 
+		setSelectSkillDescDesc( skillIndex );
+
+		setSelectedSkillDesc_1Label( skillIndex );
+
+		setSelectedSkillDesc_2Label( skillIndex );
+
+		setSelectedSkillDesc_3Label( skillIndex );
+
 		setSelectSKillLvDesc();
 
 		setSelectSkillLvValue( skillIndex );

@@ -262,8 +262,8 @@ public class UIStat : UIObjContents
 	private int[] upStatPointArray = new int[4] { 1, 10, 50, 100 };
 
 	/// <summary>
-	/// Index into upStatPointArray. reset() sets defaultPlusStatPoint back to 1 but leaves this
-	/// index alone, so the next cycle click moves on from wherever the index was.
+	/// Index into upStatPointArray. reset() sets defaultPlusStatPoint back to 1 and this index
+	/// back to 0, so the next cycle click moves on from the first entry.
 	/// </summary>
 	private int currStatPointIndex;
 
@@ -1583,6 +1583,7 @@ public class UIStat : UIObjContents
 	{
 		tempInfo = S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX];
 		defaultPlusStatPoint = 1;
+		currStatPointIndex = 0;
 		tempUp_Vitiality_Stat = 0;
 		tempUp_Mana_Stat = 0;
 		tempUp_Strength_Stat = 0;

@@ -90,6 +90,26 @@ public class CharacterTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
+	// #17: the step cycled to 50 and the screen's reset undone, the step is 1 again: a point on
+	// vitality, taken back and put on again, saves one point.
+	[Fact]
+	public void StatPoints_StepAfterReset()
+	{
+		UICharacterPanel panel = OpenCharacter("Statstep");
+		mHost.Press(panel, "OnClickStatMenu");
+		int points = Me.mStatPoint;
+		mHost.Press(panel.Stat, "OnClickPlusStatPoint");
+		mHost.Press(panel.Stat, "OnClickPlusStatPoint");
+		mHost.Press(panel.Stat, "OnClickResetPoint");
+		mHost.Press(panel.Stat, "OnClickUP_VITIALITY_STAT_POINT");
+		mHost.Press(panel.Stat, "OnClickDown_VITIALITY_STAT_POINT");
+		mHost.Press(panel.Stat, "OnClickUP_VITIALITY_STAT_POINT");
+		mHost.Press(panel.Stat, "OnClickSaveStatPoint");
+		mHost.Until(() => Me.mStatPoint != points, "points saved");
+		Assert.Equal(1, Me.mVitality);
+		Assert.Equal(points - 1, Me.mStatPoint);
+	}
+
 	// The bag rows of the equipment tab now shown.
 	static UIInvenItem[] BagRows(UICharacterPanel panel)
 	{

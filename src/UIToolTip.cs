@@ -51,7 +51,8 @@ public class UIToolTip : MonoBehaviour {
         }
 
         int t = (int)UtilitySetting.SetRemainTime(S01_GLOBAL_OBJECT.Instance.mG_WORLD_INFO.mTribeOccupationBattleRewardTime).TotalSeconds;
-        Lb_TooltipContent2.text = string.Format("남은 시간 : {0}:{1:D2}", t / 60, t % 60);
+        if (null != Lb_TooltipContent2)
+            Lb_TooltipContent2.text = string.Format("남은 시간 : {0}:{1:D2}", t / 60, t % 60);
     }
 
     private void setPrimiumRemainTooltip()

@@ -208,7 +208,7 @@ public class UIMarketInvenScrollview : MonoBehaviour
 
 		// Items for a tab that is not showing are ignored. New entries are appended without
 		// re-sorting.
-		if(InvenType == type)
+		if(InvenType == type && equipType != 0)
 		{
 			if(UtilitySetting.IsContainInventoryInfo(item.mIndex, invenIndex))
 			{

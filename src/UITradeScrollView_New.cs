@@ -81,6 +81,9 @@ public class UITradeScrollView_New : MonoBehaviour
 				}
 			}
 
+			if (ListView != null)
+				ListView.Refresh();
+
 			return;
 		}
 
@@ -107,7 +110,7 @@ public class UITradeScrollView_New : MonoBehaviour
 		}
 
 		//탭타입 체크 후.
-		if ( currInvenType == type )
+		if ( currInvenType == type && equipType != 0 )
         {
 			//아이템이 이미 포함된 경우에는 갱신..
 			if ( UtilitySetting.IsContainInventoryInfo(item.mIndex, invenIndex) )

@@ -223,7 +223,7 @@ public class UIWeaponPreset : MonoBehaviour {
 	/// </summary>
 	private void setDefaultWeaponSprSet() {
 
-		string[] sprName = new string[this.defaultWeaponSpr.Length];
+		string[] sprName = new string[Mathf.Max(3, this.defaultWeaponSpr.Length)];
 
 		switch(S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mTribe[0])
 		{

@@ -33,11 +33,11 @@ public static class UI_Utils
         sb.Append(prefabName);
 
         // Resources.Load returns null when no prefab exists at that path under a Resources folder.
-        GameObject prefab = Resources.Load(prefabName) as GameObject;
+        GameObject prefab = Resources.Load(sb.ToString()) as GameObject;
 
         UnityEngine.Object obj = UnityEngine.Object.Instantiate(prefab);
 
-        return obj as T;
+        return (obj as GameObject).GetComponent<T>();
     }
 
     public static T CreateUI<T>(string basePath, string prefabName, Transform parent) where T : Component
@@ -47,13 +47,13 @@ public static class UI_Utils
         sb.Append(ResourcePathCheck(basePath));
         sb.Append(prefabName);
 
-        GameObject prefab = Resources.Load(prefabName) as GameObject;
+        GameObject prefab = Resources.Load(sb.ToString()) as GameObject;
 
         UnityEngine.Object obj = UnityEngine.Object.Instantiate(prefab);
 
-        AttachUI(parent, obj as Transform);
+        AttachUI(parent, (obj as GameObject).transform);
 
-        return obj as T;
+        return (obj as GameObject).GetComponent<T>();
     }
 
     public static string ResourcePathCheck(string basePath)
@@ -117,7 +117,7 @@ public static class UI_Utils
             Transform p = pObj as Transform;
 
             if (cObj is Transform)
-                (cObj as Transform).parent = p;
+                AttachUI(p, cObj as Transform);
             else if (cObj is GameObject)
             {
                 GameObject c = cObj as GameObject;

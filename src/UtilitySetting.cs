@@ -1631,9 +1631,9 @@ public static partial class UtilitySetting
         string str_Grade = string.Empty;
         string[] c_str = new string[] { "[FFFFFFFF]", "[0CEE21FF]", "[EEC30CFF]", "[D80CEEFF]" };
 
-        // Counts of one or more get the message for their item type. Only counts below one reach
+        // Counts of one or less get the message for their item type. Counts above one reach
         // the quantity message.
-        if (1 <= count)
+        if (1 >= count)
         {
             switch (S03_DATA_OBJECT.Instance.GET_EQUIP_INFO_2_WITH_ITEM_DATA(ItemIndex))
             {

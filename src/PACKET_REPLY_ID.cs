@@ -8,14 +8,14 @@
 /// </summary>
 static class PACKET_REPLY_ID
 {
-    // S02_NETWORK_OBJECT.9.cs
+    // S02_NETWORK_OBJECT.GuildRequestsAndLoadReplies.cs
     public const int R_CHECK_SOCKET = 1;
     public const int R_PLAYER_NUM_INFO = 2;
     public const int R_LOAD_OK = 3;
     public const int R_CREATE_AVATAR_OK = 4;
     public const int R_DELETE_AVATAR_OK = 5;
 
-    // S02_NETWORK_OBJECT.10.cs
+    // S02_NETWORK_OBJECT.ZoneObjectReplies.cs
     public const int R_ZONE_1_OK = 6;
     public const int R_ZONE_2_OK = 7;
     public const int R_INSERT_AVATAR_OBJECT = 8;
@@ -31,7 +31,7 @@ static class PACKET_REPLY_ID
     public const int R_OBJECT_INVINCIBILITY_INFO = 18;
     public const int R_OBJECT_LIFE_INFO = 19;
 
-    // S02_NETWORK_OBJECT.11.cs
+    // S02_NETWORK_OBJECT.CombatAndGrowthReplies.cs
     public const int R_OBJECT_MANA_INFO = 20;
     public const int R_OBJECT_SKILL_BUFF_INFO = 21;
     public const int R_HIT_INFO = 22;
@@ -58,7 +58,7 @@ static class PACKET_REPLY_ID
     public const int R_SKILL_HOTKEY_INFO = 41;
     public const int R_SET_SKILL_HOTKEY_OK = 42;
 
-    // S02_NETWORK_OBJECT.12.cs
+    // S02_NETWORK_OBJECT.ItemReplies.cs
     public const int R_SET_COMMUNITY_OPTION_INFO_OK = 43;
     public const int R_SET_AUTO_HUNT_INFO_OK = 44;
     public const int R_POTION_STAT_INFO = 45;
@@ -84,10 +84,10 @@ static class PACKET_REPLY_ID
     public const int R_QUEST_INFO = 63;
     public const int R_OBJECT_COMMUNITY_INFO = 64;
 
-    // S02_NETWORK_OBJECT.13.cs
+    // S02_NETWORK_OBJECT.CommunityReply.cs
     public const int R_COMMUNITY_OK = 65;
 
-    // S02_NETWORK_OBJECT.14.cs
+    // S02_NETWORK_OBJECT.FriendPartyReplies.cs
     public const int R_FRIEND_INFO = 103;
     public const int R_LOGIN_INFO = 104;
     public const int R_LOGOUT_INFO = 105;
@@ -101,7 +101,7 @@ static class PACKET_REPLY_ID
     public const int R_PARTY_ENTER_OK = 142;
     public const int R_PARTY_INSERT_OK = 145;
 
-    // S02_NETWORK_OBJECT.15.cs
+    // S02_NETWORK_OBJECT.PartyMarketReplies.cs
     public const int R_PARTY_MEMBER_OK = 66;
     public const int R_PARTY_LEAVE_OK = 67;
     public const int R_PARTY_BANISH_OK = 68;
@@ -116,16 +116,16 @@ static class PACKET_REPLY_ID
     public const int R_MARKET_BUY_OK = 77;
     public const int R_MARKET_COLLECT_OK = 78;
 
-    // S02_NETWORK_OBJECT.16.cs
+    // S02_NETWORK_OBJECT.WorldInfoReply.cs
     public const int R_WORLD_INFO = 79;
 
-    // S02_NETWORK_OBJECT.17.cs
+    // S02_NETWORK_OBJECT.CombatCallbacksAndGoldReply.cs
     public const int R_BUY_GOLD_MONEY_OK = 80;
 
-    // S02_NETWORK_OBJECT.18.cs
+    // S02_NETWORK_OBJECT.NewsReply.cs
     public const int R_NEWS_INFO = 81;
 
-    // S02_NETWORK_OBJECT.19.cs
+    // S02_NETWORK_OBJECT.CashMailAuctionReplies.cs
     public const int R_BUY_CASH_ITEM_INFO = 82;
     public const int R_COUPON_OK = 83;
     public const int R_GET_MAILBOX_INFO_OK = 84;
@@ -137,7 +137,7 @@ static class PACKET_REPLY_ID
     public const int R_DAY_GOLD_OK = 90;
     public const int R_OBJECT_GUILD_FLAG_STATE = 91;
 
-    // S02_NETWORK_OBJECT.20.cs
+    // S02_NETWORK_OBJECT.GuildInfoReplies.cs
     public const int R_OBJECT_GUILD_INFO = 92;
     public const int R_GUILD_CREATE_OK = 93;
     public const int R_GUILD_SEARCH_OK = 94;
@@ -145,7 +145,7 @@ static class PACKET_REPLY_ID
     public const int R_GUILD_PERMIT_CANCEL_OK = 96;
     public const int R_GUILD_PERMIT_ANSWER_OK = 97;
 
-    // S02_NETWORK_OBJECT.21.cs
+    // S02_NETWORK_OBJECT.InstanceAndGuildReplies.cs
     public const int R_GUILD_LEAVE_OK = 98;
     public const int R_GUILD_BANISH_OK = 99;
     public const int R_GUILD_EXPAND_OK = 100;

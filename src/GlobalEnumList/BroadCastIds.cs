@@ -3,7 +3,7 @@
 // Names used as `(int)X.Y` are enums; names passed straight as the int id are classes of const int.
 //
 // Pairings (value: sender file:line -> listener file:line)
-//     4  InGameManager.cs:1679/2459/4459, S02_NETWORK_OBJECT.11.cs:854 -> MESSAGE_TYPE.CHANGE_AUTOMOD UIAutoCombat.cs:26
+//     4  InGameManager.cs:1679/2459/4459, S02_NETWORK_OBJECT.CombatAndGrowthReplies.cs:854 -> MESSAGE_TYPE.CHANGE_AUTOMOD UIAutoCombat.cs:26
 //     8  UtilitySetting.E_MESSENGER.MSG_UIMESSAGE_INVEN_SELECTITEM UIInvenItem.cs:255 -> 8 UIStatMinimum.cs:118
 //     9  UIEquipmentInfo_new.cs:664 -> BroadCastEventListenerID.SHOW_ACTIVATE_CHARACTER_ITEM UIEquiment_new.cs:453
 //    10  UIEquipmentInfo_new.cs:628 -> BroadCastEventListenerID.ENHANCE_SCREEN_SET UIEquiment_new.cs:454
@@ -11,64 +11,64 @@
 //    16  UIEquipmentInfo_new.cs:639 -> BroadCastEventListenerID.MELT_SCREEN_SET UIEquiment_new.cs:456
 //    12  UISkillItem_New.cs:76 -> eMessengerBroadCastList.setSkillInfo UISkill.cs:32
 //    13  UISkillItem_New.cs:108 -> eMessengerBroadCastList.registrationCurrSkill UISkill.cs:31
-//    19  S02_NETWORK_OBJECT.11.cs:752 -> eMessengerBroadCastList.setSkillPointLabelInSkillModule UISkill.cs:34
+//    19  S02_NETWORK_OBJECT.CombatAndGrowthReplies.cs:752 -> eMessengerBroadCastList.setSkillPointLabelInSkillModule UISkill.cs:34
 //    18  UIChar_Upward.cs:408, BroadCastEvent.EnchanceCloseButton_IngameChar UIChar_Enhance.cs:493,
 //        BROADCAST_EVENT.BROADCAST_EVENT_CHANGE_SUBINVEN_TO_INVEN UIChar_Melt.cs:252 (sub screen closed)
 //        -> BroadCastEventListenerID.INVEN_SLOT_INFO_REFRESH UIEquiment_new.cs:457
 //    20  UIInven_EffectEnhance.cs:277 (shared result popup closed) -> BroadCastEvent.EnchanceResult_Close_Btn
 //        UIChar_Enhance.cs:504, BROADCAST_MESSAGE.BM_ENHANCE_RESET UIChar_Upward.cs:419,
 //        BROADCAST_EVENT.BROADCAST_EVENT_CLOSE_MELT_RESULT UIChar_Melt.cs:264
-//    22  S02_NETWORK_OBJECT.12.cs:220 -> BroadCastEventListenerID.TCP_INVENTORY_USE_ITEM UIEquiment_new.cs:458,
+//    22  S02_NETWORK_OBJECT.ItemReplies.cs:220 -> BroadCastEventListenerID.TCP_INVENTORY_USE_ITEM UIEquiment_new.cs:458,
 //        MESSAGE.MESSAGE_INVEN_USE_ITEM_RESULT UIEquipmentInfo_new.cs:703, BroadCastEventType.SET_USE_ITEM_OK UIEventPage.cs:55
 //    23  UIPopupQuit.cs:22/29 -> Broadcast.UICONTROLLER_CLOSE_QUITPOPUP UIController.cs:60
-//    27  S02_NETWORK_OBJECT.12.cs:729 -> BroadcastEvent.INVENTORY_TO_TRADE UITradeInfo.cs:27
-//    31  S02_NETWORK_OBJECT.15.cs:171/181/273/309/345, S02_NETWORK_OBJECT.8.cs:911/1049/1105 -> BroadCastEvent.Market_Input UIMarketPage.cs:46
+//    27  S02_NETWORK_OBJECT.ItemReplies.cs:729 -> BroadcastEvent.INVENTORY_TO_TRADE UITradeInfo.cs:27
+//    31  S02_NETWORK_OBJECT.PartyMarketReplies.cs:171/181/273/309/345, S02_NETWORK_OBJECT.SocialAndMarketRequests.cs:911/1049/1105 -> BroadCastEvent.Market_Input UIMarketPage.cs:46
 //    32  BroadCastEvent.S_UI_MARKET_REFRESH UIMarketRegistItemList.cs:65/96, UIMarketRegistTab.cs:64 -> 32 UIMarketInven.cs:21
 //   120  UIShopItem.cs:230 -> eBroadMsg.ON_CLICK_SHOP_ITEM UIShop_Event.cs:23, UIShop_Gold.cs:44
-//  2002  S02_NETWORK_OBJECT.16.cs:169 -> BroadcastMessageType.COMMUNITY_SERVER_DRAGON_COMBAT_REMAIN_TIME UICombat.cs:61
-//  2003  S02_NETWORK_OBJECT.16.cs:189 -> BroadcastMessageType.COMMUNITY_SERIVER_DRAGONCOMBAT_OCCUPATION_START UICombat.cs:63
-//  2004  S02_NETWORK_OBJECT.16.cs:209 -> BroadcastMessageType.COMMUNITY_SERVER_WAR_DRAGONCOMBAT_OCCUPATION_REMAIN_TIME UICombat.cs:65
-//  2005  S02_NETWORK_OBJECT.16.cs:199 -> BroadcastMessageType.COMMUNITY_SERIVER_WAR_DRAGONCOMBAT_OCCUPATION_FAIL UICombat.cs:64
-//  2006  S02_NETWORK_OBJECT.16.cs:216 -> BroadcastMessageType.COMMUNITY_SERVER_WAR_DRAGONCOMBAT_OCCUPATION_SUCCESS UICombat.cs:67
-//  2007  S02_NETWORK_OBJECT.16.cs:179 -> BroadcastMessageType.COMMUNITY_SERVER_WAR_DRAGONCOMBAT_OCCUPATION_FAIL_N_GAMEOVAER UICombat.cs:68
-//  9002  S02_NETWORK_OBJECT.16.cs:106 -> BroadcastMessageType.COMMUNITY_SERVER_LEVEL_COMBAT_REMAIN_TIME UICombat.cs:57
-//  9003  S02_NETWORK_OBJECT.16.cs:121 -> BroadcastMessageType.COMMUNITY_SERVER_LEVEL_COMBAT_REFRESH_SCORE UICombat.cs:58
-//  9004  S02_NETWORK_OBJECT.16.cs:136 -> BroadcastMessageType.COMMUNITY_SERVER_LEVEL_COMBAT_END UICombat.cs:59
-//  2100  S02_NETWORK_OBJECT.12.cs:1004 -> BroadCastType.UI_SHOP_SILVER_INFO UIShop.cs:62
-//  2101  S02_NETWORK_OBJECT.12.cs:967 -> BroadCastType.SHOP_GOLD_INFO UIShop.cs:65
-//  2102  S02_NETWORK_OBJECT.19.cs:37 -> eTransMessage.PKT_NOTIFY_PAYMENT_SUCCESS UIShop_Gold.cs:47
-//  2103  S02_NETWORK_OBJECT.12.cs:930 -> 2103 UIShopSilverBuyPopup.cs:33, eTransMessage.PKT_MILEAGE_SHOP_RES UIShop_Event.cs:24,
+//  2002  S02_NETWORK_OBJECT.WorldInfoReply.cs:169 -> BroadcastMessageType.COMMUNITY_SERVER_DRAGON_COMBAT_REMAIN_TIME UICombat.cs:61
+//  2003  S02_NETWORK_OBJECT.WorldInfoReply.cs:189 -> BroadcastMessageType.COMMUNITY_SERIVER_DRAGONCOMBAT_OCCUPATION_START UICombat.cs:63
+//  2004  S02_NETWORK_OBJECT.WorldInfoReply.cs:209 -> BroadcastMessageType.COMMUNITY_SERVER_WAR_DRAGONCOMBAT_OCCUPATION_REMAIN_TIME UICombat.cs:65
+//  2005  S02_NETWORK_OBJECT.WorldInfoReply.cs:199 -> BroadcastMessageType.COMMUNITY_SERIVER_WAR_DRAGONCOMBAT_OCCUPATION_FAIL UICombat.cs:64
+//  2006  S02_NETWORK_OBJECT.WorldInfoReply.cs:216 -> BroadcastMessageType.COMMUNITY_SERVER_WAR_DRAGONCOMBAT_OCCUPATION_SUCCESS UICombat.cs:67
+//  2007  S02_NETWORK_OBJECT.WorldInfoReply.cs:179 -> BroadcastMessageType.COMMUNITY_SERVER_WAR_DRAGONCOMBAT_OCCUPATION_FAIL_N_GAMEOVAER UICombat.cs:68
+//  9002  S02_NETWORK_OBJECT.WorldInfoReply.cs:106 -> BroadcastMessageType.COMMUNITY_SERVER_LEVEL_COMBAT_REMAIN_TIME UICombat.cs:57
+//  9003  S02_NETWORK_OBJECT.WorldInfoReply.cs:121 -> BroadcastMessageType.COMMUNITY_SERVER_LEVEL_COMBAT_REFRESH_SCORE UICombat.cs:58
+//  9004  S02_NETWORK_OBJECT.WorldInfoReply.cs:136 -> BroadcastMessageType.COMMUNITY_SERVER_LEVEL_COMBAT_END UICombat.cs:59
+//  2100  S02_NETWORK_OBJECT.ItemReplies.cs:1004 -> BroadCastType.UI_SHOP_SILVER_INFO UIShop.cs:62
+//  2101  S02_NETWORK_OBJECT.ItemReplies.cs:967 -> BroadCastType.SHOP_GOLD_INFO UIShop.cs:65
+//  2102  S02_NETWORK_OBJECT.CashMailAuctionReplies.cs:37 -> eTransMessage.PKT_NOTIFY_PAYMENT_SUCCESS UIShop_Gold.cs:47
+//  2103  S02_NETWORK_OBJECT.ItemReplies.cs:930 -> 2103 UIShopSilverBuyPopup.cs:33, eTransMessage.PKT_MILEAGE_SHOP_RES UIShop_Event.cs:24,
 //        ServerMsg.SC_GUILD_BUYITEM UIGuildShopTab.cs:29 (second value: the shop slot, the item bought)
-//  2106  S02_NETWORK_OBJECT.17.cs:120 -> eTransMessage.PKT_NOTIFY_GOLD_BUY_SUCCESS UIShop_Gold.cs:46
-//  2600  S02_NETWORK_OBJECT.19.cs:112 -> EBroardMessageType.eUpdateUIRemainTimeTooltip UIToolTip.cs:27
-//  3000  S02_NETWORK_OBJECT.16.cs:295, InGameManager.cs:1753 -> eMessengerType.ServerStartRaidEnter DungeonObjectManager.cs:30
-//  3003  S02_NETWORK_OBJECT.16.cs:380 -> eMessengerType.ServerEndRaidEnter DungeonObjectManager.cs:31
-//  3001  S02_NETWORK_OBJECT.16.cs:434 -> Network.Messages.S_MESSAGE.SM_SERVER_ETCPACKET_USER_CASTLE_STANDBY RaidObjectManager.cs:13
-//  7000  S02_NETWORK_OBJECT.15.cs:272 -> BroadCastEvent.S_MARKET_SEARCH_RESULT UIMarketRegistItemList.cs:32
+//  2106  S02_NETWORK_OBJECT.CombatCallbacksAndGoldReply.cs:120 -> eTransMessage.PKT_NOTIFY_GOLD_BUY_SUCCESS UIShop_Gold.cs:46
+//  2600  S02_NETWORK_OBJECT.CashMailAuctionReplies.cs:112 -> EBroardMessageType.eUpdateUIRemainTimeTooltip UIToolTip.cs:27
+//  3000  S02_NETWORK_OBJECT.WorldInfoReply.cs:295, InGameManager.cs:1753 -> eMessengerType.ServerStartRaidEnter DungeonObjectManager.cs:30
+//  3003  S02_NETWORK_OBJECT.WorldInfoReply.cs:380 -> eMessengerType.ServerEndRaidEnter DungeonObjectManager.cs:31
+//  3001  S02_NETWORK_OBJECT.WorldInfoReply.cs:434 -> Network.Messages.S_MESSAGE.SM_SERVER_ETCPACKET_USER_CASTLE_STANDBY RaidObjectManager.cs:13
+//  7000  S02_NETWORK_OBJECT.PartyMarketReplies.cs:272 -> BroadCastEvent.S_MARKET_SEARCH_RESULT UIMarketRegistItemList.cs:32
 //        (and Define.MESSEGE_MARKET_SEAERCH_ITEM UIMarketItemList.cs:53, written with Define)
-//  7003  S02_NETWORK_OBJECT.15.cs:331 -> BroadCastEvent.S_MARKET_COLLECT_COMPLETE UIMarketRegistItemList.cs:33
-//  7004  S02_NETWORK_OBJECT.15.cs:169 -> BroadCastEvent.S_MARKET_REGIST_COMPLETE UIMarketRegistTab.cs:40
-//  7005  S02_NETWORK_OBJECT.15.cs:335 -> BroadCastEvent.S_MARKET_COLLECT_FAIL UIMarketRegistItemList.cs:34
-//  8000  S02_NETWORK_OBJECT.20.cs:512 -> E_Guild.Server_GuildSearch UIGuildJoin.cs:33, MESSAGE_TYPE.GS2C_R_GUILDSEARCH_SUCCESS
+//  7003  S02_NETWORK_OBJECT.PartyMarketReplies.cs:331 -> BroadCastEvent.S_MARKET_COLLECT_COMPLETE UIMarketRegistItemList.cs:33
+//  7004  S02_NETWORK_OBJECT.PartyMarketReplies.cs:169 -> BroadCastEvent.S_MARKET_REGIST_COMPLETE UIMarketRegistTab.cs:40
+//  7005  S02_NETWORK_OBJECT.PartyMarketReplies.cs:335 -> BroadCastEvent.S_MARKET_COLLECT_FAIL UIMarketRegistItemList.cs:34
+//  8000  S02_NETWORK_OBJECT.GuildInfoReplies.cs:512 -> E_Guild.Server_GuildSearch UIGuildJoin.cs:33, MESSAGE_TYPE.GS2C_R_GUILDSEARCH_SUCCESS
 //        UIGuildWarTab.cs:44, eMessengerCode.Partner_100_Server_R_Search_Success UIGuildSubDeclare.cs:41,
 //        UIGuildSubWarState.cs:18, ServerMsg.SC_GUILD_SHOP_REFRESH UIGuildShopTab.cs:31
-//  8001  S02_NETWORK_OBJECT.20.cs:133 -> 8001 UIRank_New.cs:49, E_Guild.Server_GuildSearchInfo UIGuildJoin.cs:34,
+//  8001  S02_NETWORK_OBJECT.GuildInfoReplies.cs:133 -> 8001 UIRank_New.cs:49, E_Guild.Server_GuildSearchInfo UIGuildJoin.cs:34,
 //        ServerMsg.SC_GUILD_SEARCH_INFO UIGuildShopTab.cs:30, MESSAGE_TYPE.GS2C_R_GUILD_SEARCH UIGuildWarTab.cs:40,
 //        eMessengerCode.Trade_140_Server_R_GUILD_SEARCH_INFO UIGuildSubWarState.cs:19
-//  8002  S02_NETWORK_OBJECT.20.cs:485 -> BroadCastEventType.GUILD_REQUEST_MEMBER UIGuild_New.cs:19
-//  8003  S02_NETWORK_OBJECT.20.cs:532 -> 8003 UIRank_Guild.cs:23, E_Guild.Sever_JoinPermit UIGuildJoin.cs:35
-//  8004  S02_NETWORK_OBJECT.20.cs:553 -> 8004 UIRank_Guild.cs:24, E_Guild.Sever_JoinPermitCancel UIGuildJoin.cs:36
-//  8005  S02_NETWORK_OBJECT.20.cs:575, UIGuildPermitPlayerItem.cs:67/86 -> eMESSAGE.REFRESH_USER_GUILDPERMITCHECK UIGuildPermitPopup.cs:14
-//  8006  EBroadCastMessageType.BM_GUILD_MEMBER_INFO S02_NETWORK_OBJECT.21.cs:184 -> 8006 UIGuildMemberScrollview.cs:34
-//  8009  S02_NETWORK_OBJECT.20.cs:407 -> BroadCastEventType.GUILD_EXPEL_FROM_GUILD UIGuild_New.cs:20
-//  8012  S02_NETWORK_OBJECT.20.cs:429/437, eMESSAGE.REFRESH_USERINFO_GUILD_RP UIGuildPermitPopup.cs:45 -> E_Guild.PermitList_New UIGuildInfoTab.cs:45
-//  8013  S02_NETWORK_OBJECT.20.cs:460 -> E_Guild.ActivateUI_Nice UIGuildInfoTab.cs:53, ServerMsg.SC_GUILD_SHOP_UPDATE UIGuildShopTab.cs:27
-//  8021  S02_NETWORK_OBJECT.19.cs:218 -> E_Guild.ServerContributionSuccess UIGuildInfoTab.cs:50
-// 10001  EBroadCastMessageType.BM_BLOCK_GUIINPUT_CONTROL S02_NETWORK_OBJECT.21.cs:54/78, E_Point.UnLockPoint UIGuildInfoTab.cs:127/130,
+//  8002  S02_NETWORK_OBJECT.GuildInfoReplies.cs:485 -> BroadCastEventType.GUILD_REQUEST_MEMBER UIGuild_New.cs:19
+//  8003  S02_NETWORK_OBJECT.GuildInfoReplies.cs:532 -> 8003 UIRank_Guild.cs:23, E_Guild.Sever_JoinPermit UIGuildJoin.cs:35
+//  8004  S02_NETWORK_OBJECT.GuildInfoReplies.cs:553 -> 8004 UIRank_Guild.cs:24, E_Guild.Sever_JoinPermitCancel UIGuildJoin.cs:36
+//  8005  S02_NETWORK_OBJECT.GuildInfoReplies.cs:575, UIGuildPermitPlayerItem.cs:67/86 -> eMESSAGE.REFRESH_USER_GUILDPERMITCHECK UIGuildPermitPopup.cs:14
+//  8006  EBroadCastMessageType.BM_GUILD_MEMBER_INFO S02_NETWORK_OBJECT.InstanceAndGuildReplies.cs:184 -> 8006 UIGuildMemberScrollview.cs:34
+//  8009  S02_NETWORK_OBJECT.GuildInfoReplies.cs:407 -> BroadCastEventType.GUILD_EXPEL_FROM_GUILD UIGuild_New.cs:20
+//  8012  S02_NETWORK_OBJECT.GuildInfoReplies.cs:429/437, eMESSAGE.REFRESH_USERINFO_GUILD_RP UIGuildPermitPopup.cs:45 -> E_Guild.PermitList_New UIGuildInfoTab.cs:45
+//  8013  S02_NETWORK_OBJECT.GuildInfoReplies.cs:460 -> E_Guild.ActivateUI_Nice UIGuildInfoTab.cs:53, ServerMsg.SC_GUILD_SHOP_UPDATE UIGuildShopTab.cs:27
+//  8021  S02_NETWORK_OBJECT.CashMailAuctionReplies.cs:218 -> E_Guild.ServerContributionSuccess UIGuildInfoTab.cs:50
+// 10001  EBroadCastMessageType.BM_BLOCK_GUIINPUT_CONTROL S02_NETWORK_OBJECT.InstanceAndGuildReplies.cs:54/78, E_Point.UnLockPoint UIGuildInfoTab.cs:127/130,
 //        UIGuildJoin.cs:94/104/181/238, eMESSAGE.SET_LOADINGBAR_STATE UIGuildMemberItem.cs:91/96, UIGuildSearchItem.cs:159,
 //        eMessengerCode.ShortLoadingBar_Show UIGuildSubDeclare.cs:79/153/179, UIGuildSubWarState.cs:41/45/61/66/69
 //        -> BroadCastEventType.GUILD_TOUCH_BLOCK UIGuild_New.cs:18
-// 10002  BM.PARTY_MEMBER_INFO S02_NETWORK_OBJECT.14.cs:880 -> MESSAGE_TYPE.DEF_MESSAGE_PARTYMEMBER_INFO UIMap.cs:19
+// 10002  BM.PARTY_MEMBER_INFO S02_NETWORK_OBJECT.FriendPartyReplies.cs:880 -> MESSAGE_TYPE.DEF_MESSAGE_PARTYMEMBER_INFO UIMap.cs:19
 // 10003  BroadCastStates.BroadCastStatesItemImproveAnswer S02_NETWORK_OBJECT_SCENE_PLAY.cs:88 -> BroadCastEvent.EnchanceResult_Sucess_Fail UIChar_Enhance.cs:503
 // 10004  BroadCastStates.BroadCastStatesLevelUpAnswer S02_NETWORK_OBJECT_SCENE_PLAY.cs:132 -> BROADCAST_MESSAGE.BM_ENHANCE_RESULT UIChar_Upward.cs:418
 // 10005  BroadCastStates.BroadCastStatesCrystalRecriveAnswer S02_NETWORK_OBJECT_SCENE_PLAY.cs:163 -> BROADCAST_EVENT.BROADCAST_EVENT_MELT_RESULT UIChar_Melt.cs:263
@@ -78,27 +78,27 @@
 // 10009  BroadCastMessageType.CompleteSetHotKey S02_NETWORK_OBJECT_6_NETWORK_PROCESS_3.cs:799 -> BroadMsg.UI_HOTKEY_CHANGE UIIngamePotionOption.cs:35
 // 10010  BroadCastMessageType.SkillPanelOpen S02_NETWORK_OBJECT_6_NETWORK_PROCESS_3.cs:853 -> eMessengerBroadCastList.refreshSkillInfoList UISkill.cs:30
 // 10011  BroadCastType.UI_SKILL_INFO_VIEW_RESET UIQuickSlotManager.cs:85 -> eMessengerBroadCastList.setClickLotCloseInSkillModule UISkill.cs:33
-// 10012  BroadcastEventType.CLOSE_AUCTION_ITMES S02_NETWORK_OBJECT.16.cs:652 -> eBROAD_CAST_MESSAGE.Raid_Auction_End UI_Popup_Raid_Auction.cs:72
-// 10013  E_MessageIndex.LIST_PAGE_UPDATE_NEW_CUSTUM_ITEM S02_NETWORK_OBJECT.18.cs:872 -> eBROAD_CAST_MESSAGE.Raid_Start_ReceiveItem UI_Popup_Raid_Auction.cs:63
-// 10014  E_MessageIndex.DIRECTION_ITEM_END S02_NETWORK_OBJECT.18.cs:877 -> eBROAD_CAST_MESSAGE.Raid_Start_ReceiveItem_End UI_Popup_Raid_Auction.cs:64
-// 10015  E_MessageIndex.LIST_PAGE_NEW_CUSTUM_ITEM S02_NETWORK_OBJECT.18.cs:930 -> eBROAD_CAST_MESSAGE.Raid_Auction_Start UI_Popup_Raid_Auction.cs:66
-// 10016  E_MessageIndex.LIST_PAGE_UPGRADE_ITEM_COSTUM_FAIL S02_NETWORK_OBJECT.18.cs:1187 -> eBROAD_CAST_MESSAGE.Raid_Auction_Timer UI_Popup_Raid_Auction.cs:67
-// 10017  E_MessageIndex.LIST_PAGE_UPGRADE_ITEM_COSTUM S02_NETWORK_OBJECT.18.cs:1080 -> eBROAD_CAST_MESSAGE.Raid_Auction_BidSuccess UI_Popup_Raid_Auction.cs:68
-// 10018  E_MessageIndex.LIST_PAGE_UPGRADE_ITEM_COSTUM_START S02_NETWORK_OBJECT.18.cs:1135 -> eBROAD_CAST_MESSAGE.Raid_Auction_Restart UI_Popup_Raid_Auction.cs:69
-// 10019  E_MessageIndex.LIST_PAGE_FAIL_CUSTUM_ITEM S02_NETWORK_OBJECT.18.cs:980 -> eBROAD_CAST_MESSAGE.Raid_Auction_Cancel UI_Popup_Raid_Auction.cs:70
-// 10020  E_MessageIndex.LIST_PAGE_CUSTUM_RANDOM_INSERT S02_NETWORK_OBJECT.18.cs:1030 -> eBROAD_CAST_MESSAGE.Raid_Auction_Success UI_Popup_Raid_Auction.cs:71
+// 10012  BroadcastEventType.CLOSE_AUCTION_ITMES S02_NETWORK_OBJECT.WorldInfoReply.cs:652 -> eBROAD_CAST_MESSAGE.Raid_Auction_End UI_Popup_Raid_Auction.cs:72
+// 10013  E_MessageIndex.LIST_PAGE_UPDATE_NEW_CUSTUM_ITEM S02_NETWORK_OBJECT.NewsReply.cs:872 -> eBROAD_CAST_MESSAGE.Raid_Start_ReceiveItem UI_Popup_Raid_Auction.cs:63
+// 10014  E_MessageIndex.DIRECTION_ITEM_END S02_NETWORK_OBJECT.NewsReply.cs:877 -> eBROAD_CAST_MESSAGE.Raid_Start_ReceiveItem_End UI_Popup_Raid_Auction.cs:64
+// 10015  E_MessageIndex.LIST_PAGE_NEW_CUSTUM_ITEM S02_NETWORK_OBJECT.NewsReply.cs:930 -> eBROAD_CAST_MESSAGE.Raid_Auction_Start UI_Popup_Raid_Auction.cs:66
+// 10016  E_MessageIndex.LIST_PAGE_UPGRADE_ITEM_COSTUM_FAIL S02_NETWORK_OBJECT.NewsReply.cs:1187 -> eBROAD_CAST_MESSAGE.Raid_Auction_Timer UI_Popup_Raid_Auction.cs:67
+// 10017  E_MessageIndex.LIST_PAGE_UPGRADE_ITEM_COSTUM S02_NETWORK_OBJECT.NewsReply.cs:1080 -> eBROAD_CAST_MESSAGE.Raid_Auction_BidSuccess UI_Popup_Raid_Auction.cs:68
+// 10018  E_MessageIndex.LIST_PAGE_UPGRADE_ITEM_COSTUM_START S02_NETWORK_OBJECT.NewsReply.cs:1135 -> eBROAD_CAST_MESSAGE.Raid_Auction_Restart UI_Popup_Raid_Auction.cs:69
+// 10019  E_MessageIndex.LIST_PAGE_FAIL_CUSTUM_ITEM S02_NETWORK_OBJECT.NewsReply.cs:980 -> eBROAD_CAST_MESSAGE.Raid_Auction_Cancel UI_Popup_Raid_Auction.cs:70
+// 10020  E_MessageIndex.LIST_PAGE_CUSTUM_RANDOM_INSERT S02_NETWORK_OBJECT.NewsReply.cs:1030 -> eBROAD_CAST_MESSAGE.Raid_Auction_Success UI_Popup_Raid_Auction.cs:71
 //        (10015..10020: the news codes of these branches carry the raid auction; the item-insert codes carry the
 //        item's outcome, the upgrade codes the bidding)
-// 10021  E_MessageIndex.PRIVATE_CHAT_BROAD_CAST_MSG S02_NETWORK_OBJECT.18.cs:534 -> BROADCAST_CMD.SERVER_USER_KICK UIInGameChat.cs:32
+// 10021  E_MessageIndex.PRIVATE_CHAT_BROAD_CAST_MSG S02_NETWORK_OBJECT.NewsReply.cs:534 -> BROADCAST_CMD.SERVER_USER_KICK UIInGameChat.cs:32
 // 10022  e_BroadCastCommand.UI_INGAME_CHAT_CHANGE UIChat.cs:104..172 -> BROADCAST_CMD.CLICK_CHAT_TAP UIInGameChat.cs:30
 // 10023  e_BroadCastCommand.UI_INGAME_WISHPER_CHAT UIChat.cs:228 -> BROADCAST_CMD.RECEIEVE_CHAT UIInGameChat.cs:31
 // 10024  eBROAD_CAST_MESSAGE.Raid_Start_ChatForm UI_Popup_Raid_Auction.cs:448 -> BROADCAST_CMD.CLICK_INGAME_DETAIL_CHATUI UIInGameChat.cs:33
-// 10025  EBroadCastMessageType.BM_GUILD_BANISH_SUCCESS S02_NETWORK_OBJECT.21.cs:74 -> ServerMsg.GUILD_EXPEL UIGuildMemberTab.cs:13
-// 10026  EBroadCastMessageType.BM_GUILD_EXPAND_RESULT S02_NETWORK_OBJECT.21.cs:97 -> E_Guild.Sever_Extend UIGuildInfoTab.cs:46
-// 10027  EBroadCastMessageType.BM_GUILD_SCORE_INFO S02_NETWORK_OBJECT.21.cs:420 -> E_Guild.Sever_Score UIGuildInfoTab.cs:47
-// 10028  EBroadCastMessageType.BM_GUILD_CHANGE_NOTICE S02_NETWORK_OBJECT.21.cs:554 -> E_Guild.Server_NoticeInfo UIGuildInfoTab.cs:48
-// 10029  EBroadCastMessageType.BM_GUILD_INFO S02_NETWORK_OBJECT.21.cs:537 -> E_Guild.ActivateUI UIGuildInfoTab.cs:51
-// 10030  EBroadCastMessageType.BM_GUILD_WAR_POINT_INFO S02_NETWORK_OBJECT.21.cs:503 -> eMessengerCode.Partner_100_Server_R_ChangeWarPoint UIGuildSubWarState.cs:20
+// 10025  EBroadCastMessageType.BM_GUILD_BANISH_SUCCESS S02_NETWORK_OBJECT.InstanceAndGuildReplies.cs:74 -> ServerMsg.GUILD_EXPEL UIGuildMemberTab.cs:13
+// 10026  EBroadCastMessageType.BM_GUILD_EXPAND_RESULT S02_NETWORK_OBJECT.InstanceAndGuildReplies.cs:97 -> E_Guild.Sever_Extend UIGuildInfoTab.cs:46
+// 10027  EBroadCastMessageType.BM_GUILD_SCORE_INFO S02_NETWORK_OBJECT.InstanceAndGuildReplies.cs:420 -> E_Guild.Sever_Score UIGuildInfoTab.cs:47
+// 10028  EBroadCastMessageType.BM_GUILD_CHANGE_NOTICE S02_NETWORK_OBJECT.InstanceAndGuildReplies.cs:554 -> E_Guild.Server_NoticeInfo UIGuildInfoTab.cs:48
+// 10029  EBroadCastMessageType.BM_GUILD_INFO S02_NETWORK_OBJECT.InstanceAndGuildReplies.cs:537 -> E_Guild.ActivateUI UIGuildInfoTab.cs:51
+// 10030  EBroadCastMessageType.BM_GUILD_WAR_POINT_INFO S02_NETWORK_OBJECT.InstanceAndGuildReplies.cs:503 -> eMessengerCode.Partner_100_Server_R_ChangeWarPoint UIGuildSubWarState.cs:20
 // 10031  EVENT_TYPE.CREATE_SELECT_ICON UIGuildCreateIconScrollView.cs:75 -> BroadCastEventType.GUILD_CLICK_GUILDICON UIGuildCreate.cs:30
 // 10038  UtilitySetting.E_MESSENGER.MSG_UIMESSAGE_INVEN_SELECTITEM_FOR_LOCK UIInvenItem.cs:198 (market inventory rows are type 10,
 //        UIMarketInvenScrollview.cs:257) -> BroadCastEvent.S_MARKET_OPENPOPUP_REGIST UIMarketRegistTab.cs:39
@@ -107,11 +107,11 @@
 //        eMessengerCode.UI_038_SetActiveOtherGuild
 //  2201  S02_NETWORK_OBJECT_6_NETWORK_PROCESS_3.cs:394 (R_INVENTORY_INFO position 51, an item out of a box or an event reward)
 //        -> BroadCastEventType.GET_GACHA_ITEM_INFO UIEventPage.cs:50, 2201 UICharacterPanel.cs:248
-// 10116..10118  S02_NETWORK_OBJECT.21.cs R_GUILD_WAR_ASK_OK, R_GUILD_WAR_YIELD_OK, R_GUILD_WAR_ANSWER_OK on success
+// 10116..10118  S02_NETWORK_OBJECT.InstanceAndGuildReplies.cs R_GUILD_WAR_ASK_OK, R_GUILD_WAR_YIELD_OK, R_GUILD_WAR_ANSWER_OK on success
 //        -> MESSAGE_TYPE.GS2C_R_DECLARE_SUCCESS, GS2C_R_SURRENDER, GS2C_R_WAR_ACCEPT UIGuildWarTab.cs:41..43
 //    70  MESSAGE.MESSAGE_CHARACTER_CHANGE_TRAITS UIEquipmentInfo_new.cs:789 (a sect change item, made from ten items: its
 //        recipe), 70 UIEquipmentInfo_new.cs:798 -> 70 UICharacterPanel.cs:249 (CreateUIRecipe, the recipe window)
-// 10107  S02_NETWORK_OBJECT.12.cs:221 (R_USE_INVENTORY_ITEM_OK: made or failed, and the slot) -> BroadCastType.RECIPE_USE_RESULT UIRecipe.cs:59
+// 10107  S02_NETWORK_OBJECT.ItemReplies.cs:221 (R_USE_INVENTORY_ITEM_OK: made or failed, and the slot) -> BroadCastType.RECIPE_USE_RESULT UIRecipe.cs:59
 // 10101..10122  (but 10107, 10116..10118, and 10114 now 70) no partner in the code: each has its own value.
 //  7000 and 10123 are the values for Define.MESSEGE_MARKET_SEAERCH_ITEM (UIMarketItemList.cs:53, heard on R_MARKET_SEARCH_END)
 //        and Define.MESSEGE_MARKETITEM_INFO_VIEW (UIMarketItem.cs:137, no listener); Define itself is written with its other members.

@@ -1,4 +1,4 @@
-// The zone's actions (notes/jobs.md §3, #23-#33) beside plain fighting: picking up drops, targets,
+// The zone's actions beside plain fighting: picking up drops, targets,
 // others appearing and going, level-up, buffs, run, jumps and emotes, against the server stand-in.
 using System;
 using System.Linq;
@@ -47,7 +47,7 @@ public class ActionTests : IDisposable
 		return Targeted;
 	}
 
-	// #32, #59: the field rat, killed, drops its red potion (10); with nothing picked the avatar takes it
+	// The field rat, killed, drops its red potion (10); with nothing picked the avatar takes it
 	// at once. Five potions laid down lie as five and wait: nothing picked, the avatar leaves them; once
 	// they lie free, with the boar picked, they stay until the pick-up button takes all five back.
 	[Fact]
@@ -75,7 +75,7 @@ public class ActionTests : IDisposable
 		mHost.Until(() => !InGameManager.Instance.Items.Any(i => i.mValidState), "the item gone from the ground");
 	}
 
-	// #30: a tap on the boar picks it (its panel shows), the target button moves to the rat, the
+	// A tap on the boar picks it (its panel shows), the target button moves to the rat, the
 	// panel's release lets it go.
 	[Fact]
 	public void Target_SelectCycleRelease()
@@ -108,7 +108,7 @@ public class ActionTests : IDisposable
 		mHost.Until(() => { if (Me.AvatarInfo.mSkillBuffInfo[row, 0] == 0) mHost.Press<UIInGame>(button); return Me.AvatarInfo.mSkillBuffInfo[row, 0] > 0; }, button + " buff");
 	}
 
-	// #27: unlearned, the buff button is refused. Learned (with the points of level 3), the buff, high
+	// Unlearned, the buff button is refused. Learned (with the points of level 3), the buff, high
 	// buff and charging buttons each raise their buff row (attack, critical, charging damage) and show
 	// its icon, until its time ends; each took its skill's mana. Short of the mana, a cast is refused.
 	[Fact]
@@ -141,7 +141,7 @@ public class ActionTests : IDisposable
 		Assert.Equal(Me.AvatarInfo.mManaInfo[1], MyAvatar.Mana);
 	}
 
-	// #23: another player comes into the zone and shows; gone, it goes. The rat, killed, lies a while,
+	// Another player comes into the zone and shows; gone, it goes. The rat, killed, lies a while,
 	// goes, and a new one comes in its place.
 	[Fact]
 	public void Others_AppearAndVanish()
@@ -160,7 +160,7 @@ public class ActionTests : IDisposable
 		Assert.DoesNotContain(InGameManager.Instance.Enemys, e => e.mValidState && e.UniqueNumber == unique);
 	}
 
-	// #25: ten field rats' 10 experience each raise the avatar to level 2 (LEVEL_INFO: 100); the panel
+	// Ten field rats' 10 experience each raise the avatar to level 2 (LEVEL_INFO: 100); the panel
 	// shows the level and the bar 0 of level 2's 400. The operator's level 12, past the tenth, comes
 	// level by level: the bar reads 0 of level 12's need, and each level gave 5 stat points and its
 	// skill point.
@@ -195,7 +195,7 @@ public class ActionTests : IDisposable
 		mHost.Until(() => { if (MyObject.Action != action) mHost.Press(button, method); return MyObject.Action == action; }, method + " seen by the server");
 	}
 
-	// #24: the run button (the second common skill, the tribe's run) turns fast run on and keeps the
+	// The run button (the second common skill, the tribe's run) turns fast run on and keeps the
 	// choice for the next zone; the pad then runs (action 50) faster than a walk (5); a second press
 	// turns it off.
 	[Fact]
@@ -214,7 +214,7 @@ public class ActionTests : IDisposable
 		Assert.Equal(0, PlayerPrefs.GetInt("IsRunState"));
 	}
 
-	// #28: the short jump leaps in place (97); the long jump, the tribe's jump skill, leaps on.
+	// The short jump leaps in place (97); the long jump, the tribe's jump skill, leaps on.
 	[Fact]
 	public void Jumps()
 	{
@@ -223,7 +223,7 @@ public class ActionTests : IDisposable
 		Act(UIInGame.Instance, "OnClickLJump", 51);
 	}
 
-	// #29: greet, charge sign, cheer, drink, sit and stand each play for all to see; the avatar then
+	// Greet, charge sign, cheer, drink, sit and stand each play for all to see; the avatar then
 	// holds its pose (greet, charge sign, cheer, sitting) or goes back to its stance or to standing.
 	[Fact]
 	public void Emotes()
@@ -236,7 +236,7 @@ public class ActionTests : IDisposable
 		}
 	}
 
-	// #33: with the Life Elixir (23) on the life hotkey and its panel's auto ratio at 90%, the boar's
+	// With the Life Elixir (23) on the life hotkey and its panel's auto ratio at 90%, the boar's
 	// blows bring life under 90% and a potion is drunk with no press.
 	[Fact]
 	public void AutoPotion_AtThreshold()

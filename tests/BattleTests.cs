@@ -1,4 +1,4 @@
-// Battles (notes/jobs.md #43-#47, #133): the duel, the level battlefield, the dragon battle, the raid and
+// Battles: the duel, the level battlefield, the dragon battle, the raid and
 // its auction, the pet's experience; from a character in the zone through the handlers the buttons
 // call, against the server stand-in; another player is a raw socket Peer.
 using System;
@@ -55,7 +55,7 @@ public class BattleTests : IDisposable
 		return other;
 	}
 
-	// #43: another player asks for a duel; the client takes it in the response popup; both get the
+	// Another player asks for a duel; the client takes it in the response popup; both get the
 	// start, the START banner and the count-down run to the fight; the client's blow lands on the
 	// challenger, and when the client falls it sees LOSE and the duel is over.
 	[Fact]
@@ -92,7 +92,7 @@ public class BattleTests : IDisposable
 		mHost.Until(() => me.AvatarInfo.mCommunityObjectInfo[0] == 0, "the duel over");
 	}
 
-	// #43, the asking side: the client picks a player and asks for a duel; the request goes out and
+	// The asking side: the client picks a player and asks for a duel; the request goes out and
 	// waits; the other refuses, and the client is told and its popup closes.
 	[Fact]
 	public void Duel_Ask_Refused()
@@ -140,7 +140,7 @@ public class BattleTests : IDisposable
 		Arrive(69 + tribe);
 	}
 
-	// #46: into the raid (ToRaidMap); the raid starts and its time runs; the boss picked shows its
+	// Into the raid (ToRaidMap); the raid starts and its time runs; the boss picked shows its
 	// life bar, and a blow takes from it.
 	[Fact]
 	public void Raid_Enter_BossBar()
@@ -158,7 +158,7 @@ public class BattleTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #44: the operator opens the level battle of the character's level: its icon shows and takes the
+	// The operator opens the level battle of the character's level: its icon shows and takes the
 	// character to the battlefield; at the start the battle page opens with the time left; a kill by
 	// a player of another tribe scores for that tribe; at the end the page shows the winner.
 	[Fact]
@@ -203,7 +203,7 @@ public class BattleTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #47: after the raid's boss falls its loot is auctioned among those on the raid map: the auction
+	// After the raid's boss falls its loot is auctioned among those on the raid map: the auction
 	// window lists the lots; a raised bid is taken and shown as the best; at the lot's end the bidder
 	// pays and gets it; a lot nobody bids on is lost; then the auction closes.
 	[Fact]
@@ -237,7 +237,7 @@ public class BattleTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #45: the operator opens the dragon battle; a character at the altar gets the battle page; alone
+	// The operator opens the dragon battle; a character at the altar gets the battle page; alone
 	// there its tribe starts to occupy it (the page's gauge counts down, the altar's effects play); a
 	// player of another tribe coming ends that; alone again and held to the end, its tribe wins.
 	[Fact]
@@ -279,7 +279,7 @@ public class BattleTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #133: a character with the pet Spirit Cub (1002) just short of its second growth step has its
+	// A character with the pet Spirit Cub (1002) just short of its second growth step has its
 	// first model along; a kill's pet experience grows it a step, and its model is the next one.
 	[Fact]
 	public void Pet_GrowsWithKill_ModelChanges()

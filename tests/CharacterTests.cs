@@ -1,4 +1,4 @@
-// The character and inventory jobs (notes/jobs.md §2 and §4), from a character in the zone through the
+// The character and inventory jobs, from a character in the zone through the
 // menus the buttons open, against the server stand-in.
 using System;
 using System.Linq;
@@ -30,7 +30,7 @@ public class CharacterTests : IDisposable
 		mHost.Until(() => TestHost.Labels().Contains(TestHost.Message(message)), "message " + TestHost.Message(message));
 	}
 
-	// #16: the character menu opens on the equipment tab, whose small stat panel slides up with its open
+	// The character menu opens on the equipment tab, whose small stat panel slides up with its open
 	// button and back with its close button; the stat and skill tabs switch.
 	[Fact]
 	public void CharacterPanels_SwitchTabs()
@@ -53,7 +53,7 @@ public class CharacterTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #17: two points on vitality, saved: the server takes them and the stat tab shows the new value.
+	// Two points on vitality, saved: the server takes them and the stat tab shows the new value.
 	[Fact]
 	public void StatPoints_Spend()
 	{
@@ -70,7 +70,7 @@ public class CharacterTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #18: the reset button (shown up to level 50) gives back the spent points.
+	// The reset button (shown up to level 50) gives back the spent points.
 	[Fact]
 	public void StatPoints_Reset()
 	{
@@ -90,7 +90,7 @@ public class CharacterTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #17: the step cycled to 50 and the screen's reset undone, the step is 1 again: a point on
+	// The step cycled to 50 and the screen's reset undone, the step is 1 again: a point on
 	// vitality, taken back and put on again, saves one point.
 	[Fact]
 	public void StatPoints_StepAfterReset()
@@ -116,7 +116,7 @@ public class CharacterTests : IDisposable
 		return panel.Equipment.ItemScrollView.ListView.m_listItem.Select(r => r.m_GameObject.GetComponent<UIInvenItem>()).ToArray();
 	}
 
-	// #50: the bag opens on its other-items tab (the potions); the armour tab lists the robe; a tap on a
+	// The bag opens on its other-items tab (the potions); the armour tab lists the robe; a tap on a
 	// row shows the item's details.
 	[Fact]
 	public void Inventory_BrowseAndDetails()
@@ -133,7 +133,7 @@ public class CharacterTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #50: with the armour tab open, a second robe that comes into a free slot shows as its own row.
+	// With the armour tab open, a second robe that comes into a free slot shows as its own row.
 	[Fact]
 	public void Inventory_NewStackShows()
 	{
@@ -155,7 +155,7 @@ public class CharacterTests : IDisposable
 		return robe;
 	}
 
-	// #51, #53: with the glove slot chosen (the robe's second type is a glove), the robe tapped in the
+	// With the glove slot chosen (the robe's second type is a glove), the robe tapped in the
 	// bag is worn from its details panel; that slot cannot be bared. At level 10 the festival costume,
 	// tapped in the bag, is worn with the equip button and taken off from its slot's details panel.
 	[Fact]
@@ -194,7 +194,7 @@ public class CharacterTests : IDisposable
 		return Me.mInventoryInfo.Where(i => i.mIndex == item).Sum(i => i.mDuplication);
 	}
 
-	// #54: a red potion, tapped in the bag, is drunk with the use button.
+	// A red potion, tapped in the bag, is drunk with the use button.
 	[Fact]
 	public void UseItem_Potion()
 	{
@@ -207,7 +207,7 @@ public class CharacterTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #59: the robe, marked on the sell panel, is thrown away; silver is thrown away through the
+	// The robe, marked on the sell panel, is thrown away; silver is thrown away through the
 	// number pad, which first refuses an empty amount.
 	[Fact]
 	public void Drop_ItemAndSilver()
@@ -233,7 +233,7 @@ public class CharacterTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #19, #20: the attack group of the skill tab lists the class's attack skills; the learn button of
+	// The attack group of the skill tab lists the class's attack skills; the learn button of
 	// one not yet learned takes a skill point and raises it to level 1; its register button then puts
 	// it on the first hotkey slot of the weapon in hand.
 	[Fact]
@@ -281,7 +281,7 @@ public class CharacterTests : IDisposable
 		return panel.Skill.SkillScrollView.ListView.m_listItem.Select(r => r.m_GameObject.GetComponent<UISkillItem_New>()).ToArray();
 	}
 
-	// #19, #27 for each tribe: the common group shows the tribe's recovery, run and jump by their names;
+	// For each tribe: the common group shows the tribe's recovery, run and jump by their names;
 	// every row of the attack group is named, and the first attack of the weapon in hand is learned; in
 	// the buff group, the weapon's buff shows the attack it raises.
 	[Theory]
@@ -318,7 +318,7 @@ public class CharacterTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #52, #21: a second weapon of the class (bought into the bag) is set as the secondary weapon with
+	// A second weapon of the class (bought into the bag) is set as the secondary weapon with
 	// the sub-equip button; the HUD's secondary weapon button swaps it into the hand.
 	[Fact]
 	public void SecondaryWeapon_EquipAndSwap()
@@ -342,7 +342,7 @@ public class CharacterTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #133: the pet, given by the operator, is listed on the bag's accessory tab with the pet slot chosen,
+	// The pet, given by the operator, is listed on the bag's accessory tab with the pet slot chosen,
 	// and its details panel's button puts it in that slot; it comes along.
 	[Fact]
 	public void Pet_Worn()
@@ -361,7 +361,7 @@ public class CharacterTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #63 (no screen offers it): the socket request sets a piece of iron ore from the bag into the
+	// The socket request (no screen offers it) sets a piece of iron ore from the bag into the
 	// robe's first socket; the bag shows the robe with it and one ore fewer.
 	[Fact]
 	public void Socket_SetGem()

@@ -1,4 +1,4 @@
-// The world jobs (notes/jobs.md §3) from a character in zone 1: moving, fighting a monster, dying and
+// The world jobs from a character in zone 1: moving, fighting a monster, dying and
 // reviving, auto-hunt and a portal, against the server stand-in.
 using System;
 using System.Linq;
@@ -25,7 +25,7 @@ public class CombatTests : IDisposable
 		mHost.Until(() => !UIController.Instance.IsOpenUI(), "guide closed");
 	}
 
-	// #22: holding the move pad runs the avatar forward; let go, it stops, and the server keeps where.
+	// Holding the move pad runs the avatar forward; let go, it stops, and the server keeps where.
 	[Fact]
 	public void Move_RunsAndServerKeepsPosition()
 	{
@@ -60,7 +60,7 @@ public class CombatTests : IDisposable
 		mHost.Until(() => { if (!done()) mHost.Press<UIInGame>("OnClickNormalATTACK"); return done(); }, what);
 	}
 
-	// #25, #30: the target button picks the field rat; attacks take its life (its bar shows it) until
+	// The target button picks the field rat; attacks take its life (its bar shows it) until
 	// it dies, and its experience shows.
 	[Fact]
 	public void Attack_KillsMonster_GivesExperience()
@@ -76,7 +76,7 @@ public class CombatTests : IDisposable
 		Assert.Contains("10.00%", TestHost.Labels());
 	}
 
-	// #34: the wild boar strikes back harder than the avatar hits; the avatar falls, the dead popup
+	// The wild boar strikes back harder than the avatar hits; the avatar falls, the dead popup
 	// counts down, and the normal revive brings it back at full life.
 	[Fact]
 	public void Die_ThenRevive()
@@ -93,7 +93,7 @@ public class CombatTests : IDisposable
 		Assert.Equal(Vector3.zero, Me.GetCoord1());
 	}
 
-	// #31: auto-hunt on picks a monster and fights it with no more presses; off stops it.
+	// Auto-hunt on picks a monster and fights it with no more presses; off stops it.
 	[Fact]
 	public void AutoHunt_FightsAlone_ThenStops()
 	{
@@ -107,7 +107,7 @@ public class CombatTests : IDisposable
 		Assert.Equal(0, PlayerPrefs.GetInt("IsAutoState"));
 	}
 
-	// #131: the region skill, learned on the skill tab, is listed for the auto-hunt's area slot and picked
+	// The region skill, learned on the skill tab, is listed for the auto-hunt's area slot and picked
 	// there; the hunt then casts it (it hits both monsters), and loots the rat's potion with the loot
 	// switches as they start.
 	[Fact]
@@ -139,7 +139,7 @@ public class CombatTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #36: running into zone 1's portal (Z001_PORTAL, to zone 2) loads zone 2.
+	// Running into zone 1's portal (Z001_PORTAL, to zone 2) loads zone 2.
 	[Fact]
 	public void Portal_LoadsNextZone()
 	{
@@ -158,7 +158,7 @@ public class CombatTests : IDisposable
 		Assert.True(InGameManager.Instance.Players[0].mValidState);
 	}
 
-	// #26: the first tribe's region skill (the third attack of its weapon, which InGameManager casts
+	// The first tribe's region skill (the third attack of its weapon, which InGameManager casts
 	// around the avatar), learned and put on the first hotkey, is pressed with the field rat in reach:
 	// the server's hits take the life of the rat and of the boar beside it.
 	[Fact]

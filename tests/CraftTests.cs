@@ -1,4 +1,4 @@
-// The craft jobs (notes/jobs.md §4, #55 #65-#68): items used from the bag or at an NPC's window to make,
+// The craft jobs: items used from the bag or at an NPC's window to make,
 // open or swap things, against the server stand-in.
 using System;
 using System.Linq;
@@ -67,7 +67,7 @@ public class CraftTests : IDisposable
 		mHost.Press(panel.Equipment.equipmentItemInfo, "OnClickBtn_Use");
 	}
 
-	// #67: a random box, used from the bag, shows three cards for the three pieces of gear that came
+	// A random box, used from the bag, shows three cards for the three pieces of gear that came
 	// into the bag; once all are turned, retry opens the last box.
 	[Fact]
 	public void Gacha_OpenAndRetry()
@@ -91,7 +91,7 @@ public class CraftTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #67, a full bag: the box stays and the bag-full message shows.
+	// A full bag: the box stays and the bag-full message shows.
 	[Fact]
 	public void Gacha_BagFull()
 	{
@@ -107,7 +107,7 @@ public class CraftTests : IDisposable
 		Assert.Null(TestHost.Active<UIGacha>());
 	}
 
-	// #65: the raid NPC (427) opens the exchange window; ten of the 25 ticket pieces become a ticket.
+	// The raid NPC (427) opens the exchange window; ten of the 25 ticket pieces become a ticket.
 	[Fact]
 	public void Raid_ExchangeTicket()
 	{
@@ -125,7 +125,7 @@ public class CraftTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #55: a sect change order naming the character's own sect is refused; the sect change draft opens
+	// A sect change order naming the character's own sect is refused; the sect change draft opens
 	// its recipe window, whose ten iron ores (the kit's five and five more) make the order.
 	[Fact]
 	public void SectChange_Draft()
@@ -146,7 +146,7 @@ public class CraftTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #68: the event NPC (425) opens the event page; the 12sky letters (1 and S) trade for a random box,
+	// The event NPC (425) opens the event page; the 12sky letters (1 and S) trade for a random box,
 	// the basic reward gives the shoes once, and a second try is refused.
 	[Fact]
 	public void Event_Rewards()
@@ -176,7 +176,7 @@ public class CraftTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #66: at the costume NPC of the character's sect (207), a costume with attack and one with accuracy,
+	// At the costume NPC of the character's sect (207), a costume with attack and one with accuracy,
 	// registered as main and material, combine for 2,000 gold into one costume with both options.
 	[Fact]
 	public void Costume_Combine()

@@ -1,4 +1,4 @@
-// The enhance, upgrade and melt jobs (notes/jobs.md §4), from the equipment info panel's buttons
+// The enhance, upgrade and melt jobs, from the equipment info panel's buttons
 // through their windows, against the server stand-in.
 using System;
 using System.Linq;
@@ -53,7 +53,7 @@ public class EnhanceTests : IDisposable
 		return panel;
 	}
 
-	// #60: the robe's enhance button opens the enhance window; the stone, picked from its list, and
+	// The robe's enhance button opens the enhance window; the stone, picked from its list, and
 	// the enhance button raise the robe one step for the stone and 5,000 silver.
 	[Fact]
 	public void Enhance_Robe()
@@ -75,7 +75,7 @@ public class EnhanceTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #61: a padded robe's upgrade button opens the upgrade window; a jade stone, picked from its
+	// A padded robe's upgrade button opens the upgrade window; a jade stone, picked from its
 	// list, and the upgrade button raise it to a quilted robe for the stone.
 	[Fact]
 	public void Upgrade_Robe()
@@ -95,7 +95,7 @@ public class EnhanceTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #62: a silk robe's smelt button opens the melt window; a second silk robe, picked from its
+	// A silk robe's smelt button opens the melt window; a second silk robe, picked from its
 	// list, and the melt button refine the first one step for the second and 50,000 silver.
 	[Fact]
 	public void Melt_Robe()

@@ -1,4 +1,4 @@
-// Guild, quests, attendance, ranking, mail, coupon, news, help and options (notes/jobs.md #106-#132),
+// Guild, quests, attendance, ranking, mail, coupon, news, help and options,
 // from a character in the zone through the handlers the buttons call, against the server stand-in.
 using System;
 using UnityEngine;
@@ -49,7 +49,7 @@ public class GuildTests : IDisposable
 		mHost.Until(() => TestHost.Active<UIGuildTotalInfo>() != null, "guild info page");
 	}
 
-	// #106, #110: the founder's guild page opens on its info tab with the guild's name, also after a
+	// The founder's guild page opens on its info tab with the guild's name, also after a
 	// new login.
 	[Fact]
 	public void CreateGuild_ShowsGuildPage()
@@ -74,7 +74,7 @@ public class GuildTests : IDisposable
 		Assert.Equal("Founder", TestHost.Active<UIGuildInfoTab>().Lb_Boss.text);
 	}
 
-	// #112: the last member leaves (the guild closes) and is told so.
+	// The last member leaves (the guild closes) and is told so.
 	[Fact]
 	public void LeaveGuild_ShowsMessage()
 	{
@@ -86,7 +86,7 @@ public class GuildTests : IDisposable
 		Assert.Empty(mHost.Server.Guilds);
 	}
 
-	// #111: the master's new notice comes back to the notice input.
+	// The master's new notice comes back to the notice input.
 	[Fact]
 	public void EditNotice_ShowsNotice()
 	{
@@ -99,7 +99,7 @@ public class GuildTests : IDisposable
 		Assert.Equal("Meet at dawn", TestHost.Active<UIGuildInfoTab>().Input_Notice.value);
 	}
 
-	// #117: a guild of fewer than ten members is told it cannot go to war.
+	// A guild of fewer than ten members is told it cannot go to war.
 	[Fact]
 	public void WarTab_RefusedUnderTenMembers()
 	{
@@ -175,7 +175,7 @@ public class GuildTests : IDisposable
 	// Which button a found guild's row shows (0 none allowed, 1 declare, 2 cancel, 3 accept, 4 at war).
 	static int Button(UIGuildWarSearchItem row) { return Array.FindIndex(row.Obj_Button, b => b.activeSelf); }
 
-	// #117, #126: the master declares war on a found guild (the world is told); its row then offers to
+	// The master declares war on a found guild (the world is told); its row then offers to
 	// cancel, which is refused within a day of the declaration.
 	[Fact]
 	public void GuildWar_Declare()
@@ -196,7 +196,7 @@ public class GuildTests : IDisposable
 		Assert.Contains("전쟁 선포하고 1일 후에 전쟁 선포 취소가 가능합니다.", TestHost.Labels());
 		Assert.Single(rivals.Wars.Received);
 
-		// #119: the row itself opens that guild's details, with its members.
+		// The row itself opens that guild's details, with its members.
 		mHost.Press(row, "Onclick_SearchItem");
 		mHost.Until(() => TestHost.Active<UIOtherGuild>() != null, "other guild's details");
 		UIOtherGuild details = TestHost.Active<UIOtherGuild>();
@@ -208,7 +208,7 @@ public class GuildTests : IDisposable
 	// The war state tab's row of a war.
 	static UIGuildWarStateItem WarRow(int slot) { return TestHost.Active<UIGuildSubWarState>().Arr_WarStateItem[slot]; }
 
-	// #117, #118: a guild that declared war on the master's guild is accepted: the war shows on the
+	// A guild that declared war on the master's guild is accepted: the war shows on the
 	// war state tab, and can't be yielded on its first day; a declaration two days old is taken back.
 	[Fact]
 	public void GuildWar_AcceptAndCancel()
@@ -248,7 +248,7 @@ public class GuildTests : IDisposable
 		Assert.Single(warriors.Wars.Agreed);
 	}
 
-	// #118, #126: a war of two days shows its kills and deaths; the enemy's master kills the master,
+	// A war of two days shows its kills and deaths; the enemy's master kills the master,
 	// which counts a death and is told on the guild chat; the master yields the war, the row empties,
 	// and the world is told.
 	[Fact]
@@ -288,7 +288,7 @@ public class GuildTests : IDisposable
 		Assert.True(peer.Got("R_NEWS_INFO", 0, 7));
 	}
 
-	// #118: two guilds at war meet in Red Cliff (zone 4, no safe area), both masters by the world map
+	// Two guilds at war meet in Red Cliff (zone 4, no safe area), both masters by the world map
 	// with the fare the operator gives; the enemy master comes into view with its guild's badge, the
 	// target button picks it, and the character strikes until it falls: its war row counts the kill,
 	// the enemy's the death.
@@ -353,7 +353,7 @@ public class GuildTests : IDisposable
 		mHost.Until(() => mine.mSendAllianceName[0] == string.Empty && rivals.Alliances.Received.Count == 0, "ask taken back");
 	}
 
-	// #126: a legendary robe picked up is told to the world (the finder and another player see it
+	// A legendary robe picked up is told to the world (the finder and another player see it
 	// in the lower banner); another player's top enhancement comes as the upper banner.
 	[Fact]
 	public void News_RareFindAndEnhance()
@@ -376,7 +376,7 @@ public class GuildTests : IDisposable
 		mHost.Until(() => UIController.Instance.PopUpCommonMsg2.LBMsg.text.Contains("[b]Watcher[/b]님이 [-]" + UtilitySetting.GetItemGradeColor_Hex(1104) + "Dragon Robe [000000]극성 강화 성공![-]"), "enhancement told");
 	}
 
-	// #115: the member tab lists the members, online ones marked so.
+	// The member tab lists the members, online ones marked so.
 	[Fact]
 	public void MemberTab_ListsMembers()
 	{
@@ -388,7 +388,7 @@ public class GuildTests : IDisposable
 		Assert.Contains("문주", TestHost.Labels());
 	}
 
-	// #123, #119: the ranking opens on the players (the character among them, with its fighting
+	// The ranking opens on the players (the character among them, with its fighting
 	// power), turns to the guilds, and shows a guild's details.
 	[Fact]
 	public void Ranking_ShowsPlayersAndGuilds()
@@ -405,7 +405,7 @@ public class GuildTests : IDisposable
 		Assert.Equal(TestHost.Active<UIRank_Player>().Lb_MyPower.text, mine.Lb_Power.text);
 		mHost.Press<UIRank_New>("Onclick_GuildRankMenu");
 		mHost.Until(() => TestHost.Labels().Contains("Rankers " + UtilitySetting.Get_GuildGradeName(1)), "guild ranking");
-		// #119: the row's info button opens that guild's details.
+		// The row's info button opens that guild's details.
 		mHost.Press<UIRankGuildItem>("Onclick_GuildInfo");
 		mHost.Until(() => TestHost.Active<UIOtherGuild>() != null, "other guild's details");
 		Assert.Equal("Rankers", TestHost.Active<UIOtherGuild>().Lb_GuildName.text);
@@ -419,7 +419,7 @@ public class GuildTests : IDisposable
 		mHost.Press<UIMainMenu>("OpenSystemOptionPage");
 	}
 
-	// #128: the shadow switch flips, its button says so, and the next start reads it back.
+	// The shadow switch flips, its button says so, and the next start reads it back.
 	[Fact]
 	public void ShadowOption_SavedForNextStart()
 	{
@@ -431,7 +431,7 @@ public class GuildTests : IDisposable
 		Assert.Equal(!shadow, new OptionData().OptionSetting.GetEnableShadow());
 	}
 
-	// #129: the push consent flips and is kept.
+	// The push consent flips and is kept.
 	[Fact]
 	public void PushOption_Saved()
 	{
@@ -442,7 +442,7 @@ public class GuildTests : IDisposable
 		Assert.Equal(!push, new OptionData().OptionSetting.GetEnablePush());
 	}
 
-	// #130: refusing friend requests goes to the server, comes back to the button, and holds after
+	// Refusing friend requests goes to the server, comes back to the button, and holds after
 	// a new login.
 	[Fact]
 	public void FriendRefusal_SentAndKept()
@@ -466,7 +466,7 @@ public class GuildTests : IDisposable
 		Assert.Equal(kept, Array.Find(mHost.Server.Accounts["option130"].Avatars, a => a != null).CommunityOption[3]);
 	}
 
-	// #131: moving while hunting is kept by the server and lights its toggle.
+	// Moving while hunting is kept by the server and lights its toggle.
 	[Fact]
 	public void AutoHuntPlan_Sent()
 	{
@@ -480,7 +480,7 @@ public class GuildTests : IDisposable
 		Assert.True(TestHost.Active<AutoHuntingOptionSetting>().AutoAttackPlanToggleBGSprs[plan - 1].gameObject.activeSelf);
 	}
 
-	// #132: the account tab opens in place of the others.
+	// The account tab opens in place of the others.
 	[Fact]
 	public void AccountTab_Opens()
 	{
@@ -497,7 +497,7 @@ public class GuildTests : IDisposable
 		return (int)typeof(S02_NETWORK_OBJECT).Assembly.GetType("TPACKET_CS").GetField(name).GetValue(null);
 	}
 
-	// #107, #108: the join page finds a guild of the player's tribe; the player applies, then takes
+	// The join page finds a guild of the player's tribe; the player applies, then takes
 	// the application back.
 	[Fact]
 	public void SearchApplyCancel()
@@ -519,7 +519,7 @@ public class GuildTests : IDisposable
 		Assert.Equal("가입 신청 중인 문파가 없습니다.", TestHost.Active<UIGuildJoin>().Lb_PermitName.text);
 	}
 
-	// #109, #113: another player applies; the master takes them in from the applicants' list (its row
+	// Another player applies; the master takes them in from the applicants' list (its row
 	// goes), names their role and call name (no screen), then expels them from the member list.
 	[Fact]
 	public void ApproveThenExpel()
@@ -560,7 +560,7 @@ public class GuildTests : IDisposable
 		Assert.True(peer.Got("R_OBJECT_GUILD_INFO", 8, 14));
 	}
 
-	// #116, #114, #78: the master gives contribution to the guild (score and safe), which then pays for
+	// The master gives contribution to the guild (score and safe), which then pays for
 	// the next grade with the master's silver and opens the shop's next step, whose potions the shop
 	// tab then sells for contribution.
 	[Fact]
@@ -606,7 +606,7 @@ public class GuildTests : IDisposable
 		mHost.Until(() => TestHost.Labels().Contains("아이템 구매 성공!"), "the reply's message");
 	}
 
-	// #121: the daily-gold pass bought on the gold shop's pay tab (through a store that takes the
+	// The daily-gold pass bought on the gold shop's pay tab (through a store that takes the
 	// payment), the pass cannot be bought again while it runs, and the HUD's icon shows the first of
 	// its twenty days; today's gold is taken once from the attendance grid.
 	[Fact]
@@ -643,7 +643,7 @@ public class GuildTests : IDisposable
 		Assert.Equal(20, grid.grid.transform.childCount);
 	}
 
-	// #122 (no screen opens the book, and its choice of list is empty): a tab shows its title, and
+	// No screen opens the book, and its choice of list is empty: a tab shows its title, and
 	// its touch tells the open book which list it stands for.
 	[Fact]
 	public void AttendanceBook_TabTouch()
@@ -663,7 +663,7 @@ public class GuildTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #127: a terms page opens in the web view with its address.
+	// A terms page opens in the web view with its address.
 	[Fact]
 	public void TermsPage_OpensWebView()
 	{
@@ -672,7 +672,7 @@ public class GuildTests : IDisposable
 		Assert.True(TestHost.Active<WebViewObject>().visibility);
 	}
 
-	// #127: the help tab names its pages and opens the use description.
+	// The help tab names its pages and opens the use description.
 	[Fact]
 	public void HelpTab_ShowsUseDescription()
 	{

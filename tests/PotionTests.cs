@@ -1,4 +1,4 @@
-// The potion jobs (notes/jobs.md §4, #56-#58): the life and mana potion buttons of the zone's screen,
+// The potion jobs: the life and mana potion buttons of the zone's screen,
 // their choice panels and auto-use ratios, against the server stand-in.
 using System;
 using System.Linq;
@@ -29,7 +29,7 @@ public class PotionTests : IDisposable
 		return Button(i).PotionOption;
 	}
 
-	// #57: the life button's panel lists the owned potions; a tap on the fourth (Life Elixir, 23) puts
+	// The life button's panel lists the owned potions; a tap on the fourth (Life Elixir, 23) puts
 	// it on the life hotkey, and the button shows its count.
 	[Fact]
 	public void Hotkey_Assign()
@@ -43,7 +43,7 @@ public class PotionTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #56: hurt by the boar, a tap on the life button drinks one potion: the bag and the button
+	// Hurt by the boar, a tap on the life button drinks one potion: the bag and the button
 	// show one fewer, and life goes up.
 	[Fact]
 	public void Hotkey_Drink()
@@ -64,7 +64,7 @@ public class PotionTests : IDisposable
 		mHost.Until(() => me.AvatarInfo.mLifeInfo[1] > life || me.AvatarInfo.mLifeInfo[1] == me.AvatarInfo.mLifeInfo[0], "life up");
 	}
 
-	// #58: the mana panel's slider at 40%, closed, saves the mana ratio and keeps the life ratio.
+	// The mana panel's slider at 40%, closed, saves the mana ratio and keeps the life ratio.
 	[Fact]
 	public void AutoRatio_Save()
 	{

@@ -1,4 +1,4 @@
-// The quests (notes/jobs.md #120, #37) from a new character of each tribe: the left menu's quest tab,
+// The quests from a new character of each tribe: the left menu's quest tab,
 // its goal button that walks to the quest NPC, the NPC's speech paged to its buttons, the hunt and the
 // reward, against the server stand-in.
 using System;
@@ -48,7 +48,7 @@ public class QuestTests : IDisposable
 		mHost.Kill(rat);
 	}
 
-	// #120, for each tribe: the first quest is taken at its NPC after its speech, which shows the
+	// For each tribe: the first quest is taken at its NPC after its speech, which shows the
 	// rewards; five rats are hunted; back at the NPC the completion gives the shown rewards.
 	[Theory]
 	[InlineData("quest1", "OnClickJUNGPABtn")]

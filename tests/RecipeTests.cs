@@ -1,4 +1,4 @@
-// The recipe job (notes/jobs.md §4, #64): from the bag through the recipe window, against the server stand-in.
+// The recipe job: from the bag through the recipe window, against the server stand-in.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -13,7 +13,7 @@ public class RecipeTests : IDisposable
 
 	static G_AVATAR_INFO Me { get { return S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX]; } }
 
-	// #64: the robe recipe, tapped in the bag, opens the recipe window with its materials (5 iron ore)
+	// The robe recipe, tapped in the bag, opens the recipe window with its materials (5 iron ore)
 	// at hand; combine makes the cloth robe from them, the window shows it made, and its close button
 	// is back once the result is put away.
 	[Fact]

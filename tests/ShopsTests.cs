@@ -1,4 +1,4 @@
-// Shops, gold, market and trade (notes/jobs.md §5), from a character in the zone through the menus the
+// Shops, gold, market and trade, from a character in the zone through the menus the
 // buttons open, against the server stand-in.
 using System;
 using System.Linq;
@@ -40,7 +40,7 @@ public class ShopsTests : IDisposable
 
 	static UIShopSilverItem[] ShopRows() { return UnityEngine.Object.FindObjectsOfType<UIShopSilverItem>(); }
 
-	// #70: the shop shortcut opens the shop; the silver shop's potion tab lists the potions on sale, its
+	// The shop shortcut opens the shop; the silver shop's potion tab lists the potions on sale, its
 	// armour tab the sect's robes, its Etc tab the enhance and jade stones.
 	[Fact]
 	public void SilverShop_Browse()
@@ -57,7 +57,7 @@ public class ShopsTests : IDisposable
 		Assert.Contains(ShopRows(), r => r.LBName.text.StartsWith("Jade Stone"));
 	}
 
-	// #71: a potion's row opens the buy popup; buying takes its price in silver and puts it in the bag.
+	// A potion's row opens the buy popup; buying takes its price in silver and puts it in the bag.
 	[Fact]
 	public void SilverShop_Buy()
 	{
@@ -72,7 +72,7 @@ public class ShopsTests : IDisposable
 		Assert.Null(TestHost.Active<UIShopSilverBuyPopup>());
 	}
 
-	// #71 with too little silver: once it is spent on weapons, the buy popup shows the lack of money
+	// With too little silver: once it is spent on weapons, the buy popup shows the lack of money
 	// and the server refuses the purchase.
 	[Fact]
 	public void SilverShop_NotEnoughSilver()
@@ -95,7 +95,7 @@ public class ShopsTests : IDisposable
 		mHost.Until(() => TestHost.Labels().Contains("아이템 구매에 실패하였습니다. 잠시 후 다시 시도 해주세요."), "refusal");
 	}
 
-	// #72: with the sell panel open, a bag item (the recipe) is marked and sold to the shop for its price.
+	// With the sell panel open, a bag item (the recipe) is marked and sold to the shop for its price.
 	[Fact]
 	public void SellItem()
 	{
@@ -110,7 +110,7 @@ public class ShopsTests : IDisposable
 		Assert.Equal(0, Count(14));
 	}
 
-	// #73: the gold shop opens on the pay tab (gold for money); the package tab lists the packages.
+	// The gold shop opens on the pay tab (gold for money); the package tab lists the packages.
 	[Fact]
 	public void GoldShop_Browse()
 	{
@@ -122,7 +122,7 @@ public class ShopsTests : IDisposable
 		Assert.DoesNotContain("Gold 400", TestHost.Labels());
 	}
 
-	// #74: a package's row opens the buy popup; buying takes its gold and puts the potions in the bag.
+	// A package's row opens the buy popup; buying takes its gold and puts the potions in the bag.
 	// The operator gives the gold (a purchase the billing stand-in never makes).
 	[Fact]
 	public void GoldShop_Buy()
@@ -140,7 +140,7 @@ public class ShopsTests : IDisposable
 		mHost.Until(() => TestHost.Labels().Contains(TestHost.Message(381)), "the reply's message");
 	}
 
-	// #75: a gold product asks for confirmation, and the store's answer (the billing stand-in never
+	// A gold product asks for confirmation, and the store's answer (the billing stand-in never
 	// takes a payment) ends in the failure popup; no gold is added. The store's other products on the
 	// pay tab go the same way: the daily-gold pass, unpaid, gives no days of gold.
 	[Fact]
@@ -163,7 +163,7 @@ public class ShopsTests : IDisposable
 		Assert.Equal(0, Me.mDayGoldBuyDate);
 	}
 
-	// #76: the event shop lists the server's event stock; a row opens the buy popup and buying takes
+	// The event shop lists the server's event stock; a row opens the buy popup and buying takes
 	// its gold; the last one bought, the row shows no stock left at once. Bought again before the next
 	// stock poll, the server finds it sold out; after the poll (every 3 s) the row refuses at once.
 	[Fact]
@@ -179,7 +179,7 @@ public class ShopsTests : IDisposable
 		mHost.Press(row, "Onclick_ShopItem");
 		mHost.Press<UIShopGoldBuyPopup>("Onclick_Buy");
 		mHost.Until(() => TestHost.Labels().Contains(TestHost.Message(381)), "bought");
-		// #76: the row counts down with the purchase's reply, before the next stock poll.
+		// The row counts down with the purchase's reply, before the next stock poll.
 		Assert.False(row.Lb_RemainCount.gameObject.activeSelf);
 		mHost.Until(() => Me.mGoldMoney == 4, "gold paid");
 		mHost.Until(() => Count(13) == ore + 3, "ore in the bag");
@@ -192,7 +192,7 @@ public class ShopsTests : IDisposable
 		Assert.Equal(4, Me.mGoldMoney);
 	}
 
-	// #77: the odds button shows the odds page in a web view.
+	// The odds button shows the odds page in a web view.
 	[Fact]
 	public void ShopOdds_WebView()
 	{
@@ -202,8 +202,8 @@ public class ShopsTests : IDisposable
 		Assert.True(TestHost.Active<WebViewObject>().visibility);
 	}
 
-	// #79-#81: the market NPC opens the market; another player lists five potions, then a robe. The
-	// filter starts on the character's tribe (#80: a Sapa's weapons); the armour search (its first sub
+	// The market NPC opens the market; another player lists five potions, then a robe. The
+	// filter starts on the character's tribe (a Sapa's weapons); the armour search (its first sub
 	// class, the robe's kind) lists the robe alone, and its purchase popup buys it for its silver.
 	[Fact]
 	public void Market_SearchAndBuy()
@@ -235,7 +235,7 @@ public class ShopsTests : IDisposable
 		Assert.DoesNotContain(S02_NETWORK_OBJECT.Instance.ListMarketItemInfo, l => l.mItemFactor.mIndex == 12);
 	}
 
-	// #82, #83: on the listing tab a bag item opens the listing popup; an empty amount is refused; with
+	// On the listing tab a bag item opens the listing popup; an empty amount is refused; with
 	// an amount and a price from its keypad the items are listed, and my listings show them.
 	[Fact]
 	public void Market_Register()
@@ -261,7 +261,7 @@ public class ShopsTests : IDisposable
 		Assert.Equal(120, mHost.Server.Listings.Single().Silver);
 	}
 
-	// #84: my listings show a sold listing and one on sale; cancelling the newer one on sale brings its
+	// My listings show a sold listing and one on sale; cancelling the newer one on sale brings its
 	// items back to the bag, and settling pays the sold one's price less the market's tenth.
 	[Fact]
 	public void Market_Collect()
@@ -288,7 +288,7 @@ public class ShopsTests : IDisposable
 		Assert.Empty(mHost.Server.Listings);
 	}
 
-	// #78: a guild master's guild page (the guild founded with the level and silver the operator gave),
+	// A guild master's guild page (the guild founded with the level and silver the operator gave),
 	// shop tab: the shop's first step shows its goods (the next step's blocked), each with its name and
 	// type; the scrolls open the buy popup; buying takes their contribution points and puts them in the
 	// bag; with too few points left the popup refuses.

@@ -1,4 +1,4 @@
-// Chat, party and friends (notes/jobs.md #89-#105), from a character in the zone through the handlers
+// Chat, party and friends, from a character in the zone through the handlers
 // the buttons call, against the server stand-in.
 using System;
 using System.Collections.Generic;
@@ -40,7 +40,7 @@ public class SocialTests : IDisposable
 	// The full chat window's list of a tab (0 all .. 4 whisper, 5 trade, 6 tribe).
 	static string ChatList(int tab) { return TestHost.Active<UIChat>().ChatTextList[tab].textLabel.text; }
 
-	// #103, #105: the chat window opens from the HUD's chat; a line on the all tab comes back from the
+	// The chat window opens from the HUD's chat; a line on the all tab comes back from the
 	// server with the banned word masked; the emotion panel opens.
 	[Fact]
 	public void Chat_All_MasksBannedWord()
@@ -55,7 +55,7 @@ public class SocialTests : IDisposable
 		Assert.True(UIInGame.Instance.UIIngameChat.EmotionRoot.activeSelf);
 	}
 
-	// #105: the chat window's filters show the saved checks; the trade one, turned off, keeps another
+	// The chat window's filters show the saved checks; the trade one, turned off, keeps another
 	// player's trade line off the all tab (it still shows on the trade tab), and is saved.
 	[Fact]
 	public void Chat_Filter_TradeOff()
@@ -74,7 +74,7 @@ public class SocialTests : IDisposable
 		Assert.DoesNotContain("cheap ore", ChatList(0));
 	}
 
-	// #104: a whisper to a name nobody plays gets the server's notice; one typed to a player reaches
+	// A whisper to a name nobody plays gets the server's notice; one typed to a player reaches
 	// it, and its answer shows on the whisper tab.
 	[Fact]
 	public void Chat_Whisper_BothWays()
@@ -96,7 +96,7 @@ public class SocialTests : IDisposable
 		Assert.Contains("Whisperer[/url]>  psst", ChatList(4));
 	}
 
-	// #103: trade and tribe lines land on their own tabs; the party tab without a party gives its message.
+	// Trade and tribe lines land on their own tabs; the party tab without a party gives its message.
 	[Fact]
 	public void Chat_Channels_OwnTabs()
 	{
@@ -117,7 +117,7 @@ public class SocialTests : IDisposable
 		Assert.True(Shown("동행에 가입 되지 않았습니다."));
 	}
 
-	// Makes a party from the party panel, as #89 does.
+	// Makes a party from the party panel, as Party_Create_ShowsOwnParty does.
 	void CreateParty()
 	{
 		mHost.Press<UINonePartyState>("OnClickPartyCreate");
@@ -133,7 +133,7 @@ public class SocialTests : IDisposable
 		return Array.Find(UnityEngine.Object.FindObjectsOfType<UIPartyUserItem>(), r => r.nameLabel != null && r.nameLabel.text == name);
 	}
 
-	// #89: the create popup's confirm makes a party led by the character; the panel shows it.
+	// The create popup's confirm makes a party led by the character; the panel shows it.
 	[Fact]
 	public void Party_Create_ShowsOwnParty()
 	{
@@ -146,7 +146,7 @@ public class SocialTests : IDisposable
 		Assert.Equal("Leader", S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mPartyName);
 	}
 
-	// #90: the options popup lowers the party's size.
+	// The options popup lowers the party's size.
 	[Fact]
 	public void Party_Option_ChangesSize()
 	{
@@ -165,7 +165,7 @@ public class SocialTests : IDisposable
 		return Array.Find(UnityEngine.Object.FindObjectsOfType<UIPartySearchingItem>(), r => r.Name.Length > 0 && r.MemberObj[0].activeSelf && r.Name[0].text == leader);
 	}
 
-	// #91, #92, #96: the search lists other players' open parties, each row with its own members;
+	// The search lists other players' open parties, each row with its own members;
 	// joining one shows its leader's row, with the leader's life bar as hurt by the boar.
 	[Fact]
 	public void Party_SearchAndJoin()
@@ -191,7 +191,7 @@ public class SocialTests : IDisposable
 		Assert.True(Shown("동행 가입 성공"));
 	}
 
-	// #93: quick join takes the first open party with room.
+	// Quick join takes the first open party with room.
 	[Fact]
 	public void Party_QuickJoin()
 	{
@@ -203,7 +203,7 @@ public class SocialTests : IDisposable
 		mHost.Until(() => PartyName == "Open", "joined");
 	}
 
-	// #94, #99: a picked player is invited; once it takes the invitation, it has a row in the party,
+	// A picked player is invited; once it takes the invitation, it has a row in the party,
 	// and the leader can call it to its zone (no screen offers the call).
 	[Fact]
 	public void Party_Invite_Accepted()
@@ -232,7 +232,7 @@ public class SocialTests : IDisposable
 		mHost.Until(() => !UIController.Instance.IsActiveCommunityResponsePopup() && !S01_GLOBAL_OBJECT.Instance.IsPlayerOccupiedByNetwork, "popup closed");
 	}
 
-	// #94: invited by another player to its party, the character takes it and is in that party.
+	// Invited by another player to its party, the character takes it and is in that party.
 	[Fact]
 	public void Party_Invitation_Taken()
 	{
@@ -243,7 +243,7 @@ public class SocialTests : IDisposable
 		mHost.Until(() => PartyName == "Asker", "in the party");
 	}
 
-	// #95: recruiting starts the gather time; a second call while it runs gives its message.
+	// Recruiting starts the gather time; a second call while it runs gives its message.
 	[Fact]
 	public void Party_Gather()
 	{
@@ -255,7 +255,7 @@ public class SocialTests : IDisposable
 		Assert.True(Shown("동행원 모집 중"));
 	}
 
-	// #97: a party row's leave asks first; its confirm takes the character out; the panel offers a new party.
+	// A party row's leave asks first; its confirm takes the character out; the panel offers a new party.
 	[Fact]
 	public void Party_Leave()
 	{
@@ -269,7 +269,7 @@ public class SocialTests : IDisposable
 		Assert.False(Shown("Leaver 동행에서 탈퇴 하시겠습니까?"));
 	}
 
-	// #98, #103: a member's party chat shows on the party tab; the leader kicks it off and its row goes.
+	// A member's party chat shows on the party tab; the leader kicks it off and its row goes.
 	[Fact]
 	public void Party_Kick()
 	{
@@ -286,7 +286,7 @@ public class SocialTests : IDisposable
 		mHost.Until(() => Row("Member") == null, "row gone");
 	}
 
-	// #100, #101: a friend request to a picked player; once it is taken, the friend list from the main
+	// A friend request to a picked player; once it is taken, the friend list from the main
 	// menu shows the friend in the world (its zone's name in yellow); back in the world after the friend
 	// has left, the list shows it offline (grey).
 	[Fact]
@@ -316,7 +316,7 @@ public class SocialTests : IDisposable
 		Assert.Equal(TestHost.Message(161), TestHost.Active<UIParty_Friends_Item>().LBConectionArea.text);
 	}
 
-	// #100, #102: asked by another player, the character takes it; the panel's delete with no row
+	// Asked by another player, the character takes it; the panel's delete with no row
 	// picked removes nobody; the new friend's row removes it from both lists.
 	[Fact]
 	public void Friends_Delete()

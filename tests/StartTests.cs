@@ -1,4 +1,4 @@
-// The start jobs (notes/jobs.md §1-2), each from the first scene through the handlers the buttons call.
+// The start jobs, each from the first scene through the handlers the buttons call.
 using System;
 using UnityEngine;
 using Xunit;
@@ -10,7 +10,7 @@ public class StartTests : IDisposable
 
 	public void Dispose() { mHost.Dispose(); }
 
-	// #1: the terms screen wants the three required ticks, and the patch scene holds until the
+	// The terms screen wants the three required ticks, and the patch scene holds until the
 	// download starts; a second start of the game, the terms accepted, goes past them.
 	[Fact]
 	public void Terms_NeedAgreement_ThenStartDownload()
@@ -39,7 +39,7 @@ public class StartTests : IDisposable
 		mHost.Until(() => EngineHost.ActiveScene == "M02_LOGIN", "login scene");
 	}
 
-	// #1: an options file left broken (a save cut short) does not stop the start; the defaults take
+	// An options file left broken (a save cut short) does not stop the start; the defaults take
 	// its place.
 	[Fact]
 	public void Start_WithBrokenOptionsFile()
@@ -62,7 +62,7 @@ public class StartTests : IDisposable
 		}
 	}
 
-	// #2: an empty ID or password gets its message; a filled one stores them and returns to the title.
+	// An empty ID or password gets its message; a filled one stores them and returns to the title.
 	[Fact]
 	public void LogIn_WithIdAndPassword()
 	{
@@ -100,7 +100,7 @@ public class StartTests : IDisposable
 		Assert.NotNull(TestHost.Active<TribeSelect>());
 	}
 
-	// #3: with platform sign-in, a missing account leads to the login screen, whose button signs in
+	// With platform sign-in, a missing account leads to the login screen, whose button signs in
 	// the local account and returns to the title; connecting then loads that account.
 	[Fact]
 	public void LogIn_WithPlatformAccount()
@@ -119,7 +119,7 @@ public class StartTests : IDisposable
 		Assert.True(mHost.Server.Accounts.ContainsKey("player@example"));
 	}
 
-	// #4: the server list shows the servers; choosing one saves it and shows it on the connect screen.
+	// The server list shows the servers; choosing one saves it and shows it on the connect screen.
 	[Fact]
 	public void PickServer()
 	{
@@ -131,7 +131,7 @@ public class StartTests : IDisposable
 		Assert.Contains(S03_DATA_OBJECT.Instance.GET_SERVER_NAME(1), TestHost.Labels());
 	}
 
-	// #4: a server saved by an earlier run that is no longer in the list gives way to the first one.
+	// A server saved by an earlier run that is no longer in the list gives way to the first one.
 	[Fact]
 	public void PickServer_SavedPastTheList()
 	{
@@ -141,7 +141,7 @@ public class StartTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #5: connecting loads the account: a new one goes to character create, one with characters to select.
+	// Connecting loads the account: a new one goes to character create, one with characters to select.
 	[Fact]
 	public void Connect_LoadsAccount()
 	{
@@ -157,7 +157,7 @@ public class StartTests : IDisposable
 		Assert.Contains("Five", TestHost.Labels());
 	}
 
-	// #8: a name too long gets its message; a good one makes the character and opens character select;
+	// A name too long gets its message; a good one makes the character and opens character select;
 	// the same name again is refused as taken.
 	[Fact]
 	public void CreateCharacter()
@@ -190,7 +190,7 @@ public class StartTests : IDisposable
 		Assert.Null(mHost.Server.Accounts["user8"].Avatars[1]);
 	}
 
-	// #9: the preview shows the motion names and marks the chosen one.
+	// The preview shows the motion names and marks the chosen one.
 	[Fact]
 	public void PreviewMotions()
 	{
@@ -204,7 +204,7 @@ public class StartTests : IDisposable
 		Assert.False(preview.SelectIconSpr[0].gameObject.activeSelf);
 	}
 
-	// #10: choosing the second slot shows that character.
+	// Choosing the second slot shows that character.
 	[Fact]
 	public void ChooseSlot()
 	{
@@ -221,7 +221,7 @@ public class StartTests : IDisposable
 		Assert.Equal("Second", select.CharNameLabel.text);
 	}
 
-	// #11/#12: deleting sets a timed deletion with a cancel button; cancelling clears it.
+	// Deleting sets a timed deletion with a cancel button; cancelling clears it.
 	[Fact]
 	public void DeleteCharacter_AndCancel()
 	{
@@ -240,7 +240,7 @@ public class StartTests : IDisposable
 		Assert.Equal(0, S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[0].mDeleteTime);
 	}
 
-	// #13: back from character select closes the connection and shows the title screen.
+	// Back from character select closes the connection and shows the title screen.
 	[Fact]
 	public void BackToTitle()
 	{
@@ -254,7 +254,7 @@ public class StartTests : IDisposable
 		Assert.NotNull(TestHost.Active<CHARSELECTPanelUI>());
 	}
 
-	// #7: Escape opens the quit popup; its button quits.
+	// Escape opens the quit popup; its button quits.
 	[Fact]
 	public void Quit()
 	{

@@ -1,4 +1,4 @@
-// Trade between two players (notes/jobs.md #85-#88), from a character in the zone through the handlers
+// Trade between two players, from a character in the zone through the handlers
 // the buttons call, against the server stand-in; the other player is a raw socket Peer.
 using System;
 using System.Linq;
@@ -24,7 +24,7 @@ public class TradeTests : IDisposable
 
 	static int Count(int item) { return Me.mInventoryInfo.Where(i => i.mIndex == item).Sum(i => i.mDuplication); }
 
-	// #85: a picked player is asked to trade; once it takes the request the trade window opens with
+	// A picked player is asked to trade; once it takes the request the trade window opens with
 	// both names.
 	void OpenTrade(string id, string name)
 	{
@@ -41,7 +41,7 @@ public class TradeTests : IDisposable
 		mHost.Until(() => mPeer.Got("R_COMMUNITY_OK", 0, 6), "the trade open at the other player");
 	}
 
-	// #85, #88: cancelling closes the window on both sides.
+	// Cancelling closes the window on both sides.
 	[Fact]
 	public void Trade_Request_Accept_Cancel()
 	{
@@ -51,7 +51,7 @@ public class TradeTests : IDisposable
 		mHost.Until(() => mPeer.Got("R_COMMUNITY_OK", 0, 3), "closed at the other player");
 	}
 
-	// #86, #88: three potions (amount on the keypad) and 50 silver go into my cart, the partner offers
+	// Three potions (amount on the keypad) and 50 silver go into my cart, the partner offers
 	// ore and 30 silver; both mark their offers done and approve, and the offers change hands.
 	[Fact]
 	public void Trade_PutIn_Approve_Exchange()
@@ -92,7 +92,7 @@ public class TradeTests : IDisposable
 		Assert.Equal(13, Buyer.Inventory.Where(i => i != null && i.Index == 10).Sum(i => i.Duplication));
 	}
 
-	// #86 through the bag window's trade tab, #87: a trade slot, then a bag row and the keypad put two
+	// Through the bag window's trade tab: a trade slot, then a bag row and the keypad put two
 	// potions into the trade (the keypad stays open until closed), and the keypad 40 silver; the
 	// slot's button and the silver button take them back to the bag, and out of the trade window's cart.
 	[Fact]
@@ -127,7 +127,7 @@ public class TradeTests : IDisposable
 		mHost.Until(() => Me.mInventorySilverMoney == silver && Me.mTradeSilverMoney == 0, "silver back");
 	}
 
-	// #88 refused: approving before the partner's offer is done only asks to wait; when the partner's
+	// Approving before the partner's offer is done only asks to wait; when the partner's
 	// bag has no room, both approvals end the trade with nothing moved and the offer back in my bag.
 	[Fact]
 	public void Trade_PartnerBagFull_NothingMoves()

@@ -1,4 +1,4 @@
-// Travel (notes/jobs.md #34, #35, #37..#42, #48): channels, the world map's paid move and premium
+// Travel: channels, the world map's paid move and premium
 // dungeon, the teleport scroll, the revive charms, the outlaw state, auto-move, the map's party
 // members, the tower NPC, the camera and the guide, against the server stand-in.
 using System;
@@ -53,7 +53,7 @@ public class TravelTests : IDisposable
 		InWorld(4);
 	}
 
-	// #40: the minimap's button opens the map, its world map shows zone 4's description with the cost
+	// The minimap's button opens the map, its world map shows zone 4's description with the cost
 	// of one zone crossed, and the move takes the silver and loads zone 4.
 	[Fact]
 	public void WorldMap_PaidMove()
@@ -72,7 +72,7 @@ public class TravelTests : IDisposable
 		Assert.Equal(3500, Me.mInventorySilverMoney);
 	}
 
-	// #40: with less silver than the move costs the map refuses it and the zone stays.
+	// With less silver than the move costs the map refuses it and the zone stays.
 	[Fact]
 	public void WorldMap_NotEnoughSilver()
 	{
@@ -82,7 +82,7 @@ public class TravelTests : IDisposable
 		Assert.Equal(1, Global.mZONE_NUMBER);
 	}
 
-	// #40: with premium dungeon time (100 minutes) a level 51 character picks zone 5 on the world map,
+	// With premium dungeon time (100 minutes) a level 51 character picks zone 5 on the world map,
 	// whose premium group offers its dungeon; the move loads the dungeon (zone 50), and each minute in
 	// it counts down, shown by the premium icon's tooltip.
 	[Fact]
@@ -109,7 +109,7 @@ public class TravelTests : IDisposable
 		Assert.Equal(99, Me.mPremiumDungeonTime);
 	}
 
-	// #40: with no premium time the dungeon move is refused and the zone stays.
+	// With no premium time the dungeon move is refused and the zone stays.
 	[Fact]
 	public void WorldMap_PremiumDungeonRefused()
 	{
@@ -124,7 +124,7 @@ public class TravelTests : IDisposable
 		Assert.Equal(1, Global.mZONE_NUMBER);
 	}
 
-	// #39: in zone 4 the minimap's channel button opens the list; channel 2 reloads the zone on it, and
+	// In zone 4 the minimap's channel button opens the list; channel 2 reloads the zone on it, and
 	// another change at once is refused (the minute between changes).
 	[Fact]
 	public void Channel_Change()
@@ -148,7 +148,7 @@ public class TravelTests : IDisposable
 		return Array.FindAll(Me.mInventoryInfo, i => i.mIndex == index).Length;
 	}
 
-	// #38: in zone 4 the scroll button reads the teleport scroll, which takes the first sect's
+	// In zone 4 the scroll button reads the teleport scroll, which takes the first sect's
 	// character home to zone 1.
 	[Fact]
 	public void TeleportScroll_GoesHome()
@@ -162,7 +162,7 @@ public class TravelTests : IDisposable
 		Assert.Equal(0, Count(1041));
 	}
 
-	// #38: the scroll is refused in another sect's zone.
+	// The scroll is refused in another sect's zone.
 	[Fact]
 	public void TeleportScroll_RefusedInOtherSectsZone()
 	{
@@ -174,7 +174,7 @@ public class TravelTests : IDisposable
 		Assert.Equal(1, Count(1041));
 	}
 
-	// #34: two field rats give 20 experience; the wild boar fells the character, and the death takes a
+	// Two field rats give 20 experience; the wild boar fells the character, and the death takes a
 	// tenth of the level's experience; with no guardian charm the charm revive is refused, and the
 	// perfect revive takes the heaven charm, gives the experience back and revives it where it fell.
 	[Fact]
@@ -209,7 +209,7 @@ public class TravelTests : IDisposable
 		Assert.Equal(fell, me.GetCoord1());
 	}
 
-	// #35: the auto panel's outlaw button, then the HUD's outlaw button, each confirmed, turn the
+	// The auto panel's outlaw button, then the HUD's outlaw button, each confirmed, turn the
 	// outlaw state on and off.
 	[Fact]
 	public void Outlaw_OnAndOff()
@@ -223,7 +223,7 @@ public class TravelTests : IDisposable
 		mHost.Until(() => Me.mOutlawState == 0 && InGameManager.Instance.pvpMode == InGameManager.PVPMODE.PEACE, "peace");
 	}
 
-	// #37: in zone 4 the quest panel's action button sets out for the first quest's NPC in zone 1: the
+	// In zone 4 the quest panel's action button sets out for the first quest's NPC in zone 1: the
 	// avatar asks for that zone, and there walks on to the NPC, whose quest talk opens.
 	[Fact]
 	public void QuestAutoMove_CrossesZones()
@@ -252,7 +252,7 @@ public class TravelTests : IDisposable
 		EngineHost.Step();
 	}
 
-	// #42: tapping the tower keeper at level 113 asks, and the yes takes the character into the tower.
+	// Tapping the tower keeper at level 113 asks, and the yes takes the character into the tower.
 	[Fact]
 	public void TowerKeeper_TakesIntoTower()
 	{
@@ -261,7 +261,7 @@ public class TravelTests : IDisposable
 		InWorld(UtilitySetting.ZONE_NUMBER.Z086);
 	}
 
-	// #42: below level 113 the tower keeper refuses with message 570.
+	// Below level 113 the tower keeper refuses with message 570.
 	[Fact]
 	public void TowerKeeper_RefusesLowLevel()
 	{
@@ -270,7 +270,7 @@ public class TravelTests : IDisposable
 		Assert.Null(TestHost.Active<UIPopUpCommon>());
 	}
 
-	// #41: with the map open, joining another player's party in the zone puts that member's marker on
+	// With the map open, joining another player's party in the zone puts that member's marker on
 	// the map where the member stands (the zone's start).
 	[Fact]
 	public void Map_ShowsPartyMember()
@@ -289,7 +289,7 @@ public class TravelTests : IDisposable
 		}
 	}
 
-	// #48: the first-run guide walks its five pages with Next and is gone after the last, not to come
+	// The first-run guide walks its five pages with Next and is gone after the last, not to come
 	// again; the guide button opens the guide menu; the camera button locks the camera's turn and
 	// unlocks it.
 	[Fact]

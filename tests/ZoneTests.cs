@@ -1,4 +1,4 @@
-// Into the zone and back (notes/jobs.md #14, #15, #49), from the first scene through the handlers the
+// Into the zone and back, from the first scene through the handlers the
 // buttons call, against the server stand-in.
 using System;
 using UnityEngine;
@@ -11,7 +11,7 @@ public class ZoneTests : IDisposable
 
 	public void Dispose() { mHost.Dispose(); }
 
-	// #14: the zone's HUD shows the character, and the character stands in the world.
+	// The zone's HUD shows the character, and the character stands in the world.
 	[Fact]
 	public void EnterWorld_ShowsHud()
 	{
@@ -23,7 +23,7 @@ public class ZoneTests : IDisposable
 		Assert.Empty(EngineHost.Exceptions);
 	}
 
-	// #15: confirming the switch goes back to the login screen, whose login opens character select.
+	// Confirming the switch goes back to the login screen, whose login opens character select.
 	[Fact]
 	public void SwitchCharacter_BackToCharacterSelect()
 	{
@@ -36,7 +36,7 @@ public class ZoneTests : IDisposable
 		Assert.Contains("Zonefive", TestHost.Labels());
 	}
 
-	// #49: log out goes back to the title screen.
+	// Log out goes back to the title screen.
 	[Fact]
 	public void LogOut_BackToTitle()
 	{

@@ -44,7 +44,7 @@ static class PACKET_REPLY_ID
     public const int R_USE_STAT_POINT_OK = 29;
     public const int R_SKILL_INFO = 30;
 
-    // S02_NETWORK_OBJECT_6_NETWORK_PROCESS_3.cs
+    // S02_NETWORK_OBJECT.InventoryAndHotkeyReplies.cs
     public const int R_USE_SKILL_POINT_OK = 31;
     public const int R_OBJECT_OUTLAW_INFO = 32;
     public const int R_OUTLAW_STATE_OK = 33;

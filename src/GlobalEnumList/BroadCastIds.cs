@@ -72,11 +72,11 @@
 // 10003  BroadCastStates.BroadCastStatesItemImproveAnswer S02_NETWORK_OBJECT_SCENE_PLAY.cs:88 -> BroadCastEvent.EnchanceResult_Sucess_Fail UIChar_Enhance.cs:503
 // 10004  BroadCastStates.BroadCastStatesLevelUpAnswer S02_NETWORK_OBJECT_SCENE_PLAY.cs:132 -> BROADCAST_MESSAGE.BM_ENHANCE_RESULT UIChar_Upward.cs:418
 // 10005  BroadCastStates.BroadCastStatesCrystalRecriveAnswer S02_NETWORK_OBJECT_SCENE_PLAY.cs:163 -> BROADCAST_EVENT.BROADCAST_EVENT_MELT_RESULT UIChar_Melt.cs:263
-// 10006  BroadCastMessageType.AutoHotKeyUpdate S02_NETWORK_OBJECT_6_NETWORK_PROCESS_3.cs:371 -> BroadMsg.UI_SECONDARYWEAPON_CHANGE_END UIInGameUseItem.cs:167
-// 10007  BroadCastMessageType.HotKeyUpdate S02_NETWORK_OBJECT_6_NETWORK_PROCESS_3.cs:372/378 -> BroadMsg.UI_POTION_ITEM_CHANGE UIIngamePotionOption.cs:36
-// 10008  BroadCastMessageType.UseHotKey S02_NETWORK_OBJECT_6_NETWORK_PROCESS_3.cs:766 -> GlobalEnumList.E_GlobalMessageType.E_CoolTimePotionIngame UIItemHotBtn.cs:41
-// 10009  BroadCastMessageType.CompleteSetHotKey S02_NETWORK_OBJECT_6_NETWORK_PROCESS_3.cs:799 -> BroadMsg.UI_HOTKEY_CHANGE UIIngamePotionOption.cs:35
-// 10010  BroadCastMessageType.SkillPanelOpen S02_NETWORK_OBJECT_6_NETWORK_PROCESS_3.cs:853 -> eMessengerBroadCastList.refreshSkillInfoList UISkill.cs:30
+// 10006  BroadCastMessageType.AutoHotKeyUpdate S02_NETWORK_OBJECT.InventoryAndHotkeyReplies.cs:371 -> BroadMsg.UI_SECONDARYWEAPON_CHANGE_END UIInGameUseItem.cs:167
+// 10007  BroadCastMessageType.HotKeyUpdate S02_NETWORK_OBJECT.InventoryAndHotkeyReplies.cs:372/378 -> BroadMsg.UI_POTION_ITEM_CHANGE UIIngamePotionOption.cs:36
+// 10008  BroadCastMessageType.UseHotKey S02_NETWORK_OBJECT.InventoryAndHotkeyReplies.cs:766 -> GlobalEnumList.E_GlobalMessageType.E_CoolTimePotionIngame UIItemHotBtn.cs:41
+// 10009  BroadCastMessageType.CompleteSetHotKey S02_NETWORK_OBJECT.InventoryAndHotkeyReplies.cs:799 -> BroadMsg.UI_HOTKEY_CHANGE UIIngamePotionOption.cs:35
+// 10010  BroadCastMessageType.SkillPanelOpen S02_NETWORK_OBJECT.InventoryAndHotkeyReplies.cs:853 -> eMessengerBroadCastList.refreshSkillInfoList UISkill.cs:30
 // 10011  BroadCastType.UI_SKILL_INFO_VIEW_RESET UIQuickSlotManager.cs:85 -> eMessengerBroadCastList.setClickLotCloseInSkillModule UISkill.cs:33
 // 10012  BroadcastEventType.CLOSE_AUCTION_ITMES S02_NETWORK_OBJECT.WorldInfoReply.cs:652 -> eBROAD_CAST_MESSAGE.Raid_Auction_End UI_Popup_Raid_Auction.cs:72
 // 10013  E_MessageIndex.LIST_PAGE_UPDATE_NEW_CUSTUM_ITEM S02_NETWORK_OBJECT.NewsReply.cs:872 -> eBROAD_CAST_MESSAGE.Raid_Start_ReceiveItem UI_Popup_Raid_Auction.cs:63
@@ -105,7 +105,7 @@
 // 10032..10037  same name on both sides: GlobalEnumList.EventType.E_ATTENDANCE_TAB_SELECT, Broadcast.UICONTROLLER_CHANGE_STAT_NOTI,
 //        BroadCastEventType.GACHA_OPENED_ITEM, eBROAD_CAST_MESSAGE.Raid_Start_ItemInfo, eINTERFACE.BUY_GUILDSHOPITEM,
 //        eMessengerCode.UI_038_SetActiveOtherGuild
-//  2201  S02_NETWORK_OBJECT_6_NETWORK_PROCESS_3.cs:394 (R_INVENTORY_INFO position 51, an item out of a box or an event reward)
+//  2201  S02_NETWORK_OBJECT.InventoryAndHotkeyReplies.cs:394 (R_INVENTORY_INFO position 51, an item out of a box or an event reward)
 //        -> BroadCastEventType.GET_GACHA_ITEM_INFO UIEventPage.cs:50, 2201 UICharacterPanel.cs:248
 // 10116..10118  S02_NETWORK_OBJECT.InstanceAndGuildReplies.cs R_GUILD_WAR_ASK_OK, R_GUILD_WAR_YIELD_OK, R_GUILD_WAR_ANSWER_OK on success
 //        -> MESSAGE_TYPE.GS2C_R_DECLARE_SUCCESS, GS2C_R_SURRENDER, GS2C_R_WAR_ACCEPT UIGuildWarTab.cs:41..43

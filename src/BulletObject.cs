@@ -416,6 +416,7 @@ public class BulletObject : MonoBehaviour
                     int iNumber = this.GET_CHARACTER_BULLET_EFFECT();
                     if (iNumber == 0) return;
 
+                    mObject = AssetLoad.CreateCharacterBulletEffectLoad(mMasterObjectInfo_1, 1, 2, iNumber);
                     if (mObject != null)
                     {
                         mObject.name = "OBJECT";
@@ -451,6 +452,7 @@ public class BulletObject : MonoBehaviour
                     int iNumber = this.GET_CHARACTER_BULLET_EFFECT();
                     if (iNumber == 0) return;
 
+                    mObject = AssetLoad.CreateCharacterBulletEffectLoad(mMasterObjectInfo_1, 1, 2, iNumber);
                     if (mObject != null)
                     {
                         mObject.name = "OBJECT";
@@ -538,6 +540,7 @@ public class BulletObject : MonoBehaviour
                     int iNumber = this.GET_CHARACTER_BULLET_EFFECT();
                     if (iNumber == 0) return;
 
+                    mObject = AssetLoad.CreateCharacterBulletEffectLoad(mMasterObjectInfo_1, 1, 2, iNumber);
                     if (mObject != null)
                     {
                         mObject.name = "OBJECT";
@@ -577,6 +580,7 @@ public class BulletObject : MonoBehaviour
                     int iNumber = this.GET_CHARACTER_BULLET_EFFECT();
                     if (iNumber == 0) return;
 
+                    mObject = AssetLoad.CreateCharacterBulletEffectLoad(mMasterObjectInfo_1, 1, 2, iNumber);
                     if (mObject != null)
                     {
                         mObject.name = "OBJECT";

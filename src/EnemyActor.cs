@@ -232,10 +232,12 @@ public class EnemyActor : MonoBehaviour
 		if(tCheckMotionEffect == true && Vector3.Distance(GetCoord1(), InGameManager.Instance.Players[0].GetCoord1()) < 30f)
 		{
             int ModelDataNumber = S03_DATA_OBJECT.Instance.GET_3D_DATA_NUMBER_WITH_MONSTER_DATA(MonsterInfo.mIndex);
-            // For these model data numbers, return leaves the whole method. The motion sound is
-            // skipped, and TimeForMotion and mHIT_STATE are not reset either.
+            // For these model data numbers, return leaves the whole method and the motion sound is
+            // skipped; TimeForMotion and mHIT_STATE are reset first, as for every new motion.
             if (ModelDataNumber == 1 || ModelDataNumber == 8 || ModelDataNumber == 16 || ModelDataNumber == 25 || ModelDataNumber == 34 || ModelDataNumber == 152 || ModelDataNumber == 153 || ModelDataNumber == 154 || ModelDataNumber == 157 || ModelDataNumber == 158)
             {
+                TimeForMotion = 0f;
+                mHIT_STATE = false;
                 return;
             }
 

@@ -183,8 +183,8 @@ public class UIMarketInvenScrollview : MonoBehaviour
 
 		int equipType = S03_DATA_OBJECT.Instance.GET_EQUIP_INFO_2_WITH_ITEM_DATA(item.mIndex);
 
-		// Equip types 10 and 15 fall to ETC here, unlike SetCurrSelectItemTypeSort, which places
-		// them in jewellery.
+		// Must match the tab grouping in SetCurrSelectItemTypeSort, or an updated item lands in a
+		// different tab than a full rebuild puts it.
 		INVEN_TYPE type = INVEN_TYPE.ETC;
 		switch(equipType)
 		{
@@ -196,6 +196,8 @@ public class UIMarketInvenScrollview : MonoBehaviour
 				break;
 			case 2:
 			case 6:
+			case 10:
+			case 15:
 				type = INVEN_TYPE.JEWELRY;
 				break;
 			case 9:

@@ -208,6 +208,11 @@ public class UISkillItem_New : MonoBehaviour {
 			SkillStatus = SkillItemStatus.IMPOSSIBLE_REGIST_SKILL;
 			return;
 		}
+
+		if (UtilitySetting.IsContainHotkeySkillInfo(skillIndex)) {
+			SkillStatus = SkillItemStatus.REGIST_SKILL;
+			return;
+		}
 		
 		SkillStatus = SkillItemStatus.NOT_REGIST_SKILL;
 	}

@@ -235,7 +235,7 @@ public class CharacterTests : IDisposable
 
 	// The attack group of the skill tab lists the class's attack skills; the learn button of
 	// one not yet learned takes a skill point and raises it to level 1; its register button then puts
-	// it on the first hotkey slot of the weapon in hand.
+	// it on the first hotkey slot of the weapon in hand, and its row shows it registered.
 	[Fact]
 	public void Skill_LearnAndHotkey()
 	{
@@ -256,6 +256,8 @@ public class CharacterTests : IDisposable
 		Assert.True(panel.Skill.QuickSlotManager.gameObject.activeSelf);
 		mHost.Press(panel.Skill.QuickSlotManager.QuickSlots[0], "OnClickSelectSkillQuickSlot");
 		mHost.Until(() => Me.mSkillHotkeyInfo[(Me.mWeapon - 1) * 4] == 4, "skill on the hotkey");
+		mHost.Until(() => SkillRows(panel).Single(r => r.CurrSkillIndex == 4).Regist_Status_Obj.activeSelf, "the registered mark");
+		Assert.False(SkillRows(panel).Single(r => r.CurrSkillIndex == 4).RegistrationBtn.gameObject.activeSelf);
 
 		// With level 2's point the free skill (5) is learned too. On the HUD a long press on the first
 		// button lists that other attack skill; its row's tap puts it on the button.
